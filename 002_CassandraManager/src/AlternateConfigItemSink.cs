@@ -1,0 +1,12 @@
+using System;
+
+internal sealed class AlternateConfigItemSink : IItemSink
+{
+    private readonly AppConfig config;
+
+    public AlternateConfigItemSink(AppConfig config)
+    {
+        // A null config throws.
+        this.config = config ?? throw new ArgumentNullException(EmbeddedStringTable.GetString(1324736003));
+    }
+}

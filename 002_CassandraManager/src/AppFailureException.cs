@@ -1,0 +1,11 @@
+using System;
+
+/// <summary>
+/// Application failure that always carries the same fixed message.
+/// </summary>
+internal sealed class AppFailureException : System.ApplicationException
+{
+    public AppFailureException() : base(bjf.ozz(1324663276))
+    {
+    }
+}

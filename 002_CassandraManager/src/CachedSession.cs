@@ -1,0 +1,31 @@
+using Cassandra;
+
+using System;
+
+internal sealed partial class CachedSession : IItemSink
+{
+	private readonly AppConfig config;
+	private readonly IDesignSurface surface;
+	private static IListView listView;
+	#region Constructors and Destructors
+
+	public CachedSession (AppConfig config, IDesignSurface surface)
+	{
+		// Both dependencies are required, and a missing one fails here at construction rather than
+		// at first use.
+		if (config == null)
+		{
+			throw new ArgumentNullException (EmbeddedStringTable.GetString(1324692598));
+		}
+
+		if (surface == null)
+		{
+			throw new ArgumentNullException (EmbeddedStringTable.GetString(1324692579));
+		}
+
+		this.config = config;
+		this.surface = surface;
+	}
+
+	#endregion
+}

@@ -1,0 +1,4 @@
+/// <summary>
+/// Parameterless completion callback.
+/// </summary>
+internal delegate void Completion();

@@ -1,0 +1,18 @@
+using System;
+
+internal sealed class ConfigItemSink : IItemSink
+{
+    private readonly AppConfig config;
+
+    /// <summary>
+    /// A null config throws.
+    /// </summary>
+    public ConfigItemSink(AppConfig config)
+    {
+        if (config == null)
+        {
+            throw new ArgumentNullException(EmbeddedStringTable.GetString(1324734910));
+        }
+        this.config = config;
+    }
+}

@@ -1,0 +1,25 @@
+using System;
+
+//---------------------------------------------------------------
+/// <summary>
+/// Receptor de elementos ligado a la configuración de la aplicación
+/// </summary>
+internal sealed class ContextWrapper : IItemSink
+{
+	//---------------------------------------------------------------
+	private readonly AppConfig fConfig;
+	//---------------------------------------------------------------
+	// Constructor de la clase
+	//---------------------------------------------------------------
+	public ContextWrapper(AppConfig iConfig)
+	{
+		if (iConfig == null)
+		{
+			// The configuration is required; a null value fails at construction.
+			throw new ArgumentNullException(EmbeddedStringTable.GetString(1324692243));
+		}
+		fConfig = iConfig;
+	}
+	//---------------------------------------------------------------
+} // ~ class
+//---------------------------------------------------------------

@@ -1,0 +1,4 @@
+/// <summary>
+/// Passes an ImportPlan.
+/// </summary>
+internal delegate void DataChangedHandler(ImportPlan mainformdata);

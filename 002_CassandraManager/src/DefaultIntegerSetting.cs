@@ -1,0 +1,6 @@
+internal sealed class DefaultIntegerSetting : IntegerSetting2
+{
+    public DefaultIntegerSetting()
+    {
+    }
+}

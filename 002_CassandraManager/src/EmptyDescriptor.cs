@@ -1,0 +1,6 @@
+internal sealed class EmptyDescriptor : NamedEntity
+{
+    public EmptyDescriptor() : base(EmbeddedStringTable.GetString(1324730987))
+    {
+    }
+}

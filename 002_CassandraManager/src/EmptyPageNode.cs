@@ -1,0 +1,31 @@
+using System.Drawing;
+
+/// <summary>
+/// Placeholder menu entry. It accepts every node, has no icon and never folds.
+/// </summary>
+internal sealed class EmptyPageNode : MenuItem
+{
+    public EmptyPageNode() : base(EmbeddedStringTable.GetString(1324659626))
+    {
+    }
+
+    public override bool CanAccept(IDocumentNode node)
+    {
+        return true;
+    }
+
+    public override Image GetIcon()
+    {
+        return null;
+    }
+
+    public override string GetDisplayName()
+    {
+        return EmbeddedStringTable.GetString(1324659606);
+    }
+
+    public override bool GetCanFolded()
+    {
+        return false;
+    }
+}

@@ -1,0 +1,4 @@
+/// <summary>
+/// Passes a Token.
+/// </summary>
+internal delegate void EnqueueHandler(Token token);

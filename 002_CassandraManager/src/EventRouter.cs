@@ -1,0 +1,54 @@
+using System;
+using System.Collections;
+using System.Linq;
+
+internal sealed class EventRouter : LinkCommandSink
+{
+    private readonly AppConfig appConfig;
+    private readonly IDesignSurface designSurface;
+    /// <summary>
+    /// Static, so registrations are shared by all routers; each key may be added only once, since
+    /// Hashtable.Add throws on a duplicate.
+    /// </summary>
+    private static readonly Hashtable registeredViews = new();
+
+    public EventRouter(AppConfig settings, IDesignSurface explorerSettings)
+    {
+        if (settings == null)
+        {
+            throw new ArgumentNullException(EmbeddedStringTable.GetString(1324704761));
+        }
+
+        if (explorerSettings == null)
+        {
+            throw new ArgumentNullException(EmbeddedStringTable.GetString(1324704738));
+        }
+
+        appConfig = settings;
+        designSurface = explorerSettings;
+    }
+
+    public void AssignItemProviderView(IGridRowRecord viewId, IBatchProcessor viewPresenter)
+    {
+        viewPresenter.AddViewHandler(
+            new ViewHandler(Unasssignsession));
+
+        // Adding the same view id twice throws, after the close handler has already been attached.
+        registeredViews.Add(viewId, viewPresenter);
+    }
+
+    private static void Unasssignsession(IViewItem wid)
+    {
+        var presenter = wid;
+        presenter.RemoveViewHandler(
+            new ViewHandler(Unasssignsession));
+
+        // Finds the key by reference equality on the presenter; if none matches, tabId is null and
+        // Remove throws ArgumentNullException.
+        var tabId = registeredViews.Cast<DictionaryEntry>()
+                                .Where(entry => entry.Value == presenter)
+                                .Select(entry => (IGridRowRecord)entry.Key)
+                                .FirstOrDefault();
+        registeredViews.Remove(tabId);
+    }
+}

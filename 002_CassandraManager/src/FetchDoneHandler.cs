@@ -1,0 +1,4 @@
+/// <summary>
+/// Passes a WorkerBase.
+/// </summary>
+internal delegate void FetchDoneHandler(WorkerBase functionpban);

@@ -1,0 +1,30 @@
+using System.Drawing;
+
+internal sealed class FileCheckItem : MenuItem
+{
+	public FileCheckItem()
+		: base("AsOf")
+	{
+	}
+
+	/// <summary>
+	/// Enabled only when the node has an ancestor model and that model is active.
+	/// </summary>
+	public override bool CanAccept(IDocumentNode node)
+	{
+		IDocumentModel model = NodeHelpers.FindLicenseAncestor(node);
+		return model != null && model.IsActive();
+	}
+
+	[System.Runtime.CompilerServices.SpecialName]
+	public override Image GetIcon()
+	{
+		return IconCatalog.GetHistoryIcon();
+	}
+
+	[System.Runtime.CompilerServices.SpecialName]
+	public override string GetDisplayName()
+	{
+		return "As Of";
+	}
+}

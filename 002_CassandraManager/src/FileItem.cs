@@ -1,0 +1,7 @@
+/// <summary>
+/// Combines IDocumentNode and IContextProvider and adds only GetRecordKey.
+/// </summary>
+internal interface FileItem : IDocumentNode, IContextProvider
+{
+	ItemNode GetRecordKey();
+}

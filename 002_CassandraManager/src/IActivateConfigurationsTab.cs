@@ -1,0 +1,4 @@
+/// <summary>
+/// Parameterless refresh callback.
+/// </summary>
+internal delegate void Refresh();

@@ -1,0 +1,4 @@
+/// <summary>
+/// Parameterless callback.
+/// </summary>
+internal delegate void VoidAction2();

@@ -1,0 +1,6 @@
+/// <summary>
+/// Handles one grid record.
+/// </summary>
+internal interface IBagHandler {
+	void Handle(IGridRecord p0);
+}

@@ -1,0 +1,4 @@
+/// <summary>
+/// Parameterless open callback.
+/// </summary>
+internal delegate void Opener();

@@ -1,0 +1,4 @@
+/// <summary>
+/// Parameterless flush callback.
+/// </summary>
+internal delegate void Flush();

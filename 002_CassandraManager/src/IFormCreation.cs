@@ -1,0 +1,4 @@
+/// <summary>
+/// One parameterless process step.
+/// </summary>
+internal delegate void ProcessStep();

@@ -1,0 +1,4 @@
+/// <summary>
+/// Parameterless reset callback.
+/// </summary>
+internal delegate void ResetHandler();

@@ -1,0 +1,4 @@
+/// <summary>
+/// Callback carrying a path.
+/// </summary>
+internal delegate void PathNotifier(string p0);

@@ -1,0 +1,4 @@
+/// <summary>
+/// Parameterless close callback.
+/// </summary>
+internal delegate void Closer();

@@ -1,0 +1,6 @@
+/// <summary>
+/// Returns the form controller this provider exposes.
+/// </summary>
+internal interface IPropertyProvider {
+	IFormController GetSource();
+}

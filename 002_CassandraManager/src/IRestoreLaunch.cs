@@ -1,0 +1,4 @@
+/// <summary>
+/// Parameterless pulse callback.
+/// </summary>
+internal delegate void Pulse();

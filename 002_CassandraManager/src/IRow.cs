@@ -1,0 +1,4 @@
+/// <summary>
+/// Parameterless signal callback.
+/// </summary>
+internal delegate void Signal();

@@ -1,0 +1,4 @@
+/// <summary>
+/// Parameterless stop callback.
+/// </summary>
+internal delegate void Stopper();

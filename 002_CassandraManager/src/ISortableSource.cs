@@ -1,0 +1,8 @@
+/// <summary>
+/// Name and value bindings.
+/// </summary>
+internal interface ISortableSource : IEntityBase {
+	ControlBinding GetNameBinding();
+
+	ControlBinding GetValueBinding();
+}

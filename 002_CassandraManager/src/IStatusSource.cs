@@ -1,0 +1,7 @@
+internal interface IStatusSource
+{
+	/// <summary>
+	/// Exposes a single IFormController getter.
+	/// </summary>
+	IFormController GetBasePath();
+}

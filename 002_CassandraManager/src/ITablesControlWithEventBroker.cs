@@ -1,0 +1,4 @@
+/// <summary>
+/// Callback carrying one flag.
+/// </summary>
+internal delegate void BoolNotifier(bool p0);

@@ -1,0 +1,4 @@
+/// <summary>
+/// Parameterless start callback.
+/// </summary>
+internal delegate void Starter();

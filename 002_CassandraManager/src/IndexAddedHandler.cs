@@ -1,0 +1,4 @@
+/// <summary>
+/// Receives one QualifiedName argument and returns nothing.
+/// </summary>
+internal delegate void IndexAddedHandler(QualifiedName qualifiedName);

@@ -1,0 +1,4 @@
+/// <summary>
+/// Passes one ThemeOption to each subscriber.
+/// </summary>
+internal delegate void ItemAddedHandler(ThemeOption appsettingssave);

@@ -1,0 +1,14 @@
+/// <summary>
+/// Links a named connection to a list editor: its settings to the page, its state to the cursor.
+/// </summary>
+internal sealed class ItemBinder : BindingBase<INamedConnection, IListEditor>, IBindable3, IProviderPair<INamedConnection, IListEditor> {
+    public ItemBinder(INamedConnection connection, IListEditor editor) : base(connection, editor) {
+    }
+
+    protected override void Apply() {
+        BindingExtensions2.BindTo(GetModel().GetConnectionSettings(), GetView().GetPage());
+        BindingExtensions.Bind(GetModel().GetState(), GetView().GetCursor());
+        // The editor caption shows the connection name.
+        GetView().SetCaption(GetModel().GetConnectionName());
+    }
+}

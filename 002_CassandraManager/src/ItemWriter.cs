@@ -1,0 +1,7 @@
+internal interface ItemWriter
+{
+	/// <summary>
+	/// Single method that takes the message.
+	/// </summary>
+	void Log(string message);
+}

@@ -1,0 +1,17 @@
+using System;
+using System.Collections.Generic;
+
+/// <summary>
+/// Orders keys by qualified name using a culture-invariant comparison that is not ordinal.
+/// </summary>
+internal sealed class NameComparer<T> : IComparer<T> where T : TextKey
+{
+	public NameComparer()
+	{
+	}
+
+	public int Compare(T x, T y)
+	{
+		return string.Compare(x.GetQualifiedName(), y.GetQualifiedName(), StringComparison.InvariantCulture);
+	}
+}

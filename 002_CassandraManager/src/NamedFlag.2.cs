@@ -1,0 +1,47 @@
+using System;
+
+internal sealed class NamedFlag : NamedItem
+{
+    internal NamedFlag(String name, Boolean isSelected = false)
+        : base(name)
+    {
+        this.SetFlag(isSelected);
+    }
+
+    internal NamedFlag(NamedFlag keyspace)
+        : this(keyspace.GetName(), keyspace.GetFlag())
+    {
+
+    }
+
+    public override object Clone()
+    {
+        return new NamedFlag(this);
+    }
+
+    internal bool IsSameAs(NamedFlag keyspace)
+    {
+        // Names are compared by value, case-sensitively; both name and flag must match.
+        return (this.GetName() == keyspace.GetName() && this.GetFlag() == keyspace.GetFlag());
+    }
+
+    internal override Boolean IsSameAs(NamedItem obj)
+    {
+        // The cast throws InvalidCastException if obj is not a NamedFlag, so compare only records
+        // of this type.
+        return this.IsSameAs((NamedFlag)obj);
+    }
+
+    internal Boolean GetFlag()
+    {
+        return this.flag;
+    }
+
+    internal void SetFlag(Boolean value)
+    {
+        this.flag = value;
+    }
+
+    private Boolean flag;
+
+}

@@ -1,0 +1,4 @@
+/// <summary>
+/// Parameterless notifier.
+/// </summary>
+internal delegate void Notifier();

@@ -1,0 +1,50 @@
+using System;
+using System.Collections;
+using System.Linq;
+
+internal sealed class PageTracker : FolderCommandSink
+{
+    private readonly AppConfig _config;
+    private readonly IDesignSurface _designSurface;
+
+    public PageTracker(AppConfig config, IDesignSurface designSurface)
+    {
+        if (config == null)
+        {
+            throw new ArgumentNullException(EmbeddedStringTable.GetString(1324704624));
+        }
+
+        if (designSurface == null)
+        {
+            throw new ArgumentNullException(EmbeddedStringTable.GetString(1324704637));
+        }
+
+        _config = config;
+        _designSurface = designSurface;
+    }
+
+    /// <summary>
+    /// Static, so all trackers share one table from file to open view.
+    /// </summary>
+    private static readonly Hashtable _views = new Hashtable();
+
+    public void Track(FileItem file, IRecordView view)
+    {
+        view.AddViewHandler(new ViewHandler(OnViewClosed));
+        _views.Add(file, view);
+    }
+
+    /// <summary>
+    /// Detaches itself, then drops whichever file maps to this view, comparing values by reference.
+    /// </summary>
+    private static void OnViewClosed(IViewItem view)
+    {
+        view.RemoveViewHandler(new ViewHandler(OnViewClosed));
+
+        FileItem file = _views.Cast<DictionaryEntry>()
+            .Where(entry => entry.Value == (object)view)
+            .Select(entry => (FileItem)entry.Key)
+            .FirstOrDefault();
+        _views.Remove(file);
+    }
+}

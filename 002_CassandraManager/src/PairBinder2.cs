@@ -1,0 +1,31 @@
+using Cassandra;
+
+sealed class PairBinder2 : PresenterBase<IBatchProcessor, IFieldGroup>, IConnectable, IResultPair<IBatchProcessor, IFieldGroup>
+{
+    public PairBinder2(IBatchProcessor processor, IFieldGroup group, IAcceptor acceptor) : base(processor, group, acceptor)
+    {
+        // Each cell of the processor is bound to a distinct page of the group; Release must clear
+        // the same four bindings.
+        BindingExtensions2.BindTo(this.GetFirst().GetDefaultCell(), base.GetSecond().GetFooterPage());
+        BindingExtensions2.BindTo(this.GetFirst().GetPrimaryCell(), base.GetSecond().GetHeaderPage());
+        BindingExtensions2.BindTo(this.GetFirst().GetSecondaryCell(), base.GetSecond().GetBodyPage());
+        BindingExtensions.Bind(this.GetFirst().GetTitleItem(), base.GetSecond().GetCursor());
+    }
+
+    protected override void Release()
+    {
+        this.GetFirst().GetDefaultCell().ClearBindings();
+        this.GetFirst().GetPrimaryCell().ClearBindings();
+        this.GetFirst().GetSecondaryCell().ClearBindings();
+        this.GetFirst().GetTitleItem().ClearBindings();
+    }
+
+    /// <summary>
+    /// The width is set before Show so the group appears already sized.
+    /// </summary>
+    protected override void Synchronize()
+    {
+        this.GetSecond().SetColumnWidth(this.GetFirst().GetKey(), this.GetFirst().GetIndex());
+        this.GetSecond().Show();
+    }
+}

@@ -1,0 +1,26 @@
+using System;
+
+/// <summary>
+/// Holds a document controller and configuration, both required to be non-null at construction.
+/// </summary>
+internal sealed class PairedBinding : IItemSink
+{
+    private readonly IDocumentController controller;
+    private readonly AppConfig config;
+
+    public PairedBinding(IDocumentController controller, AppConfig config)
+    {
+        if (controller == null)
+        {
+            throw new ArgumentNullException(EmbeddedStringTable.GetString(1324736244));
+        }
+
+        if (config == null)
+        {
+            throw new ArgumentNullException(EmbeddedStringTable.GetString(1324736225));
+        }
+
+        this.controller = controller;
+        this.config = config;
+    }
+}

@@ -1,0 +1,16 @@
+using System;
+
+sealed class PairedService : IDocumentHandler
+{
+    private readonly AppConfig _config;
+    private readonly IDesignSurface _surface;
+
+    /// <summary>
+    /// Both the configuration and the surface are mandatory; null throws immediately.
+    /// </summary>
+    public PairedService(AppConfig config, IDesignSurface surface)
+    {
+        _config = config ?? throw new ArgumentNullException(nameof(config));
+        _surface = surface ?? throw new ArgumentNullException(nameof(surface));
+    }
+}

@@ -1,0 +1,14 @@
+internal sealed class PanelBinding : BindingBase<IPanelHost2, IBasicSource>, IListBinding, IProviderPair<IPanelHost2, IBasicSource> {
+   public PanelBinding(IPanelHost2 model, IBasicSource view)
+      : base(model, view) {
+      BindingExtensions.Bind(GetFirst().GetTopEdge(), GetSecond().GetNameBinding());
+      BindingExtensions.Bind(GetFirst().GetBottomEdge(), GetSecond().GetNewPasswordBinding());
+      BindingExtensions.Bind(GetFirst().GetSideEdge(), GetSecond().GetConfirmPasswordBinding());
+      BindingExtensions.Bind(GetFirst().GetOtherEdge(), GetSecond().GetOtherBinding());
+      BindingExtensions2.BindTo(GetFirst().GetState(), GetSecond().GetButtonBinding());
+   }
+
+   protected override void SyncFromModel() {
+      GetSecond().UpdateTitle(GetFirst().IsAttached());
+   }
+}

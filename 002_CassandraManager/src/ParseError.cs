@@ -1,0 +1,7 @@
+internal sealed class ParseError : NamedEntity
+{
+    public ParseError(string message)
+    : base(message)
+    {
+    }
+}

@@ -1,0 +1,6 @@
+internal sealed class PlaceholderItem : NamedEntity
+{
+    public PlaceholderItem() : base(EmbeddedStringTable.GetString(1324731062))
+    {
+    }
+}

@@ -1,0 +1,4 @@
+/// <summary>
+/// Carries a single string.
+/// </summary>
+internal delegate void PrintHandler(string testtablename);

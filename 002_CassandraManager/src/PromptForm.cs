@@ -1,0 +1,198 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Controls;
+
+/// <summary>
+/// Dialog asking for a name and a choice from a list; the bindings created by the binder are kept
+/// so callers can read both values after the dialog closes.
+/// </summary>
+internal sealed class PromptForm : BaseDialog, IFilterPanel, IEntityBase
+{
+	private ControlBinding nameBinding;
+
+	private ControlBinding searchBarBinding;
+
+	private bool isExpanded;
+
+	private System.ComponentModel.IContainer components;
+
+	private DevExpress.XtraEditors.LabelControl nameLabel;
+
+	public DevExpress.XtraEditors.TextEdit NameEdit;
+
+	private DevExpress.XtraEditors.ComboBoxEdit searchCombo;
+
+	private DevExpress.XtraEditors.LabelControl searchLabel;
+
+	public PromptForm() => InitializeComponent();
+
+	public PromptForm(ControlBinder binder, Form owner) : base(binder, owner)
+	{
+		InitializeComponent();
+		SetNameBinding(binder.BindText(NameEdit, null));
+		SetSearchBarBinding(binder.BindCombo(searchCombo, null));
+	}
+
+	/// <summary>
+	/// Focus follows the expanded flag: the list gets focus when expanded, otherwise the name
+	/// field, with its text selected so typing replaces it.
+	/// </summary>
+	private void OnShown(object sender, EventArgs eventArgs)
+	{
+		if (!isExpanded)
+		{
+			NameEdit.Focus();
+			NameEdit.SelectAll();
+		}
+		else
+		{
+			searchCombo.Focus();
+			searchCombo.SelectAll();
+		}
+	}
+
+	public ControlBinding GetNameBinding()
+	{
+		return nameBinding;
+	}
+
+	private void SetNameBinding(ControlBinding binding)
+	{
+		nameBinding = binding;
+	}
+
+	public ControlBinding GetSearchBar()
+	{
+		return searchBarBinding;
+	}
+
+	private void SetSearchBarBinding(ControlBinding binding)
+	{
+		searchBarBinding = binding;
+	}
+
+	protected override void Dispose(bool disposing)
+	{
+		if (disposing && components != null)
+		{
+			components.Dispose();
+		}
+		base.Dispose(disposing);
+	}
+
+	private void InitializeComponent()
+	{
+		nameLabel = new LabelControl();
+		NameEdit = new TextEdit();
+		searchLabel = new LabelControl();
+		searchCombo = new ComboBoxEdit();
+		((ISupportInitialize)buttonPanel).BeginInit();
+		buttonPanel.SuspendLayout();
+		((ISupportInitialize)contentPanel).BeginInit();
+		contentPanel.SuspendLayout();
+		((ISupportInitialize)NameEdit.Properties).BeginInit();
+		((ISupportInitialize)searchCombo.Properties).BeginInit();
+		base.SuspendLayout();
+		buttonPanel.Appearance.BackColor = SystemColors.Control;
+		buttonPanel.Appearance.Options.UseBackColor = true;
+		buttonPanel.Location = new Point(0, 112);
+		buttonPanel.Margin = new Padding(3, 5, 3, 5);
+		buttonPanel.Size = new Size(622, 50);
+		contentPanel.Controls.Add(searchCombo);
+		contentPanel.Controls.Add(searchLabel);
+		contentPanel.Controls.Add(nameLabel);
+		contentPanel.Controls.Add(NameEdit);
+		contentPanel.Margin = new Padding(3, 5, 3, 5);
+		contentPanel.Size = new Size(622, 112);
+		okButton.Appearance.Font = new Font(EmbeddedStringTable.GetString(1324671654), 10f);
+		okButton.Appearance.Options.UseFont = true;
+		okButton.Location = new Point(454, 14);
+		okButton.Margin = new Padding(3, 4, 3, 4);
+		cancelButton.Appearance.Font = new Font(EmbeddedStringTable.GetString(1324671654), 10f);
+		cancelButton.Appearance.Options.UseFont = true;
+		cancelButton.DialogResult = DialogResult.Cancel;
+		cancelButton.Location = new Point(535, 14);
+		cancelButton.Margin = new Padding(3, 4, 3, 4);
+		nameLabel.Appearance.Font = new Font(EmbeddedStringTable.GetString(1324671654), 10f);
+		nameLabel.AutoSizeMode = LabelAutoSizeMode.None;
+		nameLabel.Location = new Point(14, 26);
+		nameLabel.Margin = new Padding(3, 4, 3, 4);
+		nameLabel.Name = EmbeddedStringTable.GetString(1324649274);
+		nameLabel.Size = new Size(117, 25);
+		nameLabel.TabIndex = 0;
+		nameLabel.Text = EmbeddedStringTable.GetString(1324699516);
+		NameEdit.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
+		NameEdit.Location = new Point(138, 25);
+		NameEdit.Margin = new Padding(3, 4, 3, 4);
+		NameEdit.Name = EmbeddedStringTable.GetString(1324699342);
+		NameEdit.Properties.Appearance.Font = new Font(EmbeddedStringTable.GetString(1324671654), 10f);
+		NameEdit.Properties.Appearance.Options.UseFont = true;
+		NameEdit.Size = new Size(471, 25);
+		NameEdit.TabIndex = 0;
+		searchLabel.Appearance.Font = new Font(EmbeddedStringTable.GetString(1324671654), 10f);
+		searchLabel.AutoSizeMode = LabelAutoSizeMode.None;
+		searchLabel.Location = new Point(14, 62);
+		searchLabel.Margin = new Padding(3, 4, 3, 4);
+		searchLabel.Name = EmbeddedStringTable.GetString(1324699289);
+		searchLabel.Size = new Size(117, 25);
+		searchLabel.TabIndex = 11;
+		searchLabel.Text = EmbeddedStringTable.GetString(1324699268);
+		searchCombo.Location = new Point(138, 60);
+		searchCombo.Margin = new Padding(3, 4, 3, 4);
+		searchCombo.Name = EmbeddedStringTable.GetString(1324696612);
+		searchCombo.Properties.Appearance.Font = new Font(EmbeddedStringTable.GetString(1324671654), 10f);
+		searchCombo.Properties.Appearance.Options.UseFont = true;
+		searchCombo.Properties.AppearanceDropDown.Font = new Font(EmbeddedStringTable.GetString(1324671654), 10f);
+		searchCombo.Properties.AppearanceDropDown.Options.UseFont = true;
+		searchCombo.Properties.Buttons.AddRange(new EditorButton[]
+		{
+			new EditorButton(ButtonPredefines.Combo)
+		});
+		searchCombo.Properties.DropDownRows = 14;
+		searchCombo.Size = new Size(336, 25);
+		searchCombo.TabIndex = 1;
+		base.AutoScaleDimensions = new SizeF(7f, 16f);
+		base.AutoScaleMode = AutoScaleMode.Font;
+		base.CancelButton = cancelButton;
+		base.ClientSize = new Size(622, 162);
+		base.Margin = new Padding(3, 5, 3, 5);
+		base.Name = EmbeddedStringTable.GetString(1324696598);
+		base.Text = EmbeddedStringTable.GetString(1324696645);
+		base.Shown += new EventHandler(OnShown);
+		((ISupportInitialize)buttonPanel).EndInit();
+		buttonPanel.ResumeLayout(false);
+		((ISupportInitialize)contentPanel).EndInit();
+		contentPanel.ResumeLayout(false);
+		((ISupportInitialize)NameEdit.Properties).EndInit();
+		((ISupportInitialize)searchCombo.Properties).EndInit();
+		base.ResumeLayout(false);
+	}
+
+	/// <summary>
+	/// Call before showing, since the shown handler reads this flag to pick which control gets
+	/// focus; the caption switches with it.
+	/// </summary>
+	public void SetExpanded(bool expanded)
+	{
+		isExpanded = expanded;
+		base.Text = (isExpanded ? EmbeddedStringTable.GetString(1324696629) : EmbeddedStringTable.GetString(1324696645));
+	}
+
+	/// <summary>
+	/// Replaces the whole list, and the drop-down height grows to the item count, so an empty
+	/// sequence leaves zero rows.
+	/// </summary>
+	public void SetFilterValues(IEnumerable<string> values)
+	{
+		searchCombo.Properties.Items.Clear();
+		foreach (string item in values)
+		{
+			searchCombo.Properties.Items.Add(item);
+		}
+		searchCombo.Properties.DropDownRows = searchCombo.Properties.Items.Count;
+	}
+}

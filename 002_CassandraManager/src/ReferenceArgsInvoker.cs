@@ -1,0 +1,19 @@
+using System.IO;
+
+internal sealed class ReferenceArgsInvoker : RegistryDateStore {
+	private static void InvokeWithReferences(ref string first, ref string second, string third) {
+		object[] args = new object[3];
+		args[0] = first;
+		args[1] = second;
+		args[2] = third;
+		LookupTableFactory table =
+			ResourceLoader.CreateLookupTable();
+		System.IO.Stream stream = ResourceLoader.GetEmbeddedStream();
+		try {
+			table.Invoke(stream, "", args);
+		} finally {
+			first = (string) args[0];
+			second = (string) args[1];
+		}
+	}
+}

@@ -1,0 +1,55 @@
+internal sealed class ScreenBinding : PresenterBase<IRecordView2, ILogView>, IBindingHost, IResultPair<IRecordView2, ILogView> {
+   public ScreenBinding(IRecordView2 search, ILogView dialog, IAcceptor parent)
+      : base(search, dialog, parent) {
+      BindingExtensions2.BindTo(GetFirst().GetListSource(), GetSecond().GetMenuA());
+      BindingExtensions2.BindTo(GetFirst().GetRowSource(), GetSecond().GetMenuB());
+      BindingExtensions.Bind(GetFirst().GetRowEditor(), GetSecond().GetButtonA());
+      BindingExtensions.Bind(GetFirst().GetRowCollection(), GetSecond().GetLabelA());
+      BindingExtensions.Bind(GetFirst().GetCellEditor(), GetSecond().GetStatusBar());
+      BindingExtensions.Bind(GetFirst().GetCellCollection(), GetSecond().GetLabelB());
+      BindingExtensions.Bind(GetFirst().GetHeaderEditor(), GetSecond().GetButtonB());
+      BindingExtensions.Bind(GetFirst().GetFlagEditor(), GetSecond().GetFlag());
+      BindingExtensions.Bind(GetFirst().GetColumnCollection(), GetSecond().GetLabelC());
+      BindingExtensions.Bind(GetFirst().GetFooterEditor(), GetSecond().GetStatusBarB());
+      BindingExtensions.Bind(GetFirst().GetGroupEditor(), GetSecond().GetStatusBarC());
+      GetFirst().AddKeyHandler(new SimpleHandler(HandleKey));
+      GetFirst().AddMouseHandler(new SimpleHandler(HandleMouse));
+      GetFirst().AddPaintHandler(new FlagHandler2(HandlePaint));
+      GetFirst().AddLoadedHandler(new LogHandler3(HandleLoaded));
+   }
+
+   void HandleLoaded(string text) {
+      GetSecond().SetTextB(text);
+   }
+
+   void HandlePaint(string text, bool flag) {
+      GetSecond().SetTextA(text, flag);
+   }
+
+   void HandleMouse() {
+      GetSecond().Activate();
+   }
+
+   void HandleKey() {
+      GetSecond().Open();
+   }
+
+   protected override void Unbind() {
+      GetFirst().GetRowEditor().ResetState();
+      GetFirst().GetRowCollection().ResetState();
+      GetFirst().GetCellEditor().ResetState();
+      GetFirst().GetCellCollection().ResetState();
+      GetFirst().GetHeaderEditor().ResetState();
+      GetFirst().GetFlagEditor().ResetState();
+      GetFirst().GetColumnCollection().ResetState();
+      GetFirst().GetFooterEditor().ResetState();
+      GetFirst().GetGroupEditor().ResetState();
+      GetFirst().RemoveKeyHandler(new SimpleHandler(HandleKey));
+      GetFirst().RemoveMouseHandler(new SimpleHandler(HandleMouse));
+      GetFirst().RemovePaintHandler(new FlagHandler2(HandlePaint));
+      GetFirst().RemoveLoadedHandler(new LogHandler3(HandleLoaded));
+   }
+
+   protected override void Synchronize() {
+   }
+}

@@ -1,0 +1,47 @@
+using System;
+
+/// <summary>
+/// Holds the configuration after checking it is not null; the type adds no members of its own.
+/// </summary>
+internal sealed class ServiceHostBinding : IItemSink
+{
+    private readonly AppConfig config;
+
+    public ServiceHostBinding(AppConfig config)
+    {
+        if (config == null) throw new ArgumentNullException(EmbeddedStringTable.GetString(1324692735));
+
+        this.config = config;
+    }
+}
+
+/// <summary>
+/// Both dependencies are required and are checked at construction through throw expressions.
+/// </summary>
+internal sealed class ServiceWithSink : IBagHandler
+{
+    private readonly AppConfig config;
+    private readonly IDesignSurface designSurface;
+
+    public ServiceWithSink(AppConfig config, IDesignSurface designSurface)
+    {
+        this.config = config ?? throw new ArgumentNullException(EmbeddedStringTable.GetString(1324736160));
+        this.designSurface = designSurface ?? throw new ArgumentNullException(EmbeddedStringTable.GetString(1324736173));
+    }
+}
+
+/// <summary>
+/// Holds a non-null configuration for the host binding and exposes no members of its own.
+/// </summary>
+internal sealed class HostedServiceBinding : IHostBinding
+{
+    private readonly AppConfig config;
+
+    public HostedServiceBinding(AppConfig config)
+    {
+        if (config == null) throw new ArgumentNullException(EmbeddedStringTable.GetString(1324668099));
+
+        this.config = config;
+    }
+}
+#pragma warning restore CS1591

@@ -1,0 +1,32 @@
+using System;
+
+internal sealed class ServiceCommand : ActionBase
+{
+    private readonly AppConfig appConfig;
+    private readonly IDesignSurface designSurface;
+
+    /// <summary>
+    /// Both dependencies are required; a null throws ArgumentNullException naming the parameter.
+    /// </summary>
+    public ServiceCommand(AppConfig boatSettings, IDesignSurface boatExplorerSettings)
+    {
+        if (boatSettings == null)
+        {
+            throw new ArgumentNullException("boatSettings");
+        }
+
+        if (boatExplorerSettings == null)
+        {
+            throw new ArgumentNullException("boatExplorerSettings");
+        }
+
+        this.appConfig = boatSettings;
+        this.designSurface = boatExplorerSettings;
+    }
+
+    public new void Bind(IDocumentModel invokedBy)
+    {
+        // Hides the base Bind rather than overriding it and passes no bag.
+        this.BindWithBag(invokedBy, null);
+    }
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// Carries only a message.
+/// </summary>
+internal sealed class SessionException : System.Exception
+{
+    public SessionException(string message) : base(message)
+    {
+    }
+}

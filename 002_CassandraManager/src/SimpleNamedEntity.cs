@@ -1,0 +1,7 @@
+internal sealed class SimpleNamedEntity : NamedEntity
+{
+	public SimpleNamedEntity(string name)
+		: base(name)
+	{
+	}
+}

@@ -1,0 +1,5 @@
+using ALRATO.Bson;
+
+namespace SolbeDex.Cassandra.SQLLexer
+{
+}

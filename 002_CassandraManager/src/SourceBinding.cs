@@ -1,0 +1,31 @@
+using Cassandra;
+
+using System;
+
+internal sealed partial class SourceBinding : IItemSink
+{
+	private readonly AppConfig config;
+	private readonly IDesignSurface surface;
+
+	#region Constructor and Destructor
+
+	public SourceBinding (AppConfig config, IDesignSurface surface)
+	{
+		// Both dependencies are required, and a missing one fails here at construction rather than
+		// at first use.
+		if (config == null)
+		{
+			throw new ArgumentNullException (EmbeddedStringTable.GetString(1324734947));
+		}
+
+		if (surface == null)
+		{
+			throw new ArgumentNullException (EmbeddedStringTable.GetString(1324734956));
+		}
+
+		this.config = config;
+		this.surface = surface;
+	}
+
+	#endregion
+}

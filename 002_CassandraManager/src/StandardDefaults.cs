@@ -1,0 +1,6 @@
+internal sealed class StandardDefaults : Defaults
+{
+    public StandardDefaults()
+    {
+    }
+}

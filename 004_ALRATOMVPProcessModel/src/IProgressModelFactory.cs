@@ -1,0 +1,11 @@
+using ALRATO.MVP.ProcessModel.Model;
+
+namespace ALRATO.MVP.ProcessModel;
+
+public interface IProgressModelFactory
+{
+    /// <summary>
+    /// Each call returns a model for one progress dialog.
+    /// </summary>
+    IProgressModel CreateProgressModel();
+}

@@ -1,0 +1,35 @@
+using global::System;
+using global::System.Collections.Generic;
+using global::Avalonia;
+using global::Avalonia.Controls;
+
+namespace ALRATO.Views.AvaloniaUI {
+    // generic class to enable subscribe/unsubscribe event for control which has not this feature
+    public class ControlSubscribeManager<TControl, TValue> where TControl : Avalonia.Controls.Control {
+        /// <summary>
+        /// Controls are held as keys and never removed, even after UnsubscribeAll, so a control is
+        /// kept alive once it has subscribed.
+        /// </summary>
+        private readonly Dictionary<TControl, List<IDisposable>> mSubscriptions = new Dictionary<TControl, List<IDisposable>>();
+
+        public void Subscribe(TControl control, AvaloniaProperty<TValue> property, Action<TValue> action) {
+            var observable = control.GetObservable(property);
+            var disposableObserver = observable.Subscribe((data) => action(data));
+            if (!mSubscriptions.TryGetValue(control, out var disposalbes)) {
+                disposalbes = new List<IDisposable>();
+                mSubscriptions.Add(control, disposalbes);
+            }
+            disposalbes.Add(disposableObserver);
+        }
+
+        public void UnsubscribeAll(TControl control) {
+            if (mSubscriptions.TryGetValue(control, out var disposables)) {
+                foreach (var disposable in disposables) {
+                    disposable.Dispose();
+                }
+                // Lists are emptied rather than removed, so the same control can subscribe again.
+                disposables.Clear();
+            }
+        }
+    }
+}
