@@ -62,8 +62,6 @@ namespace Cassandra
 
 	public class CqlColumn
 	{
-		public string Keyspace { get; set; }
-		public string Table { get; set; }
 		public string Name { get; set; }
 		public int Index { get; set; }
 		public Type Type { get; set; }
@@ -95,9 +93,7 @@ namespace Cassandra
 
 		public int Length => values.Length;
 		public object this[int index] => values[index];
-		public object this[string name] => values[Index(name)];
 		public bool IsNull(int index) { return values[index] == null; }
-		public bool IsNull(string name) { return IsNull(Index(name)); }
 		public CqlColumn GetColumn(string name) { return columns.FirstOrDefault(c => c.Name == name); }
 		public T GetValue<T>(string name) { return GetValue<T>(Index(name)); }
 		public T GetValue<T>(int index) { return (T)Server.Convert(values[index], typeof(T)); }

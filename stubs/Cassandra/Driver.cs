@@ -19,61 +19,50 @@ namespace Cassandra
 
 	public interface IReconnectionPolicy { }
 
+	// Connection settings: an in-process server has no connections, pools, timeouts or TLS to apply them to.
 	public class ConstantReconnectionPolicy : IReconnectionPolicy
 	{
-		public ConstantReconnectionPolicy(long delayMs) { ConstantDelayMs = delayMs; }
-		public long ConstantDelayMs { get; }
+		public ConstantReconnectionPolicy(long delayMs) { }
 	}
 
 	public class PoolingOptions
 	{
-		public int CoreConnectionsPerHost { get; private set; } = 1;
-		public int HeartBeatInterval { get; private set; }
-		public PoolingOptions SetCoreConnectionsPerHost(HostDistance distance, int count) { CoreConnectionsPerHost = count; return this; }
-		public PoolingOptions SetHeartBeatInterval(int ms) { HeartBeatInterval = ms; return this; }
+		public PoolingOptions SetCoreConnectionsPerHost(HostDistance distance, int count) { return this; }
+		public PoolingOptions SetHeartBeatInterval(int ms) { return this; }
 	}
 
 	public class QueryOptions
 	{
-		public ConsistencyLevel ConsistencyLevel { get; private set; } = ConsistencyLevel.LocalOne;
-		public QueryOptions SetConsistencyLevel(ConsistencyLevel level) { ConsistencyLevel = level; return this; }
+		public QueryOptions SetConsistencyLevel(ConsistencyLevel level) { return this; }
 	}
 
 	public class SSLOptions
 	{
-		public SSLOptions(SslProtocols protocols, bool checkRevocation, RemoteCertificateValidationCallback callback)
-		{
-			SslProtocol = protocols;
-			RemoteCertValidationCallback = callback;
-		}
-		public SslProtocols SslProtocol { get; }
-		public RemoteCertificateValidationCallback RemoteCertValidationCallback { get; private set; }
+		public SSLOptions(SslProtocols protocols, bool checkRevocation, RemoteCertificateValidationCallback callback) { }
 		public X509CertificateCollection CertificateCollection { get; } = new X509CertificateCollection();
-		public SSLOptions SetRemoteCertValidationCallback(RemoteCertificateValidationCallback callback) { RemoteCertValidationCallback = callback; return this; }
+		public SSLOptions SetRemoteCertValidationCallback(RemoteCertificateValidationCallback callback) { return this; }
 	}
 
 	public class Builder
 	{
 		internal readonly List<string> ContactPoints = new List<string>();
 		internal int Port = 9042;
-		internal string Bundle;
-		internal QueryOptions QueryOptions = new QueryOptions();
 
 		public Builder AddContactPoint(string address) { ContactPoints.Add(address); return this; }
 		public Builder AddContactPoints(IEnumerable<string> addresses) { ContactPoints.AddRange(addresses); return this; }
 		public Builder WithPort(int port) { Port = port; return this; }
-		public Builder WithCloudSecureConnectionBundle(string path) { Bundle = path; return this; }
+		public Builder WithCloudSecureConnectionBundle(string path) { return this; }
 		public Builder WithQueryTimeout(int ms) { return this; }
 		public Builder WithReconnectionPolicy(IReconnectionPolicy policy) { return this; }
 		public Builder WithPoolingOptions(PoolingOptions options) { return this; }
-		public Builder WithQueryOptions(QueryOptions options) { QueryOptions = options; return this; }
+		public Builder WithQueryOptions(QueryOptions options) { return this; }
 		public Builder WithCredentials(string user, string password) { return this; }
 		public Builder WithCompression(CompressionType compression) { return this; }
 		public Builder WithSSL(SSLOptions options) { return this; }
 		public Cluster Build() { return new Cluster(this); }
 	}
 
-	public class Cluster : IDisposable
+	public class Cluster
 	{
 		private readonly Builder config;
 		internal Cluster(Builder builder) { config = builder; }
@@ -119,7 +108,6 @@ namespace Cassandra
 		}
 
 		public Task ShutdownAsync() { return Task.CompletedTask; }
-		public void Dispose() { }
 	}
 
 	public interface ISession : IDisposable
@@ -143,7 +131,7 @@ namespace Cassandra
 		public RowSet Execute(string cql) { return Execute(new SimpleStatement(cql)); }
 		public RowSet Execute(IStatement statement) { return ((Statement)statement).Run(server, this); }
 		public Task<RowSet> ExecuteAsync(IStatement statement) { return Task.Run(() => Execute(statement)); }
-		public PreparedStatement Prepare(string cql) { return new PreparedStatement(cql, Server.Parse(cql)); }
+		public PreparedStatement Prepare(string cql) { return new PreparedStatement(Server.Parse(cql)); }
 		public Task ShutdownAsync() { return Task.CompletedTask; }
 		public void Dispose() { }
 	}
@@ -157,34 +145,32 @@ namespace Cassandra
 
 	public class SimpleStatement : Statement
 	{
-		public SimpleStatement(string query, params object[] values) { QueryString = query; QueryValues = values; }
-		public string QueryString { get; }
-		public object[] QueryValues { get; }
-		internal override RowSet Run(Server server, Session session) { return server.Execute(Server.Parse(QueryString), QueryValues, session); }
+		private readonly string query;
+		private readonly object[] values;
+		public SimpleStatement(string query, params object[] values) { this.query = query; this.values = values; }
+		internal override RowSet Run(Server server, Session session) { return server.Execute(Server.Parse(query), values, session); }
 	}
 
 	public class PreparedStatement
 	{
 		internal readonly Server.Stmt Parsed;
-		internal PreparedStatement(string cql, Server.Stmt parsed) { Cql = cql; Parsed = parsed; }
-		public string Cql { get; }
+		internal PreparedStatement(Server.Stmt parsed) { Parsed = parsed; }
 		public BoundStatement Bind(params object[] values) { return new BoundStatement(this, values); }
 	}
 
 	public class BoundStatement : Statement
 	{
-		internal BoundStatement(PreparedStatement prepared, object[] values) { PreparedStatement = prepared; QueryValues = values; }
-		public PreparedStatement PreparedStatement { get; }
-		public object[] QueryValues { get; }
-		internal override RowSet Run(Server server, Session session) { return server.Execute(PreparedStatement.Parsed, QueryValues, session); }
+		private readonly PreparedStatement prepared;
+		private readonly object[] values;
+		internal BoundStatement(PreparedStatement prepared, object[] values) { this.prepared = prepared; this.values = values; }
+		internal override RowSet Run(Server server, Session session) { return server.Execute(prepared.Parsed, values, session); }
 	}
 
 	public class BatchStatement : Statement
 	{
 		private readonly List<Statement> statements = new List<Statement>();
-		public BatchType BatchType { get; private set; }
 		public BatchStatement Add(IStatement statement) { statements.Add((Statement)statement); return this; }
-		public BatchStatement SetBatchType(BatchType type) { BatchType = type; return this; }
+		public BatchStatement SetBatchType(BatchType type) { return this; }
 		internal override RowSet Run(Server server, Session session)
 		{
 			foreach (var statement in statements)
@@ -195,7 +181,7 @@ namespace Cassandra
 
 	public class DriverException : Exception
 	{
-		public DriverException(string message, Exception inner = null) : base(message, inner) { }
+		public DriverException(string message) : base(message) { }
 	}
 
 	public class NoHostAvailableException : DriverException

@@ -828,13 +828,13 @@ namespace Cassandra
 			CqlColumn[] columns;
 			if (s.Count)
 			{
-				columns = new[] { new CqlColumn { Keyspace = t.Ks, Table = t.Name, Name = s.Aliases[0], Type = typeof(long), TypeCode = ColumnTypeCode.Bigint } };
+				columns = new[] { new CqlColumn { Name = s.Aliases[0], Type = typeof(long), TypeCode = ColumnTypeCode.Bigint } };
 				return new RowSet(columns, new List<Row> { new Row(new object[] { (long)rows.Count() }, columns) });
 			}
 			var picked = s.Cols == null ? Enumerable.Range(0, t.Names.Count).ToList() : s.Cols.Select(t.Index).ToList();
 			columns = picked.Select((i, k) => new CqlColumn
 			{
-				Keyspace = t.Ks, Table = t.Name, Name = (s.Cols == null ? null : s.Aliases[k]) ?? t.Names[i], Index = k,
+				Name = (s.Cols == null ? null : s.Aliases[k]) ?? t.Names[i], Index = k,
 				Type = t.Types[i].Clr, TypeCode = t.Types[i].Code, TypeInfo = t.Types[i].Info
 			}).ToArray();
 			return new RowSet(columns, rows.Select(r => new Row(picked.Select(i => r[i]).ToArray(), columns)).ToList());
