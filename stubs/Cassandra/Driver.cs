@@ -1,7 +1,6 @@
 // Stand-in for the Cassandra driver: cluster, builder, session and statements over the in-process server (Server.cs).
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using System.Net;
 using System.Net.NetworkInformation;
 using System.Net.Security;
