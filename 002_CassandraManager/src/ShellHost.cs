@@ -23,9 +23,9 @@ internal sealed class ShellHost : IHost
         this.shell.AddShowHandler(new ReportHandler2(this.OnShellStateChanged));
         this.shell.AddShutdownHandler(new ShutdownHandler(this.OnShellShutdown));
         this.view = view;
-        this.view.AddSaveHandler(new CloseHandler3(this.OnSave));
-        this.view.AddRefreshHandler(new CloseHandler3(this.OnRefresh));
-        this.view.AddScopeHandler(new ContextHandler(this.OnScopeAdded));
+        this.view.AddClosing(new CloseHandler3(this.OnSave));
+        this.view.AddClosed(new CloseHandler3(this.OnRefresh));
+        this.view.AddContextHandler(new ContextHandler(this.OnScopeAdded));
     }
 
     /// <summary>
@@ -35,21 +35,21 @@ internal sealed class ShellHost : IHost
     public void Launch()
     {
         this.view.SetTitle(this.shell.GetTitle());
-        this.view.SetDocument(this.shell.GetDocument());
+        this.view.SetItems(this.shell.GetDocument());
         IViewHandler target = this.view;
         TransferState state = new TransferState();
-        state.SetOffset(this.shell.GetSettings().GetOffset());
-        state.SetLimit(this.shell.GetSettings().GetLimit());
-        state.SetPosition(this.shell.GetSettings().GetPosition());
-        state.SetEnabled(this.shell.GetSettings().IsEnabled());
-        state.SetLabel(this.shell.GetSettings().GetLabel());
-        state.SetTotal(this.shell.GetSettings().GetTotal());
-        state.SetTarget(this.shell.GetSettings().GetTarget());
-        state.SetPriority(this.shell.GetSettings().GetPriority());
+        state.SetOffset(this.shell.GetProjectState().GetFirstCount());
+        state.SetLimit(this.shell.GetProjectState().GetSecondCount());
+        state.SetPosition(this.shell.GetProjectState().GetFourthCount());
+        state.SetEnabled(this.shell.GetProjectState().IsEnabled());
+        state.SetLabel(this.shell.GetProjectState().GetText());
+        state.SetTotal(this.shell.GetProjectState().GetThirdCount());
+        state.SetTarget(this.shell.GetProjectState().GetData());
+        state.SetPriority(this.shell.GetProjectState().GetLevel());
         target.SetTransferState(state);
         this.view.SetProgress(this.shell.GetProgress());
-        this.view.SetBusy(this.shell.IsBusy());
-        this.view.Launch();
+        this.view.SetCancelEnabled(this.shell.IsBusy());
+        this.view.Activate();
     }
 
     public IShellView GetShell()
@@ -64,7 +64,7 @@ internal sealed class ShellHost : IHost
 
     private void OnRefresh()
     {
-        this.view.MarkRecord(this.shell.GetActiveNode());
+        this.view.SetDocument(this.shell.GetActiveNode());
         this.shell.Activate();
     }
 
@@ -75,14 +75,14 @@ internal sealed class ShellHost : IHost
     private void OnSave()
     {
         TransferState state = this.view.GetTransferState();
-        this.shell.GetSettings().SetOffset(state.GetOffset());
-        this.shell.GetSettings().SetLimit(state.GetLimit());
-        this.shell.GetSettings().SetPosition(state.GetPosition());
-        this.shell.GetSettings().SetEnabled(state.IsEnabled());
-        this.shell.GetSettings().SetLabel(state.GetLabel());
-        this.shell.GetSettings().SetTotal(state.GetTotal());
-        this.shell.GetSettings().SetTarget(state.GetTarget());
-        this.shell.GetSettings().SetPriority(state.GetPriority());
+        this.shell.GetProjectState().SetFirstCount(state.GetOffset());
+        this.shell.GetProjectState().SetSecondCount(state.GetLimit());
+        this.shell.GetProjectState().SetFourthCount(state.GetPosition());
+        this.shell.GetProjectState().SetEnabled(state.IsEnabled());
+        this.shell.GetProjectState().SetText(state.GetLabel());
+        this.shell.GetProjectState().SetThirdCount(state.GetTotal());
+        this.shell.GetProjectState().SetData(state.GetTarget());
+        this.shell.GetProjectState().SetLevel(state.GetPriority());
         this.shell.Close();
     }
 
@@ -91,25 +91,25 @@ internal sealed class ShellHost : IHost
         this.shell.AddPanel(item);
     }
 
-    private void OnShellStateChanged(ShellViewState state)
+    private void OnShellStateChanged(ReportInfo state)
     {
         switch (state)
         {
-            case ShellViewState.Activated:
-                this.view.MarkRecord(this.shell.GetActiveNode());
+            case ReportInfo.Activated:
+                this.view.SetDocument(this.shell.GetActiveNode());
                 return;
             // Removal uses new delegates for the same target and method; delegate equality lets
             // these match the ones registered in the constructor. The view is detached only after
             // all handlers are gone.
-            case ShellViewState.Closed:
+            case ReportInfo.Closed:
                 this.shell.RemoveShowHandler(new ReportHandler2(this.OnShellStateChanged));
                 this.shell.RemoveShutdownHandler(new ShutdownHandler(this.OnShellShutdown));
-                this.view.RemoveSaveHandler(new CloseHandler3(this.OnSave));
-                this.view.RemoveRefreshHandler(new CloseHandler3(this.OnRefresh));
-                this.view.RemoveScopeHandler(new ContextHandler(this.OnScopeAdded));
-                this.view.Detach();
+                this.view.RemoveClosing(new CloseHandler3(this.OnSave));
+                this.view.RemoveClosed(new CloseHandler3(this.OnRefresh));
+                this.view.RemoveContextHandler(new ContextHandler(this.OnScopeAdded));
+                this.view.Deactivate();
                 return;
-            case ShellViewState.Deactivated:
+            case ReportInfo.Modified:
                 return;
             default:
                 // Any state other than the three handled ones throws.
@@ -122,8 +122,8 @@ internal sealed class ShellHost : IHost
     /// </summary>
     private void OnShellShutdown()
     {
-        this.GetConfig().SetStatusText(this.GetShell().GetStatusText());
+        this.GetConfig().AppendLog(this.GetShell().GetStatusText());
         this.GetConfig().SetProgress(this.GetShell().GetProgress());
-        this.GetConfig().SetBusy(this.shell.IsBusy());
+        this.GetConfig().SetCancelEnabled(this.shell.IsBusy());
     }
 }

@@ -316,8 +316,8 @@ internal static class Program
 		container.ConvertA<IListEditor, DetailsDialog>();
 		container.ConvertA<IBindable3, ItemBinder>();
 		container.ConvertA<IRefreshable, ContextHandler2>();
-		container.ConvertB<TemplateFormatter, TextTemplate>();
-		container.ConvertB<IValueFormatter, TemplateFormatter>();
+		container.ConvertB<LocalStorageBase, TextTemplate>();
+		container.ConvertB<IValueFormatter, LocalStorageBase>();
 		container.ConvertA<LicenseStore, NameSequence>();
 		container.ConvertA<IItemSink, ResourceHandler>(EmbeddedStringTable.GetString(1324659392));
 		container.ConvertA<IItemSink, ShareLinkCommand>(EmbeddedStringTable.GetString(1324659316));
@@ -336,7 +336,7 @@ internal static class Program
 		container.ConvertB<IAcceptor, ViewPresenter>();
 		container.ConvertB<IColorProvider, CommandDispatcher>();
 		container.ConvertB<IBlockStore, SelectionManager>();
-		container.ConvertB<INamedSource, NamedSource>();
+		container.ConvertB<INamedSource, BlockFieldsSource>();
 		container.ConvertB<IDocumentController, TableSyncHandler>();
 		// IProjectExplorer maps to another interface, not a class. It is resolved through the
 		// IDocumentController registration just above.
@@ -348,7 +348,7 @@ internal static class Program
 		container.ConvertA<InputService, InputDialogService>();
 		container.ConvertB<IShellView, PipelineBuilder>();
 		container.ConvertB<IViewHandler, MainForm>();
-		container.ConvertA<IHost, HostService>();
+		container.ConvertA<IHost, ShellHost>();
 		container.ConvertB<ControlBinder, ControlWrapperFactory>();
 		container.ConvertA<IItemSink, CommandDispatcher2>(EmbeddedStringTable.GetString(1324659709));
 		container.ConvertA<IItemSink, RequestHandler>(EmbeddedStringTable.GetString(1324658877));

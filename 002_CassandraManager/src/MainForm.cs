@@ -1,0 +1,222 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
+/// <summary>
+/// The main window: the shell's main menu, the object tree on the left and one document tab per
+/// marked node. Closing asks the shell first; the window closes once the shell has closed.
+/// </summary>
+internal sealed class MainForm : ThemedForm, IViewHandler
+{
+	private readonly MenuStrip menu = new MenuStrip();
+	private readonly TabControl tabs = new TabControl();
+	private readonly StatusStrip status = new StatusStrip();
+	private readonly ToolStripStatusLabel statusText = new ToolStripStatusLabel();
+	private readonly ToolStripProgressBar progress = new ToolStripProgressBar();
+	private TransferState transferState = new TransferState();
+	private CloseHandler3 closing;
+	private CloseHandler3 closed;
+	private ContextHandler context;
+	private bool deactivated;
+	private bool inClosing;
+
+	public MainForm(IDocumentTree tree)
+	{
+		base.Size = new Size(1024, 700);
+		base.StartPosition = FormStartPosition.CenterScreen;
+		this.tabs.Dock = DockStyle.Fill;
+		this.statusText.Spring = true;
+		this.statusText.TextAlign = ContentAlignment.MiddleLeft;
+		this.status.Items.AddRange(new ToolStripItem[] { this.statusText, this.progress });
+		base.Controls.Add(this.tabs);
+		Control treeControl = tree as Control;
+		if (treeControl != null)
+		{
+			treeControl.Dock = DockStyle.Left;
+			treeControl.Width = 280;
+			base.Controls.Add(new Splitter { Dock = DockStyle.Left });
+			base.Controls.Add(treeControl);
+		}
+		base.Controls.Add(this.status);
+		base.Controls.Add(this.menu);
+		base.MainMenuStrip = this.menu;
+	}
+
+	public new void Activate()
+	{
+		this.deactivated = false;
+		base.Show();
+		base.Activate();
+	}
+
+	/// <summary>
+	/// The shell has closed: the window closes too, unless it is already closing.
+	/// </summary>
+	public void Deactivate()
+	{
+		this.deactivated = true;
+		if (!this.inClosing)
+		{
+			base.Close();
+		}
+	}
+
+	public void SetItems(ItemList2 items)
+	{
+		this.menu.Items.Clear();
+		foreach (MenuItem item in items)
+		{
+			if (item.IsVisible())
+			{
+				this.menu.Items.Add(this.CreateMenuItem(item));
+			}
+		}
+	}
+
+	private ToolStripMenuItem CreateMenuItem(MenuItem item)
+	{
+		ToolStripMenuItem menuItem = new ToolStripMenuItem(item.GetDisplayName(), item.GetIcon());
+		if (item.HasChildren())
+		{
+			foreach (MenuItem child in item.GetChildren())
+			{
+				if (child.IsVisible())
+				{
+					menuItem.DropDownItems.Add(this.CreateMenuItem(child));
+				}
+			}
+		}
+		else
+		{
+			menuItem.Click += delegate
+			{
+				this.context?.Invoke(item);
+			};
+		}
+		return menuItem;
+	}
+
+	/// <summary>
+	/// Selects the node's tab, opening one first if the node has none.
+	/// </summary>
+	public void SetDocument(IDocumentNode node)
+	{
+		if (node == null)
+		{
+			return;
+		}
+		foreach (TabPage page in this.tabs.TabPages)
+		{
+			if (page.Tag == node)
+			{
+				this.tabs.SelectedTab = page;
+				return;
+			}
+		}
+		TabPage newPage = new TabPage(node.GetName());
+		newPage.Tag = node;
+		this.tabs.TabPages.Add(newPage);
+		this.tabs.SelectedTab = newPage;
+	}
+
+	public void SetTitle(string title)
+	{
+		this.Text = title;
+	}
+
+	public void BeginUpdate()
+	{
+		base.SuspendLayout();
+	}
+
+	public void EndUpdate()
+	{
+		base.ResumeLayout(true);
+	}
+
+	public void AppendLog(string text)
+	{
+		this.statusText.Text = text;
+	}
+
+	public void SetProgress(int value)
+	{
+		this.progress.Value = Math.Max(this.progress.Minimum, Math.Min(this.progress.Maximum, value));
+	}
+
+	/// <summary>
+	/// The shell is busy while cancelling is possible; the window shows the wait cursor.
+	/// </summary>
+	public void SetCancelEnabled(bool enabled)
+	{
+		base.UseWaitCursor = enabled;
+	}
+
+	public TransferState GetTransferState()
+	{
+		return this.transferState;
+	}
+
+	public void SetTransferState(TransferState state)
+	{
+		this.transferState = state;
+	}
+
+	public void AddClosing(CloseHandler3 handler)
+	{
+		this.closing += handler;
+	}
+
+	public void RemoveClosing(CloseHandler3 handler)
+	{
+		this.closing -= handler;
+	}
+
+	public void AddClosed(CloseHandler3 handler)
+	{
+		this.closed += handler;
+	}
+
+	public void RemoveClosed(CloseHandler3 handler)
+	{
+		this.closed -= handler;
+	}
+
+	public void AddContextHandler(ContextHandler handler)
+	{
+		this.context += handler;
+	}
+
+	public void RemoveContextHandler(ContextHandler handler)
+	{
+		this.context -= handler;
+	}
+
+	/// <summary>
+	/// The closing handlers ask the shell to close; if it stays open (a handler is attached and
+	/// the shell did not deactivate this view) the window stays open too.
+	/// </summary>
+	protected override void OnFormClosing(FormClosingEventArgs e)
+	{
+		if (!this.deactivated && this.closing != null)
+		{
+			this.inClosing = true;
+			try
+			{
+				this.closing();
+			}
+			finally
+			{
+				this.inClosing = false;
+			}
+			e.Cancel = !this.deactivated;
+		}
+		base.OnFormClosing(e);
+	}
+
+	protected override void OnFormClosed(FormClosedEventArgs e)
+	{
+		this.closed?.Invoke();
+		base.OnFormClosed(e);
+	}
+}
