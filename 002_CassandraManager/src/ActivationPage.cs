@@ -56,7 +56,7 @@ internal sealed class ActivationPage : ActionBase2, ITextOptions, IViewBase
         // licence entered elsewhere would not close the page.
         SetRightOptions(new StateModel(new StopHandler(() =>
         {
-            this.refreshable.Refresh();
+            this.refreshable.RefreshView();
             // && binds tighter than ||. The page closes when the product is licensed and the
             // licence is not expired, or when a subscription still has remaining days.
             if (this.licenseState.IsLicensed() && !this.licenseState.IsTrialExpired() || this.licenseState.IsSubscribed() && !this.licenseState.HasNoDaysLeft())

@@ -106,14 +106,14 @@ internal sealed class LicensePresenter : ActionBase2, INamedConnection, IViewBas
         LicenseInfo previous = this.licenseState_.GetSubscription();
         // The new license is applied before the checks because they read their answers from
         // licenseState_, not from the parsed license.
-        this.licenseState_.SetLicense(license);
+        this.licenseState_.ApplyLicense(license);
 
         if (this.licenseState_.IsSubscribed() && this.licenseState_.HasNoDaysLeft())
         {
             this.errorReporter_.ShowMessage($"{this.licenseState_.GetDaysLeft()}{EmbeddedStringTable.GetString(1324669064)}");
             // The previous license is restored so that a rejected key leaves the state as it was
             // before.
-            this.licenseState_.SetLicense(previous);
+            this.licenseState_.ApplyLicense(previous);
             return;
         }
 
@@ -125,7 +125,7 @@ internal sealed class LicensePresenter : ActionBase2, INamedConnection, IViewBas
                 this.settings_.GetBuildDate().ToShortDateString()));
             // Same rollback as above, for a key that fails the trial/issue-date check against the
             // build date.
-            this.licenseState_.SetLicense(previous);
+            this.licenseState_.ApplyLicense(previous);
             return;
         }
 

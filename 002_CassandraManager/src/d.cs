@@ -446,7 +446,7 @@ internal static class Program
 		container.ConvertA<IWorkspaceOps, ConnectionContext>();
 		container.ConvertA<IItemSink, ItemDispatcher>(EmbeddedStringTable.GetString(1324736424));
 		container.ConvertA<IItemSink, SettingsHandler>(EmbeddedStringTable.GetString(1324662107));
-		container.ConvertA<ILicenseStatus, LicenseStatus>();
+		container.ConvertA<IConnectionSettings, LicenseStatus>();
 		container.ConvertA<IDocumentSource, BannerDialog>();
 		container.ConvertA<IStatusService, StatusService>();
 		container.ConvertA<IItemSink, FeedHandler>(EmbeddedStringTable.GetString(1324659427));
