@@ -78,8 +78,8 @@ internal sealed class ChangePasswordForm : BaseDialog, IDataSource, IEntityBase
     {
         if (NewPasswordEdit.Text != ConfirmPasswordEdit.Text)
         {
-            MessageDialog5 messageDialog = new MessageDialog5(Form.ActiveForm);
-            messageDialog.hcd(EmbeddedStringTable.GetString(1324696464));
+            MessageDialog messageDialog = new MessageDialog(Form.ActiveForm);
+            messageDialog.ShowError(EmbeddedStringTable.GetString(1324696464));
             // Focus returns to the first password field rather than the confirmation, so the user
             // retypes from the start.
             NewPasswordEdit.Select();

@@ -72,7 +72,7 @@ internal sealed partial class EntryEditor : UserControl
             // do not run.
             if (entryList.Nodes.Cast<TreeListNode>().Any(c => (string) c.GetValue(entryColumn)== entry))
             {
-                new MessageDialog5(ParentForm!).hcd(EmbeddedStringTable.GetString(1324711235) + entry + EmbeddedStringTable.GetString(1324711246));
+                new MessageDialog(ParentForm!).ShowError(EmbeddedStringTable.GetString(1324711235) + entry + EmbeddedStringTable.GetString(1324711246));
                 return;
             }
 

@@ -9,26 +9,27 @@ internal sealed class ErrorReporter2 : IErrorReporter
 {
     public void ShowError(Exception exception)
     {
-        var dialog = new MessageDialog5(Form.ActiveForm);
-        dialog.ShowMessage(exception);
+        var dialog = new MessageDialog(Form.ActiveForm);
+        dialog.ShowError(exception.Message);
     }
 
     public void ShowError(string message)
     {
-        var dialog = new MessageDialog5(Form.ActiveForm);
-        dialog.ShowMessage(message);
+        var dialog = new MessageDialog(Form.ActiveForm);
+        dialog.ShowError(message);
     }
 
     public void ShowError(string message, string details)
     {
-        var dialog = new MessageDialog5(Form.ActiveForm);
+        var dialog = new MessageDialog(Form.ActiveForm);
         // Message and details are joined by a fixed separator into one text.
-        dialog.ShowMessage(message + EmbeddedStringTable.GetString(1324691883) + details);
+        dialog.ShowError(message + EmbeddedStringTable.GetString(1324691883) + details);
     }
 
     public bool Confirm(string message, string caption, string option)
     {
-        var dialog = new MessageDialog5(Form.ActiveForm);
-        return dialog.Ask(message, caption, option);
+        var dialog = new MessageDialog4(Form.ActiveForm);
+        dialog.Text = caption;
+        return dialog.ConfirmYesNo(message);
     }
 }

@@ -68,8 +68,8 @@ internal sealed class PasswordChangeForm : BaseDialog, IBasicSource, IEntityBase
 	{
 		if (NewPasswordEdit.Text != ConfirmPasswordEdit.Text)
 		{
-			MessageDialog5 dialog = new MessageDialog5(Form.ActiveForm);
-			dialog.hcd("All authentication fields must contain the same text");
+			MessageDialog dialog = new MessageDialog(Form.ActiveForm);
+			dialog.ShowError("All authentication fields must contain the same text");
 			NewPasswordEdit.Select();
 			cancel = true;
 		}
