@@ -95,7 +95,15 @@ namespace DevExpress.Utils
 	{
 		public int ImageIndex { get; set; } = -1;
 		public Image Image { get; set; }
-		public object Images { get; set; }
+		public object ImageList { get; set; }
+		public DevExpress.XtraEditors.ImageLocation Location { get; set; }
+		internal Image Resolve() => Image ?? (ImageList is ImageCollection c && ImageIndex >= 0 && ImageIndex < c.Images.Count ? c.Images[ImageIndex] : null);
+	}
+
+	public class KeyShortcut
+	{
+		public KeyShortcut(System.Windows.Forms.Keys key) { Key = key; }
+		public System.Windows.Forms.Keys Key { get; }
 	}
 
 	public class ImageCollection : Component, ISupportInitialize
@@ -141,6 +149,10 @@ namespace DevExpress.Utils
 		readonly System.Windows.Forms.ToolTip tip = new System.Windows.Forms.ToolTip();
 		public ToolTipController() { }
 		public ToolTipController(IContainer container) { container?.Add(this); }
+		public AppearanceObject Appearance { get; } = new AppearanceObject();
+		public AppearanceObject AppearanceTitle { get; } = new AppearanceObject();
+		public int InitialDelay { get => tip.InitialDelay; set => tip.InitialDelay = value; }
+		public int ReshowDelay { get => tip.ReshowDelay; set => tip.ReshowDelay = value; }
 		public event ToolTipControllerGetActiveObjectInfoEventHandler GetActiveObjectInfo;
 		public void Attach(System.Windows.Forms.Control c)
 		{
@@ -160,4 +172,39 @@ namespace DevExpress.Utils
 		public System.Windows.Forms.MouseEventArgs MouseArgs { get; set; }
 	}
 	public delegate void HyperlinkClickEventHandler(object sender, HyperlinkClickEventArgs e);
+}
+
+namespace DevExpress.Utils.About
+{
+	public enum ProductKind { Default }
+
+	public class ProductStringInfo
+	{
+		public ProductStringInfo(string productName) { ProductName = productName; }
+		public string ProductName { get; }
+	}
+
+	// Shows the product's name (no vendor about box is shown).
+	public static class AboutHelper
+	{
+		public static void Show(ProductKind kind, ProductStringInfo info) => System.Windows.Forms.MessageBox.Show(info.ProductName);
+	}
+}
+
+namespace DevExpress.Utils.Extensions
+{
+	public static class ListExtensions
+	{
+		public static int IndexOf<T>(this IList<T> list, Func<T, bool> match)
+		{
+			for (int i = 0; i < list.Count; i++) if (match(list[i])) return i;
+			return -1;
+		}
+	}
+}
+
+namespace DevExpress.Utils.Menu
+{
+	// A bar manager that gives editors their context menus.
+	public interface IDXMenuManager { }
 }

@@ -103,6 +103,7 @@ namespace DevExpress.XtraEditors.Repository
 		public ComboBoxItemCollection Items { get; } = new ComboBoxItemCollection();
 		public int DropDownRows { get => dropDownRows; set { dropDownRows = value; OnChanged(); } }
 		public bool Sorted { get => sorted; set { sorted = value; OnChanged(); } }
+		public ShowDropDown ShowDropDown { get; set; }
 		public event EventHandler SelectedIndexChanged;
 		internal void RaiseSelectedIndexChanged(object sender) => SelectedIndexChanged?.Invoke(sender, EventArgs.Empty);
 		internal override BaseEdit CreateEditor() => new ComboBoxEdit();
@@ -115,6 +116,7 @@ namespace DevExpress.XtraEditors.Repository
 		public decimal MaxValue { get => maxValue; set { maxValue = value; OnChanged(); } }
 		public decimal Increment { get => increment; set { increment = value; OnChanged(); } }
 		public bool IsFloatValue { get => isFloatValue; set { isFloatValue = value; OnChanged(); } }
+		public string EditMask { get => Mask.EditMask; set => Mask.EditMask = value; }
 		internal override BaseEdit CreateEditor() => new SpinEdit();
 	}
 
@@ -143,6 +145,7 @@ namespace DevExpress.XtraEditors.Repository
 		public int Maximum { get; set; } = 100;
 		public bool ShowTitle { get; set; }
 		public ProgressViewStyle ProgressViewStyle { get; set; }
+		public bool PercentView { get; set; } = true;
 		internal override BaseEdit CreateEditor() => new ProgressBarControl();
 	}
 
@@ -173,16 +176,20 @@ namespace DevExpress.XtraEditors.Controls
 	public enum CheckStyles { Standard, Default, Radio }
 	public enum ProgressViewStyle { Solid, Broken }
 	public enum PictureSizeMode { Clip, Stretch, Zoom, Squeeze, StretchHorizontal, StretchVertical }
+	public enum ShowDropDown { SingleClick, DoubleClick, Never }
 	public enum PopupCloseMode { Normal, Cancel, Immediate, CloseUpKey, ButtonClick }
 
 	public class EditorButton
 	{
 		public EditorButton() : this(ButtonPredefines.Ellipsis) { }
 		public EditorButton(ButtonPredefines kind) { Kind = kind; }
-		public EditorButton(ButtonPredefines kind, string caption, int width, bool enabled, bool visible, bool isLeft, object imageOptions, object shortcut, AppearanceObject appearance, AppearanceObject appearanceHovered, AppearanceObject appearancePressed, AppearanceObject appearanceDisabled, string toolTip, object tag, SuperToolTip superTip, ToolTipAnchor anchor)
+		public EditorButton(ButtonPredefines kind, string caption, int width, bool enabled, bool visible, bool isLeft, DevExpress.XtraEditors.EditorButtonImageOptions imageOptions, KeyShortcut shortcut, AppearanceObject appearance, AppearanceObject appearanceHovered, AppearanceObject appearancePressed, AppearanceObject appearanceDisabled, string toolTip, object tag, SuperToolTip superTip, ToolTipAnchor anchor)
 		{
-			Kind = kind; Caption = caption; Width = width; Enabled = enabled; Visible = visible; IsLeft = isLeft; ToolTip = toolTip; Tag = tag;
+			Kind = kind; Caption = caption; Width = width; Enabled = enabled; Visible = visible; IsLeft = isLeft; ToolTip = toolTip; Tag = tag; ImageOptions = imageOptions;
 		}
+		internal EditorButtonCollection Owner { get; set; }
+		public int Index => Owner?.IndexOf(this) ?? -1;
+		public DevExpress.XtraEditors.EditorButtonImageOptions ImageOptions { get; }
 		public ButtonPredefines Kind { get; set; }
 		public string Caption { get; set; } = "";
 		public int Width { get; set; } = -1;
@@ -195,7 +202,10 @@ namespace DevExpress.XtraEditors.Controls
 		internal string Glyph => Caption.Length > 0 ? Caption : Kind == ButtonPredefines.Combo || Kind == ButtonPredefines.Down ? "\u25BE" : Kind == ButtonPredefines.Plus ? "+" : Kind == ButtonPredefines.Minus ? "-" : Kind == ButtonPredefines.Right ? ">" : Kind == ButtonPredefines.Left ? "<" : Kind == ButtonPredefines.Close || Kind == ButtonPredefines.Delete || Kind == ButtonPredefines.Clear ? "x" : "...";
 	}
 
-	public class EditorButtonCollection : DxList<EditorButton> { }
+	public class EditorButtonCollection : DxList<EditorButton>
+	{
+		public EditorButtonCollection() { CollectionChanged += (s, e) => { foreach (var b in this) b.Owner = this; }; }
+	}
 
 	public class ComboBoxItemCollection : DxList<object>
 	{
@@ -281,5 +291,6 @@ namespace DevExpress.XtraEditors.Controls
 namespace DevExpress.XtraEditors
 {
 	public enum EditValueChangedFiringMode { Default, Buffered }
+	public class EditorButtonImageOptions : ImageCollectionImageOptions { }
 	public enum ExceptionMode { Default, DisplayError, ThrowException, NoAction, Ignore }
 }

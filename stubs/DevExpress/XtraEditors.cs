@@ -48,6 +48,8 @@ namespace DevExpress.XtraEditors
 	public class PanelControl : XtraScrollableControl
 	{
 		public PanelControl() { base.BorderStyle = BorderStyles.Default; }
+		public ContentAlignment ContentImageAlignment { get; set; }
+		public Image ContentImage { get; set; }
 	}
 
 	public class GroupControl : PanelControl
@@ -70,7 +72,8 @@ namespace DevExpress.XtraEditors
 		public LabelControl() { SetStyle(ControlStyles.SupportsTransparentBackColor | ControlStyles.OptimizedDoubleBuffer, true); BackColor = Color.Transparent; TabStop = false; Appearance.Changed += (s, e) => { Fit(); Invalidate(); }; }
 		public new LabelAutoSizeMode AutoSizeMode { get => autoSizeMode; set { autoSizeMode = value; Fit(); } }
 		public bool AllowHtmlString { get; set; }
-		public LineStyle LineStyle { get; set; }
+		public System.Drawing.Drawing2D.DashStyle LineStyle { get; set; }
+		public AppearanceObject AppearanceDisabled { get; } = new AppearanceObject();
 		public LineOrientation LineOrientation { get; set; }
 		public bool LineVisible { get; set; }
 		public ImageAlignToText ImageAlignToText { get; set; }
@@ -83,7 +86,7 @@ namespace DevExpress.XtraEditors
 			if (autoSizeMode == LabelAutoSizeMode.Vertical) Height = TextRenderer.MeasureText(Text, Font, new Size(Width, int.MaxValue), TextFormatFlags.WordBreak).Height + Padding.Vertical;
 			else Size = TextRenderer.MeasureText(Text ?? "", Font) + Padding.Size;
 		}
-		protected virtual Color TextColor => Enabled ? ForeColor : SystemColors.GrayText;
+		protected virtual Color TextColor => Enabled ? ForeColor : AppearanceDisabled.ForeColor.IsEmpty ? SystemColors.GrayText : AppearanceDisabled.ForeColor;
 		protected override void OnPaint(PaintEventArgs e)
 		{
 			base.OnPaint(e);
@@ -95,7 +98,6 @@ namespace DevExpress.XtraEditors
 		}
 	}
 
-	public enum LineStyle { Solid, Dash, Dot }
 	public enum LineOrientation { Default, Horizontal, Vertical }
 	public enum ImageAlignToText { None, LeftCenter, LeftTop, TopCenter }
 
@@ -146,11 +148,13 @@ namespace DevExpress.XtraEditors
 			button.KeyDown += (s, e) => OnKeyDown(e);
 		}
 		public override string Text { get => base.Text; set { base.Text = value; button.Text = value; } }
-		public Image Image { get => button.Image; set => button.Image = value; }
-		public ImageLocation ImageLocation { get; set; }
+		public Image Image { get => ImageOptions.Image; set { ImageOptions.Image = value; ShowImage(); } }
 		public ImageCollectionImageOptions ImageOptions { get; } = new ImageCollectionImageOptions();
-		public object ImageList { get; set; }
-		public int ImageIndex { get => ImageOptions.ImageIndex; set => ImageOptions.ImageIndex = value; }
+		public object ImageList { get => ImageOptions.ImageList; set { ImageOptions.ImageList = value; ShowImage(); } }
+		public int ImageIndex { get => ImageOptions.ImageIndex; set { ImageOptions.ImageIndex = value; ShowImage(); } }
+		public ImageLocation ImageLocation { get => ImageOptions.Location; set { ImageOptions.Location = value; ShowImage(); } }
+		void ShowImage() { button.Image = ImageOptions.Resolve(); button.ImageAlign = ImageOptions.Location == ImageLocation.MiddleCenter ? ContentAlignment.MiddleCenter : ContentAlignment.MiddleLeft; }
+		protected override void OnCreateControl() { base.OnCreateControl(); ShowImage(); }
 		public bool AllowFocus { get => button.TabStop; set => button.TabStop = value; }
 		public ButtonStyles ButtonStyle { get; set; }
 		public PaintStyles PaintStyle { get; set; }
@@ -195,6 +199,7 @@ namespace DevExpress.XtraEditors
 		public event ButtonPressedEventHandler ButtonPressed;
 		public event InvalidValueExceptionEventHandler InvalidValue;
 		public event ClosedEventHandler Closed;
+		public DevExpress.Utils.Menu.IDXMenuManager MenuManager { get; set; }
 		internal void RaiseButton(EditorButton b)
 		{
 			ButtonPressed?.Invoke(this, new ButtonPressedEventArgs(b));
@@ -336,12 +341,14 @@ namespace DevExpress.XtraEditors
 			var c = new ComboBox { DropDownStyle = ComboBoxStyle.DropDown };
 			c.SelectedIndexChanged += (s, e) => { if (filling) return; EditValue = c.SelectedItem; SelectedIndexChanged?.Invoke(this, e); Properties.RaiseSelectedIndexChanged(this); SelectedValueChanged?.Invoke(this, e); };
 			c.DropDownClosed += (s, e) => RaiseClosed();
+			c.DropDown += (s, e) => { var a = new CancelEventArgs(); QueryPopUp?.Invoke(this, a); if (a.Cancel || Properties.ShowDropDown == ShowDropDown.Never) BeginInvoke((Action)(() => c.DroppedDown = false)); };
 			return c;
 		}
 		internal ComboBox Combo => (ComboBox)Inner;
 		public new RepositoryItemComboBox Properties => (RepositoryItemComboBox)base.Properties;
 		public event EventHandler SelectedIndexChanged;
 		public event EventHandler SelectedValueChanged;
+		public event CancelEventHandler QueryPopUp;
 		internal override bool ShowsButton(EditorButton b) => b.Visible && b.Kind != ButtonPredefines.Combo;
 		public int SelectedIndex { get => Combo.SelectedIndex; set { if (value < 0) EditValue = null; else Combo.SelectedIndex = value; } }
 		public object SelectedItem { get => Combo.SelectedItem ?? EditValue; set => EditValue = value; }
@@ -397,6 +404,8 @@ namespace DevExpress.XtraEditors
 		public new RepositoryItemSpinEdit Properties => (RepositoryItemSpinEdit)base.Properties;
 		internal override bool ShowsButton(EditorButton b) => false;
 		public decimal Value { get => Convert.ToDecimal(EditValue ?? 0m); set => EditValue = value; }
+		public event EventHandler ValueChanged;
+		protected override void OnEditValueChanged() { base.OnEditValueChanged(); ValueChanged?.Invoke(this, EventArgs.Empty); }
 		public override object EditValue
 		{
 			get => base.EditValue;
@@ -528,7 +537,18 @@ namespace DevExpress.XtraEditors
 
 	public class SplitGroupPanel : PanelControl
 	{
+		int minSize = 25;
 		public SplitGroupPanel() { Dock = DockStyle.Fill; BorderStyle = BorderStyles.NoBorder; }
+		public int MinSize
+		{
+			get => minSize;
+			set
+			{
+				minSize = value;
+				if (Parent is SplitterPanel p && p.Parent is SplitContainer s)
+					try { if (p == s.Panel1) s.Panel1MinSize = value; else s.Panel2MinSize = value; } catch (InvalidOperationException) { }
+			}
+		}
 	}
 
 	// Hosts a SplitContainer; Panel1 and Panel2 fill its halves.
@@ -540,6 +560,7 @@ namespace DevExpress.XtraEditors
 		{
 			split.Panel1.Controls.Add(Panel1);
 			split.Panel2.Controls.Add(Panel2);
+			Panel1.MinSize = Panel1.MinSize; Panel2.MinSize = Panel2.MinSize;
 			Controls.Add(split);
 			split.SplitterMoved += (s, e) => SplitterPositionChanged?.Invoke(this, EventArgs.Empty);
 		}
@@ -564,5 +585,4 @@ namespace DevExpress.XtraEditors
 namespace DevExpress.XtraEditors.ViewInfo { internal static class NamespaceMarker { } }
 namespace DevExpress.XtraEditors.Drawing { internal static class NamespaceMarker { } }
 namespace DevExpress.Utils.Drawing { internal static class NamespaceMarker { } }
-namespace DevExpress.Utils.Menu { internal static class NamespaceMarker { } }
 namespace DevExpress.Utils.Controls { internal static class NamespaceMarker { } }

@@ -17,6 +17,7 @@ namespace DevExpress.XtraTab
 	public enum TabButtonShowMode { Default, Always, Never, WhenNeeded }
 	public enum ClosePageButtonShowMode { Default, InActiveTabPageHeader, InAllTabPageHeaders, InActiveTabPageHeaderAndOnMouseHover, InAllTabPagesAndTabControlHeader, InTabControlHeader }
 	public enum TabHeaderLocation { Top, Bottom, Left, Right }
+	public enum TabOrientation { Default, Horizontal, Vertical }
 
 	public class PageAppearance
 	{
@@ -93,6 +94,7 @@ namespace DevExpress.XtraTab
 		public DefaultBoolean HeaderAutoFill { get; set; }
 		public DefaultBoolean MultiLine { get => base.Multiline ? DefaultBoolean.True : DefaultBoolean.Default; set => base.Multiline = value == DefaultBoolean.True; }
 		public TabButtonShowMode HeaderButtonsShowMode { get; set; }
+		public TabOrientation HeaderOrientation { get; set; }
 		public ClosePageButtonShowMode ClosePageButtonShowMode { get; set; }
 		public TabHeaderLocation HeaderLocation { get => (TabHeaderLocation)(int)Alignment; set => Alignment = (TabAlignment)(int)value; }
 		public CustomHeaderButtonCollection CustomHeaderButtons { get; } = new CustomHeaderButtonCollection();
