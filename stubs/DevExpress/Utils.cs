@@ -154,7 +154,7 @@ namespace DevExpress.Utils
 		public int InitialDelay { get => tip.InitialDelay; set => tip.InitialDelay = value; }
 		public int ReshowDelay { get => tip.ReshowDelay; set => tip.ReshowDelay = value; }
 		public event ToolTipControllerGetActiveObjectInfoEventHandler GetActiveObjectInfo;
-		public void Attach(System.Windows.Forms.Control c)
+		internal void Attach(System.Windows.Forms.Control c)
 		{
 			c.MouseMove += (s, e) => {
 				var a = new ToolTipControllerGetActiveObjectInfoEventArgs(c, e.Location);

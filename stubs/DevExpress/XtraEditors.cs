@@ -185,7 +185,7 @@ namespace DevExpress.XtraEditors
 			Inner.MouseUp += (s, e) => OnMouseUp(e);
 			Inner.Click += (s, e) => OnClick(e);
 			Inner.DoubleClick += (s, e) => OnDoubleClick(e);
-			Inner.TextChanged += (s, e) => { if (!settingValue) OnInnerTextChanged(); };
+			Inner.TextChanged += (s, e) => { if (!settingValue) OnInnerTextChanged(); OnTextChanged(e); };
 			Height = Inner.PreferredSize.Height;
 		}
 		internal virtual RepositoryItem CreateRepositoryItem() => new RepositoryItem();
@@ -226,8 +226,8 @@ namespace DevExpress.XtraEditors
 		}
 		// Shows EditValue in the hosted control without echoing back.
 		internal void ShowValue() { settingValue = true; try { ShowValueCore(); } finally { settingValue = false; } }
-		internal virtual void ShowValueCore() { Inner.Text = DisplayText; base.Text = Inner.Text; }
-		internal virtual void OnInnerTextChanged() { base.Text = Inner.Text; EditValue = Inner.Text; }
+		internal virtual void ShowValueCore() => Inner.Text = DisplayText;
+		internal virtual void OnInnerTextChanged() => EditValue = Inner.Text;
 		public string DisplayText
 		{
 			get
@@ -381,7 +381,7 @@ namespace DevExpress.XtraEditors
 				Combo.Sorted = p.Sorted;
 				Combo.MaxDropDownItems = Math.Max(1, p.DropDownRows);
 				Combo.DropDownStyle = p.TextEditStyle == TextEditStyles.Standard && !p.ReadOnly ? ComboBoxStyle.DropDown : ComboBoxStyle.DropDownList;
-				Combo.Enabled = !p.ReadOnly || !Enabled;
+				Combo.Enabled = !p.ReadOnly;
 			}
 			finally { filling = false; }
 			ShowValue();
@@ -448,7 +448,9 @@ namespace DevExpress.XtraEditors
 		internal override Control CreateInner()
 		{
 			var c = new CheckBox();
-			c.CheckStateChanged += (s, e) => { if (!syncing) CheckState = c.CheckState; };
+			EventHandler h = (s, e) => { if (!syncing) CheckState = c.CheckState; };
+			c.CheckStateChanged += h;
+			c.CheckedChanged += h;
 			return c;
 		}
 		internal CheckBox Box => (CheckBox)Inner;
