@@ -21,17 +21,14 @@ namespace DevExpress.LookAndFeel
 	public class UserLookAndFeel
 	{
 		public static UserLookAndFeel Default { get; } = new UserLookAndFeel();
-		public event EventHandler StyleChanged;
 		string skinName;
 		LookAndFeelStyle style = LookAndFeelStyle.Skin;
 		public bool UseDefaultLookAndFeel { get; set; } = true;
-		public bool UseWindowsXPTheme { get; set; }
-		public string SkinName { get => skinName ?? (this == Default ? "DevExpress Style" : Default.SkinName); set { skinName = value; OnChanged(); } }
-		public LookAndFeelStyle Style { get => style; set { style = value; OnChanged(); } }
+		public string SkinName { get => skinName ?? (this == Default ? "DevExpress Style" : Default.SkinName); set { skinName = value; } }
+		public LookAndFeelStyle Style { get => style; set => style = value; }
 		public string ActiveSkinName => UseDefaultLookAndFeel && this != Default ? Default.ActiveSkinName : SkinName;
 		public void SetSkinStyle(SkinStyle skin) => SetSkinStyle(skin.Name);
-		public void SetSkinStyle(string skinName) { this.skinName = skinName; style = LookAndFeelStyle.Skin; OnChanged(); }
-		void OnChanged() => StyleChanged?.Invoke(this, EventArgs.Empty);
+		public void SetSkinStyle(string skinName) { this.skinName = skinName; style = LookAndFeelStyle.Skin; }
 	}
 }
 

@@ -21,8 +21,6 @@ namespace DevExpress.Utils
 		public bool UseBackColor { get; set; }
 		public bool UseForeColor { get; set; }
 		public bool UseTextOptions { get; set; }
-		public bool UseBorderColor { get; set; }
-		public bool UseImage { get; set; }
 	}
 
 	public class TextOptions
@@ -45,12 +43,11 @@ namespace DevExpress.Utils
 		public Font Font { get => font ?? DefaultFont; set { font = value; Options.UseFont = value != null; OnChanged(); } }
 		public Color BackColor { get => backColor; set { backColor = value; Options.UseBackColor = !value.IsEmpty; OnChanged(); } }
 		public Color ForeColor { get => foreColor; set { foreColor = value; Options.UseForeColor = !value.IsEmpty; OnChanged(); } }
-		public Color BorderColor { get; set; }
 		internal bool HasFont => font != null;
 		protected void OnChanged() => Changed?.Invoke(this, EventArgs.Empty);
 		public void Assign(AppearanceObject source)
 		{
-			font = source.font; backColor = source.backColor; foreColor = source.foreColor; BorderColor = source.BorderColor;
+			font = source.font; backColor = source.backColor; foreColor = source.foreColor;
 			Options.UseFont = source.Options.UseFont; Options.UseBackColor = source.Options.UseBackColor; Options.UseForeColor = source.Options.UseForeColor;
 			Options.UseTextOptions = source.Options.UseTextOptions;
 			TextOptions.HAlignment = source.TextOptions.HAlignment; TextOptions.VAlignment = source.TextOptions.VAlignment;
@@ -67,7 +64,7 @@ namespace DevExpress.Utils
 			return f;
 		}
 		// Copies the kept Font/ForeColor/BackColor to a Windows Forms control.
-		public void ApplyTo(System.Windows.Forms.Control c)
+		internal void ApplyTo(System.Windows.Forms.Control c)
 		{
 			if (c == null) return;
 			if (font != null && Options.UseFont) c.Font = font;
@@ -112,7 +109,6 @@ namespace DevExpress.Utils
 		public ImageCollection(IContainer container) { container?.Add(this); }
 		public ImageList Images { get; } = new ImageList();
 		public ImageCollectionStreamer ImageStream { get; set; }
-		public Size ImageSize { get; set; } = new Size(16, 16);
 		public void BeginInit() { }
 		public void EndInit() { }
 		public void AddImage(Image image) => Images.Add(image);
@@ -165,12 +161,7 @@ namespace DevExpress.Utils
 		}
 	}
 
-	public class HyperlinkClickEventArgs : EventArgs
-	{
-		public string Link { get; set; }
-		public string Text { get; set; }
-		public System.Windows.Forms.MouseEventArgs MouseArgs { get; set; }
-	}
+	public class HyperlinkClickEventArgs : EventArgs { }
 	public delegate void HyperlinkClickEventHandler(object sender, HyperlinkClickEventArgs e);
 }
 

@@ -17,18 +17,15 @@ namespace DevExpress.XtraEditors.Repository
 		{
 			Appearance.Changed += (s, e) => OnChanged();
 			AppearanceFocused.Changed += (s, e) => OnChanged();
-			AppearanceReadOnly.Changed += (s, e) => OnChanged();
 			AppearanceDisabled.Changed += (s, e) => OnChanged();
 		}
 		internal event EventHandler Changed;
 		internal void OnChanged() => Changed?.Invoke(this, EventArgs.Empty);
 		public string Name { get; set; }
-		public object Tag { get; set; }
 		public bool AutoHeight { get; set; } = true;
 		public bool ReadOnly { get => readOnly; set { readOnly = value; OnChanged(); } }
 		public AppearanceObject Appearance { get; } = new AppearanceObject();
 		public AppearanceObject AppearanceFocused { get; } = new AppearanceObject();
-		public AppearanceObject AppearanceReadOnly { get; } = new AppearanceObject();
 		public AppearanceObject AppearanceDisabled { get; } = new AppearanceObject();
 		public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new DevExpress.LookAndFeel.UserLookAndFeel();
 		public FormatInfo DisplayFormat { get; } = new FormatInfo();
@@ -47,29 +44,21 @@ namespace DevExpress.XtraEditors.Repository
 			CustomDisplayText(sender, e);
 			return e.DisplayText;
 		}
-		// Creates a Windows Forms editor for these settings (used by grid, tree and bar hosts).
-		internal virtual BaseEdit CreateEditor() => new TextEdit();
 		public void BeginInit() { }
 		public void EndInit() => OnChanged();
 	}
 
 	public class RepositoryItemTextEdit : RepositoryItem
 	{
-		char passwordChar; int maxLength;
+		char passwordChar;
 		public MaskProperties Mask { get; } = new MaskProperties();
 		public char PasswordChar { get => passwordChar; set { passwordChar = value; OnChanged(); } }
-		public bool UseSystemPasswordChar { get; set; }
-		public int MaxLength { get => maxLength; set { maxLength = value; OnChanged(); } }
-		public System.Windows.Forms.CharacterCasing CharacterCasing { get; set; }
-		internal override BaseEdit CreateEditor() => new TextEdit();
 	}
 
 	public class RepositoryItemMemoEdit : RepositoryItemTextEdit
 	{
-		public System.Windows.Forms.ScrollBars ScrollBars { get; set; } = System.Windows.Forms.ScrollBars.Vertical;
-		public bool WordWrap { get; set; } = true;
-		public bool AcceptsReturn { get; set; } = true;
-		internal override BaseEdit CreateEditor() => new MemoEdit();
+		bool wordWrap = true;
+		public bool WordWrap { get => wordWrap; set { wordWrap = value; OnChanged(); } }
 	}
 
 	public class RepositoryItemButtonEdit : RepositoryItemTextEdit
@@ -79,13 +68,10 @@ namespace DevExpress.XtraEditors.Repository
 		public EditorButtonCollection Buttons { get; } = new EditorButtonCollection();
 		public TextEditStyles TextEditStyle { get => textEditStyle; set { textEditStyle = value; OnChanged(); } }
 		public event ButtonPressedEventHandler ButtonClick;
-		public event ButtonPressedEventHandler ButtonPressed;
 		internal void RaiseButtonClick(object sender, EditorButton b)
 		{
-			ButtonPressed?.Invoke(sender, new ButtonPressedEventArgs(b));
 			ButtonClick?.Invoke(sender, new ButtonPressedEventArgs(b));
 		}
-		internal override BaseEdit CreateEditor() => new ButtonEdit();
 	}
 
 	public class RepositoryItemPopupBase : RepositoryItemButtonEdit
@@ -93,7 +79,7 @@ namespace DevExpress.XtraEditors.Repository
 		public AppearanceObject AppearanceDropDown { get; } = new AppearanceObject();
 		public bool ImmediatePopup { get; set; }
 		public event ClosedEventHandler Closed;
-		internal void RaiseClosed(object sender) => Closed?.Invoke(sender, new ClosedEventArgs(PopupCloseMode.Normal));
+		internal void RaiseClosed(object sender) => Closed?.Invoke(sender, new ClosedEventArgs());
 	}
 
 	public class RepositoryItemComboBox : RepositoryItemPopupBase
@@ -106,7 +92,6 @@ namespace DevExpress.XtraEditors.Repository
 		public ShowDropDown ShowDropDown { get; set; }
 		public event EventHandler SelectedIndexChanged;
 		internal void RaiseSelectedIndexChanged(object sender) => SelectedIndexChanged?.Invoke(sender, EventArgs.Empty);
-		internal override BaseEdit CreateEditor() => new ComboBoxEdit();
 	}
 
 	public class RepositoryItemSpinEdit : RepositoryItemButtonEdit
@@ -117,7 +102,6 @@ namespace DevExpress.XtraEditors.Repository
 		public decimal Increment { get => increment; set { increment = value; OnChanged(); } }
 		public bool IsFloatValue { get => isFloatValue; set { isFloatValue = value; OnChanged(); } }
 		public string EditMask { get => Mask.EditMask; set => Mask.EditMask = value; }
-		internal override BaseEdit CreateEditor() => new SpinEdit();
 	}
 
 	public class BaseRepositoryItemCheckEdit : RepositoryItem
@@ -131,40 +115,29 @@ namespace DevExpress.XtraEditors.Repository
 		CheckStyles checkStyle;
 		public CheckStyles CheckStyle { get => checkStyle; set { checkStyle = value; OnChanged(); } }
 		public int RadioGroupIndex { get; set; } = -1;
-		public bool AllowGrayed { get; set; }
-		public object ValueChecked { get; set; } = true;
-		public object ValueUnchecked { get; set; } = false;
 		public event EventHandler CheckedChanged;
 		internal void RaiseCheckedChanged(object sender) => CheckedChanged?.Invoke(sender, EventArgs.Empty);
-		internal override BaseEdit CreateEditor() => new CheckEdit();
 	}
 
 	public class RepositoryItemProgressBar : RepositoryItem
 	{
-		public int Minimum { get; set; }
-		public int Maximum { get; set; } = 100;
-		public bool ShowTitle { get; set; }
 		public ProgressViewStyle ProgressViewStyle { get; set; }
 		public bool PercentView { get; set; } = true;
-		internal override BaseEdit CreateEditor() => new ProgressBarControl();
+		public bool ShowTitle { get; set; }
 	}
 
 	public class RepositoryItemPictureEdit : RepositoryItem
 	{
 		public PictureSizeMode SizeMode { get; set; }
-		public bool ShowMenu { get; set; } = true;
-		internal override BaseEdit CreateEditor() => new PictureEdit();
 	}
 
 	public class RepositoryItemColorEdit : RepositoryItemPopupBase
 	{
-		internal override BaseEdit CreateEditor() => new ColorEdit();
 	}
 
 	public class MaskProperties
 	{
 		public string EditMask { get; set; } = "";
-		public bool UseMaskAsDisplayFormat { get; set; }
 	}
 }
 
@@ -177,7 +150,6 @@ namespace DevExpress.XtraEditors.Controls
 	public enum ProgressViewStyle { Solid, Broken }
 	public enum PictureSizeMode { Clip, Stretch, Zoom, Squeeze, StretchHorizontal, StretchVertical }
 	public enum ShowDropDown { SingleClick, DoubleClick, Never }
-	public enum PopupCloseMode { Normal, Cancel, Immediate, CloseUpKey, ButtonClick }
 
 	public class EditorButton
 	{
@@ -185,7 +157,7 @@ namespace DevExpress.XtraEditors.Controls
 		public EditorButton(ButtonPredefines kind) { Kind = kind; }
 		public EditorButton(ButtonPredefines kind, string caption, int width, bool enabled, bool visible, bool isLeft, DevExpress.XtraEditors.EditorButtonImageOptions imageOptions, KeyShortcut shortcut, AppearanceObject appearance, AppearanceObject appearanceHovered, AppearanceObject appearancePressed, AppearanceObject appearanceDisabled, string toolTip, object tag, SuperToolTip superTip, ToolTipAnchor anchor)
 		{
-			Kind = kind; Caption = caption; Width = width; Enabled = enabled; Visible = visible; IsLeft = isLeft; ToolTip = toolTip; Tag = tag; ImageOptions = imageOptions;
+			Kind = kind; Caption = caption; Width = width; Enabled = enabled; Visible = visible; ToolTip = toolTip; Tag = tag; ImageOptions = imageOptions;
 		}
 		internal EditorButtonCollection Owner { get; set; }
 		public int Index => Owner?.IndexOf(this) ?? -1;
@@ -195,7 +167,6 @@ namespace DevExpress.XtraEditors.Controls
 		public int Width { get; set; } = -1;
 		public bool Enabled { get; set; } = true;
 		public bool Visible { get; set; } = true;
-		public bool IsLeft { get; set; }
 		public string ToolTip { get; set; }
 		public object Tag { get; set; }
 		public AppearanceObject Appearance { get; } = new AppearanceObject();
@@ -265,8 +236,6 @@ namespace DevExpress.XtraEditors.Controls
 
 	public class ClosedEventArgs : EventArgs
 	{
-		public ClosedEventArgs(PopupCloseMode mode) { CloseMode = mode; }
-		public PopupCloseMode CloseMode { get; }
 	}
 	public delegate void ClosedEventHandler(object sender, ClosedEventArgs e);
 
@@ -279,13 +248,6 @@ namespace DevExpress.XtraEditors.Controls
 	}
 	public delegate void InvalidValueExceptionEventHandler(object sender, InvalidValueExceptionEventArgs e);
 
-	public class ChangingEventArgs : CancelEventArgs
-	{
-		public ChangingEventArgs(object oldValue, object newValue) { OldValue = oldValue; NewValue = newValue; }
-		public object OldValue { get; }
-		public object NewValue { get; set; }
-	}
-	public delegate void ChangingEventHandler(object sender, ChangingEventArgs e);
 }
 
 namespace DevExpress.XtraEditors

@@ -13,7 +13,6 @@ namespace DevExpress.XtraEditors
 	public enum LabelAutoSizeMode { Default, None, Horizontal, Vertical }
 	public enum ImageLocation { Default, TopCenter, TopLeft, TopRight, MiddleCenter, MiddleLeft, MiddleRight, BottomCenter, BottomLeft, BottomRight }
 	public enum SplitFixedPanel { None, Panel1, Panel2 }
-	public enum SplitPanelVisibility { Both, Panel1, Panel2 }
 
 	public static class WindowsFormsSettings
 	{
@@ -49,19 +48,17 @@ namespace DevExpress.XtraEditors
 	{
 		public PanelControl() { base.BorderStyle = BorderStyles.Default; }
 		public ContentAlignment ContentImageAlignment { get; set; }
-		public Image ContentImage { get; set; }
 	}
 
 	public class GroupControl : PanelControl
 	{
 		public GroupControl() { Padding = new Padding(2, 22, 2, 2); AppearanceCaption.Changed += (s, e) => Invalidate(); }
 		public AppearanceObject AppearanceCaption { get; } = new AppearanceObject();
-		public bool ShowCaption { get; set; } = true;
 		protected override void OnTextChanged(EventArgs e) { base.OnTextChanged(e); Invalidate(); }
 		protected override void OnPaint(PaintEventArgs e)
 		{
 			base.OnPaint(e);
-			if (ShowCaption) TextRenderer.DrawText(e.Graphics, Text, AppearanceCaption.Font, new Rectangle(4, 2, Width - 8, 18), ForeColor, TextFormatFlags.Left | TextFormatFlags.VerticalCenter);
+			TextRenderer.DrawText(e.Graphics, Text, AppearanceCaption.Font, new Rectangle(4, 2, Width - 8, 18), ForeColor, TextFormatFlags.Left | TextFormatFlags.VerticalCenter);
 		}
 	}
 
@@ -74,10 +71,6 @@ namespace DevExpress.XtraEditors
 		public bool AllowHtmlString { get; set; }
 		public System.Drawing.Drawing2D.DashStyle LineStyle { get; set; }
 		public AppearanceObject AppearanceDisabled { get; } = new AppearanceObject();
-		public LineOrientation LineOrientation { get; set; }
-		public bool LineVisible { get; set; }
-		public ImageAlignToText ImageAlignToText { get; set; }
-		public Image Image { get; set; }
 		protected override void OnTextChanged(EventArgs e) { base.OnTextChanged(e); Fit(); Invalidate(); }
 		protected override void OnFontChanged(EventArgs e) { base.OnFontChanged(e); Fit(); }
 		void Fit()
@@ -98,8 +91,6 @@ namespace DevExpress.XtraEditors
 		}
 	}
 
-	public enum LineOrientation { Default, Horizontal, Vertical }
-	public enum ImageAlignToText { None, LeftCenter, LeftTop, TopCenter }
 
 	public class HyperlinkLabelControl : LabelControl
 	{
@@ -113,7 +104,7 @@ namespace DevExpress.XtraEditors
 			base.OnMouseClick(e);
 			if (e.Button != MouseButtons.Left) return;
 			visited = true; Invalidate();
-			HyperlinkClick?.Invoke(this, new HyperlinkClickEventArgs { Link = Text, Text = Text, MouseArgs = e });
+			HyperlinkClick?.Invoke(this, new HyperlinkClickEventArgs());
 		}
 		public class LinkAppearance : AppearanceObject
 		{
@@ -193,27 +184,22 @@ namespace DevExpress.XtraEditors
 		public RepositoryItem Properties => properties;
 		internal void SetProperties(RepositoryItem item) { properties = item; item.Changed += (s, e) => ApplyProperties(); ApplyProperties(); }
 		public event EventHandler EditValueChanged;
-		public event ChangingEventHandler EditValueChanging;
 		public event CustomDisplayTextEventHandler CustomDisplayText;
 		public event ButtonPressedEventHandler ButtonClick;
-		public event ButtonPressedEventHandler ButtonPressed;
-		public event InvalidValueExceptionEventHandler InvalidValue;
 		public event ClosedEventHandler Closed;
 		public DevExpress.Utils.Menu.IDXMenuManager MenuManager { get; set; }
 		internal void RaiseButton(EditorButton b)
 		{
-			ButtonPressed?.Invoke(this, new ButtonPressedEventArgs(b));
 			ButtonClick?.Invoke(this, new ButtonPressedEventArgs(b));
 			(properties as RepositoryItemButtonEdit)?.RaiseButtonClick(this, b);
 		}
-		internal void RaiseClosed() { Closed?.Invoke(this, new ClosedEventArgs(PopupCloseMode.Normal)); (properties as RepositoryItemPopupBase)?.RaiseClosed(this); }
+		internal void RaiseClosed() { Closed?.Invoke(this, new ClosedEventArgs()); (properties as RepositoryItemPopupBase)?.RaiseClosed(this); }
 		public virtual object EditValue
 		{
 			get => editValue;
 			set
 			{
 				if (Equals(editValue, value)) return;
-				if (EditValueChanging != null) { var a = new ChangingEventArgs(editValue, value); EditValueChanging(this, a); if (a.Cancel) { ShowValue(); return; } value = a.NewValue; }
 				editValue = value;
 				ShowValue();
 				OnEditValueChanged();
@@ -240,7 +226,6 @@ namespace DevExpress.XtraEditors
 			}
 		}
 		public override string Text { get => Inner.Text; set => EditValue = value; }
-		public object OldEditValue { get; private set; }
 		public bool IsModified { get; set; }
 		public string ErrorText { get; set; }
 		public bool ReadOnly { get => properties.ReadOnly; set => properties.ReadOnly = value; }
@@ -264,10 +249,7 @@ namespace DevExpress.XtraEditors
 		public override void SelectAll() => Box?.SelectAll();
 		public void Select(int start, int length) => Box?.Select(start, length);
 		public int SelectionStart { get => Box?.SelectionStart ?? 0; set { if (Box != null) Box.SelectionStart = value; } }
-		public int SelectionLength { get => Box?.SelectionLength ?? 0; set { if (Box != null) Box.SelectionLength = value; } }
 		public string SelectedText { get => Box?.SelectedText ?? ""; set { if (Box != null) Box.SelectedText = value; } }
-		public void ScrollToCaret() => Box?.ScrollToCaret();
-		public void DeselectAll() => Box?.DeselectAll();
 		internal override void ApplyProperties()
 		{
 			base.ApplyProperties();
@@ -276,9 +258,6 @@ namespace DevExpress.XtraEditors
 			{
 				Box.ReadOnly = p.ReadOnly;
 				Box.PasswordChar = p.PasswordChar;
-				Box.UseSystemPasswordChar = p.UseSystemPasswordChar;
-				Box.MaxLength = p.MaxLength > 0 ? p.MaxLength : 32767;
-				Box.CharacterCasing = p.CharacterCasing;
 				Box.BorderStyle = p.BorderStyle == BorderStyles.NoBorder ? System.Windows.Forms.BorderStyle.None : System.Windows.Forms.BorderStyle.Fixed3D;
 			}
 		}
@@ -290,11 +269,7 @@ namespace DevExpress.XtraEditors
 		internal override Control CreateInner() => new TextBox { Multiline = true, ScrollBars = ScrollBars.Vertical, AcceptsReturn = true };
 		public new RepositoryItemMemoEdit Properties => (RepositoryItemMemoEdit)base.Properties;
 		public string[] Lines { get => Box.Lines; set => EditValue = string.Join(Environment.NewLine, value); }
-		internal override void ApplyProperties()
-		{
-			base.ApplyProperties();
-			Box.ScrollBars = Properties.ScrollBars; Box.WordWrap = Properties.WordWrap; Box.AcceptsReturn = Properties.AcceptsReturn;
-		}
+		internal override void ApplyProperties() { base.ApplyProperties(); Box.WordWrap = Properties.WordWrap; }
 	}
 
 	// A text box with buttons (Properties.Buttons) at its side; a click raises ButtonClick.
@@ -328,7 +303,6 @@ namespace DevExpress.XtraEditors
 	{
 		public new RepositoryItemPopupBase Properties => (RepositoryItemPopupBase)base.Properties;
 		public virtual void ShowPopup() { }
-		public virtual void ClosePopup() { }
 	}
 
 	// Hosts a ComboBox filled from Properties.Items; EditValue is the chosen item (or the typed text).
@@ -339,7 +313,7 @@ namespace DevExpress.XtraEditors
 		internal override Control CreateInner()
 		{
 			var c = new ComboBox { DropDownStyle = ComboBoxStyle.DropDown };
-			c.SelectedIndexChanged += (s, e) => { if (filling) return; EditValue = c.SelectedItem; SelectedIndexChanged?.Invoke(this, e); Properties.RaiseSelectedIndexChanged(this); SelectedValueChanged?.Invoke(this, e); };
+			c.SelectedIndexChanged += (s, e) => { if (filling) return; EditValue = c.SelectedItem; SelectedIndexChanged?.Invoke(this, e); Properties.RaiseSelectedIndexChanged(this); };
 			c.DropDownClosed += (s, e) => RaiseClosed();
 			c.DropDown += (s, e) => { var a = new CancelEventArgs(); QueryPopUp?.Invoke(this, a); if (a.Cancel || Properties.ShowDropDown == ShowDropDown.Never) BeginInvoke((Action)(() => c.DroppedDown = false)); };
 			return c;
@@ -347,14 +321,10 @@ namespace DevExpress.XtraEditors
 		internal ComboBox Combo => (ComboBox)Inner;
 		public new RepositoryItemComboBox Properties => (RepositoryItemComboBox)base.Properties;
 		public event EventHandler SelectedIndexChanged;
-		public event EventHandler SelectedValueChanged;
 		public event CancelEventHandler QueryPopUp;
 		internal override bool ShowsButton(EditorButton b) => b.Visible && b.Kind != ButtonPredefines.Combo;
 		public int SelectedIndex { get => Combo.SelectedIndex; set { if (value < 0) EditValue = null; else Combo.SelectedIndex = value; } }
-		public object SelectedItem { get => Combo.SelectedItem ?? EditValue; set => EditValue = value; }
 		public override void ShowPopup() => Combo.DroppedDown = true;
-		public override void ClosePopup() => Combo.DroppedDown = false;
-		public bool IsPopupOpen => Combo.DroppedDown;
 		internal override void ShowValueCore()
 		{
 			int i = EditValue == null ? -1 : Combo.Items.IndexOf(EditValue);
@@ -439,7 +409,7 @@ namespace DevExpress.XtraEditors
 		}
 	}
 
-	// Hosts a CheckBox; EditValue is Properties.ValueChecked/ValueUnchecked (true/false by default).
+	// Hosts a CheckBox; EditValue is true or false.
 	public class CheckEdit : BaseEdit
 	{
 		bool syncing;
@@ -456,12 +426,11 @@ namespace DevExpress.XtraEditors
 		internal CheckBox Box => (CheckBox)Inner;
 		public new RepositoryItemCheckEdit Properties => (RepositoryItemCheckEdit)base.Properties;
 		public event EventHandler CheckedChanged;
-		public event EventHandler CheckStateChanged;
 		public bool Checked { get => CheckState == CheckState.Checked; set => CheckState = value ? CheckState.Checked : CheckState.Unchecked; }
 		public CheckState CheckState
 		{
-			get => Equals(EditValue, Properties.ValueChecked) ? CheckState.Checked : EditValue == null || EditValue is DBNull ? (Properties.AllowGrayed ? CheckState.Indeterminate : CheckState.Unchecked) : CheckState.Unchecked;
-			set => EditValue = value == CheckState.Checked ? Properties.ValueChecked : value == CheckState.Indeterminate && Properties.AllowGrayed ? null : Properties.ValueUnchecked;
+			get => EditValue is bool b && b ? CheckState.Checked : CheckState.Unchecked;
+			set => EditValue = value == CheckState.Checked;
 		}
 		public override string Text { get => Properties.Caption; set => Properties.Caption = value; }
 		protected override void OnEditValueChanged()
@@ -471,7 +440,6 @@ namespace DevExpress.XtraEditors
 					if (c != this && c is CheckEdit o && o.Properties.RadioGroupIndex == Properties.RadioGroupIndex) o.Checked = false;
 			base.OnEditValueChanged();
 			CheckedChanged?.Invoke(this, EventArgs.Empty);
-			CheckStateChanged?.Invoke(this, EventArgs.Empty);
 			Properties.RaiseCheckedChanged(this);
 		}
 		internal override void ShowValueCore() { syncing = true; try { Box.CheckState = CheckState; } finally { syncing = false; } }
@@ -481,7 +449,6 @@ namespace DevExpress.XtraEditors
 			base.ApplyProperties();
 			Box.Text = Properties.Caption;
 			Box.AutoCheck = !Properties.ReadOnly;
-			Box.ThreeState = Properties.AllowGrayed;
 			Box.Appearance = System.Windows.Forms.Appearance.Normal;
 			ShowValue();
 		}
@@ -526,17 +493,6 @@ namespace DevExpress.XtraEditors
 		internal override void OnInnerTextChanged() { }
 	}
 
-	public class ProgressBarControl : BaseEdit
-	{
-		public ProgressBarControl() { base.EditValue = 0; }
-		internal override RepositoryItem CreateRepositoryItem() => new RepositoryItemProgressBar();
-		internal override Control CreateInner() => new ProgressBar();
-		public new RepositoryItemProgressBar Properties => (RepositoryItemProgressBar)base.Properties;
-		internal override void ShowValueCore() { var b = (ProgressBar)Inner; b.Value = Math.Max(b.Minimum, Math.Min(b.Maximum, Convert.ToInt32(EditValue ?? 0))); }
-		internal override void OnInnerTextChanged() { }
-		internal override void ApplyProperties() { base.ApplyProperties(); var b = (ProgressBar)Inner; b.Minimum = Properties.Minimum; b.Maximum = Properties.Maximum; ShowValue(); }
-	}
-
 	public class SplitGroupPanel : PanelControl
 	{
 		int minSize = 25;
@@ -564,11 +520,9 @@ namespace DevExpress.XtraEditors
 			split.Panel2.Controls.Add(Panel2);
 			Panel1.MinSize = Panel1.MinSize; Panel2.MinSize = Panel2.MinSize;
 			Controls.Add(split);
-			split.SplitterMoved += (s, e) => SplitterPositionChanged?.Invoke(this, EventArgs.Empty);
 		}
 		public SplitGroupPanel Panel1 { get; } = new SplitGroupPanel();
 		public SplitGroupPanel Panel2 { get; } = new SplitGroupPanel();
-		public event EventHandler SplitterPositionChanged;
 		public bool Horizontal { get => split.Orientation == Orientation.Vertical; set => split.Orientation = value ? Orientation.Vertical : Orientation.Horizontal; }
 		public int SplitterPosition
 		{
@@ -576,12 +530,9 @@ namespace DevExpress.XtraEditors
 			set { int d = fixedPanel == SplitFixedPanel.Panel2 ? (Horizontal ? split.Width : split.Height) - value - split.SplitterWidth : value; if (d > 0) try { split.SplitterDistance = d; } catch (InvalidOperationException) { } }
 		}
 		public SplitFixedPanel FixedPanel { get => fixedPanel; set { fixedPanel = value; split.FixedPanel = value == SplitFixedPanel.Panel1 ? System.Windows.Forms.FixedPanel.Panel1 : value == SplitFixedPanel.Panel2 ? System.Windows.Forms.FixedPanel.Panel2 : System.Windows.Forms.FixedPanel.None; } }
-		public SplitPanelVisibility PanelVisibility { get => split.Panel1Collapsed ? SplitPanelVisibility.Panel2 : split.Panel2Collapsed ? SplitPanelVisibility.Panel1 : SplitPanelVisibility.Both; set { split.Panel1Collapsed = value == SplitPanelVisibility.Panel2; split.Panel2Collapsed = value == SplitPanelVisibility.Panel1; } }
 		public bool Collapsed { get => fixedPanel == SplitFixedPanel.Panel2 ? split.Panel2Collapsed : split.Panel1Collapsed; set { if (fixedPanel == SplitFixedPanel.Panel2) split.Panel2Collapsed = value; else split.Panel1Collapsed = value; } }
-		public SplitCollapsePanel CollapsePanel { get; set; }
 	}
 
-	public enum SplitCollapsePanel { None, Panel1, Panel2 }
 }
 
 namespace DevExpress.XtraEditors.ViewInfo { internal static class NamespaceMarker { } }

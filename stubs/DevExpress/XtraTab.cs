@@ -23,8 +23,6 @@ namespace DevExpress.XtraTab
 	{
 		public AppearanceObject Header { get; } = new AppearanceObject();
 		public AppearanceObject HeaderActive { get; } = new AppearanceObject();
-		public AppearanceObject HeaderHotTracked { get; } = new AppearanceObject();
-		public AppearanceObject HeaderDisabled { get; } = new AppearanceObject();
 		public AppearanceObject PageClient { get; } = new AppearanceObject();
 	}
 
@@ -46,8 +44,6 @@ namespace DevExpress.XtraTab
 		public new int ImageIndex { get => ImageOptions.ImageIndex; set { ImageOptions.ImageIndex = value; Owner?.UpdateImage(this); } }
 		public Image Image { get => ImageOptions.Image; set => ImageOptions.Image = value; }
 		public string Tooltip { get => ToolTipText; set => ToolTipText = value; }
-		public DefaultBoolean ShowCloseButton { get; set; } = DefaultBoolean.Default;
-		public bool PageEnabled { get => Enabled; set => Enabled = value; }
 		public bool PageVisible { get => pageVisible; set { if (pageVisible == value) return; pageVisible = value; Owner?.SyncPages(); } }
 	}
 
@@ -107,7 +103,6 @@ namespace DevExpress.XtraTab
 			get => SelectedTab as XtraTabPage ?? pendingSelection;
 			set { if (value != null && base.TabPages.Contains(value)) SelectedTab = value; else pendingSelection = value; }
 		}
-		public int SelectedTabPageIndex { get => SelectedTabPage == null ? -1 : TabPages.IndexOf(SelectedTabPage); set => SelectedTabPage = value >= 0 && value < TabPages.Count ? TabPages[value] : null; }
 		public void BeginInit() { }
 		public void EndInit() { }
 
@@ -167,7 +162,7 @@ namespace DevExpress.XtraTab
 		protected override void OnDoubleClick(EventArgs e)
 		{
 			base.OnDoubleClick(e);
-			if (CustomHeaderButtons.Count > 0) CustomHeaderButtonClick?.Invoke(this, new CustomHeaderButtonEventArgs(CustomHeaderButtons[0], SelectedTabPage));
+			if (CustomHeaderButtons.Count > 0) CustomHeaderButtonClick?.Invoke(this, new CustomHeaderButtonEventArgs(CustomHeaderButtons[0]));
 		}
 	}
 }
@@ -187,16 +182,14 @@ namespace DevExpress.XtraTab.ViewInfo
 {
 	public class CustomHeaderButtonEventArgs : EventArgs
 	{
-		public CustomHeaderButtonEventArgs(CustomHeaderButton button, XtraTabPage page) { Button = button; ActivePage = page; }
+		public CustomHeaderButtonEventArgs(CustomHeaderButton button) { Button = button; }
 		public CustomHeaderButton Button { get; }
-		public XtraTabPage ActivePage { get; }
 	}
 	public delegate void CustomHeaderButtonEventHandler(object sender, CustomHeaderButtonEventArgs e);
 
 	public class ClosePageButtonEventArgs : EventArgs
 	{
-		public ClosePageButtonEventArgs(XtraTabPage page) { Page = page; PrevPage = page; }
+		public ClosePageButtonEventArgs(XtraTabPage page) { Page = page; }
 		public XtraTabPage Page { get; }
-		public XtraTabPage PrevPage { get; }
 	}
 }
