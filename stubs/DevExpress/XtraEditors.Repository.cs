@@ -96,7 +96,7 @@ namespace DevExpress.XtraEditors.Repository
 
 	public class RepositoryItemSpinEdit : RepositoryItemButtonEdit
 	{
-		decimal minValue, maxValue = 100, increment = 1; bool isFloatValue = true;
+		decimal minValue, maxValue, increment = 1; bool isFloatValue = true;
 		public decimal MinValue { get => minValue; set { minValue = value; OnChanged(); } }
 		public decimal MaxValue { get => maxValue; set { maxValue = value; OnChanged(); } }
 		public decimal Increment { get => increment; set { increment = value; OnChanged(); } }

@@ -159,7 +159,7 @@ namespace DevExpress.XtraEditors
 	public class BaseEdit : BaseControl
 	{
 		object editValue;
-		bool settingValue;
+		bool settingValue, fromInner;
 		RepositoryItem properties;
 		internal Control Inner { get; private set; }
 		public BaseEdit()
@@ -176,7 +176,9 @@ namespace DevExpress.XtraEditors
 			Inner.MouseUp += (s, e) => OnMouseUp(e);
 			Inner.Click += (s, e) => OnClick(e);
 			Inner.DoubleClick += (s, e) => OnDoubleClick(e);
-			Inner.TextChanged += (s, e) => { if (!settingValue) OnInnerTextChanged(); OnTextChanged(e); };
+			Inner.TextChanged += (s, e) => { if (!settingValue) { fromInner = true; try { OnInnerTextChanged(); } finally { fromInner = false; } } OnTextChanged(e); };
+			Inner.GotFocus += (s, e) => ShowValue();
+			Inner.LostFocus += (s, e) => ShowValue();
 			Height = Inner.PreferredSize.Height;
 		}
 		internal virtual RepositoryItem CreateRepositoryItem() => new RepositoryItem();
@@ -201,7 +203,7 @@ namespace DevExpress.XtraEditors
 			{
 				if (Equals(editValue, value)) return;
 				editValue = value;
-				ShowValue();
+				if (!fromInner) ShowValue();
 				OnEditValueChanged();
 			}
 		}
@@ -212,7 +214,8 @@ namespace DevExpress.XtraEditors
 		}
 		// Shows EditValue in the hosted control without echoing back.
 		internal void ShowValue() { settingValue = true; try { ShowValueCore(); } finally { settingValue = false; } }
-		internal virtual void ShowValueCore() => Inner.Text = DisplayText;
+		// While focused the editor shows the value itself; otherwise its display text.
+		internal virtual void ShowValueCore() => Inner.Text = Inner.Focused ? Convert.ToString(editValue) : DisplayText;
 		internal virtual void OnInnerTextChanged() => EditValue = Inner.Text;
 		public string DisplayText
 		{
@@ -365,7 +368,7 @@ namespace DevExpress.XtraEditors
 		internal override RepositoryItem CreateRepositoryItem() => new RepositoryItemSpinEdit();
 		internal override Control CreateInner()
 		{
-			var n = new NumericUpDown { Maximum = 100 };
+			var n = new NumericUpDown { Minimum = -1e12m, Maximum = 1e12m };
 			n.ValueChanged += (s, e) => { if (!spinning) EditValue = n.Value; };
 			return n;
 		}
@@ -381,7 +384,8 @@ namespace DevExpress.XtraEditors
 			get => base.EditValue;
 			set
 			{
-				decimal d = value == null || value is string s && s.Length == 0 ? 0m : Convert.ToDecimal(value);
+				decimal d = 0m;
+				if (value is string s) decimal.TryParse(s, out d); else if (value != null) d = Convert.ToDecimal(value);
 				var p = Properties;
 				if (p != null && p.MaxValue > p.MinValue) d = Math.Max(p.MinValue, Math.Min(p.MaxValue, d));
 				if (p != null && !p.IsFloatValue) d = Math.Round(d);
@@ -397,8 +401,8 @@ namespace DevExpress.XtraEditors
 			spinning = true;
 			try
 			{
-				Spin.Minimum = p.MaxValue > p.MinValue ? p.MinValue : decimal.MinValue;
-				Spin.Maximum = p.MaxValue > p.MinValue ? p.MaxValue : decimal.MaxValue;
+				Spin.Minimum = p.MaxValue > p.MinValue ? p.MinValue : -1e12m;
+				Spin.Maximum = p.MaxValue > p.MinValue ? p.MaxValue : 1e12m;
 				Spin.Increment = p.Increment;
 				Spin.DecimalPlaces = p.IsFloatValue ? 2 : 0;
 				Spin.ReadOnly = p.ReadOnly;
