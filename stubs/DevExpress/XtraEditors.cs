@@ -528,11 +528,21 @@ namespace DevExpress.XtraEditors
 		public SplitGroupPanel Panel1 { get; } = new SplitGroupPanel();
 		public SplitGroupPanel Panel2 { get; } = new SplitGroupPanel();
 		public bool Horizontal { get => split.Orientation == Orientation.Vertical; set => split.Orientation = value ? Orientation.Vertical : Orientation.Horizontal; }
+		int pendingPosition = -1;
+		int Extent => Horizontal ? split.Width : split.Height;
 		public int SplitterPosition
 		{
-			get => fixedPanel == SplitFixedPanel.Panel2 ? (Horizontal ? split.Width : split.Height) - split.SplitterDistance - split.SplitterWidth : split.SplitterDistance;
-			set { int d = fixedPanel == SplitFixedPanel.Panel2 ? (Horizontal ? split.Width : split.Height) - value - split.SplitterWidth : value; if (d > 0) try { split.SplitterDistance = d; } catch (InvalidOperationException) { } }
+			get => pendingPosition >= 0 ? pendingPosition : fixedPanel == SplitFixedPanel.Panel2 ? Extent - split.SplitterDistance - split.SplitterWidth : split.SplitterDistance;
+			set { pendingPosition = value; ApplyPosition(); }
 		}
+		// The position waits until the split is laid out wide enough to hold it.
+		void ApplyPosition()
+		{
+			if (pendingPosition < 0 || Extent <= pendingPosition + split.SplitterWidth) return;
+			int d = fixedPanel == SplitFixedPanel.Panel2 ? Extent - pendingPosition - split.SplitterWidth : pendingPosition;
+			try { split.SplitterDistance = d; pendingPosition = -1; } catch (Exception e) when (e is InvalidOperationException || e is ArgumentException) { }
+		}
+		protected override void OnLayout(LayoutEventArgs e) { base.OnLayout(e); ApplyPosition(); }
 		public SplitFixedPanel FixedPanel { get => fixedPanel; set { fixedPanel = value; split.FixedPanel = value == SplitFixedPanel.Panel1 ? System.Windows.Forms.FixedPanel.Panel1 : value == SplitFixedPanel.Panel2 ? System.Windows.Forms.FixedPanel.Panel2 : System.Windows.Forms.FixedPanel.None; } }
 		public bool Collapsed { get => fixedPanel == SplitFixedPanel.Panel2 ? split.Panel2Collapsed : split.Panel1Collapsed; set { if (fixedPanel == SplitFixedPanel.Panel2) split.Panel2Collapsed = value; else split.Panel1Collapsed = value; } }
 	}
