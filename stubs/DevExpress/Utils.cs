@@ -125,8 +125,7 @@ namespace DevExpress.Utils
 
 	public class ToolTipControlInfo
 	{
-		public ToolTipControlInfo(object obj, string text) { Object = obj; Text = text; }
-		public object Object { get; }
+		public ToolTipControlInfo(object obj, string text) { Text = text; }
 		public string Text { get; set; }
 	}
 

@@ -31,14 +31,13 @@ namespace DevExpress.XtraEditors.Repository
 		public FormatInfo DisplayFormat { get; } = new FormatInfo();
 		public FormatInfo EditFormat { get; } = new FormatInfo();
 		public BorderStyles BorderStyle { get; set; }
-		public string NullText { get; set; } = "";
 		public EditValueChangedFiringMode EditValueChangedFiringMode { get; set; }
 		public event EventHandler EditValueChanged;
 		public event CustomDisplayTextEventHandler CustomDisplayText;
 		internal void RaiseEditValueChanged(object sender) => EditValueChanged?.Invoke(sender, EventArgs.Empty);
 		internal string GetDisplayText(object sender, object value)
 		{
-			string text = value == null ? NullText : value is IFormattable f && DisplayFormat.FormatString.Length > 0 ? f.ToString(DisplayFormat.FormatString, null) : value.ToString();
+			string text = value == null ? "" : value is IFormattable f && DisplayFormat.FormatString.Length > 0 ? f.ToString(DisplayFormat.FormatString, null) : value.ToString();
 			if (CustomDisplayText == null) return text;
 			var e = new CustomDisplayTextEventArgs(value, text);
 			CustomDisplayText(sender, e);

@@ -28,7 +28,6 @@ namespace DevExpress.XtraEditors
 		public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
 		public string ToolTip { get => toolTip; set { toolTip = value; tips.SetToolTip(this, value); } }
 		public string ToolTipTitle { get; set; }
-		public SuperToolTip SuperTip { get; set; }
 		public ToolTipController ToolTipController { get => toolTipController; set { toolTipController = value; value?.Attach(this); } }
 		public virtual void BeginInit() { }
 		public virtual void EndInit() { }
@@ -146,7 +145,6 @@ namespace DevExpress.XtraEditors
 		public ImageLocation ImageLocation { get => ImageOptions.Location; set { ImageOptions.Location = value; ShowImage(); } }
 		void ShowImage() { button.Image = ImageOptions.Resolve(); button.ImageAlign = ImageOptions.Location == ImageLocation.MiddleCenter ? ContentAlignment.MiddleCenter : ContentAlignment.MiddleLeft; }
 		protected override void OnCreateControl() { base.OnCreateControl(); ShowImage(); }
-		public bool AllowFocus { get => button.TabStop; set => button.TabStop = value; }
 		public ButtonStyles ButtonStyle { get; set; }
 		public PaintStyles PaintStyle { get; set; }
 		protected override void OnGotFocus(EventArgs e) { base.OnGotFocus(e); button.Focus(); }

@@ -28,8 +28,7 @@ namespace DevExpress.XtraTab
 
 	public class TabPageChangedEventArgs : EventArgs
 	{
-		public TabPageChangedEventArgs(XtraTabPage prevPage, XtraTabPage page) { PrevPage = prevPage; Page = page; }
-		public XtraTabPage PrevPage { get; }
+		public TabPageChangedEventArgs(XtraTabPage prevPage, XtraTabPage page) { Page = page; }
 		public XtraTabPage Page { get; }
 	}
 	public delegate void TabPageChangedEventHandler(object sender, TabPageChangedEventArgs e);
@@ -88,7 +87,6 @@ namespace DevExpress.XtraTab
 		public DefaultBoolean ShowTabHeader { get; set; } = DefaultBoolean.Default;
 		public DefaultBoolean ShowHeaderFocus { get; set; }
 		public DefaultBoolean HeaderAutoFill { get; set; }
-		public DefaultBoolean MultiLine { get => base.Multiline ? DefaultBoolean.True : DefaultBoolean.Default; set => base.Multiline = value == DefaultBoolean.True; }
 		public TabButtonShowMode HeaderButtonsShowMode { get; set; }
 		public TabOrientation HeaderOrientation { get; set; }
 		public ClosePageButtonShowMode ClosePageButtonShowMode { get; set; }
