@@ -102,7 +102,7 @@ namespace DevExpress.XtraBars
 		protected override void InsertItem(int index, BarItem item) { base.InsertItem(index, item); item.Manager = Manager; }
 	}
 
-	public class BarManager : Component, ISupportInitialize
+	public class BarManager : Component, ISupportInitialize, DevExpress.Utils.Menu.IDXMenuManager
 	{
 		Control form;
 		Bar statusBar;

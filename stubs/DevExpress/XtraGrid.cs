@@ -39,7 +39,7 @@ namespace DevExpress.XtraGrid
 		}
 		public List<BaseView> ViewCollection { get; } = new List<BaseView>();
 		public List<RepositoryItem> RepositoryItems { get; } = new List<RepositoryItem>();
-		public object MenuManager { get; set; }
+		public DevExpress.Utils.Menu.IDXMenuManager MenuManager { get; set; }
 
 		public void BeginInit() { }
 		public void EndInit() => (mainView as GridView)?.Apply();
