@@ -232,7 +232,6 @@ namespace DevExpress.XtraBars
 		public bool DisableCustomization { get; set; }
 		public bool DrawDragBorder { get; set; }
 		public bool UseWholeRow { get; set; }
-		public bool MultiLine { get; set; }
 	}
 
 	public class BarAppearances
@@ -319,7 +318,6 @@ namespace DevExpress.XtraBars
 		public BarItemPaintStyle PaintStyle { get; set; }
 		public BarShortcut ItemShortcut { get; set; }
 		public string ShortcutKeyDisplayString { get; set; }
-		public SuperToolTip SuperTip { get; set; }
 		public BarAppearances ItemAppearance { get; } = new BarAppearances();
 		public BarItemImageOptions ImageOptions { get; } = new BarItemImageOptions();
 		public string Caption { get => caption; set { caption = value ?? ""; Sync(); } }
@@ -388,18 +386,26 @@ namespace DevExpress.XtraBars
 		public BarButtonItem(BarManager manager, string caption) { Caption = caption; manager?.Items.Add(this); }
 		public BarButtonItem(BarManager manager, string caption, int imageIndex) : this(manager, caption) { ImageIndex = imageIndex; }
 		public BarButtonStyle ButtonStyle { get; set; }
-		public bool AllowAllUp { get; set; }
 		public int GroupIndex { get; set; }
+		// Check buttons of one group index: pressing one releases the others.
 		public bool Down
 		{
 			get => down;
-			set { if (down == value) return; down = value; Sync(); DownChanged?.Invoke(this, new ItemClickEventArgs(this, null)); }
+			set
+			{
+				if (down == value) return;
+				down = value;
+				if (value && GroupIndex != 0 && Manager != null)
+					foreach (var other in Manager.Items.OfType<BarButtonItem>().Where(b => b != this && b.GroupIndex == GroupIndex && b.down).ToArray()) other.Down = false;
+				Sync();
+				DownChanged?.Invoke(this, new ItemClickEventArgs(this, null));
+			}
 		}
 		public event ItemClickEventHandler DownChanged;
 
 		protected override void OnClick(BarItemLink link)
 		{
-			if (ButtonStyle == BarButtonStyle.Check || ButtonStyle == BarButtonStyle.CheckDropDown) Down = !down || (GroupIndex != 0 && !AllowAllUp);
+			if (ButtonStyle == BarButtonStyle.Check || ButtonStyle == BarButtonStyle.CheckDropDown) Down = !down || GroupIndex != 0;
 			base.OnClick(link);
 		}
 
@@ -433,7 +439,6 @@ namespace DevExpress.XtraBars
 		public BarSubItem(BarManager manager, string caption) : this() { Caption = caption; manager?.Items.Add(this); }
 		public LinkCollection LinksPersistInfo { get; }
 		public BarItemLinkCollection ItemLinks { get; }
-		public event EventHandler Popup;
 
 		public BarItemLink AddItem(BarItem item)
 		{
@@ -445,7 +450,7 @@ namespace DevExpress.XtraBars
 		{
 			var v = inMenu ? (ToolStripDropDownItem)new ToolStripMenuItem() : new ToolStripDropDownButton();
 			v.DropDown.Items.Add(new ToolStripMenuItem());
-			v.DropDownOpening += (s, e) => { Popup?.Invoke(this, EventArgs.Empty); Fill(v.DropDownItems, LinksPersistInfo, true, Manager); };
+			v.DropDownOpening += (s, e) => { Fill(v.DropDownItems, LinksPersistInfo, true, Manager); };
 			return v;
 		}
 	}
@@ -455,7 +460,6 @@ namespace DevExpress.XtraBars
 		object editValue;
 		public RepositoryItem Edit { get; set; }
 		public int Width { get; set; }
-		public int EditWidth { get; set; }
 		public object EditValue
 		{
 			get => editValue;
@@ -480,14 +484,14 @@ namespace DevExpress.XtraBars
 			if (Edit is RepositoryItemComboBox cb)
 			{
 				var c = new ToolStripComboBox();
-				if (Width > 0 || EditWidth > 0) c.Width = EditWidth > 0 ? EditWidth : Width;
+				if (Width > 0) c.Width = Width;
 				c.DropDownStyle = cb.TextEditStyle == XtraEditors.Controls.TextEditStyles.DisableTextEditor ? ComboBoxStyle.DropDownList : ComboBoxStyle.DropDown;
 				c.DropDown += (s, e) => { c.Items.Clear(); foreach (var o in cb.Items) c.Items.Add(o); };
 				c.TextChanged += (s, e) => { if (!syncing) EditValue = c.Text; };
 				return c;
 			}
 			var t = new ToolStripTextBox();
-			if (Width > 0 || EditWidth > 0) t.Width = EditWidth > 0 ? EditWidth : Width;
+			if (Width > 0) t.Width = Width;
 			t.TextChanged += (s, e) => { if (!syncing) EditValue = Edit is RepositoryItemSpinEdit && decimal.TryParse(t.Text, out var d) ? (object)d : t.Text; };
 			return t;
 		}
@@ -527,7 +531,6 @@ namespace DevExpress.XtraBars
 		public LinkCollection LinksPersistInfo { get; }
 		public BarItemLinkCollection ItemLinks { get; }
 		public event CancelEventHandler BeforePopup;
-		public event EventHandler CloseUp;
 
 		public void ShowPopup(Point screenPoint)
 		{
@@ -538,7 +541,7 @@ namespace DevExpress.XtraBars
 			menu = new ContextMenuStrip();
 			BarItem.Fill(menu.Items, LinksPersistInfo, true, Manager);
 			var m = menu;
-			m.Closed += (s, e) => { CloseUp?.Invoke(this, EventArgs.Empty); m.BeginInvoke((Action)m.Dispose); };
+			m.Closed += (s, e) => m.BeginInvoke((Action)m.Dispose);
 			m.Show(screenPoint);
 		}
 

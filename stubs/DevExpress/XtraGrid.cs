@@ -104,8 +104,7 @@ namespace DevExpress.XtraGrid.Views.Base
 
 	public class FocusedRowChangedEventArgs : EventArgs
 	{
-		public FocusedRowChangedEventArgs(int prevFocusedRowHandle, int focusedRowHandle) { PrevFocusedRowHandle = prevFocusedRowHandle; FocusedRowHandle = focusedRowHandle; }
-		public int PrevFocusedRowHandle { get; }
+		public FocusedRowChangedEventArgs(int prevFocusedRowHandle, int focusedRowHandle) { FocusedRowHandle = focusedRowHandle; }
 		public int FocusedRowHandle { get; }
 	}
 
@@ -132,9 +131,8 @@ namespace DevExpress.XtraGrid.Views.Base
 
 	public class CustomColumnDisplayTextEventArgs : EventArgs
 	{
-		public CustomColumnDisplayTextEventArgs(GridColumn column, int rowHandle, object value, string displayText) { Column = column; ListSourceRowIndex = rowHandle; Value = value; DisplayText = displayText; }
+		public CustomColumnDisplayTextEventArgs(GridColumn column, object value, string displayText) { Column = column; Value = value; DisplayText = displayText; }
 		public GridColumn Column { get; }
-		public int ListSourceRowIndex { get; }
 		public object Value { get; }
 		public string DisplayText { get; set; }
 	}
@@ -161,9 +159,6 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
 		public int RowHandle { get; internal set; } = GridControl.InvalidRowHandle;
 		public GridColumn Column { get; internal set; }
 		public bool InRowCell { get; internal set; }
-		public bool InRow => RowHandle != GridControl.InvalidRowHandle;
-		public bool InColumn { get; internal set; }
-		public Point HitPoint { get; internal set; }
 	}
 }
 
@@ -184,11 +179,9 @@ namespace DevExpress.XtraGrid.Views.Grid
 	public class GridViewAppearances
 	{
 		public AppearanceObject EvenRow { get; } = new AppearanceObject();
-		public AppearanceObject OddRow { get; } = new AppearanceObject();
 		public AppearanceObject HeaderPanel { get; } = new AppearanceObject();
 		public AppearanceObject Row { get; } = new AppearanceObject();
 		public AppearanceObject ViewCaption { get; } = new AppearanceObject();
-		public AppearanceObject FocusedRow { get; } = new AppearanceObject();
 	}
 
 	public class GridOptionsBehavior
@@ -258,7 +251,6 @@ namespace DevExpress.XtraGrid.Views.Grid
 
 		public int FocusedRowHandle => grid?.CurrentCell?.RowIndex ?? GridControl.InvalidRowHandle;
 		public bool IsEditing => grid != null && grid.IsCurrentCellInEditMode;
-		public int RowCount => grid?.Rows.Count ?? 0;
 
 		protected override void Attach(GridControl g)
 		{
@@ -326,7 +318,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 			if (col == null || CustomColumnDisplayText == null) return;
 			var value = grid.Rows[e.RowIndex].Cells[e.ColumnIndex].Value;
 			var text = value == null || value is DBNull || value is byte[] ? "" : Convert.ToString(value);
-			var args = new CustomColumnDisplayTextEventArgs(col, e.RowIndex, value, text);
+			var args = new CustomColumnDisplayTextEventArgs(col, value, text);
 			CustomColumnDisplayText(this, args);
 			if (args.DisplayText != text || value is byte[] || value is DBNull) { e.Value = args.DisplayText; e.FormattingApplied = true; }
 		}
@@ -396,11 +388,10 @@ namespace DevExpress.XtraGrid.Views.Grid
 
 		public GridHitInfo CalcHitInfo(Point pt)
 		{
-			var info = new GridHitInfo { HitPoint = pt };
+			var info = new GridHitInfo();
 			if (grid == null) return info;
 			var hit = grid.HitTest(pt.X, pt.Y);
 			info.Column = GetColumn(hit.ColumnIndex);
-			info.InColumn = hit.Type == DataGridViewHitTestType.ColumnHeader;
 			if (hit.RowIndex >= 0) info.RowHandle = hit.RowIndex;
 			info.InRowCell = hit.Type == DataGridViewHitTestType.Cell;
 			return info;
@@ -451,8 +442,6 @@ namespace DevExpress.XtraGrid.Views.Grid
 			rowDirty = false;
 			grid.Invalidate();
 		}
-
-		public void RefreshData() => grid?.Refresh();
 	}
 }
 

@@ -29,10 +29,9 @@ namespace DevExpress.XtraTreeList.Columns
 		public bool AllowMoveToCustomizationForm { get; set; } = true;
 		public bool ShowInCustomizationForm { get; set; } = true;
 		public bool FixedWidth { get; set; }
+		public bool AllowSort { get; set; } = true;
 		public bool AllowEdit { get; set; } = true;
 		public bool ReadOnly { get; set; }
-		public bool AllowSort { get; set; } = true;
-		public bool AllowFocus { get; set; } = true;
 	}
 
 	public class TreeListColumn : Component
@@ -97,7 +96,6 @@ namespace DevExpress.XtraTreeList.Nodes
 		public new TreeListNodes Nodes => nodes ?? (nodes = new TreeListNodes(TreeList, this));
 		public TreeListNode ParentNode => Parent as TreeListNode;
 		public new TreeListNode FirstNode => Nodes.FirstNode;
-		public new TreeListNode LastNode => Nodes.LastNode;
 		public new TreeListNode NextNode { get { var n = base.NextNode; while (n != null && !(n is TreeListNode)) n = n.NextNode; return (TreeListNode)n; } }
 		public new TreeListNode PrevNode { get { var n = base.PrevNode; while (n != null && !(n is TreeListNode)) n = n.PrevNode; return (TreeListNode)n; } }
 		public bool Focused => TreeList != null && TreeList.FocusedNode == this;
@@ -152,10 +150,8 @@ namespace DevExpress.XtraTreeList.Nodes
 		public int Count => Items.Count();
 		public TreeListNode this[int index] => Items.ElementAt(index);
 		public TreeListNode FirstNode => Items.FirstOrDefault();
-		public TreeListNode LastNode => Items.LastOrDefault();
 		public TreeList TreeList => tree;
 		public TreeListNode ParentNode => parent;
-		public int IndexOf(TreeListNode node) => Items.ToList().IndexOf(node);
 		public TreeListNode Add(object nodeData) => tree.AppendNode(nodeData, parent);
 		public void Remove(TreeListNode node) { if (node != null) tree.DeleteNode(node); }
 		public void Clear()
@@ -213,7 +209,6 @@ namespace DevExpress.XtraTreeList
 
 	public delegate void FocusedNodeChangedEventHandler(object sender, FocusedNodeChangedEventArgs e);
 	public delegate void BeforeExpandEventHandler(object sender, BeforeExpandEventArgs e);
-	public delegate void NodeEventHandler(object sender, NodeEventArgs e);
 	public delegate void CellValueChangedEventHandler(object sender, CellValueChangedEventArgs e);
 	public delegate void CustomDrawNodeCellEventHandler(object sender, CustomDrawNodeCellEventArgs e);
 	public delegate void CustomDrawNodeButtonEventHandler(object sender, CustomDrawNodeButtonEventArgs e);
@@ -226,8 +221,7 @@ namespace DevExpress.XtraTreeList
 
 	public class FocusedNodeChangedEventArgs : NodeEventArgs
 	{
-		public FocusedNodeChangedEventArgs(TreeListNode oldNode, TreeListNode node) : base(node) { OldNode = oldNode; }
-		public TreeListNode OldNode { get; }
+		public FocusedNodeChangedEventArgs(TreeListNode oldNode, TreeListNode node) : base(node) { }
 	}
 
 	public class BeforeExpandEventArgs : NodeEventArgs
@@ -275,7 +269,6 @@ namespace DevExpress.XtraTreeList
 		public HitInfoType HitInfoType { get; internal set; } = HitInfoType.None;
 		public TreeListNode Node { get; internal set; }
 		public TreeListColumn Column { get; internal set; }
-		public Point MousePoint { get; internal set; }
 	}
 
 	public class TreeListAppearanceCollection
@@ -288,7 +281,7 @@ namespace DevExpress.XtraTreeList
 		public AppearanceObject Empty { get; } = new AppearanceObject();
 	}
 
-	public class TreeListOptionsBehavior { public bool AllowIndeterminateCheckState { get; set; } public bool Editable { get; set; } = true; public bool ReadOnly { get; set; } public bool AutoPopulateColumns { get; set; } = true; public bool ImmediateEditor { get; set; } = true; }
+	public class TreeListOptionsBehavior { public bool AllowIndeterminateCheckState { get; set; } public bool Editable { get; set; } = true; public bool ReadOnly { get; set; } }
 	public class TreeListOptionsMenu { public bool EnableColumnMenu { get; set; } = true; public bool EnableFooterMenu { get; set; } = true; public bool EnableNodeMenu { get; set; } = true; public bool ShowAutoFilterRowItem { get; set; } = true; public bool ShowExpandCollapseItems { get; set; } = true; }
 	public class TreeListOptionsSelection { public bool InvertSelection { get; set; } public bool MultiSelect { get; set; } public bool EnableAppearanceFocusedCell { get; set; } = true; public bool EnableAppearanceFocusedRow { get; set; } = true; }
 	public class TreeListOptionsView
@@ -299,8 +292,6 @@ namespace DevExpress.XtraTreeList
 		public bool ShowHorzLines { get; set; } = true;
 		public bool ShowVertLines { get; set; } = true;
 		public bool ShowIndicator { get; set; } = true;
-		public bool ShowButtons { get; set; } = true;
-		public bool ShowFocusedFrame { get; set; } = true;
 		public bool AutoWidth { get; set; } = true;
 		public LineStyle TreeLineStyle { get; set; } = LineStyle.Percent50;
 		public bool ShowRoot { get => showRoot; set { showRoot = value; Changed?.Invoke(); } }
@@ -360,8 +351,6 @@ namespace DevExpress.XtraTreeList
 
 		public event FocusedNodeChangedEventHandler FocusedNodeChanged;
 		public new event BeforeExpandEventHandler BeforeExpand;
-		public new event NodeEventHandler AfterExpand;
-		public new event NodeEventHandler AfterCollapse;
 		public event CellValueChangedEventHandler CellValueChanged;
 		public event CustomDrawNodeCellEventHandler CustomDrawNodeCell;
 		public event CustomDrawNodeButtonEventHandler CustomDrawNodeButton;
@@ -431,14 +420,6 @@ namespace DevExpress.XtraTreeList
 			return found;
 		}
 
-		public TreeListNode FindNodeByFieldValue(string fieldName, object value)
-		{
-			TreeListNode found = null;
-			var col = Columns[fieldName];
-			NodesIterator.DoOperation(new FindOp(n => Equals(n.GetValue(col), value), n => found = n));
-			return found;
-		}
-
 		sealed class FindOp : TreeListOperation
 		{
 			readonly Func<TreeListNode, bool> match; readonly Action<TreeListNode> found; bool done;
@@ -484,9 +465,6 @@ namespace DevExpress.XtraTreeList
 			e.Cancel = !args.CanExpand;
 			if (!e.Cancel && node.Nodes.Count > 0) node.HasChildren = true;
 		}
-
-		protected override void OnAfterExpand(TreeViewEventArgs e) { base.OnAfterExpand(e); AfterExpand?.Invoke(this, new NodeEventArgs(e.Node as TreeListNode)); }
-		protected override void OnAfterCollapse(TreeViewEventArgs e) { base.OnAfterCollapse(e); AfterCollapse?.Invoke(this, new NodeEventArgs(e.Node as TreeListNode)); }
 
 
 		IEnumerable<TreeListColumn> VisibleColumns => Columns.Where(c => c.Visible).OrderBy(c => c.VisibleIndex);
@@ -545,7 +523,7 @@ namespace DevExpress.XtraTreeList
 
 		public TreeListHitInfo CalcHitInfo(Point pt)
 		{
-			var info = new TreeListHitInfo { MousePoint = pt };
+			var info = new TreeListHitInfo();
 			var node = GetNodeAt(pt) as TreeListNode;
 			if (node == null) { info.HitInfoType = HitInfoType.Empty; return info; }
 			info.Node = node;

@@ -61,9 +61,8 @@ namespace DevExpress.XtraVerticalGrid.Events
 
 	public class CellValueChangedEventArgs : EventArgs
 	{
-		public CellValueChangedEventArgs(BaseRow row, int recordIndex, object value) { Row = row; RecordIndex = recordIndex; Value = value; }
+		public CellValueChangedEventArgs(BaseRow row, object value) { Row = row; Value = value; }
 		public BaseRow Row { get; }
-		public int RecordIndex { get; }
 		public object Value { get; }
 	}
 }
@@ -170,7 +169,7 @@ namespace DevExpress.XtraVerticalGrid
 			row.Properties.Changed = null;
 			row.Properties.Value = value;
 			row.Properties.Changed = () => ShowRow(row);
-			CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(row, 0, value));
+			CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(row, value));
 		}
 	}
 }
