@@ -458,7 +458,13 @@ namespace DevExpress.XtraBars
 	public class BarEditItem : BarItem
 	{
 		object editValue;
-		public RepositoryItem Edit { get; set; }
+		RepositoryItem edit;
+		public RepositoryItem Edit
+		{
+			get => edit;
+			set { if (edit != null) edit.Changed -= OnEditChanged; edit = value; if (edit != null) edit.Changed += OnEditChanged; Sync(); }
+		}
+		void OnEditChanged(object sender, EventArgs e) => Sync();
 		public int Width { get; set; }
 		public object EditValue
 		{
@@ -486,8 +492,9 @@ namespace DevExpress.XtraBars
 				var c = new ToolStripComboBox();
 				if (Width > 0) c.Width = Width;
 				c.DropDownStyle = cb.TextEditStyle == XtraEditors.Controls.TextEditStyles.DisableTextEditor ? ComboBoxStyle.DropDownList : ComboBoxStyle.DropDown;
-				c.DropDown += (s, e) => { c.Items.Clear(); foreach (var o in cb.Items) c.Items.Add(o); };
+				c.DropDown += (s, e) => FillCombo(c, cb);
 				c.TextChanged += (s, e) => { if (!syncing) EditValue = c.Text; };
+				c.SelectedIndexChanged += (s, e) => { if (!syncing) EditValue = c.Text; };
 				return c;
 			}
 			var t = new ToolStripTextBox();
@@ -497,19 +504,32 @@ namespace DevExpress.XtraBars
 		}
 
 		bool syncing;
-		internal override void SyncView(ToolStripItem v)
+
+		// Loads the repository item's list into the strip combo and shows the edit value.
+		void FillCombo(ToolStripComboBox c, RepositoryItemComboBox cb)
 		{
-			var text = v.Text;
-			base.SyncView(v);
+			bool was = syncing;
 			syncing = true;
 			try
 			{
+				var text = Convert.ToString(editValue) ?? "";
+				c.Items.Clear();
+				foreach (var o in cb.Items) c.Items.Add(o);
+				if (c.DropDownStyle == ComboBoxStyle.DropDownList) c.SelectedItem = c.Items.Cast<object>().FirstOrDefault(o => Convert.ToString(o) == text);
+				else c.Text = text;
+			}
+			finally { syncing = was; }
+		}
+		internal override void SyncView(ToolStripItem v)
+		{
+			syncing = true;
+			try
+			{
+				base.SyncView(v);
 				if (v is ToolStripButton b) { b.Text = Caption; b.Checked = editValue is bool x && x; }
-				else
-				{
-					v.Text = Convert.ToString(editValue) ?? "";
-					if (v is ToolStripControlHost h) h.Enabled = Enabled && !(Edit?.ReadOnly ?? false);
-				}
+				else if (v is ToolStripComboBox c && Edit is RepositoryItemComboBox cb) FillCombo(c, cb);
+				else v.Text = Convert.ToString(editValue) ?? "";
+				if (v is ToolStripControlHost h) { h.Enabled = Enabled && !(Edit?.ReadOnly ?? false); h.ToolTipText = Caption; }
 			}
 			finally { syncing = false; }
 		}

@@ -463,7 +463,7 @@ namespace DevExpress.XtraTreeList
 			var args = new BeforeExpandEventArgs(node);
 			BeforeExpand?.Invoke(this, args);
 			e.Cancel = !args.CanExpand;
-			if (!e.Cancel && node.Nodes.Count > 0) node.HasChildren = true;
+			if (!e.Cancel) foreach (var p in ((TreeNode)node).Nodes.Cast<TreeNode>().Where(n => !(n is TreeListNode)).ToArray()) p.Remove();
 		}
 
 
