@@ -70,9 +70,11 @@ namespace DevExpress.XtraBars
 	{
 		internal Action Changed;
 		public void AddRange(LinkPersistInfo[] links) { foreach (var l in links) Add(l); }
-		protected override void InsertItem(int index, LinkPersistInfo item) { base.InsertItem(index, item); Changed?.Invoke(); }
+		// Each entry is kept as a link, so ItemLinks sees the links that LinksPersistInfo adds.
+		static BarItemLink AsLink(LinkPersistInfo l) => l as BarItemLink ?? new BarItemLink(l.Item, l.BeginGroup);
+		protected override void InsertItem(int index, LinkPersistInfo item) { base.InsertItem(index, AsLink(item)); Changed?.Invoke(); }
 		protected override void RemoveItem(int index) { base.RemoveItem(index); Changed?.Invoke(); }
-		protected override void SetItem(int index, LinkPersistInfo item) { base.SetItem(index, item); Changed?.Invoke(); }
+		protected override void SetItem(int index, LinkPersistInfo item) { base.SetItem(index, AsLink(item)); Changed?.Invoke(); }
 		protected override void ClearItems() { base.ClearItems(); Changed?.Invoke(); }
 	}
 
@@ -81,7 +83,7 @@ namespace DevExpress.XtraBars
 		readonly LinkCollection links;
 		internal BarItemLinkCollection(LinkCollection links) { this.links = links; }
 		public int Count => links.Count;
-		public BarItemLink this[int index] => links[index] as BarItemLink;
+		public BarItemLink this[int index] => (BarItemLink)links[index];
 		public BarItemLink Add(BarItem item) => Insert(links.Count, item);
 		public BarItemLink Insert(int index, BarItem item) { var l = new BarItemLink(item); links.Insert(index, l); return l; }
 		public void RemoveAt(int index) => links.RemoveAt(index);
@@ -374,7 +376,7 @@ namespace DevExpress.XtraBars
 				if (l.Item == null) continue;
 				if (l.Item.Manager == null) l.Item.Manager = manager;
 				if (l.BeginGroup && target.Count > 0) target.Add(new ToolStripSeparator());
-				target.Add(l.Item.MakeView(inMenu, l as BarItemLink ?? new BarItemLink(l.Item, l.BeginGroup)));
+				target.Add(l.Item.MakeView(inMenu, (BarItemLink)l));
 			}
 		}
 	}

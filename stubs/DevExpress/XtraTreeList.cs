@@ -326,7 +326,8 @@ namespace DevExpress.XtraTreeList
 		public TreeListOptionsMenu OptionsMenu { get; } = new TreeListOptionsMenu();
 		public TreeListOptionsSelection OptionsSelection { get; } = new TreeListOptionsSelection();
 		public TreeListOptionsView OptionsView { get; } = new TreeListOptionsView();
-		public ToolTipController ToolTipController { get; set; }
+		ToolTipController toolTipController;
+		public ToolTipController ToolTipController { get => toolTipController; set { toolTipController = value; value?.Attach(this); } }
 		public new BorderStyles BorderStyle
 		{
 			get => base.BorderStyle == System.Windows.Forms.BorderStyle.None ? BorderStyles.NoBorder : BorderStyles.Default;
