@@ -105,7 +105,7 @@ namespace DevExpress.XtraTreeList.Nodes
 			get => IsExpanded;
 			set { if (value) Expand(); else Collapse(); }
 		}
-		// A node may show an expand button before its children are loaded; a placeholder child keeps the button.
+		// A node may show an expand button before its children are loaded; a placeholder child keeps the button. False drops only the placeholder.
 		public bool HasChildren
 		{
 			get => base.Nodes.Count > 0;
@@ -381,6 +381,7 @@ namespace DevExpress.XtraTreeList
 			var node = new TreeListNode(this);
 			if (nodeData is object[] values)
 				for (int i = 0; i < values.Length && i < Columns.Count; i++) node.SetValue(i, values[i]);
+			if (parentNode != null) parentNode.HasChildren = false;
 			var target = parentNode == null ? base.Nodes : ((TreeNode)parentNode).Nodes;
 			target.Add(node);
 			node.Text = NodeText(node);
@@ -406,11 +407,10 @@ namespace DevExpress.XtraTreeList
 		public void SetNodeIndex(TreeListNode node, int index)
 		{
 			var coll = node.Parent == null ? base.Nodes : node.Parent.Nodes;
-			var target = index < 0 || index >= Nodes.Count ? null : (node.ParentNode?.Nodes ?? Nodes)[index];
-			if (target == node) return;
+			if (node.Index == index) return;
 			bool sel = focused == node;
 			((TreeNode)node).Remove();
-			coll.Insert(target == null ? coll.Count : target.Index, node);
+			coll.Insert(index < 0 || index > coll.Count ? coll.Count : index, node);
 			if (sel) SelectedNode = node;
 		}
 
@@ -464,7 +464,7 @@ namespace DevExpress.XtraTreeList
 			var args = new BeforeExpandEventArgs(node);
 			BeforeExpand?.Invoke(this, args);
 			e.Cancel = !args.CanExpand;
-			if (!e.Cancel) foreach (var p in ((TreeNode)node).Nodes.Cast<TreeNode>().Where(n => !(n is TreeListNode)).ToArray()) p.Remove();
+			if (!e.Cancel) node.HasChildren = false;
 		}
 
 
