@@ -2,7 +2,7 @@ using System.Collections.Generic;
 
 internal delegate void QueryCallback<T0>(IValueStore<T0> store);
 internal delegate void StatusChangedHandler(string status, bool important);
-internal delegate void NodeSelectedHandler(ExplorerNode node);
+internal delegate void NodeSelectedHandler(SelectionKind node);
 internal delegate void MessageHandler(string message);
 internal delegate void ActionHandler3();
 internal delegate void ToggleHandler(bool value);

@@ -1,6 +1,6 @@
 using System.Linq;
 
-internal sealed partial class FileBatchController : CommandBase2, IFileBatchView, IViewItem {
+internal sealed partial class FileBatchController : CommandBase2, IFileBatchController, IViewItem {
     #region Fields
     private readonly IOptionsSet startCommand;
     private readonly IOptionsSet stopCommand;

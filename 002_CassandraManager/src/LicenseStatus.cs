@@ -4,7 +4,7 @@ using System;
 /// Supplies the texts shown for the licence status. Every constructor dependency is required, and
 /// null throws ArgumentNullException at construction rather than later when a text is read.
 /// </summary>
-internal sealed class LicenseStatus : ActionBase2, IFormCassandraManagerContext, IViewBase
+internal sealed class LicenseStatus : ActionBase2, ILicenseStatus, IViewBase
 {
     private readonly IValueFormatter _formCassandraManager;
     private readonly LicenseState _updateHelper;

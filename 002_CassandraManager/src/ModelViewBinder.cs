@@ -2,7 +2,7 @@
 /// Binds a table view to its workspace: each view source or panel is wired to one workspace part,
 /// and four view events are forwarded to workspace calls.
 /// </summary>
-internal sealed class ModelViewBinder : PresenterBase<ITableView, IWorkspace>, IViewBinder, IResultPair<ITableView, IWorkspace>
+internal sealed class ModelViewBinder : PresenterBase<ITableView, IWorkspace>, IModelViewBinder, IResultPair<ITableView, IWorkspace>
 {
     public ModelViewBinder(ITableView view, IWorkspace workspace, IAcceptor acceptor) : base(view, workspace, acceptor)
     {

@@ -2,7 +2,7 @@
 /// Links the header and footer of the report side to the sortable side when the binder is
 /// constructed.
 /// </summary>
-internal sealed class PairBinder : BindingBase<IReportSource2, ISortableSource>, IBinder, IProviderPair<IReportSource2, ISortableSource>
+internal sealed class PairBinder : BindingBase<IReportSource2, ISortableSource>, IPairBinder, IProviderPair<IReportSource2, ISortableSource>
 {
 	public PairBinder(IReportSource2 report, ISortableSource sortable)
 		: base(report, sortable)

@@ -699,7 +699,7 @@ internal sealed class CompletionRegistry : AttributeCommandSink
     }
 }
 
-internal sealed class ProfileBinding : BindingBase<IPanelHostSink, IDataSource>, ISynchronizer, IProviderPair<IPanelHostSink, IDataSource>
+internal sealed class ProfileBinding : BindingBase<IPanelHostSink, IDataSource>, IProfileBinding, IProviderPair<IPanelHostSink, IDataSource>
 {
     public ProfileBinding(IPanelHostSink panel, IDataSource group) : base(panel, group)
     {
@@ -719,7 +719,7 @@ internal sealed class ProfileBinding : BindingBase<IPanelHostSink, IDataSource>,
     }
 }
 
-internal sealed class MetadataBinding : BindingBase<IFilterSource, IFilterPanel>, IDocumentSync, IProviderPair<IFilterSource, IFilterPanel>
+internal sealed class MetadataBinding : BindingBase<IFilterSource, IFilterPanel>, IMetadataBinding, IProviderPair<IFilterSource, IFilterPanel>
 {
     public MetadataBinding(IFilterSource panel, IFilterPanel group) : base(panel, group)
     {

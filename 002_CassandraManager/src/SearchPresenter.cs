@@ -1,4 +1,4 @@
-internal sealed class SearchPresenter : BindingHostBase<IDatabaseExplorer, IPageHost>, sn, bhd<IDatabaseExplorer, IPageHost>, IPresenter<IDatabaseExplorer, IPageHost>, IResultPair<IDatabaseExplorer, IPageHost>
+internal sealed class SearchPresenter : BindingHostBase<IDatabaseExplorer, IPageHost>, ISearchHost, IViewBinder<IDatabaseExplorer, IPageHost>, IPresenter<IDatabaseExplorer, IPageHost>, IResultPair<IDatabaseExplorer, IPageHost>
 {
 	/// <summary>
 	/// Lazily enumerated, so the table search runs each time the result is iterated.

@@ -33,7 +33,7 @@ internal sealed class ServiceWithSink : IBagHandler
 /// <summary>
 /// Holds a non-null configuration for the host binding and exposes no members of its own.
 /// </summary>
-internal sealed class HostedServiceBinding : IHostBinding
+internal sealed class HostedServiceBinding : IHostedServiceBinding
 {
     private readonly AppConfig config;
 

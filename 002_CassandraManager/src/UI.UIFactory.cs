@@ -17,7 +17,7 @@ internal sealed class ControlWrapperFactory : ControlBinder {
   public CheckBinding BindCheck(DevExpress.XtraEditors.CheckEdit a, DevExpress.XtraEditors.LabelControl p = null) => new CheckBoxBinding(a, p);
   public ConfigSource GetControlState(System.Windows.Forms.Control a) => new ControlStateAdapter(a);
   public INumericBinding BindSpin(DevExpress.XtraEditors.SpinEdit a, DevExpress.XtraEditors.LabelControl p = null) => new SpinEditBinding(a, p);
-  public ColorSink BindColor(DevExpress.XtraEditors.ColorEdit a, DevExpress.XtraEditors.LabelControl p = null) => new ColorEditBinding(a, p);
+  public ColorSink BindColor(DevExpress.XtraEditors.ColorEdit a, DevExpress.XtraEditors.LabelControl p = null) => new ColorPickerEditor(a, p);
   public ControlBinding BindText(DevExpress.XtraEditors.TextEdit a, DevExpress.XtraEditors.LabelControl p = null) => new TextEditBinding(a, p);
   public IStringListStore BindCombo(DevExpress.XtraEditors.ComboBoxEdit a, DevExpress.XtraEditors.LabelControl p = null) => new TabComboBinding(a, p);
   public IStringListStore GetBarCombo(DevExpress.XtraBars.BarEditItem a) => new ComboBarItem(a);

@@ -1,7 +1,7 @@
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
 
-sealed class ViewModelBinder : BindingBase<ITextOptions, IFormEditor>, bey, IProviderPair<ITextOptions, IFormEditor> {
+sealed class ViewModelBinder : BindingBase<ITextOptions, IFormEditor>, IViewModelBinder, IProviderPair<ITextOptions, IFormEditor> {
     public ViewModelBinder(ITextOptions options, IFormEditor editor) : base(options, editor) {
     }
 

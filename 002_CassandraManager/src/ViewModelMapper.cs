@@ -2,7 +2,7 @@
 /// Binds model fields to view controls once, in the constructor; BindOverride pushes the dirty flag
 /// and list items on each bind.
 /// </summary>
-internal sealed class ViewModelMapper : BindingBase<IPipeline, IOptionsSource>, IMappedView,
+internal sealed class ViewModelMapper : BindingBase<IPipeline, IOptionsSource>, IViewModelMapper,
     IProviderPair<IPipeline, IOptionsSource>
 {
     public ViewModelMapper(IPipeline pipeline, IOptionsSource source) : base(pipeline, source)

@@ -5,9 +5,9 @@ using System.Collections.Generic;
 /// Binds a workspace model to an export view, covering rows, columns, cells, combos, paging,
 /// headers, filter and sort.
 /// </summary>
-internal sealed class WorkspacePresenter : PresenterBase<IWorkspaceModel, IExportView>, IWorkspacePresenter, IPresenter<IWorkspaceModel, IExportView>, IResultPair<IWorkspaceModel, IExportView>
+internal sealed class WorkspacePresenter : PresenterBase<IFileBatchController, IExportView>, IWorkspacePresenter, IPresenter<IFileBatchController, IExportView>, IResultPair<IFileBatchController, IExportView>
 {
-    public WorkspacePresenter(IWorkspaceModel model, IExportView view, IAcceptor acceptor) : base(model, view, acceptor)
+    public WorkspacePresenter(IFileBatchController model, IExportView view, IAcceptor acceptor) : base(model, view, acceptor)
     {
         // Rows D and C bind to the first and second panels and cells D and C to edits C and D;
         // these crossed pairings are kept as written.
@@ -21,7 +21,7 @@ internal sealed class WorkspacePresenter : PresenterBase<IWorkspaceModel, IExpor
         BindingExtensions.Bind(GetFirst().GetColumnD(), GetSecond().GetLabelD());
         BindingExtensions.Bind(GetFirst().GetCellG(), GetSecond().GetEditG());
         BindingExtensions.Bind(GetFirst().GetComboB(), GetSecond().GetComboB());
-        BindingExtensions.Bind(GetFirst().GetComboC(), GetSecond().GetComboC());
+        BindingExtensions.Bind(GetFirst().GetColumnJ(), GetSecond().GetComboC());
         BindingExtensions.Bind(GetFirst().GetCellA(), GetSecond().GetEditA());
         BindingExtensions.Bind(GetFirst().GetCellB(), GetSecond().GetEditB());
         BindingExtensions.Bind(GetFirst().GetCellD(), GetSecond().GetEditC());
@@ -37,7 +37,7 @@ internal sealed class WorkspacePresenter : PresenterBase<IWorkspaceModel, IExpor
         // Each handler added here has a matching removal in Unbind, and a new one needs both.
         GetFirst().AddRowAdded(new Opener(UpdatePageIndex));
         GetFirst().AddRowChanged(new Opener(UpdateHeaders));
-        GetFirst().AddGroupChanged(new GroupChangedHandler(OnGroupChanged));
+        GetFirst().AddGroupChanged(new LogLinesHandler(OnGroupChanged));
         GetSecond().AddHandlerA(new WarningHandler2(ApplyFilter));
         GetSecond().AddHandlerB(new WarningHandler(ApplySort));
     }
@@ -93,10 +93,10 @@ internal sealed class WorkspacePresenter : PresenterBase<IWorkspaceModel, IExpor
         GetFirst().GetComboA().Detach();
         GetFirst().GetCellG().Detach();
         GetFirst().GetComboB().Detach();
-        GetFirst().GetComboC().Detach();
+        GetFirst().GetColumnJ().Detach();
         GetFirst().RemoveRowAdded(new Opener(UpdatePageIndex));
         GetFirst().RemoveRowChanged(new Opener(UpdateHeaders));
-        GetFirst().RemoveGroupChanged(new GroupChangedHandler(OnGroupChanged));
+        GetFirst().RemoveGroupChanged(new LogLinesHandler(OnGroupChanged));
         GetSecond().RemoveHandlerA(new WarningHandler2(ApplyFilter));
         GetSecond().RemoveHandlerB(new WarningHandler(ApplySort));
     }

@@ -1002,12 +1002,12 @@ internal sealed class Tokenizer
 internal sealed class WatchHandler : IItemSink
 {
     private readonly IDocumentController documents;
-    private readonly IFormProvider formProvider;
+    private readonly IPropertyProvider formProvider;
     private IMenuBuilder menuBuilder;
     private IDocumentNode target;
     private IFormController form;
 
-    public WatchHandler(IDocumentController a, IFormProvider provider)
+    public WatchHandler(IDocumentController a, IPropertyProvider provider)
     {
         documents = a ?? throw new ArgumentNullException(EmbeddedStringTable.GetString(1324704398));
         formProvider = provider ?? throw new ArgumentNullException(EmbeddedStringTable.GetString(1324704379));
@@ -1039,7 +1039,7 @@ internal sealed class WatchHandler : IItemSink
                 return;
             }
         }
-        form = formProvider.GetBasePath();
+        form = formProvider.GetSource();
         form.SetDirty(true);
         form.SetBusy(true);
         form.AddValidateHandler(new ConfirmHandler2(OnValidate));

@@ -1,0 +1,5 @@
+/// <summary>
+/// Shows a message in a dialog.
+/// </summary>
+internal interface IMessageDisplay {
+}
