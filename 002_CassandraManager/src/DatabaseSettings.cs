@@ -26,20 +26,20 @@ internal sealed class DatabaseSettings : IDatabaseSource
 	{
 		this.SetServerName(new ObservableText());
 		// Each value subscribes a callback that funnels into NotifyChanged.
-		this.GetServerName().__n7e8c163d023e06eae192e638(new Callback<string>(value => this.NotifyChanged()));
+		this.GetServerName().Subscribe(new Callback<string>(value => this.NotifyChanged()));
         this.SetPrimaryKey(new BooleanItem(true));
-        this.GetPrimaryKey().__n7e8c163d023e06eae192e638(new Callback<bool>(this.OnPrimaryKeyChanged));
+        this.GetPrimaryKey().Subscribe(new Callback<bool>(this.OnPrimaryKeyChanged));
         this.SetForeignKey(new BooleanItem());
-        this.GetForeignKey().__n7e8c163d023e06eae192e638(new Callback<bool>(value => this.NotifyChanged()));
+        this.GetForeignKey().Subscribe(new Callback<bool>(value => this.NotifyChanged()));
         this.SetStatus(new ObservableText());
-        this.GetStatus().__n7e8c163d023e06eae192e638(new Callback<string>(this.OnStatusChanged));
+        this.GetStatus().Subscribe(new Callback<string>(this.OnStatusChanged));
         this.SetVersion(new ObservableText());
-        this.GetVersion().__n7e8c163d023e06eae192e638(new Callback<string>(this.OnVersionChanged));
+        this.GetVersion().Subscribe(new Callback<string>(this.OnVersionChanged));
         // Starts at 15; it becomes ConnectTimeout, which is in seconds.
         this.SetRange(new SingleValueBase(15));
-        this.GetRange().__n7e8c163d023e06eae192e638(new Callback<int>(this.OnRangeChanged));
+        this.GetRange().Subscribe(new Callback<int>(this.OnRangeChanged));
         this.SetSchemaName(new ObservableText());
-        this.GetSchemaName().__n7e8c163d023e06eae192e638(new Callback<string>(value => this.NotifyChanged()));
+        this.GetSchemaName().Subscribe(new Callback<string>(value => this.NotifyChanged()));
         // Runs once so the two credential fields begin in a state that matches the initial flag.
         this.UpdateCredentialState();
 	}
@@ -105,7 +105,7 @@ internal sealed class DatabaseSettings : IDatabaseSource
         }
         // The credential text is required only when the flag that puts UserID and Password into
         // the connection string is set.
-        if (this.GetForeignKey().__n60c94d390a3b00ea6a2173a2() && this.GetStatus().IsEmpty())
+        if (this.GetForeignKey().Current() && this.GetStatus().IsEmpty())
         {
             throw new AppException2(EmbeddedStringTable.GetString(1324657884));
         }
@@ -118,20 +118,20 @@ internal sealed class DatabaseSettings : IDatabaseSource
     public System.Data.SqlClient.SqlConnection GetConnection()
     { 
         System.Data.SqlClient.SqlConnectionStringBuilder sqlConnectionStringBuilder = new System.Data.SqlClient.SqlConnectionStringBuilder();
-        sqlConnectionStringBuilder.DataSource = this.GetServerName().__n60c94d390a3b00ea6a2173a2();
-        sqlConnectionStringBuilder.IntegratedSecurity = this.GetPrimaryKey().__n60c94d390a3b00ea6a2173a2();
+        sqlConnectionStringBuilder.DataSource = this.GetServerName().Current();
+        sqlConnectionStringBuilder.IntegratedSecurity = this.GetPrimaryKey().Current();
         // UserID and Password are set only under this flag; otherwise the stored credential text
         // is left out of the connection string.
-        if (this.GetForeignKey().__n60c94d390a3b00ea6a2173a2())
+        if (this.GetForeignKey().Current())
         {
-            sqlConnectionStringBuilder.UserID = this.GetStatus().__n60c94d390a3b00ea6a2173a2();
-            sqlConnectionStringBuilder.Password = this.GetVersion().__n60c94d390a3b00ea6a2173a2();
+            sqlConnectionStringBuilder.UserID = this.GetStatus().Current();
+            sqlConnectionStringBuilder.Password = this.GetVersion().Current();
         }
-        sqlConnectionStringBuilder.ConnectTimeout = this.GetRange().__n60c94d390a3b00ea6a2173a2();
+        sqlConnectionStringBuilder.ConnectTimeout = this.GetRange().Current();
         // InitialCatalog is set only when a schema name is given.
         if (!this.GetSchemaName().IsEmpty())
         {
-            sqlConnectionStringBuilder.InitialCatalog = this.GetSchemaName().__n60c94d390a3b00ea6a2173a2();
+            sqlConnectionStringBuilder.InitialCatalog = this.GetSchemaName().Current();
         }
         return new System.Data.SqlClient.SqlConnection(sqlConnectionStringBuilder.ToString());
     }
@@ -141,8 +141,8 @@ internal sealed class DatabaseSettings : IDatabaseSource
     /// </summary>
     private void UpdateCredentialState()
     {
-        this.GetStatus().hbg(this.GetForeignKey().__n60c94d390a3b00ea6a2173a2());
-        this.GetVersion().hbg(this.GetForeignKey().__n60c94d390a3b00ea6a2173a2());
+        this.GetStatus().SetEnabled(this.GetForeignKey().Current());
+        this.GetVersion().SetEnabled(this.GetForeignKey().Current());
     }
 
     private void NotifyChanged()

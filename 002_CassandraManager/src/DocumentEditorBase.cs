@@ -179,9 +179,9 @@ internal abstract class DocumentEditorBase : CommandBase2, IWorkspaceView, IView
         deleteItemCommand = new StateModel(new StopHandler(DeleteCurrentItem));
         inputFilePath = new ObservableText();
         // Changing the input path or the output toggle re-evaluates whether execute is enabled.
-        GetLeftDock().__n7e8c163d023e06eae192e638(new Callback<string>(OnInputPathChanged));
+        GetLeftDock().Subscribe(new Callback<string>(OnInputPathChanged));
         writeOutput = new BooleanItem();
-        GetLeftPanel().__n7e8c163d023e06eae192e638(new Callback<bool>(OnWriteOutputChanged));
+        GetLeftPanel().Subscribe(new Callback<bool>(OnWriteOutputChanged));
         outputFilePath = new ObservableText();
         // The extra option starts out set.
         extraOption = new BooleanItem(true);
@@ -384,9 +384,9 @@ internal abstract class DocumentEditorBase : CommandBase2, IWorkspaceView, IView
         GetTabStrip().Refresh();
         GetScrollBar().Refresh();
         GetLeftDock().ResetState();
-        GetLeftPanel().__nce28e968606e74b732e6e360();
+        GetLeftPanel().ResetState();
         GetRightDock().ResetState();
-        GetRightPanel().__nce28e968606e74b732e6e360();
+        GetRightPanel().ResetState();
         GetTopDock().ResetState();
         operationStarted = null;
         operationCompleted = null;
@@ -438,7 +438,7 @@ internal abstract class DocumentEditorBase : CommandBase2, IWorkspaceView, IView
         {
             GetExecuteCommand().SetTitle(EmbeddedStringTable.GetString(1324668775));
         }
-        GetRightDock().hbg(GetLeftPanel().__n60c94d390a3b00ea6a2173a2());
+        GetRightDock().SetEnabled(GetLeftPanel().Current());
     }
 
     protected virtual bool CanStart()
@@ -638,7 +638,7 @@ internal abstract class DocumentEditorBase : CommandBase2, IWorkspaceView, IView
             if (text.Length > 100000)
             {
                 navigator.FormatThree(EmbeddedStringTable.GetString(1324656816), EmbeddedStringTable.GetString(1324671570), EmbeddedStringTable.GetString(1324678054));
-                GetLeftDock().__nea702462c022a2a9a65cae6a(path);
+                GetLeftDock().Assign(path);
                 OpenFileMode();
                 return;
             }
@@ -695,10 +695,10 @@ internal abstract class DocumentEditorBase : CommandBase2, IWorkspaceView, IView
         StreamReader reader;
         try
         {
-            RaiseProgress(EmbeddedStringTable.GetString(1324656704) + GetLeftDock().__n60c94d390a3b00ea6a2173a2() + EmbeddedStringTable.GetString(1324656688));
+            RaiseProgress(EmbeddedStringTable.GetString(1324656704) + GetLeftDock().Current() + EmbeddedStringTable.GetString(1324656688));
             // The reader detects the encoding from a byte order mark. Once CreateLineProcessor
             // receives it, the reader is closed only on the path where opening the writer fails.
-            reader = new StreamReader(new FileStream(GetLeftDock().__n60c94d390a3b00ea6a2173a2(), FileMode.Open), true);
+            reader = new StreamReader(new FileStream(GetLeftDock().Current(), FileMode.Open), true);
             RaiseProgress(EmbeddedStringTable.GetString(1324656674));
         }
         catch (Exception ex)
@@ -707,14 +707,14 @@ internal abstract class DocumentEditorBase : CommandBase2, IWorkspaceView, IView
             return;
         }
 
-        if (GetLeftPanel().__n60c94d390a3b00ea6a2173a2())
+        if (GetLeftPanel().Current())
         {
             try
             {
-                RaiseProgress(EmbeddedStringTable.GetString(1324656687) + GetRightDock().__n60c94d390a3b00ea6a2173a2() + EmbeddedStringTable.GetString(1324656670));
+                RaiseProgress(EmbeddedStringTable.GetString(1324656687) + GetRightDock().Current() + EmbeddedStringTable.GetString(1324656670));
                 // FileMode.Create truncates an existing output file, and Encoding.UTF8 makes the
                 // writer emit a byte order mark.
-                writer = new StreamWriter(new FileStream(GetRightDock().__n60c94d390a3b00ea6a2173a2(), FileMode.Create), Encoding.UTF8);
+                writer = new StreamWriter(new FileStream(GetRightDock().Current(), FileMode.Create), Encoding.UTF8);
                 RaiseProgress(EmbeddedStringTable.GetString(1324656674));
             }
             catch (Exception ex)

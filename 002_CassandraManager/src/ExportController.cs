@@ -46,25 +46,25 @@ internal sealed class ExportController : ActionBase2, IFileSource, IViewBase
 		writer = _reqFactory ?? throw new ArgumentNullException(EmbeddedStringTable.GetString(1324720240));
 		errorReporter = _messagePresenter ?? throw new ArgumentNullException(EmbeddedStringTable.GetString(1324720253));
 		caption = new ObservableText();
-		GetCaption().__n7e8c163d023e06eae192e638(delegate
+		GetCaption().Subscribe(delegate
 		{
 			UpdateState();
 		});
 		error = new ValueSource(string.Empty);
-		GetError().__n7e8c163d023e06eae192e638(OnErrorChanged);
+		GetError().Subscribe(OnErrorChanged);
 		firstColumn = new BooleanItem();
 		secondColumn = new BooleanItem();
 		// The second and third flags exclude each other: switching one on clears the other.
 		// Switching one off leaves the other as it is.
-		GetSecondColumn().__n7e8c163d023e06eae192e638(delegate(bool value)
+		GetSecondColumn().Subscribe(delegate(bool value)
 		{
-			if (value && GetThirdColumn().__n60c94d390a3b00ea6a2173a2())
+			if (value && GetThirdColumn().Current())
 			{
-				GetThirdColumn().__nea702462c022a2a9a65cae6a(false);
+				GetThirdColumn().Assign(false);
 			}
 		});
 		thirdColumn = new BooleanItem();
-		GetThirdColumn().__n7e8c163d023e06eae192e638(OnThirdColumnChanged);
+		GetThirdColumn().Subscribe(OnThirdColumnChanged);
 		// The primary option set dismisses the dialog, and the secondary one generates the script.
 		primaryOptions = new StateModel(Dismiss);
 		secondaryOptions = new StateModel(GenerateScript);
@@ -98,7 +98,7 @@ internal sealed class ExportController : ActionBase2, IFileSource, IViewBase
 	private void Dismiss()
 	{
 		closeCallback();
-		GetCaption().__n63510bd27ee769c4903c5b36();
+		GetCaption().Apply();
 		GetCaption().RaiseChanged();
 	}
 
@@ -118,7 +118,7 @@ internal sealed class ExportController : ActionBase2, IFileSource, IViewBase
 		// The caption can be edited only when not editing, or when creating a new item. All
 		// actions need both a caption and a selected value.
 		bool enabled = !editing || isNew;
-		GetCaption().hbg(enabled);
+		GetCaption().SetEnabled(enabled);
 		bool hasInput = !GetCaption().IsEmpty() && !GetError().IsEmpty();
 		__n031eeee4aeafb6372b2d4fff().SetEnabled(hasInput);
 		GetPrimaryOptions().SetEnabled(hasInput);
@@ -152,9 +152,9 @@ internal sealed class ExportController : ActionBase2, IFileSource, IViewBase
 		{
 			// Any failure is passed to the error reporter as its message alone, and then nothing
 			// is written.
-			ItemValue item = new ItemValue(GetCaption().__n60c94d390a3b00ea6a2173a2());
-			item.SetValues(GetError().__n60c94d390a3b00ea6a2173a2(), model.GetTableNodes().kqy());
-			item.SetActive(GetFirstColumn().__n60c94d390a3b00ea6a2173a2());
+			ItemValue item = new ItemValue(GetCaption().Current());
+			item.SetValues(GetError().Current(), model.GetTableNodes().kqy());
+			item.SetActive(GetFirstColumn().Current());
 			SqlScriptBuilder builder = new SqlScriptBuilder(model.GetOptions());
 			// Uses the same condition as the caption's editability: new or not editing gives
 			// FormatIndexColumn; otherwise FormatColumnDescriptor.
@@ -229,9 +229,9 @@ internal sealed class ExportController : ActionBase2, IFileSource, IViewBase
 
 	private void OnThirdColumnChanged(bool value)
 	{
-		if (value && GetSecondColumn().__n60c94d390a3b00ea6a2173a2())
+		if (value && GetSecondColumn().Current())
 		{
-			GetSecondColumn().__nea702462c022a2a9a65cae6a(false);
+			GetSecondColumn().Assign(false);
 		}
 	}
 }

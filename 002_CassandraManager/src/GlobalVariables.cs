@@ -5,12 +5,12 @@ internal sealed class SingleValueBase : SingleValueBase2<int>
 {
     public SingleValueBase()
     {
-        __nea702462c022a2a9a65cae6a(0);
+        Assign(0);
     }
 
     public SingleValueBase(int value)
     {
-        __nea702462c022a2a9a65cae6a(value);
+        Assign(value);
     }
 }
 
