@@ -52,11 +52,11 @@ internal sealed class AboutDialog : BaseDialog, ISettingsStore, IEntityBase
         keyLinkLabel.Text = key;
     }
 
-    protected override void PositionCloseButton()
+    protected override void LayoutButtons()
     {
         // Keeps the close button 12 pixels from the right edge of the bottom panel, whatever width
         // that panel has.
-        fhl.Left = fhj.Width - fhl.Width - 12;
+        LeftButton.Left = ButtonPanel.Width - LeftButton.Width - 12;
     }
 
     private void OnKeyLinkClick(object sender, DevExpress.Utils.HyperlinkClickEventArgs e)
@@ -84,39 +84,39 @@ internal sealed class AboutDialog : BaseDialog, ISettingsStore, IEntityBase
         logoPictureEdit = new DevExpress.XtraEditors.PictureEdit();
         keyLinkLabel = new DevExpress.XtraEditors.HyperlinkLabelControl();
         pathLinkLabel = new DevExpress.XtraEditors.HyperlinkLabelControl();
-        ((System.ComponentModel.ISupportInitialize)fhj).BeginInit();
-        fhj.SuspendLayout();
-        ((System.ComponentModel.ISupportInitialize)fhk).BeginInit();
-        fhk.SuspendLayout();
+        ((System.ComponentModel.ISupportInitialize)ButtonPanel).BeginInit();
+        ButtonPanel.SuspendLayout();
+        ((System.ComponentModel.ISupportInitialize)ContentPanel).BeginInit();
+        ContentPanel.SuspendLayout();
         ((System.ComponentModel.ISupportInitialize)logoPictureEdit.Properties).BeginInit();
         SuspendLayout();
-        fhj.Appearance.BackColor = System.Drawing.Color.FromArgb(240, 240, 240);
-        fhj.Appearance.ForeColor = System.Drawing.Color.FromArgb(40, 40, 40);
-        fhj.Appearance.Options.UseBackColor = true;
-        fhj.Appearance.Options.UseForeColor = true;
-        fhj.Location = new System.Drawing.Point(0, 142);
-        fhj.Size = new System.Drawing.Size(561, 50);
-        fhk.Appearance.BackColor = System.Drawing.Color.FromArgb(240, 240, 240);
-        fhk.Appearance.ForeColor = System.Drawing.Color.FromArgb(40, 40, 40);
-        fhk.Appearance.Options.UseBackColor = true;
-        fhk.Appearance.Options.UseForeColor = true;
-        fhk.Controls.Add(pathLinkLabel);
-        fhk.Controls.Add(keyLinkLabel);
-        fhk.Controls.Add(logoPictureEdit);
-        fhk.Controls.Add(valueLabel);
-        fhk.Controls.Add(pathCaptionLabel);
-        fhk.Controls.Add(keyCaptionLabel);
-        fhk.Size = new System.Drawing.Size(561, 142);
-        fhl.Appearance.Font = new System.Drawing.Font(bjf.ozz(1324671654), 10f);
-        fhl.Appearance.Options.UseFont = true;
-        fhl.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-        fhl.Location = new System.Drawing.Point(474, 13);
-        fhl.Text = bjf.ozz(1324672604);
-        fhm.Appearance.Font = new System.Drawing.Font(bjf.ozz(1324671654), 10f);
-        fhm.Appearance.Options.UseFont = true;
-        fhm.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-        fhm.Location = new System.Drawing.Point(2336, 0);
-        fhm.Visible = false;
+        ButtonPanel.Appearance.BackColor = System.Drawing.Color.FromArgb(240, 240, 240);
+        ButtonPanel.Appearance.ForeColor = System.Drawing.Color.FromArgb(40, 40, 40);
+        ButtonPanel.Appearance.Options.UseBackColor = true;
+        ButtonPanel.Appearance.Options.UseForeColor = true;
+        ButtonPanel.Location = new System.Drawing.Point(0, 142);
+        ButtonPanel.Size = new System.Drawing.Size(561, 50);
+        ContentPanel.Appearance.BackColor = System.Drawing.Color.FromArgb(240, 240, 240);
+        ContentPanel.Appearance.ForeColor = System.Drawing.Color.FromArgb(40, 40, 40);
+        ContentPanel.Appearance.Options.UseBackColor = true;
+        ContentPanel.Appearance.Options.UseForeColor = true;
+        ContentPanel.Controls.Add(pathLinkLabel);
+        ContentPanel.Controls.Add(keyLinkLabel);
+        ContentPanel.Controls.Add(logoPictureEdit);
+        ContentPanel.Controls.Add(valueLabel);
+        ContentPanel.Controls.Add(pathCaptionLabel);
+        ContentPanel.Controls.Add(keyCaptionLabel);
+        ContentPanel.Size = new System.Drawing.Size(561, 142);
+        LeftButton.Appearance.Font = new System.Drawing.Font(bjf.ozz(1324671654), 10f);
+        LeftButton.Appearance.Options.UseFont = true;
+        LeftButton.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+        LeftButton.Location = new System.Drawing.Point(474, 13);
+        LeftButton.Text = bjf.ozz(1324672604);
+        RightButton.Appearance.Font = new System.Drawing.Font(bjf.ozz(1324671654), 10f);
+        RightButton.Appearance.Options.UseFont = true;
+        RightButton.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+        RightButton.Location = new System.Drawing.Point(2336, 0);
+        RightButton.Visible = false;
         keyCaptionLabel.Appearance.Font = new System.Drawing.Font(bjf.ozz(1324671654), 10f);
         keyCaptionLabel.Appearance.Options.UseFont = true;
         keyCaptionLabel.AutoSizeMode = DevExpress.XtraEditors.LabelAutoSizeMode.None;
@@ -176,15 +176,15 @@ internal sealed class AboutDialog : BaseDialog, ISettingsStore, IEntityBase
         {
             AppEnvironment.OpenFile(pathLinkLabel.Text);
         });
-        base.CancelButton = fhl;
+        base.CancelButton = LeftButton;
         base.ClientSize = new System.Drawing.Size(561, 192);
         Font = new System.Drawing.Font(bjf.ozz(1324672742), 10f);
         base.Name = bjf.ozz(1324640847);
         Text = string.Empty;
-        ((System.ComponentModel.ISupportInitialize)fhj).EndInit();
-        fhj.ResumeLayout(false);
-        ((System.ComponentModel.ISupportInitialize)fhk).EndInit();
-        fhk.ResumeLayout(false);
+        ((System.ComponentModel.ISupportInitialize)ButtonPanel).EndInit();
+        ButtonPanel.ResumeLayout(false);
+        ((System.ComponentModel.ISupportInitialize)ContentPanel).EndInit();
+        ContentPanel.ResumeLayout(false);
         ((System.ComponentModel.ISupportInitialize)logoPictureEdit.Properties).EndInit();
         ResumeLayout(false);
     }

@@ -62,11 +62,11 @@ internal class AboutForm : BaseDialog, IDocumentSource, IEntityBase
         DevExpress.Utils.About.AboutHelper.Show(DevExpress.Utils.About.ProductKind.Default, new DevExpress.Utils.About.ProductStringInfo(EmbeddedStringTable.GetString(1324660349)));
     }
 
-    protected override void OnLayout()
+    protected override void LayoutButtons()
     {
         // Keeps the close button 12 pixels from the bottom panel's right edge; on a 603-wide panel
         // with an 80-wide button it sits at 511.
-        btnClose.Left = panelBottom.Width - btnClose.Width - 12;
+        RightButton.Left = ButtonPanel.Width - RightButton.Width - 12;
     }
 
     public void SetTitle(string caption)
@@ -183,60 +183,60 @@ internal class AboutForm : BaseDialog, IDocumentSource, IEntityBase
         this.lblNotes = new LabelControl();
         this.linkWebsite = new HyperlinkLabelControl();
         this.linkSupport = new HyperlinkLabelControl();
-        ((ISupportInitialize)this.panelBottom).BeginInit();
-        this.panelBottom.SuspendLayout();
-        ((ISupportInitialize)this.panelContent).BeginInit();
-        this.panelContent.SuspendLayout();
+        ((ISupportInitialize)this.ButtonPanel).BeginInit();
+        this.ButtonPanel.SuspendLayout();
+        ((ISupportInitialize)this.ContentPanel).BeginInit();
+        this.ContentPanel.SuspendLayout();
         ((ISupportInitialize)this.logoPictureBox).BeginInit();
         this.SuspendLayout();
         //
-        // panelBottom
+        // ButtonPanel
         //
-        this.panelBottom.Appearance.BackColor = Color.FromArgb(240, 240, 240);
-        this.panelBottom.Appearance.ForeColor = Color.FromArgb(40, 40, 40);
-        this.panelBottom.Appearance.Options.UseBackColor = true;
-        this.panelBottom.Appearance.Options.UseForeColor = true;
-        this.panelBottom.Controls.Add(this.lblFooter);
-        this.panelBottom.Location = new Point(0, 236);
-        this.panelBottom.Size = new Size(603, 50);
-        this.panelBottom.Controls.SetChildIndex(this.btnOk, 0);
-        this.panelBottom.Controls.SetChildIndex(this.btnClose, 0);
-        this.panelBottom.Controls.SetChildIndex(this.lblFooter, 0);
+        this.ButtonPanel.Appearance.BackColor = Color.FromArgb(240, 240, 240);
+        this.ButtonPanel.Appearance.ForeColor = Color.FromArgb(40, 40, 40);
+        this.ButtonPanel.Appearance.Options.UseBackColor = true;
+        this.ButtonPanel.Appearance.Options.UseForeColor = true;
+        this.ButtonPanel.Controls.Add(this.lblFooter);
+        this.ButtonPanel.Location = new Point(0, 236);
+        this.ButtonPanel.Size = new Size(603, 50);
+        this.ButtonPanel.Controls.SetChildIndex(this.LeftButton, 0);
+        this.ButtonPanel.Controls.SetChildIndex(this.RightButton, 0);
+        this.ButtonPanel.Controls.SetChildIndex(this.lblFooter, 0);
         //
-        // panelContent
+        // ContentPanel
         //
-        this.panelContent.Appearance.BackColor = Color.FromArgb(240, 240, 240);
-        this.panelContent.Appearance.ForeColor = Color.FromArgb(40, 40, 40);
-        this.panelContent.Appearance.Options.UseBackColor = true;
-        this.panelContent.Appearance.Options.UseForeColor = true;
-        this.panelContent.Controls.Add(this.linkSupport);
-        this.panelContent.Controls.Add(this.linkWebsite);
-        this.panelContent.Controls.Add(this.lblNotes);
-        this.panelContent.Controls.Add(this.lblDescription);
-        this.panelContent.Controls.Add(this.lblCompany);
-        this.panelContent.Controls.Add(this.lblSupportCaption);
-        this.panelContent.Controls.Add(this.lblWebsiteCaption);
-        this.panelContent.Controls.Add(this.lblCopyright);
-        this.panelContent.Controls.Add(this.lblCopyrightCaption);
-        this.panelContent.Controls.Add(this.lblVersion);
-        this.panelContent.Controls.Add(this.lblProductName);
-        this.panelContent.Controls.Add(this.logoPictureBox);
-        this.panelContent.Size = new Size(603, 236);
+        this.ContentPanel.Appearance.BackColor = Color.FromArgb(240, 240, 240);
+        this.ContentPanel.Appearance.ForeColor = Color.FromArgb(40, 40, 40);
+        this.ContentPanel.Appearance.Options.UseBackColor = true;
+        this.ContentPanel.Appearance.Options.UseForeColor = true;
+        this.ContentPanel.Controls.Add(this.linkSupport);
+        this.ContentPanel.Controls.Add(this.linkWebsite);
+        this.ContentPanel.Controls.Add(this.lblNotes);
+        this.ContentPanel.Controls.Add(this.lblDescription);
+        this.ContentPanel.Controls.Add(this.lblCompany);
+        this.ContentPanel.Controls.Add(this.lblSupportCaption);
+        this.ContentPanel.Controls.Add(this.lblWebsiteCaption);
+        this.ContentPanel.Controls.Add(this.lblCopyright);
+        this.ContentPanel.Controls.Add(this.lblCopyrightCaption);
+        this.ContentPanel.Controls.Add(this.lblVersion);
+        this.ContentPanel.Controls.Add(this.lblProductName);
+        this.ContentPanel.Controls.Add(this.logoPictureBox);
+        this.ContentPanel.Size = new Size(603, 236);
         //
-        // btnClose
+        // RightButton
         //
-        this.btnClose.Appearance.Font = new Font(EmbeddedStringTable.GetString(1324671654), 10f);
-        this.btnClose.Appearance.Options.UseFont = true;
-        this.btnClose.DialogResult = DialogResult.Cancel;
-        this.btnClose.Location = new Point(516, 14);
+        this.RightButton.Appearance.Font = new Font(EmbeddedStringTable.GetString(1324671654), 10f);
+        this.RightButton.Appearance.Options.UseFont = true;
+        this.RightButton.DialogResult = DialogResult.Cancel;
+        this.RightButton.Location = new Point(516, 14);
         //
-        // btnOk
+        // LeftButton
         //
-        this.btnOk.Appearance.Font = new Font(EmbeddedStringTable.GetString(1324671654), 10f);
-        this.btnOk.Appearance.Options.UseFont = true;
-        this.btnOk.DialogResult = DialogResult.Cancel;
-        this.btnOk.Location = new Point(2336, 0);
-        this.btnOk.Visible = false;
+        this.LeftButton.Appearance.Font = new Font(EmbeddedStringTable.GetString(1324671654), 10f);
+        this.LeftButton.Appearance.Options.UseFont = true;
+        this.LeftButton.DialogResult = DialogResult.Cancel;
+        this.LeftButton.Location = new Point(2336, 0);
+        this.LeftButton.Visible = false;
         //
         // lblProductName
         //
@@ -380,17 +380,17 @@ internal class AboutForm : BaseDialog, IDocumentSource, IEntityBase
         //
         // AboutForm
         //
-        this.CancelButton = this.btnClose;
+        this.CancelButton = this.RightButton;
         this.ClientSize = new Size(603, 286);
         this.Font = new Font(EmbeddedStringTable.GetString(1324672742), 10f);
         this.Name = EmbeddedStringTable.GetString(1324648449);
         this.Text = EmbeddedStringTable.GetString(1324662087);
-        ((ISupportInitialize)this.panelBottom).EndInit();
-        this.panelBottom.ResumeLayout(false);
-        this.panelBottom.PerformLayout();
-        ((ISupportInitialize)this.panelContent).EndInit();
-        this.panelContent.ResumeLayout(false);
-        this.panelContent.PerformLayout();
+        ((ISupportInitialize)this.ButtonPanel).EndInit();
+        this.ButtonPanel.ResumeLayout(false);
+        this.ButtonPanel.PerformLayout();
+        ((ISupportInitialize)this.ContentPanel).EndInit();
+        this.ContentPanel.ResumeLayout(false);
+        this.ContentPanel.PerformLayout();
         ((ISupportInitialize)this.logoPictureBox).EndInit();
         this.ResumeLayout(false);
     }

@@ -38,9 +38,9 @@ internal sealed class DetailsDialog : BaseDialog, IListEditor, IEntityBase
 	/// </summary>
 	protected override void LayoutButtons()
 	{
-		((Control)btnCancel).Left = ((Control)pnlBottom).Width - ((Control)btnCancel).Width - 15;
-		((Control)btnDefault).Left = ((Control)btnCancel).Left - ((Control)btnDefault).Width - 6;
-		((Control)btnSave).Left = ((Control)btnDefault).Left - ((Control)btnSave).Width - 6;
+		((Control)RightButton).Left = ((Control)ButtonPanel).Width - ((Control)RightButton).Width - 15;
+		((Control)btnDefault).Left = ((Control)RightButton).Left - ((Control)btnDefault).Width - 6;
+		((Control)LeftButton).Left = ((Control)btnDefault).Left - ((Control)LeftButton).Width - 6;
 	}
 	
 	public void SetCaption(string caption)
@@ -86,31 +86,31 @@ internal sealed class DetailsDialog : BaseDialog, IListEditor, IEntityBase
 		lblValue = new LabelControl();
 		txtValue = new MemoEdit();
 		btnDefault = new SimpleButton();
-		((ISupportInitialize)pnlBottom).BeginInit();
-		((Control)pnlBottom).SuspendLayout();
+		((ISupportInitialize)ButtonPanel).BeginInit();
+		((Control)ButtonPanel).SuspendLayout();
 		((ISupportInitialize)containerPanel).BeginInit();
 		((Control)containerPanel).SuspendLayout();
 		((ISupportInitialize)txtValue.Properties).BeginInit();
 		((Control)this).SuspendLayout();
-		((Control)pnlBottom).Controls.Add((Control)btnDefault);
-		((Control)pnlBottom).Location = new Point(0, 216);
-		((Control)pnlBottom).Size = new Size(540, 50);
-		((Control)pnlBottom).Controls.SetChildIndex((Control)btnCancel, 0);
-		((Control)pnlBottom).Controls.SetChildIndex((Control)btnSave, 0);
-		((Control)pnlBottom).Controls.SetChildIndex((Control)btnDefault, 0);
+		((Control)ButtonPanel).Controls.Add((Control)btnDefault);
+		((Control)ButtonPanel).Location = new Point(0, 216);
+		((Control)ButtonPanel).Size = new Size(540, 50);
+		((Control)ButtonPanel).Controls.SetChildIndex((Control)RightButton, 0);
+		((Control)ButtonPanel).Controls.SetChildIndex((Control)LeftButton, 0);
+		((Control)ButtonPanel).Controls.SetChildIndex((Control)btnDefault, 0);
 		((Control)containerPanel).Controls.Add((Control)txtValue);
 		((Control)containerPanel).Controls.Add((Control)lblValue);
 		((Control)containerPanel).Controls.Add((Control)lblComment);
 		((Control)containerPanel).Size = new Size(540, 216);
-		btnSave.Appearance.Font = new Font("Segoe UI", 10f);
-		((BaseStyleControl)btnSave).Appearance.Options.UseFont = true;
-		((Control)btnSave).Location = new Point(289, 14);
-		((Control)btnSave).Text = "Save";
-		btnCancel.Appearance.Font = new Font("Segoe UI", 10f);
-		((BaseStyleControl)btnCancel).Appearance.Options.UseFont = true;
-		((BaseButton)btnCancel).DialogResult = DialogResult.Cancel;
-		((Control)btnCancel).Location = new Point(451, 14);
-		((Control)btnCancel).TabIndex = 2;
+		LeftButton.Appearance.Font = new Font("Segoe UI", 10f);
+		((BaseStyleControl)LeftButton).Appearance.Options.UseFont = true;
+		((Control)LeftButton).Location = new Point(289, 14);
+		((Control)LeftButton).Text = "Save";
+		RightButton.Appearance.Font = new Font("Segoe UI", 10f);
+		((BaseStyleControl)RightButton).Appearance.Options.UseFont = true;
+		((BaseButton)RightButton).DialogResult = DialogResult.Cancel;
+		((Control)RightButton).Location = new Point(451, 14);
+		((Control)RightButton).TabIndex = 2;
 		lblComment.Appearance.Font = new Font("Segoe UI", 10f);
 		((Control)lblComment).Location = new Point(15, 20);
 		((Control)lblComment).Name = "lblComment";
@@ -136,14 +136,14 @@ internal sealed class DetailsDialog : BaseDialog, IListEditor, IEntityBase
 		((Control)btnDefault).Size = new Size(75, 25);
 		((Control)btnDefault).TabIndex = 1;
 		((Control)btnDefault).Text = "Default";
-		((Form)this).CancelButton = (IButtonControl)btnCancel;
+		((Form)this).CancelButton = (IButtonControl)RightButton;
 		((Form)this).ClientSize = new Size(540, 266);
 		Font = new Font("Tahoma", 10f);
 		((Control)this).Name = "frmVoidComment";
 		Text = "Save";
 		Shown += OnDialogShown;
-		((ISupportInitialize)pnlBottom).EndInit();
-		((Control)pnlBottom).ResumeLayout(false);
+		((ISupportInitialize)ButtonPanel).EndInit();
+		((Control)ButtonPanel).ResumeLayout(false);
 		((ISupportInitialize)containerPanel).EndInit();
 		((Control)containerPanel).ResumeLayout(false);
 		((Control)containerPanel).PerformLayout();

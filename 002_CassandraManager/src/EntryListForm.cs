@@ -328,10 +328,10 @@ internal sealed class EntryListForm :
         checkedOptionCheck = new global::DevExpress.XtraEditors.CheckEdit();
         actionButton = new global::DevExpress.XtraEditors.SimpleButton();
         extendedOptionCheck = new global::DevExpress.XtraEditors.CheckEdit();
-        ((global::System.ComponentModel.ISupportInitialize)fhj).BeginInit();
-        fhj.SuspendLayout();
-        ((global::System.ComponentModel.ISupportInitialize)fhk).BeginInit();
-        fhk.SuspendLayout();
+        ((global::System.ComponentModel.ISupportInitialize)ButtonPanel).BeginInit();
+        ButtonPanel.SuspendLayout();
+        ((global::System.ComponentModel.ISupportInitialize)ContentPanel).BeginInit();
+        ContentPanel.SuspendLayout();
         ((global::System.ComponentModel.ISupportInitialize)NameEdit.Properties).BeginInit();
         ((global::System.ComponentModel.ISupportInitialize)lockedCheck.Properties).BeginInit();
         ((global::System.ComponentModel.ISupportInitialize)NumberEdit.Properties).BeginInit();
@@ -342,41 +342,41 @@ internal sealed class EntryListForm :
         ((global::System.ComponentModel.ISupportInitialize)checkedOptionCheck.Properties).BeginInit();
         ((global::System.ComponentModel.ISupportInitialize)extendedOptionCheck.Properties).BeginInit();
         SuspendLayout();
-        // fhj
-        fhj.Appearance.BackColor = global::System.Drawing.SystemColors.Control;
-        fhj.Appearance.Options.UseBackColor = true;
-        fhj.Controls.Add(actionButton);
-        fhj.Location = new global::System.Drawing.Point(0, 431);
-        fhj.Margin = new global::System.Windows.Forms.Padding(3, 5, 3, 5);
-        fhj.Size = new global::System.Drawing.Size(622, 50);
-        fhj.Controls.SetChildIndex(fhm, 0);
-        fhj.Controls.SetChildIndex(fhl, 0);
-        fhj.Controls.SetChildIndex(actionButton, 0);
-        // fhk
-        fhk.Controls.Add(extendedOptionCheck);
-        fhk.Controls.Add(checkedOptionCheck);
-        fhk.Controls.Add(editButton);
-        fhk.Controls.Add(removeButton);
-        fhk.Controls.Add(addButton);
-        fhk.Controls.Add(entryList);
-        fhk.Controls.Add(unlockedCheck);
-        fhk.Controls.Add(NumberEdit);
-        fhk.Controls.Add(numberLabel);
-        fhk.Controls.Add(lockedCheck);
-        fhk.Controls.Add(nameLabel);
-        fhk.Controls.Add(NameEdit);
-        fhk.Margin = new global::System.Windows.Forms.Padding(3, 5, 3, 5);
-        fhk.Size = new global::System.Drawing.Size(622, 431);
-        // fhl
-        fhl.Appearance.Font = new global::System.Drawing.Font(EmbeddedStringTable.GetString(1324671654), 10f);
-        fhl.Appearance.Options.UseFont = true;
-        fhl.Location = new global::System.Drawing.Point(454, 14);
-        fhl.Margin = new global::System.Windows.Forms.Padding(3, 4, 3, 4);
-        // fhm
-        fhm.Appearance.Font = new global::System.Drawing.Font(EmbeddedStringTable.GetString(1324671654), 10f);
-        fhm.Appearance.Options.UseFont = true;
-        fhm.Location = new global::System.Drawing.Point(535, 14);
-        fhm.Margin = new global::System.Windows.Forms.Padding(3, 4, 3, 4);
+        // ButtonPanel
+        ButtonPanel.Appearance.BackColor = global::System.Drawing.SystemColors.Control;
+        ButtonPanel.Appearance.Options.UseBackColor = true;
+        ButtonPanel.Controls.Add(actionButton);
+        ButtonPanel.Location = new global::System.Drawing.Point(0, 431);
+        ButtonPanel.Margin = new global::System.Windows.Forms.Padding(3, 5, 3, 5);
+        ButtonPanel.Size = new global::System.Drawing.Size(622, 50);
+        ButtonPanel.Controls.SetChildIndex(RightButton, 0);
+        ButtonPanel.Controls.SetChildIndex(LeftButton, 0);
+        ButtonPanel.Controls.SetChildIndex(actionButton, 0);
+        // ContentPanel
+        ContentPanel.Controls.Add(extendedOptionCheck);
+        ContentPanel.Controls.Add(checkedOptionCheck);
+        ContentPanel.Controls.Add(editButton);
+        ContentPanel.Controls.Add(removeButton);
+        ContentPanel.Controls.Add(addButton);
+        ContentPanel.Controls.Add(entryList);
+        ContentPanel.Controls.Add(unlockedCheck);
+        ContentPanel.Controls.Add(NumberEdit);
+        ContentPanel.Controls.Add(numberLabel);
+        ContentPanel.Controls.Add(lockedCheck);
+        ContentPanel.Controls.Add(nameLabel);
+        ContentPanel.Controls.Add(NameEdit);
+        ContentPanel.Margin = new global::System.Windows.Forms.Padding(3, 5, 3, 5);
+        ContentPanel.Size = new global::System.Drawing.Size(622, 431);
+        // LeftButton
+        LeftButton.Appearance.Font = new global::System.Drawing.Font(EmbeddedStringTable.GetString(1324671654), 10f);
+        LeftButton.Appearance.Options.UseFont = true;
+        LeftButton.Location = new global::System.Drawing.Point(454, 14);
+        LeftButton.Margin = new global::System.Windows.Forms.Padding(3, 4, 3, 4);
+        // RightButton
+        RightButton.Appearance.Font = new global::System.Drawing.Font(EmbeddedStringTable.GetString(1324671654), 10f);
+        RightButton.Appearance.Options.UseFont = true;
+        RightButton.Location = new global::System.Drawing.Point(535, 14);
+        RightButton.Margin = new global::System.Windows.Forms.Padding(3, 4, 3, 4);
         // nameLabel
         nameLabel.Appearance.Font = new global::System.Drawing.Font(EmbeddedStringTable.GetString(1324671654), 10f);
         nameLabel.AutoSizeMode = global::DevExpress.XtraEditors.LabelAutoSizeMode.None;
@@ -556,10 +556,10 @@ internal sealed class EntryListForm :
         Name = EmbeddedStringTable.GetString(1324696505);
         Text = EmbeddedStringTable.GetString(1324695627);
         Shown += new global::System.EventHandler(FormShown);
-        ((global::System.ComponentModel.ISupportInitialize)fhj).EndInit();
-        fhj.ResumeLayout(false);
-        ((global::System.ComponentModel.ISupportInitialize)fhk).EndInit();
-        fhk.ResumeLayout(false);
+        ((global::System.ComponentModel.ISupportInitialize)ButtonPanel).EndInit();
+        ButtonPanel.ResumeLayout(false);
+        ((global::System.ComponentModel.ISupportInitialize)ContentPanel).EndInit();
+        ContentPanel.ResumeLayout(false);
         ((global::System.ComponentModel.ISupportInitialize)NameEdit.Properties).EndInit();
         ((global::System.ComponentModel.ISupportInitialize)lockedCheck.Properties).EndInit();
         ((global::System.ComponentModel.ISupportInitialize)NumberEdit.Properties).EndInit();

@@ -36,7 +36,7 @@ internal sealed class MessageDialog2 : BaseDialog
     {
         this.SetMessage(message);
         this.SetExtraButtonVisible(false);
-        return base.ShowDialog(this.parentForm) == DialogResult.Yes;
+        return base.ShowDialog(ParentForm) == DialogResult.Yes;
     }
 
     /// <summary>
@@ -46,7 +46,7 @@ internal sealed class MessageDialog2 : BaseDialog
     {
         this.SetMessage(message);
         this.SetExtraButtonVisible(true);
-        return base.ShowDialog(this.parentForm);
+        return base.ShowDialog(ParentForm);
     }
 
     internal bool IsExtraButtonVisible()
@@ -60,29 +60,29 @@ internal sealed class MessageDialog2 : BaseDialog
     internal void SetExtraButtonVisible(bool hasCancel)
     {
         this.hasCancel = hasCancel;
-        this.ArrangeButtons();
+        this.LayoutButtons();
     }
 
     /// <summary>
     /// Buttons are placed right to left from the panel edge with a 12 px margin and 6 px gaps; with
     /// a 75 px button in a 524 px panel, the extra button sits at 437.
     /// </summary>
-    protected override void ArrangeButtons()
+    protected override void LayoutButtons()
     {
         this.button.Visible = this.hasCancel;
         if (this.hasCancel)
         {
-            this.button.Left = this.bottomPanel.Width - this.button.Width - 12;
-            this.cancelButton.Left = this.button.Left - this.cancelButton.Width - 6;
-            this.okButton.Left = this.cancelButton.Left - this.okButton.Width - 6;
+            this.button.Left = this.ButtonPanel.Width - this.button.Width - 12;
+            this.RightButton.Left = this.button.Left - this.RightButton.Width - 6;
+            this.LeftButton.Left = this.RightButton.Left - this.LeftButton.Width - 6;
             // All three share one row at top 15 only in the three-button layout; the two-button
             // layout keeps the designer's vertical position.
-            this.okButton.Top = this.cancelButton.Top = this.button.Top = 15;
+            this.LeftButton.Top = this.RightButton.Top = this.button.Top = 15;
             return;
         }
 
-        this.cancelButton.Left = this.bottomPanel.Width - this.cancelButton.Width - 12;
-        this.okButton.Left = this.cancelButton.Left - this.okButton.Width - 6;
+        this.RightButton.Left = this.ButtonPanel.Width - this.RightButton.Width - 12;
+        this.LeftButton.Left = this.RightButton.Left - this.LeftButton.Width - 6;
     }
 
     public string GetMessage()
@@ -111,35 +111,35 @@ internal sealed class MessageDialog2 : BaseDialog
         button = new SimpleButton();
         pictureEdit = new PictureEdit();
         label = new LabelControl();
-        ((ISupportInitialize) bottomPanel).BeginInit();
-        bottomPanel.SuspendLayout();
-        ((ISupportInitialize) mainPanel).BeginInit();
-        mainPanel.SuspendLayout();
+        ((ISupportInitialize) ButtonPanel).BeginInit();
+        ButtonPanel.SuspendLayout();
+        ((ISupportInitialize) ContentPanel).BeginInit();
+        ContentPanel.SuspendLayout();
         pictureEdit.Properties.BeginInit();
         SuspendLayout();
 
-        bottomPanel.Controls.Add(button);
-        bottomPanel.Location = new Point(0, 111);
-        bottomPanel.Margin = new Padding(4);
-        bottomPanel.Controls.SetChildIndex(cancelButton, 0);
-        bottomPanel.Controls.SetChildIndex(okButton, 0);
-        bottomPanel.Controls.SetChildIndex(button, 0);
-        mainPanel.Controls.Add(label);
-        mainPanel.Controls.Add(pictureEdit);
-        mainPanel.Margin = new Padding(4);
-        mainPanel.Size = new Size(524, 111);
-        okButton.Anchor = AnchorStyles.Right;
-        okButton.Appearance.Font = new Font(Config.FontFamily, 10.0f);
-        okButton.Appearance.Options.UseFont = true;
-        okButton.DialogResult = DialogResult.Yes;
-        okButton.Location = new Point(205, 13);
-        okButton.Text = Config.OkText;
-        cancelButton.Anchor = AnchorStyles.Right;
-        cancelButton.Appearance.Font = new Font(Config.FontFamily, 10.0f);
-        cancelButton.Appearance.Options.UseFont = true;
-        cancelButton.DialogResult = DialogResult.Cancel;
-        cancelButton.Location = new Point(286, 13);
-        cancelButton.Text = Config.CancelText;
+        ButtonPanel.Controls.Add(button);
+        ButtonPanel.Location = new Point(0, 111);
+        ButtonPanel.Margin = new Padding(4);
+        ButtonPanel.Controls.SetChildIndex(RightButton, 0);
+        ButtonPanel.Controls.SetChildIndex(LeftButton, 0);
+        ButtonPanel.Controls.SetChildIndex(button, 0);
+        ContentPanel.Controls.Add(label);
+        ContentPanel.Controls.Add(pictureEdit);
+        ContentPanel.Margin = new Padding(4);
+        ContentPanel.Size = new Size(524, 111);
+        LeftButton.Anchor = AnchorStyles.Right;
+        LeftButton.Appearance.Font = new Font(Config.FontFamily, 10.0f);
+        LeftButton.Appearance.Options.UseFont = true;
+        LeftButton.DialogResult = DialogResult.Yes;
+        LeftButton.Location = new Point(205, 13);
+        LeftButton.Text = Config.OkText;
+        RightButton.Anchor = AnchorStyles.Right;
+        RightButton.Appearance.Font = new Font(Config.FontFamily, 10.0f);
+        RightButton.Appearance.Options.UseFont = true;
+        RightButton.DialogResult = DialogResult.Cancel;
+        RightButton.Location = new Point(286, 13);
+        RightButton.Text = Config.CancelText;
         button.Anchor = AnchorStyles.Right;
         button.Appearance.Font = new Font(Config.FontFamily, 10.0f);
         button.Appearance.Options.UseFont = true;
@@ -171,16 +171,16 @@ internal sealed class MessageDialog2 : BaseDialog
         label.Size = new Size(458, 111);
         label.TabIndex = 1;
         label.Text = "Text";
-        CancelButton = this.cancelButton;
+        CancelButton = this.RightButton;
         ClientSize = new Size(524, 161);
         Font = new Font("Verdana", 10.0f, FontStyle.Regular, GraphicsUnit.Point, (byte) 0xCC);
         Margin = new Padding(4);
         Name = "ProgressForm";
         Text = Config.ProgressFormText;
-        ((ISupportInitialize) bottomPanel).EndInit();
-        bottomPanel.ResumeLayout(false);
-        ((ISupportInitialize) mainPanel).EndInit();
-        mainPanel.ResumeLayout(false);
+        ((ISupportInitialize) ButtonPanel).EndInit();
+        ButtonPanel.ResumeLayout(false);
+        ((ISupportInitialize) ContentPanel).EndInit();
+        ContentPanel.ResumeLayout(false);
         pictureEdit.Properties.EndInit();
         ResumeLayout(false);
     }

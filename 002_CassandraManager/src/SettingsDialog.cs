@@ -12,7 +12,7 @@ using System.Windows.Forms;
 /// ControlBinder; the parameterless constructor builds the layout only and leaves every binding
 /// null.
 /// </summary>
-class SettingsDialog : OptionsDialogBase, IPageEditor, IEntityBase
+class SettingsDialog : TabbedDialog, IPageEditor, IEntityBase
 {
     private INodeSource primaryView;
 
@@ -86,8 +86,8 @@ class SettingsDialog : OptionsDialogBase, IPageEditor, IEntityBase
         secondNames = binder.BindCombo(secondNamesCombo, null);
         thirdNames = binder.BindCombo(thirdNamesCombo, null);
         fourthColumnDef = binder.BindCheck(advancedOption, null);
-        SetPrimaryView(binder.BindSimpleButton(okButton));
-        SetSecondaryView(binder.BindSimpleButton(cancelButton));
+        SetPrimaryView(binder.BindSimpleButton(primaryButton));
+        SetSecondaryView(binder.BindSimpleButton(secondaryButton));
         // The user choice caption is composed at run time so it names the current Windows account.
         userRadio.Text = EmbeddedStringTable.GetString(1324640791) + Environment.UserName + EmbeddedStringTable.GetString(1324673698);
     }
@@ -97,7 +97,7 @@ class SettingsDialog : OptionsDialogBase, IPageEditor, IEntityBase
         ShowDialog();
     }
 
-    public void CloseDialog()
+    public void Deactivate()
     {
         Close();
     }
@@ -289,9 +289,9 @@ class SettingsDialog : OptionsDialogBase, IPageEditor, IEntityBase
         ((System.Windows.Forms.Control)contentPanel).SuspendLayout();
         ((System.ComponentModel.ISupportInitialize)navigationTree).BeginInit();
         ((System.ComponentModel.ISupportInitialize)pageImages).BeginInit();
-        ((System.ComponentModel.ISupportInitialize)pagesTabControl).BeginInit();
-        ((System.Windows.Forms.Control)pagesTabControl).SuspendLayout();
-        ((System.Windows.Forms.Control)defaultPage).SuspendLayout();
+        ((System.ComponentModel.ISupportInitialize)tabControl).BeginInit();
+        ((System.Windows.Forms.Control)tabControl).SuspendLayout();
+        ((System.Windows.Forms.Control)firstTabPage).SuspendLayout();
         ((System.ComponentModel.ISupportInitialize)buttonsPanel).BeginInit();
         ((System.Windows.Forms.Control)buttonsPanel).SuspendLayout();
         ((System.Windows.Forms.Control)GeneralPage).SuspendLayout();
@@ -316,34 +316,34 @@ class SettingsDialog : OptionsDialogBase, IPageEditor, IEntityBase
         pageImages.Images.SetKeyName(1, EmbeddedStringTable.GetString(1324641265));
         pageImages.Images.SetKeyName(2, EmbeddedStringTable.GetString(1324641251));
         pageImages.Images.SetKeyName(3, EmbeddedStringTable.GetString(1324641236));
-        pagesTabControl.Appearance.Font = new System.Drawing.Font(EmbeddedStringTable.GetString(1324671654), 10f);
-        pagesTabControl.Appearance.Options.UseFont = true;
-        pagesTabControl.AppearancePage.Header.Font = new System.Drawing.Font(EmbeddedStringTable.GetString(1324671654), 10f);
-        pagesTabControl.AppearancePage.Header.Options.UseFont = true;
-        ((System.Windows.Forms.Control)pagesTabControl).Size = new System.Drawing.Size(453, 343);
-        pagesTabControl.TabPages.AddRange(new DevExpress.XtraTab.XtraTabPage[2] { GeneralPage, AdvancedPage });
-        ((System.Windows.Forms.Control.ControlCollection)pagesTabControl.Controls).SetChildIndex(AdvancedPage, 0);
-        ((System.Windows.Forms.Control.ControlCollection)pagesTabControl.Controls).SetChildIndex(GeneralPage, 0);
-        ((System.Windows.Forms.Control.ControlCollection)pagesTabControl.Controls).SetChildIndex(defaultPage, 0);
-        ((System.Windows.Forms.Control)defaultPage).Controls.Add(SecondaryOption);
-        ((System.Windows.Forms.Control)defaultPage).Controls.Add(ExtrasGroup);
-        ((System.Windows.Forms.Control)defaultPage).Controls.Add(secondOptionCheck);
-        defaultPage.ImageIndex = 2;
-        defaultPage.Size = new System.Drawing.Size(453, 318);
-        ((System.Windows.Forms.Control)defaultPage).Text = EmbeddedStringTable.GetString(1324641231);
+        tabControl.Appearance.Font = new System.Drawing.Font(EmbeddedStringTable.GetString(1324671654), 10f);
+        tabControl.Appearance.Options.UseFont = true;
+        tabControl.AppearancePage.Header.Font = new System.Drawing.Font(EmbeddedStringTable.GetString(1324671654), 10f);
+        tabControl.AppearancePage.Header.Options.UseFont = true;
+        ((System.Windows.Forms.Control)tabControl).Size = new System.Drawing.Size(453, 343);
+        tabControl.TabPages.AddRange(new DevExpress.XtraTab.XtraTabPage[2] { GeneralPage, AdvancedPage });
+        ((System.Windows.Forms.Control.ControlCollection)tabControl.Controls).SetChildIndex(AdvancedPage, 0);
+        ((System.Windows.Forms.Control.ControlCollection)tabControl.Controls).SetChildIndex(GeneralPage, 0);
+        ((System.Windows.Forms.Control.ControlCollection)tabControl.Controls).SetChildIndex(firstTabPage, 0);
+        ((System.Windows.Forms.Control)firstTabPage).Controls.Add(SecondaryOption);
+        ((System.Windows.Forms.Control)firstTabPage).Controls.Add(ExtrasGroup);
+        ((System.Windows.Forms.Control)firstTabPage).Controls.Add(secondOptionCheck);
+        firstTabPage.ImageIndex = 2;
+        firstTabPage.Size = new System.Drawing.Size(453, 318);
+        ((System.Windows.Forms.Control)firstTabPage).Text = EmbeddedStringTable.GetString(1324641231);
         ((System.Windows.Forms.Control)buttonsPanel).Location = new System.Drawing.Point(317, 2);
         ((System.Windows.Forms.Control)buttonsPanel).Size = new System.Drawing.Size(306, 48);
-        okButton.Appearance.Font = new System.Drawing.Font(EmbeddedStringTable.GetString(1324671654), 10f);
-        okButton.Appearance.Options.UseFont = true;
-        okButton.DialogResult = System.Windows.Forms.DialogResult.None;
-        ((System.Windows.Forms.Control)okButton).Location = new System.Drawing.Point(57, 11);
-        okButton.LookAndFeel.SkinName = EmbeddedStringTable.GetString(1324671804);
-        cancelButton.Appearance.Font = new System.Drawing.Font(EmbeddedStringTable.GetString(1324671654), 10f);
-        cancelButton.Appearance.Options.UseFont = true;
-        ((System.Windows.Forms.Control)cancelButton).Location = new System.Drawing.Point(138, 11);
-        applyButton.Appearance.Font = new System.Drawing.Font(EmbeddedStringTable.GetString(1324671654), 10f);
-        applyButton.Appearance.Options.UseFont = true;
-        ((System.Windows.Forms.Control)applyButton).Location = new System.Drawing.Point(219, 11);
+        primaryButton.Appearance.Font = new System.Drawing.Font(EmbeddedStringTable.GetString(1324671654), 10f);
+        primaryButton.Appearance.Options.UseFont = true;
+        primaryButton.DialogResult = System.Windows.Forms.DialogResult.None;
+        ((System.Windows.Forms.Control)primaryButton).Location = new System.Drawing.Point(57, 11);
+        primaryButton.LookAndFeel.SkinName = EmbeddedStringTable.GetString(1324671804);
+        secondaryButton.Appearance.Font = new System.Drawing.Font(EmbeddedStringTable.GetString(1324671654), 10f);
+        secondaryButton.Appearance.Options.UseFont = true;
+        ((System.Windows.Forms.Control)secondaryButton).Location = new System.Drawing.Point(138, 11);
+        thirdButton.Appearance.Font = new System.Drawing.Font(EmbeddedStringTable.GetString(1324671654), 10f);
+        thirdButton.Appearance.Options.UseFont = true;
+        ((System.Windows.Forms.Control)thirdButton).Location = new System.Drawing.Point(219, 11);
         ((System.Windows.Forms.Control)GeneralPage).Controls.Add(firstOptionCheck);
         GeneralPage.ImageIndex = 2;
         ((System.Windows.Forms.Control)GeneralPage).Name = EmbeddedStringTable.GetString(1324641185);
@@ -460,7 +460,7 @@ class SettingsDialog : OptionsDialogBase, IPageEditor, IEntityBase
         ((System.Windows.Forms.Control)noteLabel).Size = new System.Drawing.Size(429, 20);
         ((System.Windows.Forms.Control)noteLabel).TabIndex = 14;
         ((System.Windows.Forms.Control)noteLabel).Text = EmbeddedStringTable.GetString(1324641576);
-        base.CancelButton = cancelButton;
+        base.CancelButton = secondaryButton;
         base.ClientSize = new System.Drawing.Size(623, 393);
         base.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
         base.Name = EmbeddedStringTable.GetString(1324642026);
@@ -475,9 +475,9 @@ class SettingsDialog : OptionsDialogBase, IPageEditor, IEntityBase
         ((System.Windows.Forms.Control)contentPanel).ResumeLayout(performLayout: false);
         ((System.ComponentModel.ISupportInitialize)navigationTree).EndInit();
         ((System.ComponentModel.ISupportInitialize)pageImages).EndInit();
-        ((System.ComponentModel.ISupportInitialize)pagesTabControl).EndInit();
-        ((System.Windows.Forms.Control)pagesTabControl).ResumeLayout(performLayout: false);
-        ((System.Windows.Forms.Control)defaultPage).ResumeLayout(performLayout: false);
+        ((System.ComponentModel.ISupportInitialize)tabControl).EndInit();
+        ((System.Windows.Forms.Control)tabControl).ResumeLayout(performLayout: false);
+        ((System.Windows.Forms.Control)firstTabPage).ResumeLayout(performLayout: false);
         ((System.ComponentModel.ISupportInitialize)buttonsPanel).EndInit();
         ((System.Windows.Forms.Control)buttonsPanel).ResumeLayout(performLayout: false);
         ((System.Windows.Forms.Control)GeneralPage).ResumeLayout(performLayout: false);

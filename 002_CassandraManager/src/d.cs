@@ -32,25 +32,25 @@ internal class DialogForm : BaseDialog, INamedSource2, IEntityBase
 		if (this.overlay == null)
 		{
 			this.overlay = this.CreateOverlay();
-			this.overlay.Parent = this.tcMain;
+			this.overlay.Parent = this.ContentPanel;
 			// It is anchored on all four sides so it keeps that 12 px margin when the user resizes
 			// the dialog, which is Sizable.
 			this.overlay.Anchor = (AnchorStyles.Right | AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Bottom);
 			this.overlay.Location = new Point(12, 12);
-			// This insets the overlay by 12 px on every side of tcMain's client area. For a
+			// This insets the overlay by 12 px on every side of ContentPanel's client area. For a
 			// 539x216 client area it comes out at 515x192, placed at (12,12).
-			this.overlay.Size = new Size(this.tcMain.ClientSize.Width - 24, this.tcMain.ClientSize.Height - 24);
+			this.overlay.Size = new Size(this.ContentPanel.ClientSize.Width - 24, this.ContentPanel.ClientSize.Height - 24);
 			// The overlay only displays messages, so the user cannot edit the text.
 			this.overlay.SetReadOnlyState(true);
 		}
 		this.overlay.SetText(sText);
 	}
 
-	protected override void PositionCancelButton()
+	protected override void LayoutButtons()
 	{
 		// This right-aligns Cancel with a 12 px margin to the panel edge. It is recomputed from
 		// the current panel width, so it follows resizes.
-		this.btnCancel.Left = this.plBottom.Width - this.btnCancel.Width - 12;
+		this.RightButton.Left = this.ButtonPanel.Width - this.RightButton.Width - 12;
 	}
 
 	protected virtual CodeEditor CreateOverlay()
@@ -76,35 +76,35 @@ internal class DialogForm : BaseDialog, INamedSource2, IEntityBase
 	}
 
 	/// <summary>
-	/// In this layout tcMain is 216 px high and plBottom starts at y = 216 with a height of 50,
-	/// which gives the 266 px client height. btnReset is hidden and placed far outside the visible
+	/// In this layout ContentPanel is 216 px high and ButtonPanel starts at y = 216 with a height of 50,
+	/// which gives the 266 px client height. LeftButton is hidden and placed far outside the visible
 	/// area. ActionButton is moved to child index 0 last, so it ends up first in the panel's
 	/// control order.
 	/// </summary>
 	private void InitializeComponent()
 	{
 		this.ActionButton = new SimpleButton();
-		this.plBottom.BeginInit();
-		this.plBottom.SuspendLayout();
-		this.tcMain.BeginInit();
+		this.ButtonPanel.BeginInit();
+		this.ButtonPanel.SuspendLayout();
+		this.ContentPanel.BeginInit();
 		base.SuspendLayout();
-		this.plBottom.Controls.Add(this.ActionButton);
-		this.plBottom.Location = new Point(0, 216);
-		this.plBottom.Size = new Size(539, 50);
-		this.plBottom.Controls.SetChildIndex(this.btnReset, 0);
-		this.plBottom.Controls.SetChildIndex(this.btnCancel, 0);
-		this.plBottom.Controls.SetChildIndex(this.ActionButton, 0);
-		this.tcMain.Size = new Size(539, 216);
-		this.btnCancel.Anchor = (AnchorStyles.Top | AnchorStyles.Right);
-		this.btnCancel.Appearance.Font = new Font("Tahoma", 10f);
-		this.btnCancel.Appearance.Options.UseFont = true;
-		this.btnCancel.DialogResult = DialogResult.Cancel;
-		this.btnCancel.Location = new Point(452, 14);
-		this.btnReset.Appearance.Font = new Font("Tahoma", 10f);
-		this.btnReset.Appearance.Options.UseFont = true;
-		this.btnReset.DialogResult = DialogResult.Cancel;
-		this.btnReset.Location = new Point(2336, 0);
-		this.btnReset.Visible = false;
+		this.ButtonPanel.Controls.Add(this.ActionButton);
+		this.ButtonPanel.Location = new Point(0, 216);
+		this.ButtonPanel.Size = new Size(539, 50);
+		this.ButtonPanel.Controls.SetChildIndex(this.LeftButton, 0);
+		this.ButtonPanel.Controls.SetChildIndex(this.RightButton, 0);
+		this.ButtonPanel.Controls.SetChildIndex(this.ActionButton, 0);
+		this.ContentPanel.Size = new Size(539, 216);
+		this.RightButton.Anchor = (AnchorStyles.Top | AnchorStyles.Right);
+		this.RightButton.Appearance.Font = new Font("Tahoma", 10f);
+		this.RightButton.Appearance.Options.UseFont = true;
+		this.RightButton.DialogResult = DialogResult.Cancel;
+		this.RightButton.Location = new Point(452, 14);
+		this.LeftButton.Appearance.Font = new Font("Tahoma", 10f);
+		this.LeftButton.Appearance.Options.UseFont = true;
+		this.LeftButton.DialogResult = DialogResult.Cancel;
+		this.LeftButton.Location = new Point(2336, 0);
+		this.LeftButton.Visible = false;
 		this.ActionButton.Appearance.Font = new Font("Tahoma", 10f);
 		this.ActionButton.Appearance.Options.UseFont = true;
 		this.ActionButton.Location = new Point(12, 14);
@@ -112,15 +112,15 @@ internal class DialogForm : BaseDialog, INamedSource2, IEntityBase
 		this.ActionButton.Size = new Size(125, 25);
 		this.ActionButton.TabIndex = 3;
 		this.ActionButton.Text = "Default JSON";
-		base.CancelButton = this.btnCancel;
+		base.CancelButton = this.RightButton;
 		base.ClientSize = new Size(539, 266);
 		this.Font = new Font("Tahoma", 10f);
 		base.FormBorderStyle = FormBorderStyle.Sizable;
 		base.Name = "frmEditOptionalParameterClusterSSH";
 		this.Text = "Optional parameter";
-		this.plBottom.EndInit();
-		this.plBottom.ResumeLayout(false);
-		this.tcMain.EndInit();
+		this.ButtonPanel.EndInit();
+		this.ButtonPanel.ResumeLayout(false);
+		this.ContentPanel.EndInit();
 		base.ResumeLayout(false);
 	}
 
