@@ -62,7 +62,7 @@ internal sealed class ActivationPage : ActionBase2, ITextOptions, IViewBase
             if (this.licenseState.IsLicensed() && !this.licenseState.IsTrialExpired() || this.licenseState.IsSubscribed() && !this.licenseState.HasNoDaysLeft())
             {
                 SetBorderVisible(true);
-                NotifyChanged();
+                Close();
             }
         })));
         // The flag is reset on every OnShowing, so this value only matters until the page is first
@@ -73,10 +73,10 @@ internal sealed class ActivationPage : ActionBase2, ITextOptions, IViewBase
     public override void Hide()
     {
         SetBorderVisible(true);
-        NotifyChanged();
+        Close();
     }
 
-    protected override bool OnShowing()
+    protected override bool CanRun()
     {
         // The flag is cleared before either branch runs, so a renewal link from an earlier showing
         // cannot carry over. ShowOnlineCheckRequired never sets it again.
@@ -99,8 +99,8 @@ internal sealed class ActivationPage : ActionBase2, ITextOptions, IViewBase
 
     private void ShowOnlineCheckRequired()
     {
-        GetActionOptions().SetTitle(EmbeddedStringTable.GetString(1324657961));
-        GetActionOptions().SetEnabled(true);
+        GetAcceptCommand().SetTitle(EmbeddedStringTable.GetString(1324657961));
+        GetAcceptCommand().SetEnabled(true);
         // In this state the right action is hidden, so the page cannot be closed through its
         // refresh handler.
         GetRightOptions().SetVisible(false);
@@ -118,7 +118,7 @@ internal sealed class ActivationPage : ActionBase2, ITextOptions, IViewBase
     {
         // The main action is enabled for a valid licence or for an unlicensed trial that still has
         // days left.
-        GetActionOptions().SetEnabled((licenseState.IsLicensed() && !licenseState.IsTrialExpired()) || (!licenseState.IsLicensed() && !licenseState.HasNoDaysLeft()));
+        GetAcceptCommand().SetEnabled((licenseState.IsLicensed() && !licenseState.IsTrialExpired()) || (!licenseState.IsLicensed() && !licenseState.HasNoDaysLeft()));
         StringBuilder text = new StringBuilder();
         if (!licenseState.IsLicensed())
         {
@@ -127,19 +127,19 @@ internal sealed class ActivationPage : ActionBase2, ITextOptions, IViewBase
             if (licenseState.GetRemainingDays() == 0)
             {
                 text.Append(EmbeddedStringTable.GetString(1324654866));
-                GetActionOptions().SetTitle(EmbeddedStringTable.GetString(1324672604));
+                GetAcceptCommand().SetTitle(EmbeddedStringTable.GetString(1324672604));
             }
             else if (explorer.GetSearchOptions().IsActivated())
             {
                 text.Append(EmbeddedStringTable.GetString(1324655322));
-                IOptionsSet options = GetActionOptions();
+                IOptionsSet options = GetAcceptCommand();
                 // The title embeds the full trial length from GetDaysLeft, not the remaining days.
                 options.SetTitle(EmbeddedStringTable.GetString(1324655258) + licenseState.GetDaysLeft() + EmbeddedStringTable.GetString(1324655239));
             }
             else
             {
                 text.AppendFormat(EmbeddedStringTable.GetString(1324655225), settings.GetSettingsFileName());
-                GetActionOptions().SetTitle(EmbeddedStringTable.GetString(1324655162));
+                GetAcceptCommand().SetTitle(EmbeddedStringTable.GetString(1324655162));
             }
             text.AppendFormat(EmbeddedStringTable.GetString(1324655147), licenseState.GetDaysLeft(), identity.GetLocation());
             text.AppendFormat(EmbeddedStringTable.GetString(1324655840), settings.GetLicenseKey());

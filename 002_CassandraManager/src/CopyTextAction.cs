@@ -26,10 +26,10 @@ internal sealed class CopyTextAction : ActionBase2, IStatusHost, IViewBase
     /// </summary>
     public override void Hide()
     {
-        TryExecute();
+        Close();
     }
 
-    protected override bool IsAvailable()
+    protected override bool CanRun()
     {
         return true;
     }

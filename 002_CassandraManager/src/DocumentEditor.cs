@@ -79,7 +79,7 @@ internal sealed class DocumentEditor : ActionBase2, IPanelHostSink, IViewBase {
       Show();
    }
 
-   protected override bool InitializeFields() {
+   protected override bool CanRun() {
       GetLeftEdge().SetValue(entry.GetName());
       GetLeftBorder().SetValue(entry.GetIsReadOnly());
       GetRightBorder().SetValue(entry.GetIsRequired());
@@ -114,7 +114,7 @@ internal sealed class DocumentEditor : ActionBase2, IPanelHostSink, IViewBase {
       // In editing mode the name cannot be changed. Confirm is enabled only while the name is not
       // empty.
       GetLeftEdge().SetEditable(!isEditing);
-      GetConfirmAction().SetEnabled(!GetLeftEdge().IsEmpty());
+      GetAcceptCommand().SetEnabled(!GetLeftEdge().IsEmpty());
    }
 
    private void ReadFields() {

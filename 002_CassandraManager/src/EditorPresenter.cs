@@ -64,7 +64,7 @@ internal sealed class EditorPresenter : ActionBase2, IPanelHost2, IViewBase
         this.Show();
     }
 
-    protected override bool ValidateInput()
+    protected override bool CanRun()
     {
         // The fields are refilled from itemState on each validation, and then the enabled flags
         // are recomputed.
@@ -121,7 +121,7 @@ internal sealed class EditorPresenter : ActionBase2, IPanelHost2, IViewBase
     {
         // The name can be edited only in create mode.
         this.GetTopEdge().SetEditable(!this.isAttached);
-        this.GetAcceptState().SetEnabled(!this.GetTopEdge().IsEmpty());
+        this.GetAcceptCommand().SetEnabled(!this.GetTopEdge().IsEmpty());
         this.GetState().SetEnabled(!this.GetTopEdge().IsEmpty());
     }
 

@@ -87,7 +87,7 @@ internal sealed class ExportController : ActionBase2, IFileSource, IViewBase
 	{
 		if (closeCallback())
 		{
-			__n98cebca4c2f697b5d7da8f8c();
+			Close();
 		}
 	}
 
@@ -120,7 +120,7 @@ internal sealed class ExportController : ActionBase2, IFileSource, IViewBase
 		bool enabled = !editing || isNew;
 		GetCaption().SetEnabled(enabled);
 		bool hasInput = !GetCaption().IsEmpty() && !GetError().IsEmpty();
-		__n031eeee4aeafb6372b2d4fff().SetEnabled(hasInput);
+		GetAcceptCommand().SetEnabled(hasInput);
 		GetPrimaryOptions().SetEnabled(hasInput);
 		GetSecondaryOptions().SetEnabled(hasInput);
 	}
@@ -139,7 +139,7 @@ internal sealed class ExportController : ActionBase2, IFileSource, IViewBase
 		// but it stays invisible.
 		GetPrimaryOptions().SetVisible(!editMode);
 		GetPrimaryOptions().SetEnabled(!editMode);
-		__n031eeee4aeafb6372b2d4fff().SetTitle(editMode ? EmbeddedStringTable.GetString(1324671570) : EmbeddedStringTable.GetString(1324720230));
+		GetAcceptCommand().SetTitle(editMode ? EmbeddedStringTable.GetString(1324671570) : EmbeddedStringTable.GetString(1324720230));
 		var keyspaces = model.GetSortedNames(true);
 		GetError().SetValues(keyspaces.ToArray());
 		UpdateState();

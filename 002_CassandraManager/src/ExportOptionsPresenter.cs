@@ -110,7 +110,7 @@ internal sealed class ExportOptionsPresenter : ActionBase2, IFileSink, IViewBase
     /// Copies the options into the controls. Only Primary and Secondary kinds can be edited here;
     /// any other kind throws.
     /// </summary>
-    protected override bool OnShowing()
+    protected override bool CanRun()
     {
         GetNameText().Assign(options.GetName());
         ItemKind kind = options.GetKind();
@@ -147,7 +147,7 @@ internal sealed class ExportOptionsPresenter : ActionBase2, IFileSink, IViewBase
 
     /// <summary>
     /// Accepting rebuilds the options from the controls and applies them. On failure the error is
-    /// reported and the view stays open, because CloseView runs only after a successful apply.
+    /// reported and the view stays open, because Close runs only after a successful apply.
     /// </summary>
     public override void Hide()
     {
@@ -162,7 +162,7 @@ internal sealed class ExportOptionsPresenter : ActionBase2, IFileSink, IViewBase
             {
                 controller.ApplyFormat(workbook, options, false, true);
             }
-            CloseView();
+            Close();
         }
         catch (Exception exception)
         {

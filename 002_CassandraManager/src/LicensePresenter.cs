@@ -161,7 +161,7 @@ internal sealed class LicensePresenter : ActionBase2, INamedConnection, IViewBas
     /// Determine whether the presenter can be refreshed.
     /// </summary>
     /// <returns>The result value.</returns>
-    protected override bool CanRefresh()
+    protected override bool CanRun()
     {
         return true;
     }

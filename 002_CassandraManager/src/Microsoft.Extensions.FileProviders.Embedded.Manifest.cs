@@ -229,8 +229,8 @@ internal interface IViewBase
     void Hide();
     void Close();
     bool IsVisible();
-    IOptionsSet GetWidth();
-    IOptionsSet GetHeight();
+    IOptionsSet GetAcceptCommand();
+    IOptionsSet GetCancelCommand();
     void AddListener(PulseHandler handler);
     void RemoveListener(PulseHandler handler);
     /// <summary>

@@ -219,7 +219,7 @@ internal sealed class ProfileEditor : ActionBase2, IPipeline, IViewBase
                 namespaces.Insert(0, GetFailure().GetValue());
             }
 
-            Complete();
+            Close();
         }
         catch (Exception ex)
         {
@@ -285,7 +285,7 @@ internal sealed class ProfileEditor : ActionBase2, IPipeline, IViewBase
         // editor is not dirty.
         GetDefaultCell().SetEnabled(!GetNameText().IsEmpty() && !GetStatusText().IsEmpty());
 
-        GetAcceptAction().SetEnabled(!IsDirty() && GetDefaultCell().IsEnabled());
+        GetAcceptCommand().SetEnabled(!IsDirty() && GetDefaultCell().IsEnabled());
 
         GetNameText().SetEditable(!IsDirty());
 

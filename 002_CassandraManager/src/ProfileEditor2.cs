@@ -183,7 +183,7 @@ internal sealed class ProfileEditor2 : ActionBase2, IQueryEditor, IViewBase
 		watchList = new ValueSource(string.Empty, CompressionCodecs.GetCodecNames());
 	}
 
-	protected override bool Initialize()
+	protected override bool CanRun()
 	{
 		LoadFromOptions();
 		UpdateState();
@@ -227,7 +227,7 @@ internal sealed class ProfileEditor2 : ActionBase2, IQueryEditor, IViewBase
 			// The rename is cleared and the view is closed only after the node was stored. If
 			// storing throws, the error is reported and the dialog stays open with its input.
 			controller.RenameItem(string.Empty);
-			CloseView();
+			Close();
 		}
 		catch (System.Exception ex)
 		{
@@ -569,7 +569,7 @@ internal sealed class ProfileEditor2 : ActionBase2, IQueryEditor, IViewBase
 		GetSecondaryResult().SetEnabled(canSecondary);
 		// Accepting also needs a profile name. It is the primary-command check plus a non-empty
 		// name.
-		GetAcceptAction().SetEnabled(canPrimary && !GetHoverEditor().IsEmpty());
+		GetAcceptCommand().SetEnabled(canPrimary && !GetHoverEditor().IsEmpty());
 	}
 
 	private void UpdatePathFields()

@@ -59,13 +59,13 @@ internal sealed class SessionController : ActionBase2, IReportSource2, IViewBase
       // the view stays open.
       fOnModelChanged!.Invoke(token);
       // The view is closed only after the token has been delivered successfully.
-      CloseView();
+      Close();
     } catch (Exception ex) {
       fErrorReporter.ReportError(ex);
     }
   }
   //---------------------------------------------------------------
-  protected override bool CanExecute() {
+  protected override bool CanRun() {
     return true;
   }
   //---------------------------------------------------------------

@@ -91,10 +91,10 @@ internal abstract class SettingsPageBase : ActionBase2, INotifyChanged, IViewBas
         {
             _errorReporter.ReportError(EmbeddedStringTable.GetString(1324667657) + ex.Message);
         }
-        Finish();
+        Close();
     }
 
-    protected override bool LoadSettings()
+    protected override bool CanRun()
     {
         bool alternateLocation = _formatter.IsAlternateLocation();
         SetVisible(alternateLocation);
@@ -104,9 +104,9 @@ internal abstract class SettingsPageBase : ActionBase2, INotifyChanged, IViewBas
         return true;
     }
 
-    protected override void ResetDefaults()
+    protected override void ResetState()
     {
-        base.ResetDefaults();
+        base.ResetState();
         GetHeaderA().ResetState();
         GetFooterA().ResetState();
         GetHeaderB().ResetState();

@@ -109,7 +109,7 @@ sealed class UpdateChecker :
         Close();
     }
 
-    protected override bool CanExecute()
+    protected override bool CanRun()
     {
         return true;
     }
@@ -118,9 +118,9 @@ sealed class UpdateChecker :
     /// Cancels any running download, and clears the shared instance only if it still refers to this
     /// object, so another checker's registration is kept.
     /// </summary>
-    protected override void Stop2()
+    protected override void ResetState()
     {
-        base.Stop2();
+        base.ResetState();
 
         StopWorker();
 
