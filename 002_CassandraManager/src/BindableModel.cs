@@ -10,19 +10,19 @@ internal abstract class BindableModel<TModel, TView> : BindingBase<TModel, TView
         : base(model, view)
     {
         // The model's saved event copies the checkbox and paging values back into the model.
-        GetModel().AddSaved(new VoidAction(OnModelChanged));
-        BindingExtensions.Bind(GetModel().GetHeaderA(), view.GetFirstNames());
-        BindingExtensions.Bind(GetModel().GetFooterA(), view.GetThirdColumnDef());
-        BindingExtensions.Bind(GetModel().GetHeaderB(), GetView().GetSecondNames());
-        BindingExtensions.Bind(GetModel().GetHeaderC(), GetView().GetThirdNames());
-        BindingExtensions.Bind(GetModel().GetFooterB(), GetView().GetFourthColumnDef());
+        GetFirst().AddSaved(new VoidAction(OnModelChanged));
+        BindingExtensions.Bind(GetFirst().GetHeaderA(), view.GetFirstNames());
+        BindingExtensions.Bind(GetFirst().GetFooterA(), view.GetThirdColumnDef());
+        BindingExtensions.Bind(GetFirst().GetHeaderB(), GetSecond().GetSecondNames());
+        BindingExtensions.Bind(GetFirst().GetHeaderC(), GetSecond().GetThirdNames());
+        BindingExtensions.Bind(GetFirst().GetFooterB(), GetSecond().GetFourthColumnDef());
     }
 
     protected override void LoadFromModel()
     {
-        GetView().GetFirstColumnDef().SetChecked(GetModel().GetTheme().GetFlagOne());
-        GetView().GetSecondColumnDef().SetChecked(GetModel().GetTheme().GetFlagTwo());
-        GetView().SetPaged(GetModel().IsVisible2());
+        GetSecond().GetFirstColumnDef().SetChecked(GetFirst().GetTheme().GetFlagOne());
+        GetSecond().GetSecondColumnDef().SetChecked(GetFirst().GetTheme().GetFlagTwo());
+        GetSecond().SetPaged(GetFirst().IsVisible2());
     }
 
     protected override void Detach()
@@ -30,7 +30,7 @@ internal abstract class BindableModel<TModel, TView> : BindingBase<TModel, TView
         base.Detach();
         // Removal relies on delegate equality, which matches because target and method are the
         // same as when the handler was added.
-        GetModel().RemoveSaved(new VoidAction(OnModelChanged));
+        GetFirst().RemoveSaved(new VoidAction(OnModelChanged));
     }
 
     /// <summary>
@@ -39,8 +39,8 @@ internal abstract class BindableModel<TModel, TView> : BindingBase<TModel, TView
     /// </summary>
     protected virtual void OnModelChanged()
     {
-        GetModel().GetTheme().SetFlagOne(GetView().GetFirstColumnDef().IsChecked());
-        GetModel().GetTheme().SetFlagTwo(GetView().GetSecondColumnDef().IsChecked());
-        GetModel().SetVisible(GetView().IsPaged());
+        GetFirst().GetTheme().SetFlagOne(GetSecond().GetFirstColumnDef().IsChecked());
+        GetFirst().GetTheme().SetFlagTwo(GetSecond().GetSecondColumnDef().IsChecked());
+        GetFirst().SetVisible(GetSecond().IsPaged());
     }
 }

@@ -6,10 +6,10 @@ internal sealed class ConfigurationPresenter : BindingBase<IDisplayInfo, ISettin
 	/// Copies four display values into the store; each goes to a differently named setter, so the
 	/// mapping is deliberate and order matters only if the store reacts to each call.
 	/// </summary>
-	protected override void BindValues() {
-		this.GetStore().SetName(this.GetDisplay().GetFooterText());
-		this.GetStore().SetKey(this.GetDisplay().GetTooltip());
-		this.GetStore().SetValue(this.GetDisplay().GetTitle());
-		this.GetStore().SetPath(this.GetDisplay().GetHeaderText());
+	protected override void LoadFromModel() {
+		this.GetSecond().SetName(this.GetFirst().GetFooterText());
+		this.GetSecond().SetKey(this.GetFirst().GetTooltip());
+		this.GetSecond().SetValue(this.GetFirst().GetTitle());
+		this.GetSecond().SetPath(this.GetFirst().GetHeaderText());
 	}
 }

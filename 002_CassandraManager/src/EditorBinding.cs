@@ -15,28 +15,28 @@ internal sealed class EditorBinding : BindableModel<
         // The base binding runs first, then the active view is selected and each settings group is
         // bound to its designer counterpart.
         base.LoadFromModel();
-        GetDesigner().AddSection(ToTabSelection(GetSettings().GetActiveView()));
-        BindingExtensions.Bind(GetSettings().GetBands(), GetDesigner().GetBands());
-        BindingExtensions.Bind(GetSettings().GetMarginSettings(), GetDesigner().GetMarginSettings());
-        BindingExtensions.Bind(GetSettings().GetPaperSettings(), GetDesigner().GetPaperSettings());
-        BindingExtensions.Bind(GetSettings().GetPageItems(), GetDesigner().GetPageItems());
-        BindingExtensions.Bind(GetSettings().GetTools(), GetDesigner().GetDesignTools());
-        BindingExtensions.Bind(GetSettings().GetPageOptions(), GetDesigner().GetPageSettings());
-        BindingExtensions.Bind(GetSettings().GetGridItems(), GetDesigner().GetGridItems());
+        GetSecond().AddSection(ToTabSelection(GetFirst().GetActiveView()));
+        BindingExtensions.Bind(GetFirst().GetBands(), GetSecond().GetBands());
+        BindingExtensions.Bind(GetFirst().GetMarginSettings(), GetSecond().GetMarginSettings());
+        BindingExtensions.Bind(GetFirst().GetPaperSettings(), GetSecond().GetPaperSettings());
+        BindingExtensions.Bind(GetFirst().GetPageItems(), GetSecond().GetPageItems());
+        BindingExtensions.Bind(GetFirst().GetTools(), GetSecond().GetDesignTools());
+        BindingExtensions.Bind(GetFirst().GetPageOptions(), GetSecond().GetPageSettings());
+        BindingExtensions.Bind(GetFirst().GetGridItems(), GetSecond().GetGridItems());
     }
 
-    protected override void UnloadFromModel()
+    protected override void Detach()
     {
         // After the base unload, every bound settings group is reset, in the same set that
         // LoadFromModel binds.
-        base.UnloadFromModel();
-        GetSettings().GetBands().ResetState();
-        GetSettings().GetMarginSettings().ResetState();
-        GetSettings().GetPaperSettings().ResetState();
-        GetSettings().GetPageItems().ResetState();
-        GetSettings().GetTools().ResetState();
-        GetSettings().GetPageOptions().ResetState();
-        GetSettings().GetGridItems().ResetState();
+        base.Detach();
+        GetFirst().GetBands().ResetState();
+        GetFirst().GetMarginSettings().ResetState();
+        GetFirst().GetPaperSettings().ResetState();
+        GetFirst().GetPageItems().ResetState();
+        GetFirst().GetTools().ResetState();
+        GetFirst().GetPageOptions().ResetState();
+        GetFirst().GetGridItems().ResetState();
     }
 
     private static TabSelection ToTabSelection(WorkspaceView view)

@@ -7,33 +7,33 @@ internal sealed class EntityMapping : BindingBase<IFileSource, IColumnEditor>, I
     public EntityMapping(IFileSource source, IColumnEditor target)
     : base(source, target)
     {
-        BindingExtensions.Bind(GetSource().GetCaption(), GetTarget().GetColumnBar());
-        BindingExtensions.Bind(GetSource().GetError(), GetTarget().GetColumnSettings());
-        BindingExtensions.Bind(GetSource().GetFirstColumn(), GetTarget().GetCheckItems());
-        BindingExtensions.Bind(GetSource().GetThirdColumn(), GetTarget().GetRuleItems());
-        BindingExtensions.Bind(GetSource().GetSecondColumn(), GetTarget().GetValueItems());
-        BindingExtensions2.BindTo(GetSource().GetPrimaryOptions(), GetTarget().GetOptions());
-        BindingExtensions2.BindTo(GetSource().GetSecondaryOptions(), GetTarget().GetSamples());
+        BindingExtensions.Bind(GetFirst().GetCaption(), GetSecond().GetColumnBar());
+        BindingExtensions.Bind(GetFirst().GetError(), GetSecond().GetColumnSettings());
+        BindingExtensions.Bind(GetFirst().GetFirstColumn(), GetSecond().GetCheckItems());
+        BindingExtensions.Bind(GetFirst().GetThirdColumn(), GetSecond().GetRuleItems());
+        BindingExtensions.Bind(GetFirst().GetSecondColumn(), GetSecond().GetValueItems());
+        BindingExtensions2.BindTo(GetFirst().GetPrimaryOptions(), GetSecond().GetOptions());
+        BindingExtensions2.BindTo(GetFirst().GetSecondaryOptions(), GetSecond().GetSamples());
     }
 
-    protected override void CopyToTarget()
+    protected override void LoadFromModel()
     {
         // Read-only follows the source's dirty state, and unique follows whether it is new.
-        GetTarget().SetReadOnly(GetSource().IsDirty());
-        GetTarget().SetUnique(GetSource().IsNew());
+        GetSecond().SetReadOnly(GetFirst().IsDirty());
+        GetSecond().SetUnique(GetFirst().IsNew());
     }
 
-    protected override void OnDetach()
+    protected override void Detach()
     {
         // Base detach runs first, so the source values are reset only after the bindings are
         // released.
-        base.OnDetach();
-        GetSource().GetCaption().Reset();
-        GetSource().GetError().Reset();
-        GetSource().GetFirstColumn().Reset();
-        GetSource().GetThirdColumn().Reset();
-        GetSource().GetSecondColumn().Reset();
-        GetSource().GetPrimaryOptions().Reset();
-        GetSource().GetSecondaryOptions().Reset();
+        base.Detach();
+        GetFirst().GetCaption().Reset();
+        GetFirst().GetError().Reset();
+        GetFirst().GetFirstColumn().Reset();
+        GetFirst().GetThirdColumn().Reset();
+        GetFirst().GetSecondColumn().Reset();
+        GetFirst().GetPrimaryOptions().Reset();
+        GetFirst().GetSecondaryOptions().Reset();
     }
 }

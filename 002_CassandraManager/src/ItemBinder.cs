@@ -5,10 +5,10 @@ internal sealed class ItemBinder : BindingBase<INamedConnection, IListEditor>, I
     public ItemBinder(INamedConnection connection, IListEditor editor) : base(connection, editor) {
     }
 
-    protected override void Apply() {
-        BindingExtensions2.BindTo(GetModel().GetConnectionSettings(), GetView().GetPage());
-        BindingExtensions.Bind(GetModel().GetState(), GetView().GetCursor());
+    protected override void LoadFromModel() {
+        BindingExtensions2.BindTo(GetFirst().GetConnectionSettings(), GetSecond().GetPage());
+        BindingExtensions.Bind(GetFirst().GetState(), GetSecond().GetCursor());
         // The editor caption shows the connection name.
-        GetView().SetCaption(GetModel().GetConnectionName());
+        GetSecond().SetCaption(GetFirst().GetConnectionName());
     }
 }

@@ -7,8 +7,8 @@ using System;
 /// </summary>
 internal sealed class SessionView : BindingBase<IQueryEditor, IConfigSource>, IBindable, IProviderPair<IQueryEditor, IConfigSource> {
     public SessionView(IQueryEditor editor, IConfigSource config) : base(editor, config) {
-        IQueryEditor source = GetSource();
-        IConfigSource target = GetTarget();
+        IQueryEditor source = GetFirst();
+        IConfigSource target = GetSecond();
 
         // The two result panels use BindingExtensions2.BindTo and all other panels use
         // BindingExtensions.Bind. Keep each panel with the same helper if you reorder these lines.
@@ -45,21 +45,21 @@ internal sealed class SessionView : BindingBase<IQueryEditor, IConfigSource>, IB
         BindingExtensions.Bind(source.GetBreakpointEditor(), target.GetBreakpointEditor());
 
         // When the settings refresh, the stored history is pulled back into the editor. This is
-        // the reverse of ConfigureBindings, which pushes the editor's history out to the settings.
+        // the reverse of LoadFromModel, which pushes the editor's history out to the settings.
         target.AddRefreshHandler(new Refresher(SyncHistory));
     }
 
     private void SyncHistory() {
-        GetSource().SetHistory(GetTarget().GetHistory());
+        GetFirst().SetHistory(GetSecond().GetHistory());
     }
 
     /// <summary>
     /// One-way push of the editor's running state, history and warnings into the settings. No
     /// bindings are made here.
     /// </summary>
-    protected override void ConfigureBindings() {
-        IQueryEditor source = GetSource();
-        IConfigSource target = GetTarget();
+    protected override void LoadFromModel() {
+        IQueryEditor source = GetFirst();
+        IConfigSource target = GetSecond();
         target.SetRunning(source.IsRunning());
         target.SetHistory(source.GetHistory());
         target.SetWarnings(source.GetWarnings());
@@ -71,12 +71,12 @@ internal sealed class SessionView : BindingBase<IQueryEditor, IConfigSource>, IB
     /// </summary>
     protected override void Detach() {
         base.Detach();
-        GetTarget().RemoveRefreshHandler(new Refresher(SyncHistory));
+        GetSecond().RemoveRefreshHandler(new Refresher(SyncHistory));
 
         // This list must match the panels bound in the constructor one for one. Note the
         // constructor binds several editor panels to settings with different names, such as the
         // text editor to the query text.
-        IQueryEditor editor = GetSource();
+        IQueryEditor editor = GetFirst();
         editor.GetPrimaryResult().Unbind();
         editor.GetSecondaryResult().Unbind();
         editor.GetParameters().Unbind();

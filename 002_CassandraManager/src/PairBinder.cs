@@ -12,7 +12,7 @@ internal sealed class PairBinder : BindingBase<IReportSource2, ISortableSource>,
 		BindingExtensions.Bind(GetFirst().GetFooter(), GetSecond().GetValueBinding());
 	}
 
-	protected override void OnInitialize()
+	protected override void LoadFromModel()
 	{
 	}
 }

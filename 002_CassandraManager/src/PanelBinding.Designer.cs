@@ -8,7 +8,7 @@ internal sealed class PanelBinding : BindingBase<IPanelHost2, IBasicSource>, ILi
       BindingExtensions2.BindTo(GetFirst().GetState(), GetSecond().GetButtonBinding());
    }
 
-   protected override void SyncFromModel() {
+   protected override void LoadFromModel() {
       GetSecond().UpdateTitle(GetFirst().IsAttached());
    }
 }

@@ -3,7 +3,7 @@ using System;
 #pragma warning disable CS1591
 
 /// <summary>
-/// Base for a presenter that pairs a view with a panel; subclasses supply Synchronize and Unbind,
+/// Base for a presenter that pairs a view with a panel; subclasses supply Synchronize and Detach,
 /// and the base wires view events to activation, refresh and teardown.
 /// </summary>
 internal abstract class PresenterBase<T0, T1> : PairBase<T0, T1>, IPresenter<T0, T1>, IResultPair<T0, T1>
@@ -13,7 +13,7 @@ internal abstract class PresenterBase<T0, T1> : PairBase<T0, T1>, IPresenter<T0,
     private readonly IAcceptor acceptor;
 
     protected abstract void Synchronize();
-    protected abstract void Unbind();
+    protected abstract void Detach();
 
     protected PresenterBase(T0 view, T1 panel, IAcceptor acceptor)
         : base(view, panel)
@@ -54,12 +54,12 @@ internal abstract class PresenterBase<T0, T1> : PairBase<T0, T1>, IPresenter<T0,
     }
 
     /// <summary>
-    /// Unbind runs first so subclass bindings are released while the handlers and registration are
+    /// Detach runs first so subclass bindings are released while the handlers and registration are
     /// still in place.
     /// </summary>
     private void Teardown(IViewItem view)
     {
-        Unbind();
+        Detach();
 
         GetFirst().RemoveFormat(new FormatRule(Activate));
         GetFirst().RemoveViewChanged(new ViewChangeHandler(OnViewChanged));

@@ -703,19 +703,19 @@ internal sealed class ProfileBinding : BindingBase<IPanelHostSink, IDataSource>,
 {
     public ProfileBinding(IPanelHostSink panel, IDataSource group) : base(panel, group)
     {
-        BindingExtensions.Bind(GetSource().GetLeftEdge(), GetTarget().GetUserNameBinding());
-        BindingExtensions.Bind(GetSource().GetBottomEdge(), GetTarget().GetNewPasswordBinding());
-        BindingExtensions.Bind(GetSource().GetSideEdge(), GetTarget().GetConfirmPasswordBinding());
-        BindingExtensions.Bind(GetSource().GetLeftBorder(), GetTarget().GetShowPasswordBinding());
-        BindingExtensions.Bind(GetSource().GetRightBorder(), GetTarget().GetApplyAllBinding());
-        BindingExtensions.Bind(GetSource().GetTopEdge(), GetTarget().GetLogMemoBinding());
+        BindingExtensions.Bind(GetFirst().GetLeftEdge(), GetSecond().GetUserNameBinding());
+        BindingExtensions.Bind(GetFirst().GetBottomEdge(), GetSecond().GetNewPasswordBinding());
+        BindingExtensions.Bind(GetFirst().GetSideEdge(), GetSecond().GetConfirmPasswordBinding());
+        BindingExtensions.Bind(GetFirst().GetLeftBorder(), GetSecond().GetShowPasswordBinding());
+        BindingExtensions.Bind(GetFirst().GetRightBorder(), GetSecond().GetApplyAllBinding());
+        BindingExtensions.Bind(GetFirst().GetTopEdge(), GetSecond().GetLogMemoBinding());
 
-        BindingExtensions2.BindTo(GetSource().GetState(), GetTarget().GetButtonBinding());
+        BindingExtensions2.BindTo(GetFirst().GetState(), GetSecond().GetButtonBinding());
     }
 
-    protected override void PushFlagsToTarget()
+    protected override void LoadFromModel()
     {
-        GetTarget().SetTitleForState(GetSource().IsAttached());
+        GetSecond().SetTitleForState(GetFirst().IsAttached());
     }
 }
 
@@ -723,16 +723,16 @@ internal sealed class MetadataBinding : BindingBase<IFilterSource, IFilterPanel>
 {
     public MetadataBinding(IFilterSource panel, IFilterPanel group) : base(panel, group)
     {
-        BindingExtensions.Bind(GetSource().GetNameText(), GetTarget().GetNameText());
-        BindingExtensions.Bind(GetSource().GetLabelText(), GetTarget().GetSearchBar());
+        BindingExtensions.Bind(GetFirst().GetNameText(), GetSecond().GetNameText());
+        BindingExtensions.Bind(GetFirst().GetLabelText(), GetSecond().GetSearchBar());
     }
 
-    protected override void PushFlagsToTarget()
+    protected override void LoadFromModel()
     {
         // The dirty state drives the expanded state of the panel.
-        GetTarget().SetExpanded(GetSource().IsDirty());
+        GetSecond().SetExpanded(GetFirst().IsDirty());
 
-        GetTarget().SetFilterValues(GetSource().GetNames());
+        GetSecond().SetFilterValues(GetFirst().GetNames());
     }
 }
 

@@ -8,48 +8,48 @@ internal sealed class PropertyBinder2 : BindingBase<IFileSink, IEntryEditor>, IB
     /// </summary>
     public PropertyBinder2(IFileSink boatExplorer, IEntryEditor jsonTableSettings) : base(boatExplorer, jsonTableSettings)
     {
-        BindingExtensions.Bind(this.GetSource().GetHeaderColumn(), this.GetEditor().GetHeaderColumn());
-        BindingExtensions.Bind(this.GetSource().GetPrimaryColumn(), this.GetEditor().GetPrimaryColumn());
-        BindingExtensions.Bind(this.GetSource().GetRange(), this.GetEditor().GetRange());
-        BindingExtensions.Bind(this.GetSource().GetSecondaryColumn(), this.GetEditor().GetSecondaryColumn());
-        BindingExtensions.Bind(this.GetSource().GetFourthColumn(), this.GetEditor().GetFourthColumn());
-        BindingExtensions.Bind(this.GetSource().GetFifthColumn(), this.GetEditor().GetFifthColumn());
-        BindingExtensions2.BindTo(this.GetSource().GetCell(), this.GetEditor().GetCell());
+        BindingExtensions.Bind(this.GetFirst().GetHeaderColumn(), this.GetSecond().GetHeaderColumn());
+        BindingExtensions.Bind(this.GetFirst().GetPrimaryColumn(), this.GetSecond().GetPrimaryColumn());
+        BindingExtensions.Bind(this.GetFirst().GetRange(), this.GetSecond().GetRange());
+        BindingExtensions.Bind(this.GetFirst().GetSecondaryColumn(), this.GetSecond().GetSecondaryColumn());
+        BindingExtensions.Bind(this.GetFirst().GetFourthColumn(), this.GetSecond().GetFourthColumn());
+        BindingExtensions.Bind(this.GetFirst().GetFifthColumn(), this.GetSecond().GetFifthColumn());
+        BindingExtensions2.BindTo(this.GetFirst().GetCell(), this.GetSecond().GetCell());
 
-        this.GetEditor().AddChangeHandler(new ChangeHandler3(this.OnPropertyGridSizeChanged));
-        this.GetEditor().GetNodeSource().AddVisitor(new VisitHandler(this.OnVerticalGridSelectedObjectChanged));
+        this.GetSecond().AddChangeHandler(new ChangeHandler3(this.OnPropertyGridSizeChanged));
+        this.GetSecond().GetNodeSource().AddVisitor(new VisitHandler(this.OnVerticalGridSelectedObjectChanged));
     }
 
-    protected override void LoadItems()
+    protected override void LoadFromModel()
     {
         // Copies dirty state and tags from the source into the editor; editor changes flow back
         // through OnPropertyGridSizeChanged.
-        this.GetEditor().SetDirty(this.GetSource().IsDirty());
+        this.GetSecond().SetDirty(this.GetFirst().IsDirty());
 
         List<LabelCount> normalCastVoltage = new List<LabelCount>();
-        foreach (NamedCount hexagonDesiredPosition in this.GetSource().GetAllTags())
+        foreach (NamedCount hexagonDesiredPosition in this.GetFirst().GetAllTags())
         {
             LabelCount highCastEndpointVoltage = new LabelCount(hexagonDesiredPosition.GetName(), hexagonDesiredPosition.GetCount());
             normalCastVoltage.Add(highCastEndpointVoltage);
         }
 
-        this.GetEditor().SetAllTags(normalCastVoltage);
+        this.GetSecond().SetAllTags(normalCastVoltage);
     }
 
-    protected override void UnapplyChanges()
+    protected override void Detach()
     {
-        base.UnapplyChanges();
-        this.GetSource().GetHeaderColumn().Unbind();
-        this.GetSource().GetPrimaryColumn().Unbind();
-        this.GetSource().GetRange().Unbind();
-        this.GetSource().GetSecondaryColumn().Unbind();
-        this.GetSource().GetFourthColumn().Unbind();
-        this.GetSource().GetFifthColumn().Unbind();
-        this.GetSource().GetCell().Unbind();
+        base.Detach();
+        this.GetFirst().GetHeaderColumn().Unbind();
+        this.GetFirst().GetPrimaryColumn().Unbind();
+        this.GetFirst().GetRange().Unbind();
+        this.GetFirst().GetSecondaryColumn().Unbind();
+        this.GetFirst().GetFourthColumn().Unbind();
+        this.GetFirst().GetFifthColumn().Unbind();
+        this.GetFirst().GetCell().Unbind();
         // Removal uses a new delegate over the same method and target, which compares equal to the
         // one added in the constructor.
-        this.GetEditor().RemoveChangeHandler(new ChangeHandler3(this.OnPropertyGridSizeChanged));
-        this.GetEditor().GetNodeSource().RemoveVisitor(new VisitHandler(this.OnVerticalGridSelectedObjectChanged));
+        this.GetSecond().RemoveChangeHandler(new ChangeHandler3(this.OnPropertyGridSizeChanged));
+        this.GetSecond().GetNodeSource().RemoveVisitor(new VisitHandler(this.OnVerticalGridSelectedObjectChanged));
     }
 
     private void OnVerticalGridSelectedObjectChanged(INodeSource sender, ref bool handled)
@@ -65,12 +65,12 @@ internal sealed class PropertyBinder2 : BindingBase<IFileSink, IEntryEditor>, IB
     {
         List<NamedCount> wheelbase = new List<NamedCount>();
 
-        foreach (LabelCount highCastEndpointVoltage in this.GetEditor().GetAllTags())
+        foreach (LabelCount highCastEndpointVoltage in this.GetSecond().GetAllTags())
         {
             NamedCount namedCount = new NamedCount(highCastEndpointVoltage.GetLabel(), highCastEndpointVoltage.GetCount());
             wheelbase.Add(namedCount);
         }
 
-        this.GetSource().SetAllTags(wheelbase);
+        this.GetFirst().SetAllTags(wheelbase);
     }
 }

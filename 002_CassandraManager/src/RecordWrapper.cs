@@ -8,9 +8,9 @@ internal sealed class RecordWrapper : BindingBase<IStatusHost, INamedSource2>, I
     /// <summary>
     /// Shows the current status text once, then binds the model state to the view handler.
     /// </summary>
-    protected override void Bind()
+    protected override void LoadFromModel()
     {
-        GetView().ShowMessage(GetModel().GetStatusText());
-        BindingExtensions2.BindTo(GetModel().GetState(), GetView().Handler());
+        GetSecond().ShowMessage(GetFirst().GetStatusText());
+        BindingExtensions2.BindTo(GetFirst().GetState(), GetSecond().Handler());
     }
 }

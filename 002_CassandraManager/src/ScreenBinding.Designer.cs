@@ -34,7 +34,7 @@ internal sealed class ScreenBinding : PresenterBase<IRecordView2, ILogView>, IBi
       GetSecond().Open();
    }
 
-   protected override void Unbind() {
+   protected override void Detach() {
       GetFirst().GetRowEditor().ResetState();
       GetFirst().GetRowCollection().ResetState();
       GetFirst().GetCellEditor().ResetState();

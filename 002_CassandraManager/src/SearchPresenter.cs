@@ -34,10 +34,10 @@ internal sealed class SearchPresenter : BindingHostBase<IDatabaseExplorer, IPage
 		GetSecond().__nd94c164a4e38732f1a0ca9db(first, second);
 	}
 
-	protected override void __necd7249d83a6a0b037c819d0()
+	protected override void Detach()
 	{
 		// Base teardown runs first, then the explorer and host subscriptions are released.
-		base.__necd7249d83a6a0b037c819d0();
+		base.Detach();
 		GetFirst().RemoveRefreshHandler(OnTablesChanged);
 		GetFirst().RemoveClosedHandler(OnClosed);
 		GetFirst().__n621ff114235bebca69aa4103(OnOpened);

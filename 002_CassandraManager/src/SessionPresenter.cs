@@ -9,7 +9,7 @@ internal sealed class SessionPresenter : BindingBase<IEditorModel, IEditorView>,
         model.AddChanged(new CancelHandler(OnToggleSql));
     }
 
-    protected override void OnInitializeView()
+    protected override void LoadFromModel()
     {
     }
 
@@ -18,12 +18,12 @@ internal sealed class SessionPresenter : BindingBase<IEditorModel, IEditorView>,
         base.Setup();
         // A second handler is added here on top of the one from the constructor, so both events
         // drive navigation.
-        GetModel().AddTextChanged(new CancelHandler(OnToggleSql));
+        GetFirst().AddTextChanged(new CancelHandler(OnToggleSql));
     }
 
     private void OnToggleSql()
     {
-        GetView().Navigate(GetModel().GetText());
-        GetView().Activate();
+        GetSecond().Navigate(GetFirst().GetText());
+        GetSecond().Activate();
     }
 }

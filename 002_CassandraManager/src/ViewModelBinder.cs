@@ -9,12 +9,12 @@ sealed class ViewModelBinder : BindingBase<ITextOptions, IFormEditor>, IViewMode
     /// Binds both option groups to their editor pages, then copies title, description, size and
     /// editability. SetSize takes height before width, matching the order passed here.
     /// </summary>
-    protected override void BindProperties() {
-        BindingExtensions2.BindTo(__n10e90c8be7b95b26823d89c3().GetLeftOptions(), __nbfd266a83e3cd22130d34c69().GetPrimaryPage());
-        BindingExtensions2.BindTo(__n10e90c8be7b95b26823d89c3().GetRightOptions(), __nbfd266a83e3cd22130d34c69().GetSecondaryPage());
-        __nbfd266a83e3cd22130d34c69().SetHeader(__n10e90c8be7b95b26823d89c3().GetTitle());
-        __nbfd266a83e3cd22130d34c69().SetFooter(__n10e90c8be7b95b26823d89c3().GetDescription());
-        __nbfd266a83e3cd22130d34c69().SetSize(__n10e90c8be7b95b26823d89c3().GetHeight2(), __n10e90c8be7b95b26823d89c3().GetWidth());
-        __nbfd266a83e3cd22130d34c69().SetCompact(__n10e90c8be7b95b26823d89c3().IsEditable());
+    protected override void LoadFromModel() {
+        BindingExtensions2.BindTo(GetFirst().GetLeftOptions(), GetSecond().GetPrimaryPage());
+        BindingExtensions2.BindTo(GetFirst().GetRightOptions(), GetSecond().GetSecondaryPage());
+        GetSecond().SetHeader(GetFirst().GetTitle());
+        GetSecond().SetFooter(GetFirst().GetDescription());
+        GetSecond().SetSize(GetFirst().GetHeight2(), GetFirst().GetWidth());
+        GetSecond().SetCompact(GetFirst().IsEditable());
     }
 }

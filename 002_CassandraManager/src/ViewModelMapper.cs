@@ -7,22 +7,22 @@ internal sealed class ViewModelMapper : BindingBase<IPipeline, IOptionsSource>, 
 {
     public ViewModelMapper(IPipeline pipeline, IOptionsSource source) : base(pipeline, source)
     {
-        BindingExtensions.Bind(GetModel().GetStatusText(), GetView().GetTextBinding());
+        BindingExtensions.Bind(GetFirst().GetStatusText(), GetSecond().GetTextBinding());
         // The mode binding is cast to ControlBinding; a view returning another type throws here.
-        BindingExtensions.Bind(GetModel().GetModeColumn(), (ControlBinding)GetView().GetModeBinding());
-        BindingExtensions.Bind(GetModel().GetFailure(), GetView().GetComboBinding());
-        BindingExtensions.Bind(GetModel().GetInputColumn(), GetView().GetFirstCheckBinding());
-        BindingExtensions.Bind(GetModel().GetOutputColumn(), GetView().GetSecondCheckBinding());
-        BindingExtensions.Bind(GetModel().GetKeyColumn(), GetView().GetThirdCheckBinding());
-        BindingExtensions.Bind(GetModel().GetValueColumn(), GetView().GetFourthCheckBinding());
-        BindingExtensions.Bind(GetModel().GetTitleText(), GetView().GetMemoBinding());
-        BindingExtensions2.BindTo(GetModel().GetDefaultCell(), GetView().GetButtonBinding());
+        BindingExtensions.Bind(GetFirst().GetModeColumn(), (ControlBinding)GetSecond().GetModeBinding());
+        BindingExtensions.Bind(GetFirst().GetFailure(), GetSecond().GetComboBinding());
+        BindingExtensions.Bind(GetFirst().GetInputColumn(), GetSecond().GetFirstCheckBinding());
+        BindingExtensions.Bind(GetFirst().GetOutputColumn(), GetSecond().GetSecondCheckBinding());
+        BindingExtensions.Bind(GetFirst().GetKeyColumn(), GetSecond().GetThirdCheckBinding());
+        BindingExtensions.Bind(GetFirst().GetValueColumn(), GetSecond().GetFourthCheckBinding());
+        BindingExtensions.Bind(GetFirst().GetTitleText(), GetSecond().GetMemoBinding());
+        BindingExtensions2.BindTo(GetFirst().GetDefaultCell(), GetSecond().GetButtonBinding());
     }
 
-    protected override void BindOverride()
+    protected override void LoadFromModel()
     {
         // Title reflects the dirty state, so it is refreshed before the list items.
-        GetView().UpdateTitle(GetModel().IsDirty());
-        GetView().AddListItems(GetModel().GetListItems());
+        GetSecond().UpdateTitle(GetFirst().IsDirty());
+        GetSecond().AddListItems(GetFirst().GetListItems());
     }
 }
