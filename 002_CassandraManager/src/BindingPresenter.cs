@@ -5,7 +5,7 @@ using System.Collections.Generic;
 /// Binds catalog commands and readers to the data provider and supplies table names on request
 /// until the catalog completes.
 /// </summary>
-internal sealed class BindingPresenter : PresenterBase
+internal sealed class BindingPresenter : IPresenter
 {
 	private readonly Catalog catalog;
 

@@ -70,7 +70,7 @@ internal sealed class ModelViewBinder : PresenterBase<ITableView, IWorkspace>, I
     /// Unbinds the same fourteen view members that the constructor bound, then removes the four
     /// handlers.
     /// </summary>
-    protected override void OnRelease()
+    protected override void Detach()
     {
         GetFirst().GetTitleSource().Unbind();
         GetFirst().GetHeaderSource().Unbind();

@@ -12,7 +12,7 @@ sealed class PairBinder2 : PresenterBase<IBatchProcessor, IFieldGroup>, IConnect
         BindingExtensions.Bind(this.GetFirst().GetTitleItem(), base.GetSecond().GetCursor());
     }
 
-    protected override void Release()
+    protected override void Detach()
     {
         this.GetFirst().GetDefaultCell().ClearBindings();
         this.GetFirst().GetPrimaryCell().ClearBindings();

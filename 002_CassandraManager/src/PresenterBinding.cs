@@ -53,7 +53,7 @@ internal sealed class PresenterBinding : PresenterBase<ConnectionOptions2, IView
     /// Must mirror every binding and handler added in the constructor, or the view keeps this
     /// presenter alive.
     /// </summary>
-    protected override void Unsubscribe()
+    protected override void Detach()
     {
         GetFirst().GetRowA().Unbind();
         GetFirst().GetRowB().Unbind();

@@ -17,7 +17,7 @@ internal sealed class SettingsPresenter : PresenterBase<ResultModel, IStatsSourc
     /// Clears exactly the four bindings made in the constructor; a binding added there must also be
     /// cleared here.
     /// </summary>
-    protected override void Unbind()
+    protected override void Detach()
     {
         GetFirst().GetTextC().ClearBindings();
         GetFirst().GetTextA().ClearBindings();

@@ -69,7 +69,7 @@ internal sealed class WorkspacePresenter : PresenterBase<IFileBatchController, I
     /// Detaches every binding made in the constructor; the order differs from the bind order, but
     /// each item is detached once.
     /// </summary>
-    protected override void Unbind()
+    protected override void Detach()
     {
         GetFirst().GetRowA().Detach();
         GetFirst().GetRowB().Detach();
