@@ -219,7 +219,7 @@ internal sealed class ProfileEditor : ActionBase2, IPipeline, IViewBase
                 namespaces.Insert(0, GetFailure().GetValue());
             }
 
-            Complete();
+            Close();
         }
         catch (Exception ex)
         {
@@ -285,7 +285,7 @@ internal sealed class ProfileEditor : ActionBase2, IPipeline, IViewBase
         // editor is not dirty.
         GetDefaultCell().SetEnabled(!GetNameText().IsEmpty() && !GetStatusText().IsEmpty());
 
-        GetAcceptAction().SetEnabled(!IsDirty() && GetDefaultCell().IsEnabled());
+        GetAcceptCommand().SetEnabled(!IsDirty() && GetDefaultCell().IsEnabled());
 
         GetNameText().SetEditable(!IsDirty());
 
@@ -699,40 +699,40 @@ internal sealed class CompletionRegistry : AttributeCommandSink
     }
 }
 
-internal sealed class ProfileBinding : BindingBase<IPanelHostSink, IDataSource>, ISynchronizer, IProviderPair<IPanelHostSink, IDataSource>
+internal sealed class ProfileBinding : BindingBase<IPanelHostSink, IDataSource>, IProfileBinding, IProviderPair<IPanelHostSink, IDataSource>
 {
     public ProfileBinding(IPanelHostSink panel, IDataSource group) : base(panel, group)
     {
-        BindingExtensions.Bind(GetSource().GetLeftEdge(), GetTarget().GetUserNameBinding());
-        BindingExtensions.Bind(GetSource().GetBottomEdge(), GetTarget().GetNewPasswordBinding());
-        BindingExtensions.Bind(GetSource().GetSideEdge(), GetTarget().GetConfirmPasswordBinding());
-        BindingExtensions.Bind(GetSource().GetLeftBorder(), GetTarget().GetShowPasswordBinding());
-        BindingExtensions.Bind(GetSource().GetRightBorder(), GetTarget().GetApplyAllBinding());
-        BindingExtensions.Bind(GetSource().GetTopEdge(), GetTarget().GetLogMemoBinding());
+        BindingExtensions.Bind(GetFirst().GetLeftEdge(), GetSecond().GetUserNameBinding());
+        BindingExtensions.Bind(GetFirst().GetBottomEdge(), GetSecond().GetNewPasswordBinding());
+        BindingExtensions.Bind(GetFirst().GetSideEdge(), GetSecond().GetConfirmPasswordBinding());
+        BindingExtensions.Bind(GetFirst().GetLeftBorder(), GetSecond().GetShowPasswordBinding());
+        BindingExtensions.Bind(GetFirst().GetRightBorder(), GetSecond().GetApplyAllBinding());
+        BindingExtensions.Bind(GetFirst().GetTopEdge(), GetSecond().GetLogMemoBinding());
 
-        BindingExtensions2.BindTo(GetSource().GetState(), GetTarget().GetButtonBinding());
+        BindingExtensions2.BindTo(GetFirst().GetState(), GetSecond().GetButtonBinding());
     }
 
-    protected override void PushFlagsToTarget()
+    protected override void LoadFromModel()
     {
-        GetTarget().SetTitleForState(GetSource().IsAttached());
+        GetSecond().SetTitleForState(GetFirst().IsAttached());
     }
 }
 
-internal sealed class MetadataBinding : BindingBase<IFilterSource, IFilterPanel>, IDocumentSync, IProviderPair<IFilterSource, IFilterPanel>
+internal sealed class MetadataBinding : BindingBase<IFilterSource, IFilterPanel>, IMetadataBinding, IProviderPair<IFilterSource, IFilterPanel>
 {
     public MetadataBinding(IFilterSource panel, IFilterPanel group) : base(panel, group)
     {
-        BindingExtensions.Bind(GetSource().GetNameText(), GetTarget().GetNameText());
-        BindingExtensions.Bind(GetSource().GetLabelText(), GetTarget().GetSearchBar());
+        BindingExtensions.Bind(GetFirst().GetNameText(), GetSecond().GetNameText());
+        BindingExtensions.Bind(GetFirst().GetLabelText(), GetSecond().GetSearchBar());
     }
 
-    protected override void PushFlagsToTarget()
+    protected override void LoadFromModel()
     {
         // The dirty state drives the expanded state of the panel.
-        GetTarget().SetExpanded(GetSource().IsDirty());
+        GetSecond().SetExpanded(GetFirst().IsDirty());
 
-        GetTarget().SetFilterValues(GetSource().GetNames());
+        GetSecond().SetFilterValues(GetFirst().GetNames());
     }
 }
 
