@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using BsonKind = ALRATO.Bson.BsonDataType;
 
 /// <summary>
 /// Maps between document-database value types and their display names, and decides which numeric

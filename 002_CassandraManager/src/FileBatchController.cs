@@ -27,7 +27,7 @@ internal sealed partial class FileBatchController : CommandBase2, IFileBatchView
     private readonly ObservableText excelSheetName;
     private Opener stateChanged;
     private Opener started;
-    private LogLinesHandler logAdded;
+    private BatchHandler logAdded;
     private IDocumentModel document;
     private readonly IDocumentController controller;
     private readonly IKeyedLookup lookup;
@@ -598,21 +598,21 @@ internal sealed partial class FileBatchController : CommandBase2, IFileBatchView
     /// <summary>
     /// This uses the same compare-and-swap pattern for the log event.
     /// </summary>
-    public void AddGroupChanged(LogLinesHandler a) {
-        LogLinesHandler current = this.logAdded;
-        LogLinesHandler previous;
+    public void AddGroupChanged(BatchHandler a) {
+        BatchHandler current = this.logAdded;
+        BatchHandler previous;
         do {
             previous = current;
-            LogLinesHandler combined = (LogLinesHandler)System.Delegate.Combine(previous, a);
+            BatchHandler combined = (BatchHandler)System.Delegate.Combine(previous, a);
             current = System.Threading.Interlocked.CompareExchange(ref this.logAdded, combined, previous);
         } while (!object.ReferenceEquals(current, previous));
     }
-    public void RemoveGroupChanged(LogLinesHandler a) {
-        LogLinesHandler current = this.logAdded;
-        LogLinesHandler previous;
+    public void RemoveGroupChanged(BatchHandler a) {
+        BatchHandler current = this.logAdded;
+        BatchHandler previous;
         do {
             previous = current;
-            LogLinesHandler reduced = (LogLinesHandler)System.Delegate.Remove(previous, a);
+            BatchHandler reduced = (BatchHandler)System.Delegate.Remove(previous, a);
             current = System.Threading.Interlocked.CompareExchange(ref this.logAdded, reduced, previous);
         } while (!object.ReferenceEquals(current, previous));
     }

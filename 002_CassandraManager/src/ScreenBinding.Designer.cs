@@ -12,8 +12,8 @@ internal sealed class ScreenBinding : PresenterBase<IRecordView2, ILogView>, IBi
       BindingExtensions.Bind(GetFirst().GetColumnCollection(), GetSecond().GetLabelC());
       BindingExtensions.Bind(GetFirst().GetFooterEditor(), GetSecond().GetStatusBarB());
       BindingExtensions.Bind(GetFirst().GetGroupEditor(), GetSecond().GetStatusBarC());
-      GetFirst().AddKeyHandler(new SimpleHandler(HandleKey));
-      GetFirst().AddMouseHandler(new SimpleHandler(HandleMouse));
+      GetFirst().AddKeyHandler(new StateHandler(HandleKey));
+      GetFirst().AddMouseHandler(new StateHandler(HandleMouse));
       GetFirst().AddPaintHandler(new FlagHandler2(HandlePaint));
       GetFirst().AddLoadedHandler(new LogHandler3(HandleLoaded));
    }
@@ -44,8 +44,8 @@ internal sealed class ScreenBinding : PresenterBase<IRecordView2, ILogView>, IBi
       GetFirst().GetColumnCollection().ResetState();
       GetFirst().GetFooterEditor().ResetState();
       GetFirst().GetGroupEditor().ResetState();
-      GetFirst().RemoveKeyHandler(new SimpleHandler(HandleKey));
-      GetFirst().RemoveMouseHandler(new SimpleHandler(HandleMouse));
+      GetFirst().RemoveKeyHandler(new StateHandler(HandleKey));
+      GetFirst().RemoveMouseHandler(new StateHandler(HandleMouse));
       GetFirst().RemovePaintHandler(new FlagHandler2(HandlePaint));
       GetFirst().RemoveLoadedHandler(new LogHandler3(HandleLoaded));
    }

@@ -303,10 +303,10 @@ internal interface IRecordView2 : IViewItem
     ValueSource GetColumnCollection();
     ObservableText GetFooterEditor();
     ObservableText GetGroupEditor();
-    void AddKeyHandler(InputEventHandler handler);
-    void RemoveKeyHandler(InputEventHandler handler);
-    void AddMouseHandler(InputEventHandler handler);
-    void RemoveMouseHandler(InputEventHandler handler);
+    void AddKeyHandler(StateHandler handler);
+    void RemoveKeyHandler(StateHandler handler);
+    void AddMouseHandler(StateHandler handler);
+    void RemoveMouseHandler(StateHandler handler);
     void AddPaintHandler(FlagHandler2 handler);
     void RemovePaintHandler(FlagHandler2 handler);
     void AddLoadedHandler(LogHandler3 handler);

@@ -1,0 +1,401 @@
+/// <summary>
+/// What happened to a document node.
+/// </summary>
+internal enum ChangeKind : int
+{
+    Added,
+    Removed,
+    Changed,
+    Modified,
+    Renamed,
+    Reloaded,
+    Selected,
+    Expanded,
+    UpLayer,
+    UpLayered,
+    DownLayer,
+    RowChange,
+}
+
+/// <summary>
+/// What changed in a node list or model.
+/// </summary>
+internal enum ChangeKind2 : int
+{
+    Added,
+    Removed,
+    Changed,
+    Renamed,
+    Moved,
+    Loaded,
+    Saved,
+    Cleared,
+    Reset,
+    Replaced,
+    RecordsChanged,
+    Selected,
+    Swapped,
+    Updated,
+    Deleted,
+    Inserted,
+    Collapsed,
+    All,
+    FormatOnly,
+}
+
+/// <summary>
+/// How dates are shown: in UTC, local time, or local time without daylight saving.
+/// </summary>
+internal enum TimeZoneKind : int
+{
+    Utc,
+    Local,
+    LocalIgnoreDst,
+}
+
+internal enum ModeNew : int
+{
+    Append,
+    Overwrite,
+    Text,
+    Table,
+    Editor,
+}
+
+internal enum ModeOld : int
+{
+    Append,
+    Overwrite,
+    Data,
+    Script,
+}
+
+internal enum ExportFormat2 : int
+{
+    Csv,
+    Excel,
+    Json,
+}
+
+internal enum Tree : int
+{
+    Design,
+    Script,
+    DefaultPoint2Table,
+    Point2Point,
+}
+
+internal enum TableViewMode : int
+{
+    Data,
+    Columns,
+    Indexes,
+    Triggers,
+    Properties,
+    Script,
+    Cql,
+}
+
+internal enum TabSelection : int
+{
+    None,
+    Preferences,
+    TableEditor,
+    CqlEditor,
+    DataView,
+    General,
+    Design,
+    Page,
+}
+
+internal enum TabKind : int
+{
+    Data,
+    Columns,
+    Indexes,
+    Triggers,
+    Properties,
+    Script,
+    Labels,
+    Members,
+    Projects,
+    Source,
+}
+
+internal enum PanelKind : int
+{
+    List,
+    Internal,
+    External,
+    Earlier,
+    Parameters,
+    Progress,
+}
+
+internal enum ModelMode : int
+{
+    DefaultPoint2Table,
+    Point2Point,
+    ConnectionFilter,
+    RichTextBoxSql,
+}
+
+internal enum DisplayMode : int
+{
+    None,
+    Inherit,
+    Compact,
+    Expanded,
+    SUCCESS,
+    WARNING,
+    FAILURE,
+}
+
+internal enum StatusCode : int
+{
+    None,
+    Pending,
+    Running,
+    Completed,
+    Failed,
+    Cancelled,
+    Skipped,
+}
+
+internal enum Report : int
+{
+    None,
+    Pending,
+    Running,
+    Completed,
+    Failed,
+    Cancelled,
+    Skipped,
+}
+
+internal enum SortDirection : int
+{
+    none,
+    ascii,
+    bigint,
+    blob,
+    boolean,
+    count,
+    DateTimeOffset,
+    ts_id,
+}
+
+internal enum PageKind : int
+{
+    none,
+    ascii,
+    bigint,
+    blob,
+}
+
+internal enum SessionState : int
+{
+    Wait,
+    Active,
+    Connected,
+    Disconnected,
+}
+
+internal enum RequestKind : int
+{
+    interna,
+    externa,
+    tidigare,
+}
+
+internal enum PromptResult : int
+{
+    Yes,
+    No,
+    Cancel,
+    OK,
+}
+
+internal enum DialogChoice : int
+{
+    Yes,
+    No,
+    Cancel,
+    OK,
+}
+
+/// <summary>
+/// Passed as a background worker's progress value.
+/// </summary>
+internal enum MessageLevel : int
+{
+    Msg,
+    Error,
+    Request,
+}
+
+internal enum ItemKind : int
+{
+    None,
+    Simple,
+    NetworkTopology,
+    Local,
+    Everywhere,
+    Custom,
+    Standard,
+    Primary,
+    Secondary,
+    Third,
+    Fourth,
+    Fifth,
+    Constrained,
+    Multiple,
+    ValuesInList,
+}
+
+internal enum ConnectionKind : int
+{
+    ContactPoints,
+    CloudBundle,
+    Cloud,
+    SecureCloudBundle,
+    Direct,
+    Hosts,
+    Ssh,
+}
+
+internal enum ViewMode : int
+{
+    Grid,
+    Lines,
+}
+
+internal enum ThemeKind : int
+{
+    Default,
+    Office2016Black,
+    Blue,
+    Caramel,
+    MoneyTwins,
+    Dark,
+    Black,
+}
+
+internal enum SettingMode : int
+{
+    Disabled,
+    Enabled,
+    Automatic,
+    Manual,
+    Sorted,
+}
+
+internal enum SelectionKind : int
+{
+    Mode,
+}
+
+internal enum OutputFormat : int
+{
+    Csv,
+    Excel,
+    Json,
+    Xml,
+}
+
+internal enum OutcomeKind : int
+{
+    Located,
+    Completed,
+    Failed,
+}
+
+internal enum EditorMode : int
+{
+    Local,
+    FtpServer,
+    AwsS3,
+    AzureBlob,
+}
+
+internal enum CollectionKind : int
+{
+    None,
+    List,
+    Set,
+    Map,
+    Tuple,
+    Key,
+    Value,
+    Input,
+    Output,
+}
+
+internal enum BlockPosition : int
+{
+    Create,
+    Alter,
+    Added,
+    Removed,
+}
+
+internal enum BlockKind : int
+{
+    Table,
+    Function,
+    Aggregate,
+    Range,
+    Session,
+    Worksheet,
+}
+
+internal enum BatchStage : int
+{
+    Tables,
+    Target,
+    Options,
+    Running,
+}
+
+/// <summary>
+/// JSON output modes of exported documents; Default is the first mode.
+/// </summary>
+internal enum ExcelFormat : int
+{
+    Tree,
+    Schema,
+    Table,
+    Indexes,
+    Default = Tree,
+}
+
+/// <summary>
+/// Licence feature bits; each named feature is one of the ten bits.
+/// </summary>
+[System.Flags]
+internal enum FeatureFlags : int
+{
+    None = 0,
+    Flag1 = 1,
+    Flag2 = 2,
+    Flag4 = 4,
+    Flag8 = 8,
+    Flag16 = 16,
+    Flag32 = 32,
+    Flag64 = 64,
+    Flag128 = 128,
+    Flag256 = 256,
+    Flag512 = 512,
+    Basic = Flag1,
+    Standard = Basic,
+    Pro = Flag2,
+    Professional = Pro,
+    Trial = Flag4,
+    Lifetime = Flag8,
+    Subscription = Flag16,
+    DoubleTrial = Flag32,
+    TripleTrial = Flag64,
+    FiveFoldTrial = Flag128,
+    TrialUntilDate = Flag256,
+    Expiracao = Flag512,
+}
