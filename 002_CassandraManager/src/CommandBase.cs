@@ -1,15 +1,15 @@
 /// <summary>
-/// Command contract: run it, read its arguments and results, refresh, and report a count.
+/// Row reader contract: open it, read its arguments and results, close it, and report the line.
 /// </summary>
 internal abstract class CommandBase
 {
-  internal abstract void Execute();
+  internal abstract void Open();
 
   internal abstract object[] GetArguments();
 
   internal abstract object[] GetResults();
 
-  internal abstract void Refresh();
+  internal abstract void Close();
 
-  internal abstract int GetCount();
+  internal abstract int GetCurrentLine();
 }

@@ -3,7 +3,6 @@ using System.Text;
 using System.Windows.Forms;
 using System.Net.Http;
 using ExcelDataReader;
-using LicenseContext = OfficeOpenXml.LicenseContext;
 using ExcelPackage = OfficeOpenXml.ExcelPackage;
 using ExcelWorksheet = OfficeOpenXml.ExcelWorksheet;
 

@@ -31,7 +31,7 @@ internal sealed class CsvDataReader : CommandBase
         SetColumns(new NodeContext[0]);
     }
 
-    internal override void __ne8c04f9523fbd9142a5dfec2()
+    internal override void Open()
     {
         if (GetSkipLines() < 0)
         {
@@ -123,7 +123,7 @@ internal sealed class CsvDataReader : CommandBase
         return values;
     }
 
-    internal override void __n98cebca4c2f697b5d7da8f8c()
+    internal override void Close()
     {
         reader?.Close();
         reader = null;
@@ -279,5 +279,5 @@ internal sealed class CsvDataReader : CommandBase
     internal void SetColumns(NodeContext[] value) => columns = value;
 
     [System.Runtime.CompilerServices.SpecialName]
-    internal override int __n7a310ff3e0ccca1ca1714e83() => lineIndex;
+    internal override int GetCurrentLine() => lineIndex;
 }

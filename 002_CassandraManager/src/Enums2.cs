@@ -399,3 +399,24 @@ internal enum FeatureFlags : int
     TrialUntilDate = Flag256,
     Expiracao = Flag512,
 }
+
+internal enum ReportMode : int
+{
+}
+
+internal enum Dialog : int
+{
+    Opened,
+    Refreshed,
+    Updated,
+    Closed,
+    Ignored,
+}
+
+internal enum PanelView : int
+{
+    Connected,
+    Disconnected,
+    Options,
+    Progress,
+}

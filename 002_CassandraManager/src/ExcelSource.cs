@@ -342,7 +342,7 @@ internal sealed class ExcelSource : ParameterDescriptor
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    internal override int GetRowIndex()
+    internal override int GetCurrentLine()
     {
         return rowIndex;
     }

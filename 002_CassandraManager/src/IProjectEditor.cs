@@ -32,10 +32,10 @@ internal interface IProjectEditor {
 
 	System.Collections.Generic.ICollection<string> ExcludedColumns();
 
-	ImportStep GetCurrentStep();
-	ImportFormat GetFileKind();
+	ExportSection GetCurrentStep();
+	ExportFormat GetFileKind();
 
-	void SetFileKind(ImportFormat p0);
+	void SetFileKind(ExportFormat p0);
 
 	ObservableText GetFilePath();
 	BooleanItem GetHasHeader();

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using ExcelDataReader;
 using ExcelPackage =OfficeOpenXml.ExcelPackage;
 using ExcelWorksheet=OfficeOpenXml.ExcelWorksheet;
-using LicenseContext=OfficeOpenXml.LicenseContext;
 using MongoDB.Bson;
 using MongoDB.Bson.Serialization;
 

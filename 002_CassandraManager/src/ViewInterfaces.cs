@@ -13,8 +13,8 @@ internal interface IMainView : IPanelHost
     INodeSource GetFooter();
     ControlBinding GetToolbar();
     IGridView GetMenu();
-    MainSelection GetSelection();
-    void SetSelection(MainSelection selection);
+    SelectionInfo GetSelection();
+    void SetSelection(SelectionInfo selection);
     /// <summary>
     /// Click listeners are added and removed in pairs; a listener that is never removed stays
     /// reachable from the view.
