@@ -648,13 +648,13 @@ internal abstract partial class ConnectionBase : IShellView
     this.blockStore.RemoveObserver(new DataChangedHandler(this.OnPlanChanged));
     this.explorer.GetSearchOptions().GetTaskMonitor().RemoveCloseHandler(new CloseHandler2(this.RaiseShutdown));
     // Closed is raised only after everything is detached.
-    this.showHandlers(ViewEvent.Closed);
+    this.showHandlers(ReportInfo.Closed);
   }
 
   public void Activate()
   {
     this.explorer.RefreshTree();
-    this.showHandlers(ViewEvent.Activated);
+    this.showHandlers(ReportInfo.Activated);
   }
 
   private void OnPlanChanged(ImportPlan  plan)
@@ -663,7 +663,7 @@ internal abstract partial class ConnectionBase : IShellView
     switch (plan.GetMapping())
     {
       case ChangeKind2.Changed:
-        this.showHandlers(ViewEvent.Modified);
+        this.showHandlers(ReportInfo.Modified);
         break;
       case ChangeKind2.Added:
       case ChangeKind2.Removed:
@@ -689,7 +689,7 @@ internal abstract partial class ConnectionBase : IShellView
         break;
       case ChangeKind.Added:
       case ChangeKind.Removed:
-        this.showHandlers(ViewEvent.Modified);
+        this.showHandlers(ReportInfo.Modified);
         break;
       default:
         throw new System.ArgumentOutOfRangeException(EmbeddedStringTable.GetString(1324667289));

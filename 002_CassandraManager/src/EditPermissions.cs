@@ -6,10 +6,10 @@ using System;
 /// </summary>
 internal sealed class EditPermissions
 {
-    private readonly ServerVersion _version;
+    private readonly SemanticVersion _version;
     private readonly EditorMode _mode;
 
-    public EditPermissions(ServerVersion version, EditorMode mode)
+    public EditPermissions(SemanticVersion version, EditorMode mode)
     {
         // Version must not be null; mode is an enum and needs no check.
         _version = version ?? throw new ArgumentNullException(EmbeddedStringTable.GetString(1324730794));
@@ -19,7 +19,7 @@ internal sealed class EditPermissions
     public bool CanWrite()
     {
         // Local mode needs version 6 or later; restricted modes need 100.10 or later.
-        return Mode() == EditorMode.Local && State().IsAtLeast6() ||
+        return Mode() == EditorMode.Local && State().IsAtLeast6_0() ||
                IsRestricted() && State().IsAtLeast100_10();
     }
 
@@ -53,7 +53,7 @@ internal sealed class EditPermissions
                Mode() == EditorMode.AzureBlob;
     }
 
-    public ServerVersion State()
+    public SemanticVersion State()
     {
         return _version;
     }

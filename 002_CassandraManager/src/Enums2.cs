@@ -420,3 +420,25 @@ internal enum PanelView : int
     Options,
     Progress,
 }
+
+/// <summary>
+/// Shell view events; the other names are the same events as seen by each listener.
+/// </summary>
+internal enum ReportInfo : int
+{
+    Activated,
+    Modified,
+    Closed,
+    Deactivated = Modified,
+    CheckingVersions = Activated,
+    Start = Modified,
+    RestartCheck = Closed,
+}
+
+internal enum CassandraVersion : int
+{
+    Cassandra3,
+    Cassandra40,
+    Cassandra41,
+    Cassandra43,
+}

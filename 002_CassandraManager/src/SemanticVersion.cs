@@ -78,6 +78,9 @@ internal sealed class SemanticVersion
     public bool IsAtLeast5_0() => GetMajor() >= 5;
     public bool IsAtLeast6_0() => GetMajor() >= 6;
     public bool IsAtLeast100_2() => GetMajor() > 100 || (GetMajor() == 100 && (!(GetMinor() < 2)));
+    public bool IsAtLeast100() => GetMajor() >= 100;
+    public bool IsAtLeast100_10() => GetMajor() > 100 || (GetMajor() == 100 && (!(GetMinor() < 10)));
+    public bool IsExactly100_2() => GetMajor() == 100 && GetMinor() == 2;
     public bool SupportsLegacyPath() => IsAtLeast3_2();
     public bool SupportsModernPath() => IsAtLeast3_4();
     public bool SupportsExtendedPath() => IsAtLeast3_4();

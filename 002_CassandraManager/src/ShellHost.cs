@@ -91,17 +91,17 @@ internal sealed class ShellHost : IHost
         this.shell.AddPanel(item);
     }
 
-    private void OnShellStateChanged(ShellViewState state)
+    private void OnShellStateChanged(ReportInfo state)
     {
         switch (state)
         {
-            case ShellViewState.Activated:
+            case ReportInfo.Activated:
                 this.view.MarkRecord(this.shell.GetActiveNode());
                 return;
             // Removal uses new delegates for the same target and method; delegate equality lets
             // these match the ones registered in the constructor. The view is detached only after
             // all handlers are gone.
-            case ShellViewState.Closed:
+            case ReportInfo.Closed:
                 this.shell.RemoveShowHandler(new ReportHandler2(this.OnShellStateChanged));
                 this.shell.RemoveShutdownHandler(new ShutdownHandler(this.OnShellShutdown));
                 this.view.RemoveSaveHandler(new CloseHandler3(this.OnSave));
@@ -109,7 +109,7 @@ internal sealed class ShellHost : IHost
                 this.view.RemoveScopeHandler(new ContextHandler(this.OnScopeAdded));
                 this.view.Detach();
                 return;
-            case ShellViewState.Deactivated:
+            case ReportInfo.Deactivated:
                 return;
             default:
                 // Any state other than the three handled ones throws.

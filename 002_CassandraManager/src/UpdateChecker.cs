@@ -132,20 +132,20 @@ sealed class UpdateChecker :
     /// CheckingVersions starts the download, RestartCheck detaches the handler and cancels, and
     /// Start is ignored. Any other value throws.
     /// </summary>
-    private void HandleIndexEvents(RunIndex index)
+    private void HandleIndexEvents(ReportInfo index)
     {
         switch (index)
         {
-            case RunIndex.CheckingVersions:
+            case ReportInfo.CheckingVersions:
                 RunWorkerAsync();
                 break;
-            case RunIndex.RestartCheck:
+            case ReportInfo.RestartCheck:
                 // Removal works with a new delegate instance because delegates compare equal by
                 // target and method.
                 _scheduler.RemoveShowHandler(new ReportHandler2(HandleIndexEvents));
                 StopWorker();
                 break;
-            case RunIndex.Start:
+            case ReportInfo.Start:
                 break;
             default:
                 throw new ArgumentOutOfRangeException(nameof(index));

@@ -1,3 +1,4 @@
+using CassandraManager;
 using System;
 
 /// <summary>
