@@ -181,7 +181,7 @@ internal sealed class ErrorNavigationPage : WorkspaceForm, IPageHost, IDocumentH
     /// Lazy: the loaders run only when the result is enumerated, and a null delegate throws at that
     /// point.
     /// </summary>
-    public System.Collections.Generic.IEnumerable<KeyEntryInfo> EnumerateErrors(string pattern)
+    public System.Collections.Generic.IEnumerable<KeyEntryInfo> GetAutocompleteItems(string pattern)
     {
         foreach (ReferenceInfo info in contentChanged(pattern))
         {

@@ -5,6 +5,7 @@ internal interface ILogger
 	/// </summary>
 	void ShowMessage(string address, string server, string sessionstate);
 	void Clear();
+	void Close();
 	string GetResult();
 	void SetTitle(string title);
 	string GetName();

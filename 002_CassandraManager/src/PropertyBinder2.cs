@@ -8,23 +8,23 @@ internal sealed class PropertyBinder2 : BindingBase<IFileSink, IEntryEditor>, IB
     /// </summary>
     public PropertyBinder2(IFileSink boatExplorer, IEntryEditor jsonTableSettings) : base(boatExplorer, jsonTableSettings)
     {
-        BindingExtensions.Bind(this.GetSource().GetHeaderColumn(), this.GetEditor().GetHeaderColumn());
-        BindingExtensions.Bind(this.GetSource().GetPrimaryColumn(), this.GetEditor().GetPrimaryColumn());
-        BindingExtensions.Bind(this.GetSource().GetRange(), this.GetEditor().GetRange());
-        BindingExtensions.Bind(this.GetSource().GetSecondaryColumn(), this.GetEditor().GetSecondaryColumn());
-        BindingExtensions.Bind(this.GetSource().GetFourthColumn(), this.GetEditor().GetFourthColumn());
-        BindingExtensions.Bind(this.GetSource().GetFifthColumn(), this.GetEditor().GetFifthColumn());
-        BindingExtensions2.BindTo(this.GetSource().GetCell(), this.GetEditor().GetCell());
+        BindingExtensions.Bind(this.GetSource().GetHeaderColumn(), this.GetEditor().GetNameBinding());
+        BindingExtensions.Bind(this.GetSource().GetPrimaryColumn(), this.GetEditor().GetLocked());
+        BindingExtensions.Bind(this.GetSource().GetRange(), this.GetEditor().GetNumberSetting());
+        BindingExtensions.Bind(this.GetSource().GetSecondaryColumn(), this.GetEditor().GetUnlocked());
+        BindingExtensions.Bind(this.GetSource().GetFourthColumn(), this.GetEditor().GetCheckedOption());
+        BindingExtensions.Bind(this.GetSource().GetFifthColumn(), this.GetEditor().GetExtendedOption());
+        BindingExtensions2.BindTo(this.GetSource().GetCell(), this.GetEditor().GetActionButton());
 
-        this.GetEditor().AddChangeHandler(new ChangeHandler3(this.OnPropertyGridSizeChanged));
-        this.GetEditor().GetNodeSource().AddVisitor(new VisitHandler(this.OnVerticalGridSelectedObjectChanged));
+        this.GetEditor().AddChanged(new ChangeHandler3(this.OnPropertyGridSizeChanged));
+        this.GetEditor().GetActionButton().AddVisitor(new VisitHandler(this.OnVerticalGridSelectedObjectChanged));
     }
 
     protected override void LoadItems()
     {
         // Copies dirty state and tags from the source into the editor; editor changes flow back
         // through OnPropertyGridSizeChanged.
-        this.GetEditor().SetDirty(this.GetSource().IsDirty());
+        this.GetEditor().UpdateTitle(this.GetSource().IsDirty());
 
         List<LabelCount> normalCastVoltage = new List<LabelCount>();
         foreach (NamedCount hexagonDesiredPosition in this.GetSource().GetAllTags())
@@ -33,7 +33,7 @@ internal sealed class PropertyBinder2 : BindingBase<IFileSink, IEntryEditor>, IB
             normalCastVoltage.Add(highCastEndpointVoltage);
         }
 
-        this.GetEditor().SetAllTags(normalCastVoltage);
+        this.GetEditor().SetEntries(normalCastVoltage);
     }
 
     protected override void UnapplyChanges()
@@ -48,8 +48,8 @@ internal sealed class PropertyBinder2 : BindingBase<IFileSink, IEntryEditor>, IB
         this.GetSource().GetCell().Unbind();
         // Removal uses a new delegate over the same method and target, which compares equal to the
         // one added in the constructor.
-        this.GetEditor().RemoveChangeHandler(new ChangeHandler3(this.OnPropertyGridSizeChanged));
-        this.GetEditor().GetNodeSource().RemoveVisitor(new VisitHandler(this.OnVerticalGridSelectedObjectChanged));
+        this.GetEditor().RemoveChanged(new ChangeHandler3(this.OnPropertyGridSizeChanged));
+        this.GetEditor().GetActionButton().RemoveVisitor(new VisitHandler(this.OnVerticalGridSelectedObjectChanged));
     }
 
     private void OnVerticalGridSelectedObjectChanged(INodeSource sender, ref bool handled)
@@ -65,7 +65,7 @@ internal sealed class PropertyBinder2 : BindingBase<IFileSink, IEntryEditor>, IB
     {
         List<NamedCount> wheelbase = new List<NamedCount>();
 
-        foreach (LabelCount highCastEndpointVoltage in this.GetEditor().GetAllTags())
+        foreach (LabelCount highCastEndpointVoltage in this.GetEditor().GetEntries())
         {
             NamedCount namedCount = new NamedCount(highCastEndpointVoltage.GetLabel(), highCastEndpointVoltage.GetCount());
             wheelbase.Add(namedCount);

@@ -14,24 +14,24 @@ internal sealed class SearchPresenter : BindingHostBase<IDatabaseExplorer, IPage
 	public SearchPresenter(IDatabaseExplorer explorer, IPageHost host, IAcceptor acceptor)
 		: base(explorer, host, acceptor)
 	{
-		new GridBinding(explorer.GetNodeMenu(), host.__nd0de1c9bfc61e172d30e91c5());
+		new GridBinding(explorer.GetNodeMenu(), host.FilterProvider());
 		// Each handler added here is removed in the override below; both lists must be kept in
 		// step or the explorer keeps this presenter alive.
 		GetFirst().AddRefreshHandler(OnTablesChanged);
 		GetFirst().AddClosedHandler(OnClosed);
 		GetFirst().AddOpenedHandler(OnOpened);
 		GetFirst().AddErrorHandler(OnError);
-		GetSecond().__n9a220ad11b09887eb064ac44(FindReferences);
+		GetSecond().AddContentChangedHandler(FindReferences);
 	}
 
 	private void OnError(int code)
 	{
-		GetSecond().__n550cfb374d3ad5be8e6248c9(code);
+		GetSecond().SetErrorCount(code);
 	}
 
 	private void OnOpened(int first, int second)
 	{
-		GetSecond().__nd94c164a4e38732f1a0ca9db(first, second);
+		GetSecond().ReportProgress(first, second);
 	}
 
 	protected override void __necd7249d83a6a0b037c819d0()
@@ -42,16 +42,16 @@ internal sealed class SearchPresenter : BindingHostBase<IDatabaseExplorer, IPage
 		GetFirst().RemoveClosedHandler(OnClosed);
 		GetFirst().__n621ff114235bebca69aa4103(OnOpened);
 		GetFirst().RemoveErrorHandler(OnError);
-		GetSecond().__n17a5a4e5185264040590ecef(FindReferences);
+		GetSecond().RemoveContentChangedHandler(FindReferences);
 	}
 
 	private void OnTablesChanged()
 	{
-		GetSecond().__nb243bbcbad7966a0708b300d(GetFirst().GetDatabaseNames());
+		GetSecond().SetDropdownKeywords(GetFirst().GetDatabaseNames());
 	}
 
 	private void OnClosed()
 	{
-		GetSecond().__nfa87314acf3c98372fa950d6(GetFirst().GetSchemaNames());
+		GetSecond().SetIgnoredFolders(GetFirst().GetSchemaNames());
 	}
 }

@@ -20,7 +20,7 @@ sealed class UpdateChecker :
     private event CancelHandler OnUpdateAvailable;
     private readonly IShellView _scheduler;
     private readonly IProjectExplorer _monitor;
-    private readonly IClock _clock;
+    private readonly ILogger _clock;
     private readonly IValueFormatter _application;
     private readonly IIdentityInfo _updateSource;
     private readonly LicenseState _drives;
@@ -36,7 +36,7 @@ sealed class UpdateChecker :
         LicenseState drives,
         IShellView scheduler,
         IProjectExplorer monitor,
-        IClock clock)
+        ILogger clock)
     {
         if (application == null)
             throw new ArgumentNullException(nameof(application));
