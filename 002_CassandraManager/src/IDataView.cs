@@ -36,7 +36,7 @@ internal interface IDataView : IViewItem
 	ValueSource GetCellG();
 	ObservableText GetComboB();
 	BooleanItem GetColumnJ();
-	SummaryInfo GetSummary();
+	PageKind GetSummary();
 	IEnumerable<string> GetKeysA();
 	IEnumerable<string> GetKeysB();
 	/// <summary>

@@ -8,7 +8,7 @@ internal interface IReportView
 	void Show();
 	void Refresh();
 	void SetReadOnly(bool isok);
-	void SetSource(ReportSource source);
+	void SetSource(IReportSource source);
 	void SetTextA(string text);
 	/// <summary>
 	/// SetTextB takes an extra flag alongside the text.

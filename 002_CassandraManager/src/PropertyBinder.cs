@@ -7,9 +7,9 @@ using System.Collections.Generic;
 internal sealed class PropertyBinder : BinderBase
 {
     private readonly IDatabaseSource _source;
-    private readonly DatabaseView _view;
+    private readonly IFilterPanel2 _view;
 
-    public PropertyBinder(IDatabaseSource source, DatabaseView view)
+    public PropertyBinder(IDatabaseSource source, IFilterPanel2 view)
     {
         if (source == null)
         {

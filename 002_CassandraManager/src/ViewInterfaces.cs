@@ -274,7 +274,7 @@ internal interface IObjectExplorer : IPanelHost
     INumericBinding GetCommands();
     INumericBinding GetShortcuts();
     CheckBinding GetTemplates();
-    SchemaTree GetSchema();
+    IFilterPanel2 GetSchema();
     IDataProvider GetTreeState();
     void SetFilter(string filter);
     void AddExpandHandler(NoteHandler handler);
