@@ -1,20 +1,21 @@
 /// <summary>
-/// What happened to a document node.
+/// What happened to a document node. The aliases are the same four changes under the names that
+/// some raisers use.
 /// </summary>
 internal enum ChangeKind : int
 {
     Added,
     Removed,
-    Changed,
     Modified,
     Renamed,
-    Reloaded,
     Selected,
     Expanded,
-    UpLayer,
-    UpLayered,
-    DownLayer,
-    RowChange,
+    Changed = Modified,
+    Reloaded = Modified,
+    UpLayer = Added,
+    RowChange = Removed,
+    UpLayered = Renamed,
+    DownLayer = Modified,
 }
 
 /// <summary>
@@ -225,13 +226,13 @@ internal enum DialogChoice : int
 }
 
 /// <summary>
-/// Passed as a background worker's progress value.
+/// Passed as a background worker's progress value; start and end lines use 3.
 /// </summary>
 internal enum MessageLevel : int
 {
-    Msg,
-    Error,
-    Request,
+    Msg = 0,
+    Request = 1,
+    Error = 3,
 }
 
 internal enum ItemKind : int
@@ -441,4 +442,19 @@ internal enum CassandraVersion : int
     Cassandra40,
     Cassandra41,
     Cassandra43,
+}
+
+/// <summary>
+/// State of a document handed to AddFiles; a reload comes as Unchanged, a refresh as Modified.
+/// </summary>
+internal enum DocumentSettings : int
+{
+    Added,
+    Deleted,
+    Modified,
+    Unchanged,
+    Reload = Unchanged,
+    Refresh = Modified,
+    Schema = Unchanged,
+    Content = Modified,
 }
