@@ -15,14 +15,14 @@ internal sealed class EditorBinding : BindableModel<
         // The base binding runs first, then the active view is selected and each settings group is
         // bound to its designer counterpart.
         base.LoadFromModel();
-        GetDesigner().AddSection(ToTabSelection(GetSettings().GetActiveView()));
-        BindingExtensions.Bind(GetSettings().GetBands(), GetDesigner().GetBands());
-        BindingExtensions.Bind(GetSettings().GetMarginSettings(), GetDesigner().GetMarginSettings());
-        BindingExtensions.Bind(GetSettings().GetPaperSettings(), GetDesigner().GetPaperSettings());
-        BindingExtensions.Bind(GetSettings().GetPageItems(), GetDesigner().GetPageItems());
-        BindingExtensions.Bind(GetSettings().GetTools(), GetDesigner().GetDesignTools());
-        BindingExtensions.Bind(GetSettings().GetPageOptions(), GetDesigner().GetPageSettings());
-        BindingExtensions.Bind(GetSettings().GetGridItems(), GetDesigner().GetGridItems());
+        GetDesigner().AddSection(ToTabSelection(GetSettings().Section()));
+        BindingExtensions.Bind(GetSettings().ServerInput(), GetDesigner().GetBands());
+        BindingExtensions.Bind(GetSettings().HostInput(), GetDesigner().GetMarginSettings());
+        BindingExtensions.Bind(GetSettings().PortInput(), GetDesigner().GetPaperSettings());
+        BindingExtensions.Bind(GetSettings().DatabaseInput(), GetDesigner().GetPageItems());
+        BindingExtensions.Bind(GetSettings().FormatList(), GetDesigner().GetDesignTools());
+        BindingExtensions.Bind(GetSettings().StartupChoice(), GetDesigner().GetPageSettings());
+        BindingExtensions.Bind(GetSettings().LogFolderInput(), GetDesigner().GetGridItems());
     }
 
     protected override void UnloadFromModel()
@@ -30,13 +30,13 @@ internal sealed class EditorBinding : BindableModel<
         // After the base unload, every bound settings group is reset, in the same set that
         // LoadFromModel binds.
         base.UnloadFromModel();
-        GetSettings().GetBands().ResetState();
-        GetSettings().GetMarginSettings().ResetState();
-        GetSettings().GetPaperSettings().ResetState();
-        GetSettings().GetPageItems().ResetState();
-        GetSettings().GetTools().ResetState();
-        GetSettings().GetPageOptions().ResetState();
-        GetSettings().GetGridItems().ResetState();
+        GetSettings().ServerInput().ResetState();
+        GetSettings().HostInput().ResetState();
+        GetSettings().PortInput().ResetState();
+        GetSettings().DatabaseInput().ResetState();
+        GetSettings().FormatList().ResetState();
+        GetSettings().StartupChoice().ResetState();
+        GetSettings().LogFolderInput().ResetState();
     }
 
     private static TabSelection ToTabSelection(WorkspaceView view)
