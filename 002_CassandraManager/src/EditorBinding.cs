@@ -15,14 +15,14 @@ internal sealed class EditorBinding : BindableModel<
         // The base binding runs first, then the active view is selected and each settings group is
         // bound to its designer counterpart.
         base.LoadFromModel();
-        GetSecond().AddSection(ToTabSelection(GetFirst().GetActiveView()));
-        BindingExtensions.Bind(GetFirst().GetBands(), GetSecond().GetBands());
-        BindingExtensions.Bind(GetFirst().GetMarginSettings(), GetSecond().GetMarginSettings());
-        BindingExtensions.Bind(GetFirst().GetPaperSettings(), GetSecond().GetPaperSettings());
-        BindingExtensions.Bind(GetFirst().GetPageItems(), GetSecond().GetPageItems());
-        BindingExtensions.Bind(GetFirst().GetTools(), GetSecond().GetDesignTools());
-        BindingExtensions.Bind(GetFirst().GetPageOptions(), GetSecond().GetPageSettings());
-        BindingExtensions.Bind(GetFirst().GetGridItems(), GetSecond().GetGridItems());
+        GetSecond().AddSection(ToTabSelection(GetFirst().Section()));
+        BindingExtensions.Bind(GetFirst().ServerInput(), GetSecond().GetBands());
+        BindingExtensions.Bind(GetFirst().HostInput(), GetSecond().GetMarginSettings());
+        BindingExtensions.Bind(GetFirst().PortInput(), GetSecond().GetPaperSettings());
+        BindingExtensions.Bind(GetFirst().DatabaseInput(), GetSecond().GetPageItems());
+        BindingExtensions.Bind(GetFirst().FormatList(), GetSecond().GetDesignTools());
+        BindingExtensions.Bind(GetFirst().StartupChoice(), GetSecond().GetPageSettings());
+        BindingExtensions.Bind(GetFirst().LogFolderInput(), GetSecond().GetGridItems());
     }
 
     protected override void Detach()
@@ -30,13 +30,13 @@ internal sealed class EditorBinding : BindableModel<
         // After the base unload, every bound settings group is reset, in the same set that
         // LoadFromModel binds.
         base.Detach();
-        GetFirst().GetBands().ResetState();
-        GetFirst().GetMarginSettings().ResetState();
-        GetFirst().GetPaperSettings().ResetState();
-        GetFirst().GetPageItems().ResetState();
-        GetFirst().GetTools().ResetState();
-        GetFirst().GetPageOptions().ResetState();
-        GetFirst().GetGridItems().ResetState();
+        GetFirst().ServerInput().ResetState();
+        GetFirst().HostInput().ResetState();
+        GetFirst().PortInput().ResetState();
+        GetFirst().DatabaseInput().ResetState();
+        GetFirst().FormatList().ResetState();
+        GetFirst().StartupChoice().ResetState();
+        GetFirst().LogFolderInput().ResetState();
     }
 
     private static TabSelection ToTabSelection(WorkspaceView view)

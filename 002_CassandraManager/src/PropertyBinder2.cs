@@ -8,23 +8,23 @@ internal sealed class PropertyBinder2 : BindingBase<IFileSink, IEntryEditor>, IB
     /// </summary>
     public PropertyBinder2(IFileSink boatExplorer, IEntryEditor jsonTableSettings) : base(boatExplorer, jsonTableSettings)
     {
-        BindingExtensions.Bind(this.GetFirst().GetHeaderColumn(), this.GetSecond().GetHeaderColumn());
-        BindingExtensions.Bind(this.GetFirst().GetPrimaryColumn(), this.GetSecond().GetPrimaryColumn());
-        BindingExtensions.Bind(this.GetFirst().GetRange(), this.GetSecond().GetRange());
-        BindingExtensions.Bind(this.GetFirst().GetSecondaryColumn(), this.GetSecond().GetSecondaryColumn());
-        BindingExtensions.Bind(this.GetFirst().GetFourthColumn(), this.GetSecond().GetFourthColumn());
-        BindingExtensions.Bind(this.GetFirst().GetFifthColumn(), this.GetSecond().GetFifthColumn());
-        BindingExtensions2.BindTo(this.GetFirst().GetCell(), this.GetSecond().GetCell());
+        BindingExtensions.Bind(this.GetFirst().GetHeaderColumn(), this.GetSecond().GetNameBinding());
+        BindingExtensions.Bind(this.GetFirst().GetPrimaryColumn(), this.GetSecond().GetLocked());
+        BindingExtensions.Bind(this.GetFirst().GetRange(), this.GetSecond().GetNumberSetting());
+        BindingExtensions.Bind(this.GetFirst().GetSecondaryColumn(), this.GetSecond().GetUnlocked());
+        BindingExtensions.Bind(this.GetFirst().GetFourthColumn(), this.GetSecond().GetCheckedOption());
+        BindingExtensions.Bind(this.GetFirst().GetFifthColumn(), this.GetSecond().GetExtendedOption());
+        BindingExtensions2.BindTo(this.GetFirst().GetCell(), this.GetSecond().GetActionButton());
 
-        this.GetSecond().AddChangeHandler(new ChangeHandler3(this.OnPropertyGridSizeChanged));
-        this.GetSecond().GetNodeSource().AddVisitor(new VisitHandler(this.OnVerticalGridSelectedObjectChanged));
+        this.GetSecond().AddChanged(new ChangeHandler3(this.OnPropertyGridSizeChanged));
+        this.GetSecond().GetActionButton().AddVisitor(new VisitHandler(this.OnVerticalGridSelectedObjectChanged));
     }
 
     protected override void LoadFromModel()
     {
         // Copies dirty state and tags from the source into the editor; editor changes flow back
         // through OnPropertyGridSizeChanged.
-        this.GetSecond().SetDirty(this.GetFirst().IsDirty());
+        this.GetSecond().UpdateTitle(this.GetFirst().IsDirty());
 
         List<LabelCount> normalCastVoltage = new List<LabelCount>();
         foreach (NamedCount hexagonDesiredPosition in this.GetFirst().GetAllTags())
@@ -33,7 +33,7 @@ internal sealed class PropertyBinder2 : BindingBase<IFileSink, IEntryEditor>, IB
             normalCastVoltage.Add(highCastEndpointVoltage);
         }
 
-        this.GetSecond().SetAllTags(normalCastVoltage);
+        this.GetSecond().SetEntries(normalCastVoltage);
     }
 
     protected override void Detach()
@@ -48,8 +48,8 @@ internal sealed class PropertyBinder2 : BindingBase<IFileSink, IEntryEditor>, IB
         this.GetFirst().GetCell().Unbind();
         // Removal uses a new delegate over the same method and target, which compares equal to the
         // one added in the constructor.
-        this.GetSecond().RemoveChangeHandler(new ChangeHandler3(this.OnPropertyGridSizeChanged));
-        this.GetSecond().GetNodeSource().RemoveVisitor(new VisitHandler(this.OnVerticalGridSelectedObjectChanged));
+        this.GetSecond().RemoveChanged(new ChangeHandler3(this.OnPropertyGridSizeChanged));
+        this.GetSecond().GetActionButton().RemoveVisitor(new VisitHandler(this.OnVerticalGridSelectedObjectChanged));
     }
 
     private void OnVerticalGridSelectedObjectChanged(INodeSource sender, ref bool handled)
@@ -65,7 +65,7 @@ internal sealed class PropertyBinder2 : BindingBase<IFileSink, IEntryEditor>, IB
     {
         List<NamedCount> wheelbase = new List<NamedCount>();
 
-        foreach (LabelCount highCastEndpointVoltage in this.GetSecond().GetAllTags())
+        foreach (LabelCount highCastEndpointVoltage in this.GetSecond().GetEntries())
         {
             NamedCount namedCount = new NamedCount(highCastEndpointVoltage.GetLabel(), highCastEndpointVoltage.GetCount());
             wheelbase.Add(namedCount);

@@ -109,7 +109,7 @@ internal sealed class ShellHost : IHost
                 this.view.RemoveContextHandler(new ContextHandler(this.OnScopeAdded));
                 this.view.Deactivate();
                 return;
-            case ReportInfo.Modified:
+            case ReportInfo.Deactivated:
                 return;
             default:
                 // Any state other than the three handled ones throws.

@@ -20,7 +20,7 @@ sealed class UpdateChecker :
     private event CancelHandler OnUpdateAvailable;
     private readonly IShellView _scheduler;
     private readonly IProjectExplorer _monitor;
-    private readonly IClock _clock;
+    private readonly ILogger _clock;
     private readonly IValueFormatter _application;
     private readonly IIdentityInfo _updateSource;
     private readonly LicenseState _drives;
@@ -36,7 +36,7 @@ sealed class UpdateChecker :
         LicenseState drives,
         IShellView scheduler,
         IProjectExplorer monitor,
-        IClock clock)
+        ILogger clock)
     {
         if (application == null)
             throw new ArgumentNullException(nameof(application));
@@ -132,20 +132,20 @@ sealed class UpdateChecker :
     /// CheckingVersions starts the download, RestartCheck detaches the handler and cancels, and
     /// Start is ignored. Any other value throws.
     /// </summary>
-    private void HandleIndexEvents(RunIndex index)
+    private void HandleIndexEvents(ReportInfo index)
     {
         switch (index)
         {
-            case RunIndex.CheckingVersions:
+            case ReportInfo.CheckingVersions:
                 RunWorkerAsync();
                 break;
-            case RunIndex.RestartCheck:
+            case ReportInfo.RestartCheck:
                 // Removal works with a new delegate instance because delegates compare equal by
                 // target and method.
                 _scheduler.RemoveShowHandler(new ReportHandler2(HandleIndexEvents));
                 StopWorker();
                 break;
-            case RunIndex.Start:
+            case ReportInfo.Start:
                 break;
             default:
                 throw new ArgumentOutOfRangeException(nameof(index));

@@ -13,8 +13,8 @@ internal interface IMainView : IPanelHost
     INodeSource GetFooter();
     ControlBinding GetToolbar();
     IGridView GetMenu();
-    MainSelection GetSelection();
-    void SetSelection(MainSelection selection);
+    SelectionInfo GetSelection();
+    void SetSelection(SelectionInfo selection);
     /// <summary>
     /// Click listeners are added and removed in pairs; a listener that is never removed stays
     /// reachable from the view.
@@ -274,7 +274,7 @@ internal interface IObjectExplorer : IPanelHost
     INumericBinding GetCommands();
     INumericBinding GetShortcuts();
     CheckBinding GetTemplates();
-    SchemaTree GetSchema();
+    IFilterPanel2 GetSchema();
     IDataProvider GetTreeState();
     void SetFilter(string filter);
     void AddExpandHandler(NoteHandler handler);
@@ -303,10 +303,10 @@ internal interface IRecordView2 : IViewItem
     ValueSource GetColumnCollection();
     ObservableText GetFooterEditor();
     ObservableText GetGroupEditor();
-    void AddKeyHandler(InputEventHandler handler);
-    void RemoveKeyHandler(InputEventHandler handler);
-    void AddMouseHandler(InputEventHandler handler);
-    void RemoveMouseHandler(InputEventHandler handler);
+    void AddKeyHandler(StateHandler handler);
+    void RemoveKeyHandler(StateHandler handler);
+    void AddMouseHandler(StateHandler handler);
+    void RemoveMouseHandler(StateHandler handler);
     void AddPaintHandler(FlagHandler2 handler);
     void RemovePaintHandler(FlagHandler2 handler);
     void AddLoadedHandler(LogHandler3 handler);
