@@ -27,6 +27,7 @@ namespace FastColoredTextBoxNS
 		private string[] lines;
 		private int[] lineStarts;
 		private int painting;
+		private bool selectionRaised;
 		private Point hoverPoint;
 
 		public FastColoredTextBox()
@@ -146,10 +147,21 @@ namespace FastColoredTextBoxNS
 			}
 		}
 
+		// Raises SelectionChanged where the RichTextBox does not for a programmatic change (Mono before it is shown).
 		internal void PushSelection(Place start, Place end)
 		{
 			int a = PlaceToPosition(start), b = PlaceToPosition(end);
+			bool same = Math.Min(a, b) == SelectionStart && Math.Abs(a - b) == SelectionLength;
+			selectionRaised = false;
 			Select(Math.Min(a, b), Math.Abs(a - b));
+			if (!same && !selectionRaised) OnSelectionChanged(EventArgs.Empty);
+		}
+
+		// Counted from the selected text: Mono counts each line break in the selection twice.
+		public override int SelectionLength
+		{
+			get => SelectedText.Length;
+			set => base.SelectionLength = value;
 		}
 
 		public void InsertText(string insertedText)
@@ -266,9 +278,36 @@ namespace FastColoredTextBoxNS
 			TextChanged?.Invoke(this, new TextChangedEventArgs(changed));
 		}
 
+		// Mono drops the colours when the handle is made or the font or colour changes: paint them again.
+		private void RepaintAll()
+		{
+			for (int i = 0; i < painted.Count; i++) painted[i] = -2;
+			RefreshStyles(0, painted.Count);
+		}
+
+		protected override void OnHandleCreated(EventArgs e)
+		{
+			base.OnHandleCreated(e);
+			RepaintAll();
+		}
+
+		protected override void OnFontChanged(EventArgs e)
+		{
+			base.OnFontChanged(e);
+			RepaintAll();
+		}
+
+		protected override void OnForeColorChanged(EventArgs e)
+		{
+			base.OnForeColorChanged(e);
+			RepaintAll();
+		}
+
 		protected override void OnSelectionChanged(EventArgs e)
 		{
-			if (painting == 0) base.OnSelectionChanged(e);
+			if (painting > 0) return;
+			selectionRaised = true;
+			base.OnSelectionChanged(e);
 		}
 
 		protected override void OnMouseMove(MouseEventArgs e)
