@@ -39,6 +39,12 @@ namespace FastColoredTextBoxNS
 			AllowDrop = true;
 		}
 
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing) toolTip.Dispose();
+			base.Dispose(disposing);
+		}
+
 		public new event EventHandler<TextChangedEventArgs> TextChanged;
 		public event EventHandler<ToolTipNeededEventArgs> ToolTipNeeded;
 		public event EventHandler<PaintLineEventArgs> PaintLine;
