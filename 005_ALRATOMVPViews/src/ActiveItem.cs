@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.Runtime.CompilerServices;
 
 namespace ALRATO.MVP.Views
 {
@@ -13,7 +14,7 @@ namespace ALRATO.MVP.Views
 
 		public bool LockChanges { get; set; }
 
-		public void SetAndNotify<T>(ref T field, T value, string propertyName)
+		public void SetAndNotify<T>(ref T field, T value, [CallerMemberName] string propertyName = null)
 		{
 			if (field == null && value == null)
 				return;
