@@ -1,0 +1,10 @@
+namespace ALRATO.MVP.Views.DBExplorerTree
+{
+	public interface IDBExplorerTreeView
+	{
+	}
+
+	public interface IDBExplorerDetailsView
+	{
+	}
+}
