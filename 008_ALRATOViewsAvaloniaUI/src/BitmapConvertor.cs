@@ -12,7 +12,7 @@ namespace ALRATO.Views.AvaloniaUI {
         /// </summary>
         private static Hashtable gGlyphToBitmap = new Hashtable();
 
-        public static IBitmap? ToAvaloniaBitmap(this SKBitmap glyph) {
+        public static Bitmap? ToAvaloniaBitmap(this SKBitmap glyph) {
             return BitmapConvertor.GetAvaloniaBitmap(glyph);
         }
 
@@ -20,11 +20,11 @@ namespace ALRATO.Views.AvaloniaUI {
             return BitmapConvertor.GetAvaloniaImage(glyph);
         }
 
-        public static IBitmap? GetAvaloniaBitmap(SKBitmap? glyph) {
+        public static Bitmap? GetAvaloniaBitmap(SKBitmap? glyph) {
             if (glyph == null) {
                 return null;
             } else {
-                IBitmap? result = gGlyphToBitmap[glyph] as IBitmap;
+                Bitmap? result = gGlyphToBitmap[glyph] as Bitmap;
                 if (result == null) {
                     // Built from the glyph's own pixel pointer, format and row stride, so the
                     // result matches the source layout pixel for pixel.

@@ -10,6 +10,12 @@ namespace ALRATO.Views.AvaloniaUI
 {
     class ButtonViewControl : ControlViewControl, ALRATO.MVP.Views.ViewControl.IButtonViewControl, ICommand
     {
+        internal ButtonViewControl(Button button)
+            : base(button)
+        {
+            mButton = button ?? throw new ArgumentNullException(nameof(button));
+            mButton.Click += ButtonClick;
+        }
         public event ButtonControlBeforeClickDelegate BeforeClick;
         public event ButtonControlChangedDelegate OnClick;
         /// <summary>

@@ -88,7 +88,7 @@ namespace ALRATO.Views.AvaloniaUI
             // mItems keeps its own copy for the membership check in Value. Note that items is
             // enumerated here and again by the combo box.
             mItems.AddRange(items);
-            mComboBox.Items = items;
+            mComboBox.ItemsSource = items;
             mLockChanges = false;
         }
         #endregion

@@ -7,7 +7,7 @@ namespace ALRATO.Views.AvaloniaUI {
     public class ContextMenuItem {
         public string Caption { get; set; } = string.Empty;
         public ICommand? Command { get; set; }
-        public IBitmap? Image { get; set; }
+        public Bitmap? Image { get; set; }
         public KeyGesture? Gesture { get; set; }
         /// <summary>
         /// When true, a separator is placed after this item.

@@ -3,6 +3,7 @@ using global::Avalonia;
 using global::Avalonia.Controls;
 using global::Avalonia.Data;
 using global::Avalonia.Interactivity;
+using global::Avalonia.LogicalTree;
 using global::Avalonia.Styling;
 
 namespace ALRATO.Views.AvaloniaUI {
@@ -25,14 +26,14 @@ namespace ALRATO.Views.AvaloniaUI {
             var o = control.GetObservable(Visual.IsVisibleProperty);
             // The separator just before this control follows its visibility, so hiding the last
             // item of a group also hides its divider. Parent must be set when visibility changes.
-            o.Subscribe(new Action<bool>(isVisible => {
-                for (int i = 0; i < control.Parent.LogicalChildren.Count; i++) {
-                    if (control.Parent.LogicalChildren[i] == control) {
+            o.Subscribe(new global::Avalonia.Reactive.AnonymousObserver<bool>(isVisible => {
+                for (int i = 0; i < ((ILogical)control.Parent).LogicalChildren.Count; i++) {
+                    if (((ILogical)control.Parent).LogicalChildren[i] == control) {
                         if (i == 0) {
                             // no previous element.
                             return;
                         }
-                        if (!(control.Parent.LogicalChildren[i-1] is Separator separator)) {
+                        if (!(((ILogical)control.Parent).LogicalChildren[i-1] is Separator separator)) {
                             // previous element is not a separator.
                             return;
                         }

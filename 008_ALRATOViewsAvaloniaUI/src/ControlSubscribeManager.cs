@@ -14,7 +14,7 @@ namespace ALRATO.Views.AvaloniaUI {
 
         public void Subscribe(TControl control, AvaloniaProperty<TValue> property, Action<TValue> action) {
             var observable = control.GetObservable(property);
-            var disposableObserver = observable.Subscribe((data) => action(data));
+            var disposableObserver = observable.Subscribe(new global::Avalonia.Reactive.AnonymousObserver<TValue>((data) => action(data)));
             if (!mSubscriptions.TryGetValue(control, out var disposalbes)) {
                 disposalbes = new List<IDisposable>();
                 mSubscriptions.Add(control, disposalbes);

@@ -8,6 +8,10 @@ namespace ALRATO.Views.AvaloniaUI {
         private bool mClosingView = false;
         private bool mClosingForm = false;
 
+        protected DialogFormBase() {
+            Closing += FormClosing;
+        }
+
         // IDialogView
 
         public IButtonViewControl Ok { get; protected set; } = null!;

@@ -99,7 +99,7 @@ namespace ALRATO.Views.AvaloniaUI
             mToolbarPanel = this.FindControl<StackPanel>("toolbarPanel");
             mMainTabControl = this.FindControl<TabControl>("mainTabControl");
             mTabPages = new ObservableCollection<TabItem>();
-            mMainTabControl.Items = mTabPages;
+            mMainTabControl.ItemsSource = mTabPages;
             mToolbarCommandButtons = new Dictionary<MenuCommand, Button>();
             mWindowRecords = new List<MainFormWindowRecord>();
         }
@@ -144,7 +144,7 @@ namespace ALRATO.Views.AvaloniaUI
         /// Closing is vetoed unless the OnViewClose handler calls CloseView during its run, which
         /// sets mAllowClose.
         /// </summary>
-        private void FormClosing(object sender, CancelEventArgs e)
+        private void FormClosing(object sender, WindowClosingEventArgs e)
         {
             if (mAllowClose)
                 return;

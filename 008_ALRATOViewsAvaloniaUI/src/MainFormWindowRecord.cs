@@ -45,11 +45,11 @@ namespace ALRATO.Views.AvaloniaUI
         private void CreateWindowPage()
         {
             Page = new TabItem();
-            Page.PointerEnter += (e, a) =>
+            Page.PointerEntered += (e, a) =>
             {
                 PageCloseButton.IsVisible = true;
             };
-            Page.PointerLeave += (e, a) =>
+            Page.PointerExited += (e, a) =>
             {
                 // On leave the button stays shown only if this tab is the selected one of its
                 // TabControl.

@@ -14,7 +14,7 @@ namespace ALRATO.Views.AvaloniaUI
 {
     public partial class MainMenuConstructor : IMainMenuConstructor
     {
-        public IControl MenuControl { get => mMenu; }
+        public Control MenuControl { get => mMenu; }
         public IEnumerable<MenuCommand> MenuCommands { get => mMenuCommandItems.Keys; }
 
         public event MenuItemClicked OnMenuItemClicked;
@@ -41,7 +41,7 @@ namespace ALRATO.Views.AvaloniaUI
             mMenu = new Menu()
             {
                 Height = 25,
-                Items = mMenuGroups
+                ItemsSource = mMenuGroups
             };
 
             // Window controls
@@ -49,7 +49,7 @@ namespace ALRATO.Views.AvaloniaUI
             mWindowMenu = new MenuItem
             {
                 Header = "Window",
-                Items = mWindowMenuItems
+                ItemsSource = mWindowMenuItems
             };
             var closeAllMenuItem = new MenuItem()
             {
@@ -103,11 +103,11 @@ namespace ALRATO.Views.AvaloniaUI
                 foreach (var command in menuCommand.Children)
                 {
                     if (command.BeginGroup)
-                        items.Add(new Separator() { Classes = new Classes("menu") });
+                        items.Add(new Separator() { Classes = { "menu" } });
                     items.Add(CreateMenuItem(command));
                 }
                 // Separators and items are built into a list first and assigned once to the group.
-                groupItem.Items = items;
+                groupItem.ItemsSource = items;
             }
 
             // The Window menu is always added last, after every command group.

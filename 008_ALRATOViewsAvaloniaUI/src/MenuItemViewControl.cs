@@ -11,6 +11,14 @@ namespace ALRATO.Views.AvaloniaUI
 	internal class MenuItemViewControl : ControlViewControl, IButtonViewControl
 	{
 		private readonly Avalonia.Controls.MenuItem mMenuItem;
+
+		internal MenuItemViewControl(Avalonia.Controls.MenuItem menuItem)
+			: base(menuItem)
+		{
+			mMenuItem = menuItem ?? throw new System.ArgumentNullException(nameof(menuItem));
+			mMenuItem.Click += MenuItemClick;
+		}
+
         public event ButtonControlBeforeClickDelegate BeforeClick;
         public event ButtonControlChangedDelegate OnClick;
 

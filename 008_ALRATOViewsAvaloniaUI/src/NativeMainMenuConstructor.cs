@@ -9,7 +9,7 @@ namespace ALRATO.Views.AvaloniaUI
 {
     public class NativeMainMenuConstructor : IMainMenuConstructor
     {
-        public IControl MenuControl { get; } = null;
+        public Control MenuControl { get; } = null;
         public IEnumerable<MenuCommand> MenuCommands { get => mMenuCommandItems.Keys; }
 
         public event MenuItemClicked OnMenuItemClicked;
@@ -72,7 +72,7 @@ namespace ALRATO.Views.AvaloniaUI
             mWindowMenu.Menu.Add(separator);
 
             // REMOVE position No. 0 of the application menu.
-            var menu = NativeMenu.GetMenu(Application.Current);
+            var menu = NativeMenu.GetMenu(Avalonia.Application.Current);
             // Removes the first entry of the application's native menu before the main menu is
             // built; this throws if that menu has no items.
             menu.Items.RemoveAt(0);

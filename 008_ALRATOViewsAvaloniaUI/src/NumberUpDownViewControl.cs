@@ -7,7 +7,7 @@ using ALRATO.MVP.Views.ViewControl;
 namespace ALRATO.Views.AvaloniaUI 
 {
 	/// <summary>
-	/// Adapts a NumericUpDown, whose double Value is exposed as decimal.
+	/// Adapts a NumericUpDown, whose nullable decimal Value is exposed as decimal.
 	/// </summary>
 	internal class NumberUpDownViewControl : ControlViewControl, INumberViewControl
 	{
@@ -47,11 +47,9 @@ namespace ALRATO.Views.AvaloniaUI
 
         public decimal Value
 		{
-			// Convert.ToDecimal throws OverflowException for NaN, infinity or magnitudes beyond
-			// the decimal range.
-			get => Convert.ToDecimal(mNumberBox.Value);
-            // Decimal-to-double can lose precision beyond about 15 to 17 significant digits.
-            set => mNumberBox.Value = Convert.ToDouble(value);
+			// An empty box reads as zero.
+			get => mNumberBox.Value ?? 0;
+            set => mNumberBox.Value = value;
         }
 
         public event EditControlChangedDelegate<decimal> ValueChanged;

@@ -11,27 +11,24 @@ namespace ALRATO.Views.AvaloniaUI {
             }
         }
 
-        public static IBitmap LoadAvaloniaBitmap(string uri) {
+        public static Bitmap LoadAvaloniaBitmap(string uri) {
             using (var stream = OpenStream(uri)) {
                 return new Bitmap(stream);
             }
         }
 
         public static bool Exists(string uri) {
-            global::Avalonia.Platform.IAssetLoader assets = AvaloniaLocator.Current.GetService<global::Avalonia.Platform.IAssetLoader>();
-
             // Unlike the loaders, this does not add the Images prefix, so it needs a full avares
             // URI.
-            return assets.Exists(new global::System.Uri(uri));
+            return global::Avalonia.Platform.AssetLoader.Exists(new global::System.Uri(uri));
         }
 
         private static Stream OpenStream(string uri) {
-            global::Avalonia.Platform.IAssetLoader assets = AvaloniaLocator.Current.GetService<global::Avalonia.Platform.IAssetLoader>();
             if (!uri.StartsWith("avares://")) {
                 uri = "avares://ALRATO.Views.AvaloniaUI/Images/" + uri;
             }
             var resourceUri = new System.Uri(uri);
-            return assets.Open(resourceUri);
+            return global::Avalonia.Platform.AssetLoader.Open(resourceUri);
         }
     }
 }

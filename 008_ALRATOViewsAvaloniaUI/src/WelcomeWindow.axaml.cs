@@ -43,7 +43,7 @@ namespace ALRATO.Views.AvaloniaUI
 		/// <summary>
 		/// Cancels every close request, the user's included, until ForceClose has set mAllowClose.
 		/// </summary>
-		public void Window_Closing(object sender, CancelEventArgs args)
+		public void Window_Closing(object sender, Avalonia.Controls.WindowClosingEventArgs args)
 		{
 			if (!mAllowClose)
 				args.Cancel = true;
