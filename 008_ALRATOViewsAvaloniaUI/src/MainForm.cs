@@ -102,6 +102,8 @@ namespace ALRATO.Views.AvaloniaUI
             mMainTabControl.ItemsSource = mTabPages;
             mToolbarCommandButtons = new Dictionary<MenuCommand, Button>();
             mWindowRecords = new List<MainFormWindowRecord>();
+            // Hooked here, not in the XAML: Avalonia 11 raises SelectionChanged while the XAML loads.
+            mMainTabControl.SelectionChanged += TabControl_SelectionChanged;
         }
 
         private void InitializeComponent()

@@ -15,3 +15,20 @@ public class UtilsTests
 		Assert.Null(reader.ReadRow());
 	}
 }
+
+public class TokenizerTests
+{
+	[Fact]
+	public void TokenizerSplitsALineIntoTypedTokensWithPositions()
+	{
+		var tokenizer = new ALRATO.Utils.SimpleTokinizer.Tokenizer(new ALRATO.Utils.SimpleTokinizer.TokenConstructor[] {
+			new ALRATO.Utils.SimpleTokinizer.NumberTokenConstructor(), new ALRATO.Utils.SimpleTokinizer.WordTokenConstructor(),
+			new ALRATO.Utils.SimpleTokinizer.EqualTokenConstructor(), new ALRATO.Utils.SimpleTokinizer.SingleQuotedStringTokenConstructor() });
+		var tokens = tokenizer.GetTokens("a = 12\nb='x'", true);
+		Assert.Equal(new[] { "WordToken", "EqualToken", "NumberToken", "WordToken", "EqualToken", "SingleQuotedStringToken" },
+			System.Array.ConvertAll(tokens, t => t.GetType().Name));
+		Assert.Equal(12.0, ((ALRATO.Utils.SimpleTokinizer.NumberToken)tokens[2]).Value);
+		Assert.Equal("x", ((ALRATO.Utils.SimpleTokinizer.SingleQuotedStringToken)tokens[5]).Value);
+		Assert.Equal((2, 2, 8), (tokens[4].Position.Line, tokens[4].Position.Column, tokens[4].Position.Index));
+	}
+}
