@@ -99,9 +99,11 @@ namespace ALRATO.Views.AvaloniaUI
             mToolbarPanel = this.FindControl<StackPanel>("toolbarPanel");
             mMainTabControl = this.FindControl<TabControl>("mainTabControl");
             mTabPages = new ObservableCollection<TabItem>();
-            mMainTabControl.Items = mTabPages;
+            mMainTabControl.ItemsSource = mTabPages;
             mToolbarCommandButtons = new Dictionary<MenuCommand, Button>();
             mWindowRecords = new List<MainFormWindowRecord>();
+            // Hooked here, not in the XAML: Avalonia 11 raises SelectionChanged while the XAML loads.
+            mMainTabControl.SelectionChanged += TabControl_SelectionChanged;
         }
 
         private void InitializeComponent()
@@ -144,7 +146,7 @@ namespace ALRATO.Views.AvaloniaUI
         /// Closing is vetoed unless the OnViewClose handler calls CloseView during its run, which
         /// sets mAllowClose.
         /// </summary>
-        private void FormClosing(object sender, CancelEventArgs e)
+        private void FormClosing(object sender, WindowClosingEventArgs e)
         {
             if (mAllowClose)
                 return;
