@@ -11,4 +11,13 @@ internal sealed class ImportContext : IItemSink
         }
         this.config = config;
     }
+
+    // Starts the import wizard on the node's model, with the node's table preselected.
+    public void Accept(IDocumentNode node, MenuItem item) {
+        IDocumentModel model = NodeHelpers.FindLicenseAncestor(node);
+        if (model == null) {
+            return;
+        }
+        ((IResultPair<IWorkspace2, ISheetEditor>)config.Resolve<ISettingsPresenter>()).GetFirst().Begin(model, node as IGridRecord);
+    }
 }

@@ -20,13 +20,13 @@ internal sealed class ItemDispatcher : IItemSink
         IGridRecord record = node as IGridRecord;
         if (record != null)
         {
-            this.workspace.OpenRecord(record);
+            this.workspace.OpenSession(record);
             return;
         }
         IDocumentModel model = NodeHelpers.FindLicenseAncestor(node);
-        if (model != null && model.IsConnected())
+        if (model != null && model.IsActive())
         {
-            this.workspace.OpenModel(model);
+            this.workspace.OpenDocument(model);
         }
     }
 }

@@ -66,6 +66,12 @@ internal abstract partial class ItemManagerBase<TEntity> : IProjectExplorer, IIt
 
     public void AddItem(MenuItem val) => AddItemTo(GetServices().GetFirstRecord(), val);
 
+    // The sink registered under the item's key does the item's action on the node.
+    public void AddItemTo(IDocumentNode node, MenuItem val) => GetLayout().Resolve<IItemSink>(val.GetKey()).Accept(node, val);
+
+    // True once CreateFolder has found an entity.
+    public bool HasSelection() => _dataAdapter != null;
+
     public void CreateFolder(string sendMsg) {
         _dataAdapter = _datasetAdapter.Find(sendMsg);
     }
@@ -112,7 +118,7 @@ internal abstract partial class ItemManagerBase<TEntity> : IProjectExplorer, IIt
         foreach (IViewItem view in new List<IViewItem>(_baseDS.GetControls())) {
             // An open view already bound to the same source blocks the attach and leaves the item
             // unmarked.
-            if (ReferenceEquals(view.GetRowBase(), app) && !view.IsClosed()) {
+            if (ReferenceEquals(view.GetRowBase(), app) && !view.IsReadOnly()) {
                 return false;
             }
         }

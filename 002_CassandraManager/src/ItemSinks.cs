@@ -15,6 +15,13 @@ internal sealed class HeadingElementRenderer : IItemSink
 	}
 	private readonly IDocumentController documentController;
 	private readonly AppConfig config;
+
+	public void Accept(IDocumentNode node, MenuItem item)
+	{
+		// Drops the nodes that the item lists, or the clicked node when it lists none.
+		foreach (IContextItem target in ItemTargets.Of<IContextItem>(node, item))
+			documentController.ReleaseFilter(target);
+	}
 }
 
 internal sealed class ConnectionBinding : IItemSink
@@ -30,6 +37,13 @@ internal sealed class ConnectionBinding : IItemSink
 	}
 	private readonly IDocumentController documentController;
 	private readonly AppConfig config;
+
+	public void Accept(IDocumentNode node, MenuItem item)
+	{
+		// Drops the nodes that the item lists, or the clicked node when it lists none.
+		foreach (FileItem target in ItemTargets.Of<FileItem>(node, item))
+			documentController.ReleaseSelection(target);
+	}
 }
 
 internal sealed class ReferenceBinder : IItemSink
@@ -45,6 +59,13 @@ internal sealed class ReferenceBinder : IItemSink
 	}
 	private readonly IDocumentController documentController;
 	private readonly AppConfig config;
+
+	public void Accept(IDocumentNode node, MenuItem item)
+	{
+		// Drops the nodes that the item lists, or the clicked node when it lists none.
+		foreach (IGridRecord target in ItemTargets.Of<IGridRecord>(node, item))
+			documentController.SetCursorVisible(target, true);
+	}
 }
 
 internal sealed class ActionDispatcher : IItemSink
@@ -56,6 +77,11 @@ internal sealed class ActionDispatcher : IItemSink
 		this.config = config;
 	}
 	private readonly AppConfig config;
+
+	public void Accept(IDocumentNode node, MenuItem item)
+	{
+		config.Resolve<ActionBase>().Bind(NodeHelpers.FindLicenseAncestor(node));
+	}
 }
 
 internal sealed class DefaultItemHandler : IItemSink
@@ -67,6 +93,11 @@ internal sealed class DefaultItemHandler : IItemSink
 		this.config = config;
 	}
 	private readonly AppConfig config;
+
+	// Items under the default name only show a label; picking one does nothing.
+	public void Accept(IDocumentNode node, MenuItem item)
+	{
+	}
 }
 
 internal sealed class ElementHandler : IItemSink
@@ -78,6 +109,11 @@ internal sealed class ElementHandler : IItemSink
 		this.config = config;
 	}
 	private readonly AppConfig config;
+
+	public void Accept(IDocumentNode node, MenuItem item)
+	{
+		config.Resolve<IWorkspaceOps>().OpenDocument(NodeHelpers.FindLicenseAncestor(node));
+	}
 }
 
 internal sealed class EventForwarder2 : IItemSink
@@ -89,6 +125,14 @@ internal sealed class EventForwarder2 : IItemSink
 		this.config = config;
 	}
 	private readonly AppConfig config;
+
+	// Closes every open view.
+	public void Accept(IDocumentNode node, MenuItem item)
+	{
+		IDesignSurface surface = config.Resolve<IDesignSurface>();
+		foreach (IViewItem view in surface.GetControls())
+			surface.RemoveControl(view);
+	}
 }
 
 internal sealed class ShellPresenter : IItemSink
@@ -100,4 +144,21 @@ internal sealed class ShellPresenter : IItemSink
 		this.config = config;
 	}
 	private readonly AppConfig config;
+
+	// Connects the node: the document controller attaches it to its source.
+	public void Accept(IDocumentNode node, MenuItem item)
+	{
+		config.Resolve<IDocumentController>().Open(node);
+	}
+}
+
+internal static class ItemTargets
+{
+	// The item's own list wins; when it is empty the clicked node is the one target.
+	internal static T[] Of<T>(IDocumentNode node, MenuItem item) where T : class, IDocumentNode
+	{
+		if (item is IArrayProvider<T> provider && provider.Items().Length != 0)
+			return provider.Items();
+		return node is T one ? new T[] { one } : new T[0];
+	}
 }

@@ -21,4 +21,11 @@ internal sealed class ManagerResolverBinding : IItemSink
 		this.config = config;
 		this.designSurface = designSurface;
 	}
+
+	// Opens the node's model in a view of its own.
+	public void Accept(IDocumentNode node, MenuItem item)
+	{
+		designSurface.ClearSelection();
+		config.Resolve<IWorkspaceOps>().OpenDocument(NodeHelpers.FindLicenseAncestor(node));
+	}
 }

@@ -18,6 +18,12 @@ internal sealed class ProviderWrapper : IItemSink
 
         config = appConfig;
     }
+
+    // Opens the workbook above the node.
+    public void Accept(IDocumentNode node, MenuItem item)
+    {
+        config.Resolve<IDocumentController>().Open(NodeHelpers.FindProductAncestor(node));
+    }
 }
 
 /// <summary>
