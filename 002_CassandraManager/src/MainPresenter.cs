@@ -14,28 +14,28 @@ internal sealed class MainPresenter : PresenterBase<ISessionContext, IDocumentTr
 
         // Every handler added here must have a matching Remove in Detach, or events keep reaching
         // a detached presenter.
-        GetFirst().AddReloaded(new ProcessStep(OnReloaded));
+        GetFirst().AddProcessStep(new ProcessStep(OnReloaded));
         GetFirst().AddModeChanged(new StartHandler2(OnModeChanged));
-        GetFirst().AddActivated(new PingHandler(OnActivated));
-        GetFirst().AddMessageReceived(new MessageHandler4(OnMessageReceived));
-        GetFirst().AddColumnAdded(new ExportHandler(OnColumnAdded));
+        GetFirst().AddPingHandler(new PingHandler(OnActivated));
+        GetFirst().AddNotificationHandler(new MessageHandler4(OnMessageReceived));
+        GetFirst().AddExportHandler(new ExportHandler(OnColumnAdded));
         GetFirst().AddColumnChanged(new ColumnChangedHandler(OnColumnChanged));
         GetFirst().AddColumnRemoved(new ColumnRemovedHandler(OnColumnRemoved));
-        GetFirst().AddColumnSelected(new MessageHandler3(OnColumnSelected));
+        GetFirst().AddNameSelected(new MessageHandler3(OnColumnSelected));
         GetFirst().AddIndexAdded(new IndexAddedHandler(OnIndexAdded));
         GetFirst().AddIndexRemoved(new IndexRemovedHandler(OnIndexRemoved));
-        GetFirst().AddIndexSelected(new LogHandler2(OnIndexSelected));
-        GetFirst().AddTriggerAdded(new ItemAction(OnTriggerAdded));
-        GetFirst().AddTriggerRemoved(new StringHandler(OnTriggerRemoved));
-        GetFirst().AddTriggerSelected(new MessageHandler(OnTriggerSelected));
+        GetFirst().AddLogHandler(new LogHandler2(OnIndexSelected));
+        GetFirst().AddTriggerSelected(new ItemAction(OnTriggerAdded));
+        GetFirst().AddTextChanged(new StringHandler(OnTriggerRemoved));
+        GetFirst().AddMessageHandler(new MessageHandler(OnTriggerSelected));
 
         // These pair context commands with view actions one-to-one. Each one needs a matching
-        // Unbind in Detach.
+        // Refresh in Detach.
         BindingExtensions2.BindTo(GetFirst().RefreshCommand(), GetSecond().HelpAction());
         BindingExtensions2.BindTo(GetFirst().SaveCommand(), GetSecond().NewAction());
-        BindingExtensions2.BindTo(GetFirst().DiscardCommand(), GetSecond().OpenAction());
+        BindingExtensions2.BindTo(GetFirst().AddRowCommand(), GetSecond().OpenAction());
         BindingExtensions2.BindTo(GetFirst().CopyCommand(), GetSecond().ExportAction());
-        BindingExtensions2.BindTo(GetFirst().OpenInQueryCommand(), GetSecond().QueryAction());
+        BindingExtensions2.BindTo(GetFirst().OpenInQueryCommand(), GetSecond().SaveAction());
         BindingExtensions2.BindTo(GetFirst().DeleteRowsCommand(), GetSecond().MoveUpAction());
         BindingExtensions2.BindTo(GetFirst().EditDataCommand(), GetSecond().MoveDownAction());
         BindingExtensions2.BindTo(GetFirst().AddColumnCommand(), GetSecond().AddAction());
@@ -47,11 +47,11 @@ internal sealed class MainPresenter : PresenterBase<ISessionContext, IDocumentTr
         BindingExtensions2.BindTo(GetFirst().AddTriggerCommand(), GetSecond().RefreshAction());
         BindingExtensions2.BindTo(GetFirst().DeleteTriggerCommand(), GetSecond().ImportAction());
         BindingExtensions2.BindTo(GetFirst().LoadDataCommand(), GetSecond().SearchAction());
-        BindingExtensions2.BindTo(GetFirst().ReloadCommand(), GetSecond().ReloadAction());
+        BindingExtensions2.BindTo(GetFirst().ApplyRowLimitCommand(), GetSecond().ReloadAction());
 
         // Two-way value bindings for the row limit, title and filter inputs.
         BindingExtensions.Bind(GetFirst().RowLimitBox(), GetSecond().LevelSelectorProperty());
-        BindingExtensions.Bind(GetFirst().TitleBox(), GetSecond().TitleBinding());
+        BindingExtensions.Bind(GetFirst().SearchBox(), GetSecond().TitleBinding());
         BindingExtensions.Bind(GetFirst().FilterBox(), GetSecond().DetailBinding());
 
         // Events from the view flow back into the context.
@@ -118,40 +118,40 @@ internal sealed class MainPresenter : PresenterBase<ISessionContext, IDocumentTr
     /// </summary>
     protected override void Detach()
     {
-        GetFirst().RemoveReloaded(new ProcessStep(OnReloaded));
+        GetFirst().RemoveProcessStep(new ProcessStep(OnReloaded));
         GetFirst().RemoveModeChanged(new StartHandler2(OnModeChanged));
-        GetFirst().RemoveActivated(new PingHandler(OnActivated));
-        GetFirst().RemoveMessageReceived(new MessageHandler4(OnMessageReceived));
-        GetFirst().RemoveColumnAdded(new ExportHandler(OnColumnAdded));
+        GetFirst().RemovePingHandler(new PingHandler(OnActivated));
+        GetFirst().RemoveNotificationHandler(new MessageHandler4(OnMessageReceived));
+        GetFirst().RemoveExportHandler(new ExportHandler(OnColumnAdded));
         GetFirst().RemoveColumnChanged(new ColumnChangedHandler(OnColumnChanged));
         GetFirst().RemoveColumnRemoved(new ColumnRemovedHandler(OnColumnRemoved));
-        GetFirst().RemoveColumnSelected(new MessageHandler3(OnColumnSelected));
+        GetFirst().RemoveNameSelected(new MessageHandler3(OnColumnSelected));
         GetFirst().RemoveIndexAdded(new IndexAddedHandler(OnIndexAdded));
         GetFirst().RemoveIndexRemoved(new IndexRemovedHandler(OnIndexRemoved));
-        GetFirst().RemoveIndexSelected(new LogHandler2(OnIndexSelected));
-        GetFirst().RemoveTriggerAdded(new ItemAction(OnTriggerAdded));
-        GetFirst().RemoveTriggerRemoved(new StringHandler(OnTriggerRemoved));
-        GetFirst().RemoveTriggerSelected(new MessageHandler(OnTriggerSelected));
+        GetFirst().RemoveLogHandler(new LogHandler2(OnIndexSelected));
+        GetFirst().RemoveTriggerSelected(new ItemAction(OnTriggerAdded));
+        GetFirst().RemoveTextChanged(new StringHandler(OnTriggerRemoved));
+        GetFirst().RemoveMessageHandler(new MessageHandler(OnTriggerSelected));
 
-        GetFirst().RefreshCommand().Unbind();
-        GetFirst().SaveCommand().Unbind();
-        GetFirst().DiscardCommand().Unbind();
-        GetFirst().CopyCommand().Unbind();
-        GetFirst().OpenInQueryCommand().Unbind();
-        GetFirst().DeleteRowsCommand().Unbind();
-        GetFirst().EditDataCommand().Unbind();
-        GetFirst().AddColumnCommand().Unbind();
-        GetFirst().EditColumnCommand().Unbind();
-        GetFirst().DeleteColumnCommand().Unbind();
-        GetFirst().AddIndexCommand().Unbind();
-        GetFirst().EditIndexCommand().Unbind();
-        GetFirst().DeleteIndexCommand().Unbind();
-        GetFirst().AddTriggerCommand().Unbind();
-        GetFirst().DeleteTriggerCommand().Unbind();
-        GetFirst().LoadDataCommand().Unbind();
-        GetFirst().ReloadCommand().Unbind();
+        GetFirst().RefreshCommand().Refresh();
+        GetFirst().SaveCommand().Refresh();
+        GetFirst().AddRowCommand().Refresh();
+        GetFirst().CopyCommand().Refresh();
+        GetFirst().OpenInQueryCommand().Refresh();
+        GetFirst().DeleteRowsCommand().Refresh();
+        GetFirst().EditDataCommand().Refresh();
+        GetFirst().AddColumnCommand().Refresh();
+        GetFirst().EditColumnCommand().Refresh();
+        GetFirst().DeleteColumnCommand().Refresh();
+        GetFirst().AddIndexCommand().Refresh();
+        GetFirst().EditIndexCommand().Refresh();
+        GetFirst().DeleteIndexCommand().Refresh();
+        GetFirst().AddTriggerCommand().Refresh();
+        GetFirst().DeleteTriggerCommand().Refresh();
+        GetFirst().LoadDataCommand().Refresh();
+        GetFirst().ApplyRowLimitCommand().Refresh();
         GetFirst().RowLimitBox().Unbind();
-        GetFirst().TitleBox().Unbind();
+        GetFirst().SearchBox().Unbind();
         GetFirst().FilterBox().Unbind();
 
         GetSecond().RemoveClearRequested(new ClearHandler(OnClearRequested));
@@ -197,12 +197,12 @@ internal sealed class MainPresenter : PresenterBase<ISessionContext, IDocumentTr
 
     private void OnMessageReceived(string message)
     {
-        GetSecond().ShowMessage(message);
+        GetSecond().ExpandProject(message);
     }
 
     private void OnActivated()
     {
-        GetSecond().Activate();
+        GetSecond().ClearSelection();
     }
 
     /// <summary>
