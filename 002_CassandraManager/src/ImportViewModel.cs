@@ -99,6 +99,17 @@ internal sealed partial class ImportViewModel : CommandBase2, IWorkspace2, IView
     public event LogHandler LogMessage;
     public event DetailHandler ErrorOccurred;
 
+    public void AddStarted(Signal handler) => StepChanged += handler;
+    public void RemoveStarted(Signal handler) => StepChanged -= handler;
+    public void AddConfigChanged(ConfigHandler handler) => ColumnChanged += handler;
+    public void RemoveConfigChanged(ConfigHandler handler) => ColumnChanged -= handler;
+    public void AddClosed(Closer handler) => TargetTableChanged += handler;
+    public void RemoveClosed(Closer handler) => TargetTableChanged -= handler;
+    public void AddCompleted(Completion handler) => ImportStarted += handler;
+    public void RemoveCompleted(Completion handler) => ImportStarted -= handler;
+    public void AddDetail(DetailHandler handler) => ErrorOccurred += handler;
+    public void RemoveDetail(DetailHandler handler) => ErrorOccurred -= handler;
+
     public ImportViewModel(IDocumentController documentController, IErrorReporter errorReporter, INavigator navigator, IKeyedLookup keyedLookup)
     {
         this.documentController = documentController ?? throw new ArgumentNullException(EmbeddedStringTable.GetString(1324727089));
@@ -157,10 +168,10 @@ internal sealed partial class ImportViewModel : CommandBase2, IWorkspace2, IView
         GetSourceTable().Subscribe(new Callback<string>(OnSourceTableChanged));
 
         excelSkipRows = new SingleValueBase(0);
-        GetExcelSkipRows().Subscribe(new Callback<int>(OnExcelSkipRowsChanged));
+        GetSkipRows().Subscribe(new Callback<int>(OnExcelSkipRowsChanged));
 
         excelHasHeaderRow = new BooleanItem(false);
-        GetExcelHasHeaderRow().Subscribe(new Callback<bool>(OnExcelHasHeaderRowChanged));
+        GetTrimValues().Subscribe(new Callback<bool>(OnExcelHasHeaderRowChanged));
 
         excelNullText = new ObservableText(EmbeddedStringTable.GetString(1324663758));
         // The Excel null-text field is exposed as GetTableName and the target table as
@@ -272,7 +283,7 @@ internal sealed partial class ImportViewModel : CommandBase2, IWorkspace2, IView
                     index => $"{EmbeddedStringTable.GetString(1324727218)}{index + 1}",
                     value => CqlType.Varchar);
             case ExportFormat.Excel:
-                return PrepareColumns(CreateExcelReader(null, false), GetExcelHasHeaderRow().GetValue(),
+                return PrepareColumns(CreateExcelReader(null, false), GetTrimValues().GetValue(),
                     SqlValueConverter.ToColumnName, SqlValueConverter.GetSqlType);
             default:
                 throw new ArgumentOutOfRangeException();
@@ -354,7 +365,7 @@ internal sealed partial class ImportViewModel : CommandBase2, IWorkspace2, IView
 
         // The header guess only switches the flag on: it is tested only while the flag is off and
         // keeps a user's explicit choice.
-        if (previewRows.Count != 0 && !GetExcelHasHeaderRow().GetValue())
+        if (previewRows.Count != 0 && !GetTrimValues().GetValue())
         {
             bool looksLikeHeader = true;
             foreach (string cell in previewRows[0])
@@ -367,7 +378,7 @@ internal sealed partial class ImportViewModel : CommandBase2, IWorkspace2, IView
                     break;
                 }
             }
-            GetExcelHasHeaderRow().SetValue(looksLikeHeader);
+            GetTrimValues().SetValue(looksLikeHeader);
         }
     }
 
@@ -422,7 +433,7 @@ internal sealed partial class ImportViewModel : CommandBase2, IWorkspace2, IView
         isImporting = true;
         lastProgressTime = DateTime.Now;
         errorsSuppressed = false;
-        continueOnErrorsFlag = GetContinueOnErrors().GetValue();
+        continueOnErrorsFlag = GetCreateTable().GetValue();
         UpdateCommandStates();
         ImportStarted?.Invoke();
         LogMessage?.Invoke($"{DateTime.Now}{EmbeddedStringTable.GetString(1324727200)}", true);
@@ -629,7 +640,7 @@ internal sealed partial class ImportViewModel : CommandBase2, IWorkspace2, IView
         }
 
         GetStepBackState().SetEnabled(canStepBack);
-        GetStartState().SetEnabled(canStart);
+        GetCloseState().SetEnabled(canStart);
         GetCancelState().SetEnabled(canCancel);
         GetProgressSource().SetVisible(false);
     }
@@ -873,9 +884,9 @@ internal sealed partial class ImportViewModel : CommandBase2, IWorkspace2, IView
     {
         ExcelSource source = new ExcelSource(GetFilePath().GetValue());
         source.SetDescription(GetSourceTable().GetValue());
-        int skip = GetExcelSkipRows().GetValue();
+        int skip = GetSkipRows().GetValue();
         // The header is skipped only for import; preview and column preparation read it as a row.
-        int header = forImport && GetExcelHasHeaderRow().GetValue() ? 1 : 0;
+        int header = forImport && GetTrimValues().GetValue() ? 1 : 0;
         source.SetOrdinal(skip + header);
         source.SetLabel(GetTableName().GetValue());
         source.SetAllowedValues(definitions);
@@ -954,7 +965,7 @@ internal sealed partial class ImportViewModel : CommandBase2, IWorkspace2, IView
         return model;
     }
 
-    public IOptionsSet GetStartState()
+    public IOptionsSet GetCloseState()
     {
         return startState;
     }
@@ -1053,12 +1064,12 @@ internal sealed partial class ImportViewModel : CommandBase2, IWorkspace2, IView
         return excelSheet;
     }
 
-    public SingleValueBase GetExcelSkipRows()
+    public SingleValueBase GetSkipRows()
     {
         return excelSkipRows;
     }
 
-    public BooleanItem GetExcelHasHeaderRow()
+    public BooleanItem GetTrimValues()
     {
         return excelHasHeaderRow;
     }
@@ -1083,7 +1094,7 @@ internal sealed partial class ImportViewModel : CommandBase2, IWorkspace2, IView
         return columnTypeChoices;
     }
 
-    public BooleanItem GetContinueOnErrors()
+    public BooleanItem GetCreateTable()
     {
         return continueOnErrors;
     }

@@ -16,7 +16,7 @@ internal sealed class ItemPresenter : PresenterBase<IRecordView, IPageEditor2>, 
 		GetFirst().AddTooltip(OnItemFocused);
 		GetFirst().AddLabelHandler(OnViewCodeChanged);
 		BindingExtensions2.BindTo(GetFirst().GetDefaultCell(), GetSecond().GetButtonA());
-		BindingExtensions2.BindTo(GetFirst().GetBodyCell(), GetSecond().GetButtonB());
+		BindingExtensions2.BindTo(GetFirst().GetPrimaryCell(), GetSecond().GetButtonB());
 		BindingExtensions2.BindTo(GetFirst().GetHeaderCell(), GetSecond().GetHeaderB());
 		BindingExtensions2.BindTo(GetFirst().GetFooterCell(), GetSecond().GetButtonC());
 		BindingExtensions2.BindTo(GetFirst().GetSummaryCell(), GetSecond().GetButtonD());
@@ -30,17 +30,17 @@ internal sealed class ItemPresenter : PresenterBase<IRecordView, IPageEditor2>, 
 
 	private void OnViewCodeChanged(string code)
 	{
-		GetSecond().SetCode(code);
+		GetSecond().SetTextA(code);
 	}
 
 	private void OnItemFocused(TextPair item)
 	{
-		GetSecond().SelectNode(item.GetFirst());
+		GetSecond().SetTextB(item.GetFirst());
 	}
 
 	private void OnItemRenamed(TextPair item, string newName)
 	{
-		GetSecond().RenameNode(ToNamePair(item), newName);
+		GetSecond().InsertNode(ToNamePair(item), newName);
 	}
 
 	private void OnItemAdded(TextPair item)
@@ -81,11 +81,11 @@ internal sealed class ItemPresenter : PresenterBase<IRecordView, IPageEditor2>, 
 		GetFirst().RemoveFont(OnItemRenamed);
 		GetFirst().RemoveTooltip(OnItemFocused);
 		GetFirst().RemoveLabelHandler(OnViewCodeChanged);
-		GetFirst().GetDefaultCell().Release();
-		GetFirst().GetBodyCell().Release();
-		GetFirst().GetHeaderCell().Release();
-		GetFirst().GetFooterCell().Release();
-		GetFirst().GetSummaryCell().Release();
+		GetFirst().GetDefaultCell().Refresh();
+		GetFirst().GetPrimaryCell().Refresh();
+		GetFirst().GetHeaderCell().Refresh();
+		GetFirst().GetFooterCell().Refresh();
+		GetFirst().GetSummaryCell().Refresh();
 		GetFirst().GetCaption().Release();
 		GetFirst().GetTitleItem().Release();
 		GetSecond().RemoveExpanded(OnEditorTreeChanged);
@@ -113,7 +113,7 @@ internal sealed class ItemPresenter : PresenterBase<IRecordView, IPageEditor2>, 
 		}
 
 		GetSecond().SetNodes(nodes);
-		GetSecond().SetCode(GetFirst().GetCode());
+		GetSecond().SetTextA(GetFirst().GetCode());
 		GetSecond().SetKeys(GetFirst().GetNameSet());
 	}
 
