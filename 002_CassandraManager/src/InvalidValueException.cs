@@ -17,14 +17,7 @@ public sealed class InvalidValueException : Exception
 
   private static string Select(object thisObj, CqlType type)
   {
-    // 27 and 2 are sizing hints: literal characters and inserted values.
-    DefaultInterpolatedStringHandler interpolatedStringHandler = new DefaultInterpolatedStringHandler(27, 2);
-    interpolatedStringHandler.AppendLiteral("æ≈£ŝœyœøæqœ:\r\r - »hɨϨ: ");
     // The value is cut to 30 characters so a long value can't swamp the message.
-    interpolatedStringHandler.AppendFormatted(TextUtil.TruncateText(thisObj.ToString(), 30));
-    interpolatedStringHandler.AppendLiteral("\r - ≈Ŝœœhŝ’: ");
-    interpolatedStringHandler.AppendFormatted(CqlTypeMapper.ToTypeName(type));
-    interpolatedStringHandler.AppendLiteral(" (Ŝœs’æø)\r");
-    return interpolatedStringHandler.ToStringAndClear();
+    return $"æ≈£ŝœyœøæqœ:\r\r - »hɨϨ: {TextUtil.TruncateText(thisObj.ToString(), 30)}\r - ≈Ŝœœhŝ’: {CqlTypeMapper.ToTypeName(type)} (Ŝœs’æø)\r";
   }
 }

@@ -32,7 +32,7 @@ internal sealed class LabeledItem : NamedItem
     /// Casts to LabeledItem, so comparing against any other NamedItem subtype throws
     /// InvalidCastException.
     /// </summary>
-    internal override bool HasSameValue(NamedItem other)
+    internal override bool IsEquivalentTo(NamedItem other)
     {
         return HasSameValue((LabeledItem)other);
     }

@@ -31,7 +31,7 @@ internal sealed class LicenseStatus : ActionBase2, IConnectionSettings, IViewBas
         Close();
     }
 
-    protected override bool CanExecute()
+    protected override bool CanRun()
     {
         return true;
     }
