@@ -107,7 +107,7 @@ internal sealed class BackgroundRunner : IFormController, IStatusReporter
 		}
 	}
 
-	void IStatusReporter.__n300860b90f840b89ed347c29(string message, bool isError)
+	void IStatusReporter.Report(string message, bool isError)
 	{
 		// With no subscriber, messages are dropped and errorReported stays false even for errors.
 		if (changedHandler == null)
@@ -171,7 +171,7 @@ internal sealed class BackgroundRunner : IFormController, IStatusReporter
 	/// <summary>
 	/// Lets the body poll whether the run was cancelled.
 	/// </summary>
-	bool IStatusReporter.__n17546c651a2b42335c355d68()
+	bool IStatusReporter.IsCancelled()
 	{
 		return cancelled;
 	}

@@ -29,7 +29,7 @@ internal abstract class BindingHostBase<T0, T1> : PresenterBase<T0, T1>, IViewBi
 		this.GetFirst().AddField(new Stopper(ApplyColumnWidth));
 		// Each control of the first object is bound to one menu of the second; Detach unbinds
 		// every control bound here, so a binding added here needs a matching Unbind there.
-		BindingExtensions2.BindTo(this.GetFirst().GetMenuBar(), this.GetSecond().GetMenuA());
+		BindingExtensions2.BindTo(this.GetFirst().GetHeaderBar(), this.GetSecond().GetMenuA());
 		BindingExtensions2.BindTo(this.GetFirst().GetFooterBar(), this.GetSecond().GetMenuB());
 		BindingExtensions2.BindTo(this.GetFirst().GetToolStrip(), this.GetSecond().GetMenuC());
 		BindingExtensions2.BindTo(this.GetFirst().GetSideMenu(), this.GetSecond().GetMenuD());
@@ -57,7 +57,7 @@ internal abstract class BindingHostBase<T0, T1> : PresenterBase<T0, T1>, IViewBi
 		this.GetSecond().AddClosed(new ValueChangedHandler(HandleValue));
 		// The second object starts with the first one's current index; Detach copies the index
 		// back the other way.
-		this.GetSecond().SetSelectedIndex(this.GetFirst().GetCurrentIndex());
+		this.GetSecond().SetSelectedIndex(this.GetFirst().GetItemCount());
 	}
 
 	private void ApplySelectedRow(int _idx)
@@ -117,17 +117,17 @@ internal abstract class BindingHostBase<T0, T1> : PresenterBase<T0, T1>, IViewBi
 
 	private void HandleFileOpened(string _action)
 	{
-		this.GetFirst().OpenFile(_action);
+		this.GetFirst().SetTitle(_action);
 	}
 
 	private void HandleValue(int _index)
 	{
-		this.GetFirst().SetValue(_index);
+		this.GetFirst().SetOffset(_index);
 	}
 
 	private void ApplyWidth()
 	{
-		this.GetSecond().SetWidth(this.GetFirst().GetWidth());
+		this.GetSecond().SetWidth(this.GetFirst().GetRowHeight());
 	}
 
 	private void ApplyAddedRow(int _id, string _table, string _izq, bool _cnt)
@@ -179,19 +179,19 @@ internal abstract class BindingHostBase<T0, T1> : PresenterBase<T0, T1>, IViewBi
 		this.GetFirst().RemoveImage(new IndexHandler2(ApplyExpandedRow));
 		this.GetFirst().RemoveTable(new RowHandler(ApplyUpdatedRow));
 		this.GetFirst().RemoveField(new Stopper(ApplyColumnWidth));
-		this.GetFirst().GetMenuBar().Unbind();
-		this.GetFirst().GetFooterBar().Unbind();
-		this.GetFirst().GetToolStrip().Unbind();
-		this.GetFirst().GetSideMenu().Unbind();
-		this.GetFirst().GetStatusStrip().Unbind();
-		this.GetFirst().GetNavTree().Unbind();
-		this.GetFirst().GetListView().Unbind();
-		this.GetFirst().GetPreviewPane().Unbind();
-		this.GetFirst().GetEditorPane().Unbind();
-		this.GetFirst().GetRibbon().Unbind();
-		this.GetFirst().GetTimeline().Unbind();
-		this.GetFirst().GetTabStrip().Unbind();
-		this.GetFirst().GetScrollBar().Unbind();
+		this.GetFirst().GetHeaderBar().Refresh();
+		this.GetFirst().GetFooterBar().Refresh();
+		this.GetFirst().GetToolStrip().Refresh();
+		this.GetFirst().GetSideMenu().Refresh();
+		this.GetFirst().GetStatusStrip().Refresh();
+		this.GetFirst().GetNavTree().Refresh();
+		this.GetFirst().GetListView().Refresh();
+		this.GetFirst().GetPreviewPane().Refresh();
+		this.GetFirst().GetEditorPane().Refresh();
+		this.GetFirst().GetRibbon().Refresh();
+		this.GetFirst().GetTimeline().Refresh();
+		this.GetFirst().GetTabStrip().Refresh();
+		this.GetFirst().GetScrollBar().Refresh();
 		this.GetFirst().GetLeftDock().Unbind();
 		this.GetFirst().GetLeftPanel().Unbind();
 		this.GetFirst().GetRightDock().Unbind();
@@ -205,7 +205,7 @@ internal abstract class BindingHostBase<T0, T1> : PresenterBase<T0, T1>, IViewBi
 		this.GetSecond().RemoveClosed(new ValueChangedHandler(HandleValue));
 		// The index copy runs after all handlers are removed, so setting it does not start an
 		// event cycle back through this class.
-		this.GetFirst().SetSelectedIndex(this.GetSecond().GetCurrentIndex());
+		this.GetFirst().SetSelectedIndex(this.GetSecond().GetSelectedIndex());
 	}
 
 	private void ApplyCaption(string _text)

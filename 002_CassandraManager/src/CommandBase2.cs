@@ -37,7 +37,7 @@ internal abstract class CommandBase2 : IViewItem
     /// <summary>
     /// Returns false without side effects when CanExecuteCore refuses.
     /// </summary>
-    public bool TryExecute()
+    public bool IsActive()
     {
         if (!CanExecuteCore())
             return false;

@@ -40,12 +40,12 @@ internal sealed class ConnectionPresenter : PresenterBase<IDataGridController, I
 		GetFirst().RemoveSortHandler(OnSortChanged);
 		GetFirst().RemoveScrollHandler(OnMessage);
 		GetFirst().RemoveResizeHandler(UpdateReadOnly);
-		GetFirst().GetCellSource().Release();
-		GetFirst().GetHeaderSource().Release();
-		GetFirst().GetColumnSource().Release();
+		GetFirst().GetCellSource().Refresh();
+		GetFirst().GetHeaderSource().Refresh();
+		GetFirst().GetColumnSource().Refresh();
 		GetFirst().GetEditor().Release();
-		GetFirst().GetFilterSource().Release();
-		GetFirst().GetGroupSource().Release();
+		GetFirst().GetFilterSource().Refresh();
+		GetFirst().GetGroupSource().Refresh();
 		GetFirst().GetSortOrder().Release();
 		GetSecond().RemoveClickHandler(OnViewClosed);
 	}

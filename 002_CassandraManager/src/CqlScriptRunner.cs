@@ -57,7 +57,7 @@ internal sealed class CqlScriptRunner : DocumentEditorBase, IDatabaseExplorer, I
 		string displayName = EmbeddedStringTable.GetString(1324733581);
 		objLangMgr.SetDisplayName(displayName);
 		appSetting.SetDisplayName(displayName);
-		GetTimeline().SetCaption(EmbeddedStringTable.GetString(1324733558));
+		GetTimeline().SetTitle(EmbeddedStringTable.GetString(1324733558));
 		_objResultsParser = new BlockParser();
 		GetTopDock().SetValue(string.Empty);
 	}
@@ -96,7 +96,7 @@ internal sealed class CqlScriptRunner : DocumentEditorBase, IDatabaseExplorer, I
 		return System.Linq.Enumerable.ToList(System.Linq.Enumerable.Select(GetSchemaDefinition().GetIndexes(), objSecParamNameValuePairModel => new DocumentEntry(objSecParamNameValuePairModel.GetKey(), objSecParamNameValuePairModel.GetText(), string.Empty)));
 	}
 
-	protected override System.Collections.Generic.IEnumerable<ItemRecord> LoadRecords()
+	protected override System.Collections.Generic.IEnumerable<ItemRecord> LoadItemRecords()
 	{
 		return System.Linq.Enumerable.ToList(System.Linq.Enumerable.Select(GetSchemaDefinition().GetConstraints(), objSecParamNameValuePairModel => new ItemRecord(objSecParamNameValuePairModel.GetId(), objSecParamNameValuePairModel.GetPath(), objSecParamNameValuePairModel.GetName())));
 	}
@@ -113,7 +113,7 @@ internal sealed class CqlScriptRunner : DocumentEditorBase, IDatabaseExplorer, I
 		}
 	}
 
-	protected override void SaveRecords(System.Collections.Generic.IList<ItemRecord> objSecParamNameValueList)
+	protected override void SaveItemRecords(System.Collections.Generic.IList<ItemRecord> objSecParamNameValueList)
 	{
 		SchemaDefinition objConnParams = GetSchemaDefinition();
 		objConnParams.GetConstraints().Clear();
@@ -229,7 +229,7 @@ internal sealed class CqlScriptRunner : DocumentEditorBase, IDatabaseExplorer, I
 		}
 		finally
 		{
-			GetSideMenu().SetBusy(false);
+			GetSideMenu().SetEnabled(false);
 			CompleteTask(string.Empty, false);
 		}
 	}
@@ -330,7 +330,7 @@ internal sealed class CqlScriptRunner : DocumentEditorBase, IDatabaseExplorer, I
 		_objCancellationTokenSource?.Cancel();
 	}
 
-	protected override bool TryParseStatements(string sqlStatementsToParse, out System.Collections.Generic.IList<Token> parsedStatements)
+	protected override bool TryParseTokens(string sqlStatementsToParse, out System.Collections.Generic.IList<Token> parsedStatements)
 	{
 		parsedStatements = _objResultsParser.Parse(sqlStatementsToParse);
 		// In this mode statements were parsed from a selection, so their positions are shifted by
@@ -483,14 +483,14 @@ internal sealed class CqlScriptRunner : DocumentEditorBase, IDatabaseExplorer, I
 		base.Reset();
 	}
 
-	protected override void Unsubscribe()
+	protected override void ExecuteCore()
 	{
-		base.Unsubscribe();
+		base.ExecuteCore();
 		_workspace.RemoveDropHandler(new DropHandler(OnWorkspaceItemChanged));
 		_workspace.GetSearchOptions().GetSyncSettings().RemoveChanged(new SaveHandler(OnSettingsChanged));
 	}
 
-	protected override string GetDescription()
+	protected override string GetSubtitleCore()
 	{
 		return NodeHelpers.BuildDescription(GetRowBase());
 	}

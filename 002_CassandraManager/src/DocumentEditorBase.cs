@@ -364,7 +364,7 @@ internal abstract class DocumentEditorBase : CommandBase2, IWorkspaceView, IView
     /// every command, reset the option fields, and finally drop all subscribers so that no handler
     /// outlives the editor.
     /// </summary>
-    protected override void __necd7249d83a6a0b037c819d0()
+    protected override void ExecuteCore()
     {
         SaveItemRecords(items);
         // The file-mode entry uses index int.MaxValue and is never persisted.

@@ -29,15 +29,15 @@ internal interface IMainView : IPanelHost
 /// </summary>
 internal interface IEditorView2 : IPanelHost
 {
-    void Initialize();
-    void SetTitle(string title);
+    void RefreshView();
+    void ShowMessage(string message);
     /// <summary>
     /// The text and the caret position are passed together, so the position is read against the
     /// text given in the same call.
     /// </summary>
     void MoveCaret(string text, int position);
     void SetReadOnly(bool readOnly);
-    INodeSource GetNodes();
+    INodeSource GetHeader();
     INodeSource GetStatusItems();
     INodeSource GetSidebar();
     INodeSource GetTabs();
@@ -204,7 +204,7 @@ internal interface IFormController
     /// </summary>
     void SetDirty(bool dirty);
     bool IsValid();
-    void SetVisible(bool visible);
+    void SetValid(bool valid);
     bool IsVisible();
     /// <summary>
     /// Save, cancel, validate and reset listeners all share the parameterless ConfirmHandler2
