@@ -49,7 +49,7 @@ internal sealed class CqlScriptRunner : DocumentEditorBase, IDatabaseExplorer, I
 		{
 			// The table editor's open action reads data through the keyspace bound at the time it
 			// fires, not at construction.
-			_objCassandraIntellisense.OpenTableData(_objKeyspace, new TableDataReader(objDataTable));
+			_objCassandraIntellisense.RunScript(_objKeyspace, new TableDataReader(objDataTable));
 		});
 		string description = EmbeddedStringTable.GetString(1324733632);
 		objLangMgr.SetDescription(description);
@@ -93,12 +93,12 @@ internal sealed class CqlScriptRunner : DocumentEditorBase, IDatabaseExplorer, I
 
 	protected override System.Collections.Generic.IEnumerable<DocumentEntry> LoadEntries()
 	{
-		return System.Linq.Enumerable.ToList(System.Linq.Enumerable.Select(GetSchemaDefinition().GetIndexes(), objSecParamNameValuePairModel => new DocumentEntry(objSecParamNameValuePairModel.GetKey(), objSecParamNameValuePairModel.GetText(), string.Empty)));
+		return System.Linq.Enumerable.ToList(System.Linq.Enumerable.Select(GetSchemaDefinition().GetIndexes(), objSecParamNameValuePairModel => new DocumentEntry(objSecParamNameValuePairModel.GetSize(), objSecParamNameValuePairModel.GetLabel(), string.Empty)));
 	}
 
 	protected override System.Collections.Generic.IEnumerable<ItemRecord> LoadItemRecords()
 	{
-		return System.Linq.Enumerable.ToList(System.Linq.Enumerable.Select(GetSchemaDefinition().GetConstraints(), objSecParamNameValuePairModel => new ItemRecord(objSecParamNameValuePairModel.GetId(), objSecParamNameValuePairModel.GetPath(), objSecParamNameValuePairModel.GetName())));
+		return System.Linq.Enumerable.ToList(System.Linq.Enumerable.Select(GetSchemaDefinition().GetConstraints(), objSecParamNameValuePairModel => new ItemRecord(objSecParamNameValuePairModel.GetPort(), objSecParamNameValuePairModel.GetHost(), objSecParamNameValuePairModel.GetUser())));
 	}
 
 	protected override void SaveEntries(System.Collections.Generic.IList<DocumentEntry> objSecParamNameValueList)
@@ -139,7 +139,7 @@ internal sealed class CqlScriptRunner : DocumentEditorBase, IDatabaseExplorer, I
 		System.Data.DataTable objResultsDataTable = null;
 		try
 		{
-			GetNodeMenu().ClearTable();
+			GetNodeMenu().ClearRows();
 			for (int i = 0; i < statements.Count; i++)
 			{
 				Token statement = statements[i];
@@ -248,7 +248,7 @@ internal sealed class CqlScriptRunner : DocumentEditorBase, IDatabaseExplorer, I
 		// is looked up by name and dropped to null when it is missing or inactive.
 		if (objConnectionInfo.GetEndpoint() != string.Empty)
 		{
-			objModel = objWorkbook.GetDocuments().FindByName(objConnectionInfo.GetEndpoint());
+			objModel = objWorkbook.GetModels().FindByName(objConnectionInfo.GetEndpoint());
 			if (objModel == null || !objModel.IsActive())
 			{
 				objModel = null;
@@ -335,11 +335,11 @@ internal sealed class CqlScriptRunner : DocumentEditorBase, IDatabaseExplorer, I
 		parsedStatements = _objResultsParser.Parse(sqlStatementsToParse);
 		// In this mode statements were parsed from a selection, so their positions are shifted by
 		// the selection's line offset to match the full document.
-		if (isSearchMode && GetSelection().GetLineOffset() != -1)
+		if (isSearchMode && GetSelection().Line() != -1)
 		{
 			foreach (Token item in parsedStatements)
 			{
-				item.Advance(GetSelection().GetLineOffset());
+				item.Advance(GetSelection().Line());
 			}
 		}
 		return true;
@@ -359,7 +359,7 @@ internal sealed class CqlScriptRunner : DocumentEditorBase, IDatabaseExplorer, I
 		_intQueryResHasExceededLimitCount = 0;
 		_objSessionExecutor = new SessionQueryExecutor(GetSession());
 		_objSessionExecutor.AddCompletionCallback(new ExitHandler(OnStatementExecuting));
-		_objLineProcessor = new LineProcessor(txtFileReader, txtFileWriter, GetRightPanel().GetOutputOptions(), new AsyncExporter(), _objSessionExecutor);
+		_objLineProcessor = new LineProcessor(txtFileReader, txtFileWriter, GetRightPanel().GetValue(), new AsyncExporter(), _objSessionExecutor);
 		_objLineProcessor.AddLineHandler(new LabelHandler2(OnOutputLine));
 		return _objLineProcessor;
 	}
@@ -419,19 +419,19 @@ internal sealed class CqlScriptRunner : DocumentEditorBase, IDatabaseExplorer, I
 	[System.Runtime.CompilerServices.SpecialName]
 	public override bool IsDirty()
 	{
-		return _workspace.GetSearchOptions().GetSyncSettings().GetEnabled();
+		return _workspace.GetSearchOptions().Metadata().GetEnabled();
 	}
 
 	[System.Runtime.CompilerServices.SpecialName]
 	public override string GetFileName()
 	{
-		return _workspace.GetSearchOptions().GetSyncSettings().GetPath();
+		return _workspace.GetSearchOptions().Metadata().GetPath();
 	}
 
 	[System.Runtime.CompilerServices.SpecialName]
 	public override int GetSelectedIndex()
 	{
-		return _workspace.GetSearchOptions().GetSyncSettings().GetPageSize();
+		return _workspace.GetSearchOptions().Metadata().GetPageSize();
 	}
 
 	[System.Runtime.CompilerServices.SpecialName]
@@ -473,7 +473,7 @@ internal sealed class CqlScriptRunner : DocumentEditorBase, IDatabaseExplorer, I
 		_intMainThreadId = System.Threading.Thread.CurrentThread.ManagedThreadId;
 		// Each Reset subscribes again. Unsubscribe removes one subscription per call.
 		_workspace.AddDropHandler(new DropHandler(OnWorkspaceItemChanged));
-		_workspace.GetSearchOptions().GetSyncSettings().AddChanged(new SaveHandler(OnSettingsChanged));
+		_workspace.GetSearchOptions().Metadata().AddChanged(new SaveHandler(OnSettingsChanged));
 		// This needs either a database or a keyspace. Both AddConnection methods set one of them
 		// before calling Reset.
 		SetTag(((_objDatabase != null) ? _objDatabase.GetName() : _objKeyspace.GetName()) + EmbeddedStringTable.GetString(1324733850));
@@ -487,7 +487,7 @@ internal sealed class CqlScriptRunner : DocumentEditorBase, IDatabaseExplorer, I
 	{
 		base.ExecuteCore();
 		_workspace.RemoveDropHandler(new DropHandler(OnWorkspaceItemChanged));
-		_workspace.GetSearchOptions().GetSyncSettings().RemoveChanged(new SaveHandler(OnSettingsChanged));
+		_workspace.GetSearchOptions().Metadata().RemoveChanged(new SaveHandler(OnSettingsChanged));
 	}
 
 	protected override string GetSubtitleCore()
@@ -534,9 +534,9 @@ internal sealed class CqlScriptRunner : DocumentEditorBase, IDatabaseExplorer, I
 		// keyspace name.
 		if (_objKeyspace != null)
 		{
-			return GetSettings().GetSections().FindSchema(_objKeyspace.GetCluster().GetName(), _objKeyspace.GetName());
+			return GetSettings().GetSections().GetOrAdd(_objKeyspace.GetCluster().GetName(), _objKeyspace.GetName());
 		}
-		return GetSettings().GetSections().FindSchema(_objDatabase.GetName());
+		return GetSettings().GetSections().GetOrAdd(_objDatabase.GetName());
 	}
 
 	private void OnSettingsChanged()
@@ -556,12 +556,12 @@ internal sealed class CqlScriptRunner : DocumentEditorBase, IDatabaseExplorer, I
 			{
 				return tablePropertiesList;
 			}
-			foreach (ItemValue columnModel in tableModel.GetRecordState().GetColumns())
+			foreach (ItemValue columnModel in tableModel.GetRecordState().GetHandlers())
 			{
 				// A column is marked as primary key when its name appears among the key's column
 				// names.
-				bool isPk = !(tableModel.GetRecordState().GetPrimaryKey()
-					.GetColumnNames()
+				bool isPk = !(tableModel.GetRecordState().GetFilters()
+					.ToFlatList()
 					.IndexOf(columnModel.GetName()) == -1);
 				tablePropertiesList.Add(new SettingEntry(columnModel.GetName(), columnModel.GetText(), isPk));
 			}
@@ -574,18 +574,18 @@ internal sealed class CqlScriptRunner : DocumentEditorBase, IDatabaseExplorer, I
 
 	private SyncSettings GetSettings()
 	{
-		return _workspace.GetSearchOptions().GetSyncSettings();
+		return _workspace.GetSearchOptions().Metadata();
 	}
 
 	private bool GetDirtySetting()
 	{
-		return _workspace.GetSearchOptions().GetSyncSettings().GetDirty();
+		return _workspace.GetSearchOptions().Metadata().GetDirty();
 	}
 
 	[System.Runtime.CompilerServices.SpecialName]
 	public override System.Drawing.Color? GetAccentColor()
 	{
-		return _objDatabase?.GetBook()?.GetColor();
+		return _objDatabase?.GetBook()?.BackgroundColor();
 	}
 
 	[System.Runtime.CompilerServices.SpecialName]
