@@ -151,17 +151,17 @@ internal abstract class CassandraSessionBase
 	{
 		switch (iCLvl)
 		{
-			case OptionKind.Any: return ConsistencyLevel.Any;
-			case OptionKind.One: return ConsistencyLevel.One;
-			case OptionKind.Two: return ConsistencyLevel.Two;
-			case OptionKind.Three: return ConsistencyLevel.Three;
-			case OptionKind.Quorum: return ConsistencyLevel.Quorum;
-			case OptionKind.All: return ConsistencyLevel.All;
-			case OptionKind.LocalQuorum: return ConsistencyLevel.LocalQuorum;
-			case OptionKind.EachQuorum: return ConsistencyLevel.EachQuorum;
-			case OptionKind.Serial: return ConsistencyLevel.Serial;
-			case OptionKind.LocalSerial: return ConsistencyLevel.LocalSerial;
-			case OptionKind.LocalOne: return ConsistencyLevel.LocalOne;
+			case OptionKind.Option0: return ConsistencyLevel.Any;
+			case OptionKind.Option1: return ConsistencyLevel.One;
+			case OptionKind.Option2: return ConsistencyLevel.Two;
+			case OptionKind.Option3: return ConsistencyLevel.Three;
+			case OptionKind.Option4: return ConsistencyLevel.Quorum;
+			case OptionKind.Option5: return ConsistencyLevel.All;
+			case OptionKind.Option6: return ConsistencyLevel.LocalQuorum;
+			case OptionKind.Option7: return ConsistencyLevel.EachQuorum;
+			case OptionKind.Option8: return ConsistencyLevel.Serial;
+			case OptionKind.Option9: return ConsistencyLevel.LocalSerial;
+			case OptionKind.Option10: return ConsistencyLevel.LocalOne;
 			// Unknown values fall back to One.
 			default: return ConsistencyLevel.One;
 		}
@@ -182,15 +182,15 @@ internal abstract class CassandraSessionBase
 			throw new CacheException("Only one machine allowed through the SSH tunnel");
 		}
 
-		var iKHostOperator = new SshSession(iSetup.GetOptions().SshHost);
+		var iKHostOperator = new SshSession(iSetup.GetOptions().Label);
 		iKHostOperator.SetRemoteHost(iSetup.GetTags()[0]);
 		iKHostOperator.SetOffsetA((uint)iSetup.GetCount());
-		iKHostOperator.SetLengthA(iSetup.GetOptions().SshPort);
-		iKHostOperator.SetNameB(iSetup.GetOptions().SshUser);
-		iKHostOperator.SetNameC(iSetup.GetOptions().SshPassword);
-		iKHostOperator.SetHidden(iSetup.GetOptions().UseKeyFile);
-		iKHostOperator.SetPathA(iSetup.GetOptions().KeyFilePath);
-		iKHostOperator.SetPassphrase(iSetup.GetOptions().KeyPassphrase);
+		iKHostOperator.SetLengthA(iSetup.GetOptions().FontSize);
+		iKHostOperator.SetNameB(iSetup.GetOptions().Path);
+		iKHostOperator.SetNameC(iSetup.GetOptions().Author);
+		iKHostOperator.SetHidden(iSetup.GetOptions().Enabled);
+		iKHostOperator.SetPathA(iSetup.GetOptions().Comment);
+		iKHostOperator.SetPassphrase(iSetup.GetOptions().Tag);
 
 		var kHostOperator = iKHostOperator;
 		// The tunnel must be up before the builder is pointed at the local forwarded port read
@@ -215,10 +215,10 @@ internal abstract class CassandraSessionBase
 		}
 
 		var sslOptions = new SSLOptions(SslProtocols.Default, false, null);
-		if (iSetup.Style().UsePinnedCertificate())
+		if (iSetup.Style().GetIsEnabled())
 		{
-			string certificatePath = iSetup.Style().PinnedCertificatePath();
-			string certificatePassword = iSetup.Style().PinnedCertificatePassword();
+			string certificatePath = iSetup.Style().GetHostName();
+			string certificatePassword = iSetup.Style().GetUserName();
 			sslOptions.SetRemoteCertValidationCallback(
 			  (object? o, X509Certificate? a, X509Chain? chain, SslPolicyErrors err) =>
 			  {
@@ -232,10 +232,10 @@ internal abstract class CassandraSessionBase
 		  sslOptions.SetRemoteCertValidationCallback(
 			  (object? o, X509Certificate? a, X509Chain? chain, SslPolicyErrors err) => err == SslPolicyErrors.None);
 
-		if (iSetup.Style().UseClientCertificate())
+		if (iSetup.Style().GetIsSecure())
 		{
-			var certif = ManageRemoteCertificate(iSetup.Style().ClientCertificatePath(),
-				iSetup.Style().ClientCertificatePassword());
+			var certif = ManageRemoteCertificate(iSetup.Style().GetCertificatePath(),
+				iSetup.Style().GetKeyPassword());
 			sslOptions.CertificateCollection.Add(certif);
 		}
 

@@ -70,11 +70,11 @@ internal sealed class DatabaseTableHandler : IImportTarget
         StorageRouter router = new StorageRouter
             (
             this.session.GetSessionHandle(),
-            this.session.GetCluster().GetConfiguration().GetPolicies(),
-            this.session.GetTableNodes().GetSelection(),
-            this.session.GetModel().GetSettings()
+            this.session.GetCluster().GetSchema().GetVersionChecks(),
+            this.session.GetTableNodes().GetNames(),
+            this.session.GetModel().GetIsActive()
             );
-        return router.HasMatch(this.session.GetKeyspaceName(), tableName);
+        return router.HasMatch(this.session.GetName(), tableName);
     }
 
     /// <summary>
@@ -87,7 +87,7 @@ internal sealed class DatabaseTableHandler : IImportTarget
             (this.session.GetOptions());
 
         string script = builder.FormatKeyPair
-            (this.session.GetKeyspaceName(), tableName);
+            (this.session.GetName(), tableName);
 
         this.session.GetSessionHandle().Execute(script);
     }
@@ -168,7 +168,7 @@ internal sealed class DatabaseTableHandler : IImportTarget
         CqlStatement statement = builder.BuildScript(command);
         // The table is created on the server before the writer is returned, so the writer always
         // targets an existing table.
-        this.session.GetSessionHandle().Execute(statement.GetText());
+        this.session.GetSessionHandle().Execute(statement.Build());
 
         return new BatchRecordWriter(this.session, command);
     }
@@ -182,7 +182,7 @@ internal sealed class DatabaseTableHandler : IImportTarget
         BatchRecordWriter writer = (BatchRecordWriter)loader;
         // If there is no grid record for the table yet, a cursor is created. Otherwise the
         // existing record is opened for editing.
-        IGridRecord record = this.session.GetSessionNodes().FindRecord(writer.Target().GetName());
+        IGridRecord record = this.session.GetSessionNodes().FindByName(writer.Target().GetText());
 
         if (record == null)
         {
@@ -190,7 +190,7 @@ internal sealed class DatabaseTableHandler : IImportTarget
             return;
         }
 
-        ((IProjectExplorer)this.controller).AddFile(new DocumentContext(record, DocumentSettings.Edit));
+        ((IProjectExplorer)this.controller).AddFile(new DocumentContext(record, DocumentSettings.Content));
     }
 
     /// <summary>
@@ -198,7 +198,7 @@ internal sealed class DatabaseTableHandler : IImportTarget
     /// </summary>
     /// <param name="source">The source.</param>
     /// <returns>The result value.</returns>
-    public string GetDescription(DocumentSource source)
+    public string GetSourceName(DocumentSource source)
     {
         return NodeHelpers.BuildDescription(this.session);
     }
@@ -211,7 +211,7 @@ internal sealed class DatabaseTableHandler : IImportTarget
     {
         // This returns null when Register has not been called yet, or when any link in the chain
         // is null.
-        return this.session?.GetCluster()?.GetModel()?.GetColor();
+        return this.session?.GetCluster()?.GetBook()?.BackgroundColor();
     }
 
     /// <summary>

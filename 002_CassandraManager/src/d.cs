@@ -361,7 +361,7 @@ internal static class Program
 		container.ConvertA<IItemSink, RecordAdapter>(EmbeddedStringTable.GetString(1324662702));
 		container.ConvertA<IItemSink, ReferenceBinder>(EmbeddedStringTable.GetString(1324735253));
 		container.ConvertA<IItemSink, ServiceBinding2>(EmbeddedStringTable.GetString(1324735481));
-		container.ConvertA<IItemSink, ItemHandler>(EmbeddedStringTable.GetString(1324662068));
+		container.ConvertA<IItemSink, BaseWrapper>(EmbeddedStringTable.GetString(1324662068));
 		container.ConvertA<IItemSink, ForwardingSink>(EmbeddedStringTable.GetString(1324662746));
 		container.ConvertA<IItemSink, ActionRelay>(EmbeddedStringTable.GetString(1324662359));
 		container.ConvertA<IItemSink, ItemCommandRunner>(EmbeddedStringTable.GetString(1324659158));
@@ -371,7 +371,7 @@ internal static class Program
 		container.ConvertA<IGridBindable, GridBinding>();
 		container.ConvertA<IItemSink, ServiceContext>(EmbeddedStringTable.GetString(1324659329));
 		container.ConvertA<IQueryEditor, ProfileEditor2>();
-		container.ConvertA<IConfigSource, ConfigSource>();
+		container.ConvertA<IConfigSource, auz>();
 		container.ConvertA<IBindable, SessionView>();
 		container.ConvertA<ISettingsSink, SshConnectionTest>();
 		// This sink is registered under the shared default name, not under an embedded string.
@@ -400,7 +400,7 @@ internal static class Program
 		container.ConvertA<IRecordSink, ChangeRegistry>();
 		container.ConvertA<ISessionContext, TableEditor>();
 		container.ConvertA<IDocumentTree, WorkspaceForm2>();
-		container.ConvertA<IMainView, MainPresenter>();
+		container.ConvertA<IMainView, PageView>();
 		container.ConvertA<IItemSink, ConnectionCommandHandler>(EmbeddedStringTable.GetString(1324734547));
 		container.ConvertA<IFileSource, ExportController>();
 		container.ConvertA<IColumnEditor, EntryDialog>();
@@ -454,7 +454,7 @@ internal static class Program
 		container.ConvertA<EditorSettings, PreferencesPage>();
 		container.ConvertA<IReportDesigner, SettingsForm2>();
 		container.ConvertA<IBindingMarker, EditorBinding>();
-		container.ConvertA<IResettable, ResetHandler>();
+		container.ConvertA<IResettable, ConfigResetter>();
 		container.ConvertA<IDisplayInfo, DisplayInfo>();
 		container.ConvertA<ISettingsStore, AboutDialog>();
 		container.ConvertA<IConfigPresenter, ConfigurationPresenter>();
