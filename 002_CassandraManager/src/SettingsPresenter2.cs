@@ -16,7 +16,7 @@ internal sealed class SettingsPresenter2 : PresenterBase<IWorkspace2, ISheetEdit
     {
         // State bindings drive the header, navigation and progress pages; the list bindings after
         // them feed the choice lists.
-        BindingExtensions2.BindTo(GetFirst().GetHeaderState(),
+        BindingExtensions2.BindTo(GetFirst().GetCloseState(),
             GetSecond().GetHeaderPage());
         BindingExtensions2.BindTo(GetFirst().GetCancelState(),
             GetSecond().GetFooterPage());
@@ -24,8 +24,8 @@ internal sealed class SettingsPresenter2 : PresenterBase<IWorkspace2, ISheetEdit
             GetSecond().GetBodyPage());
         BindingExtensions2.BindTo(GetFirst().GetStepBackState(),
             GetSecond().GetSidePage());
-        BindingExtensions.Bind(GetFirst().GetFormatChoices(),
-            GetSecond().GetFormatNames());
+        BindingExtensions.Bind(GetFirst().GetFilePath(),
+            GetSecond().GetFirstReader());
         BindingExtensions.Bind(GetFirst().GetDelimiterChoices(),
             GetSecond().GetLeftNames());
         BindingExtensions.Bind(GetFirst().GetEncodingChoices(),
@@ -37,15 +37,15 @@ internal sealed class SettingsPresenter2 : PresenterBase<IWorkspace2, ISheetEdit
         BindingExtensions.Bind(GetFirst().GetHasHeaderRow(),
             GetSecond().GetFirstColumnDef());
         BindingExtensions.Bind(GetFirst().GetSkipRows(),
-            GetSecond().GetSkipRowsSource());
+            GetSecond().GetSecondarySource());
         BindingExtensions.Bind(GetFirst().GetImportEncodingChoices(),
             GetSecond().GetBottomNames());
         BindingExtensions.Bind(GetFirst().GetSourceTable(),
             GetSecond().GetSideNames());
-        BindingExtensions.Bind(GetFirst().GetKeyspaceChoices(),
-            GetSecond().GetKeyspaceNames());
-        BindingExtensions.Bind(GetFirst().GetTargetTableChoices(),
-            GetSecond().GetTargetNames());
+        BindingExtensions.Bind(GetFirst().GetNullText(),
+            GetSecond().GetSecondReader());
+        BindingExtensions.Bind(GetFirst().GetTrimValues(),
+            GetSecond().GetSecondColumnDef());
         BindingExtensions.Bind(GetFirst().GetTableName(),
             GetSecond().GetThirdReader());
         BindingExtensions.Bind(GetFirst().GetSheetName(),
@@ -54,17 +54,17 @@ internal sealed class SettingsPresenter2 : PresenterBase<IWorkspace2, ISheetEdit
             GetSecond().GetDetailPage());
         BindingExtensions.Bind(GetFirst().GetColumnTypeChoices(),
             GetSecond().GetExtraNames());
-        BindingExtensions.Bind(GetFirst().GetLogText(),
-            GetSecond().GetLogSource());
+        BindingExtensions.Bind(GetFirst().GetCreateTable(),
+            GetSecond().GetThirdColumnDef());
         // Model events push changes into the editor; the two editor events near the end push user
         // edits back into the model.
-        GetFirst().AddStepChanged(OnStepChanged);
+        GetFirst().AddStarted(OnStepChanged);
         GetFirst().AddCompleted(OnCompleted);
         GetFirst().AddStatus(OnStatus);
         GetFirst().AddDetail(OnDetail);
-        GetFirst().AddSessionSelected(OnSessionSelected);
+        GetFirst().AddConfigChanged(OnSessionSelected);
         GetFirst().AddColumnsChanged(OnColumnsChanged);
-        GetFirst().AddSheetsChanged(OnSheetsChanged);
+        GetFirst().AddClosed(OnSheetsChanged);
         GetFirst().AddPreviewChanged(OnPreviewChanged);
         GetSecond().AddValidator(OnLayoutChanged);
         GetSecond().AddFormatter(OnColumnEdited);
@@ -76,7 +76,7 @@ internal sealed class SettingsPresenter2 : PresenterBase<IWorkspace2, ISheetEdit
     /// </summary>
     protected override void Synchronize()
     {
-        GetSecond().SetSection(ToImportSection(GetFirst().GetCurrentStep()));
+        GetSecond().ShowSection(ToImportSection(GetFirst().GetCurrentStep()));
         GetSecond().SetLayout(ToExportFormat2(GetFirst().GetFileKind()));
     }
 
@@ -86,11 +86,11 @@ internal sealed class SettingsPresenter2 : PresenterBase<IWorkspace2, ISheetEdit
     /// </summary>
     protected override void Detach()
     {
-        GetFirst().GetHeaderState().Release();
-        GetFirst().GetCancelState().Release();
-        GetFirst().GetContinueState().Release();
-        GetFirst().GetStepBackState().Release();
-        GetFirst().GetFormatChoices().Release();
+        GetFirst().GetCloseState().Refresh();
+        GetFirst().GetCancelState().Refresh();
+        GetFirst().GetContinueState().Refresh();
+        GetFirst().GetStepBackState().Refresh();
+        GetFirst().GetFilePath().Release();
         GetFirst().GetDelimiterChoices().Release();
         GetFirst().GetEncodingChoices().Release();
         GetFirst().GetQuoteChoices().Release();
@@ -99,20 +99,20 @@ internal sealed class SettingsPresenter2 : PresenterBase<IWorkspace2, ISheetEdit
         GetFirst().GetSkipRows().Release();
         GetFirst().GetImportEncodingChoices().Release();
         GetFirst().GetSourceTable().Release();
-        GetFirst().GetKeyspaceChoices().Release();
-        GetFirst().GetTargetTableChoices().Release();
+        GetFirst().GetNullText().Release();
+        GetFirst().GetTrimValues().Release();
         GetFirst().GetTableName().Release();
         GetFirst().GetSheetName().Release();
-        GetFirst().GetProgressSource().Release();
+        GetFirst().GetProgressSource().Refresh();
         GetFirst().GetColumnTypeChoices().Release();
-        GetFirst().GetLogText().Release();
-        GetFirst().RemoveStepChanged(OnStepChanged);
+        GetFirst().GetCreateTable().Release();
+        GetFirst().RemoveStarted(OnStepChanged);
         GetFirst().RemoveCompleted(OnCompleted);
         GetFirst().RemoveStatus(OnStatus);
         GetFirst().RemoveDetail(OnDetail);
-        GetFirst().RemoveSessionSelected(OnSessionSelected);
+        GetFirst().RemoveConfigChanged(OnSessionSelected);
         GetFirst().RemoveColumnsChanged(OnColumnsChanged);
-        GetFirst().RemoveSheetsChanged(OnSheetsChanged);
+        GetFirst().RemoveClosed(OnSheetsChanged);
         GetFirst().RemovePreviewChanged(OnPreviewChanged);
         GetSecond().RemoveValidator(OnLayoutChanged);
         GetSecond().RemoveFormatter(OnColumnEdited);
@@ -121,7 +121,7 @@ internal sealed class SettingsPresenter2 : PresenterBase<IWorkspace2, ISheetEdit
     private void OnStepChanged()
     {
         var section = ToImportSection(GetFirst().GetCurrentStep());
-        GetSecond().SetSection(section);
+        GetSecond().ShowSection(section);
     }
 
     private void OnPreviewChanged()
@@ -170,7 +170,7 @@ internal sealed class SettingsPresenter2 : PresenterBase<IWorkspace2, ISheetEdit
 
     private void OnStatus(string text, bool isError)
     {
-        GetSecond().SetStatus(text, isError);
+        GetSecond().SetFlag(text, isError);
     }
 
     /// <summary>

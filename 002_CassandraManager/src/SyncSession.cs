@@ -39,7 +39,7 @@ internal sealed class SyncSession : CommandBase2, ITableView, IViewItem
         fImportMenuCaption = new StateModel(new StopHandler(CancelLoadSchema));
         fExportMenuCaption = new StateModel(new StopHandler(ResetState));
         fGridStates = new ValueSource(string.Empty);
-        GetSettings().AddValueChangedHandler(new Callback<string>((s) => UpdateUi()));
+        GetSettings().Subscribe(new Callback<string>((s) => UpdateUi()));
 
         fIsSchemaLoaded = new BooleanItem(false);
         fIsSchemaVisible = new BooleanItem(true);
@@ -66,12 +66,12 @@ internal sealed class SyncSession : CommandBase2, ITableView, IViewItem
 
         SetTag(fDataSource.GetName() + ": ");
 
-        GetStatusPanel().SetAvailable(fDataSource.GetOptions().HasViews());
-        GetStatusPanel().SetValue(fDataSource.GetOptions().HasViews());
-        GetSearchPanel().SetAvailable(fDataSource.GetOptions().HasItems());
-        GetSearchPanel().SetValue(fDataSource.GetOptions().HasItems());
-        GetFilterPanel().SetAvailable(fDataSource.GetOptions().HasQueries());
-        GetFilterPanel().SetValue(fDataSource.GetOptions().HasQueries());
+        GetStatusPanel().SetEnabled(fDataSource.GetOptions().SupportsV3Features());
+        GetStatusPanel().SetValue(fDataSource.GetOptions().SupportsV3Features());
+        GetSearchPanel().SetEnabled(fDataSource.GetOptions().SupportsV2010Features());
+        GetSearchPanel().SetValue(fDataSource.GetOptions().SupportsV2010Features());
+        GetFilterPanel().SetEnabled(fDataSource.GetOptions().SupportsV2020Features());
+        GetFilterPanel().SetValue(fDataSource.GetOptions().SupportsV2020Features());
 
         // Offers the paths remembered for this cluster and database as the selectable values.
         GetSettings().SetValues(GetRecentHistory().GetRecent().ToArray());
@@ -92,7 +92,7 @@ internal sealed class SyncSession : CommandBase2, ITableView, IViewItem
         return true;
     }
 
-    protected override void OnClosed()
+    protected override void ExecuteCore()
     {
         // Remembers the last chosen path under this cluster and database name for the next
         // session.
@@ -100,7 +100,7 @@ internal sealed class SyncSession : CommandBase2, ITableView, IViewItem
         fContextManagerBase.RemoveDropHandler(new DropHandler(ManagerBase_ManagerBaseSaved));
     }
 
-    protected override string GetCaption()
+    protected override string GetSubtitleCore()
     {
         return NodeHelpers.BuildDescription(GetRowBase());
     }
@@ -150,7 +150,7 @@ internal sealed class SyncSession : CommandBase2, ITableView, IViewItem
         // caught and logged by LoadSchema.
         if (bIsFileExists)
         {
-            if (!GetOverwriteOption().GetValue())
+            if (!GetMainPane().GetValue())
                 throw new ExportException($"Schema file already exists {fullPath}", null);
             OnLog($"Backup old file", false);
             File.Delete(fullPath);
@@ -210,9 +210,9 @@ internal sealed class SyncSession : CommandBase2, ITableView, IViewItem
         if (GetStatusPanel().GetValue())
             options.GetElements().AddRange(fDataSource.GetViewNodes().Select(view => new OptionSetRecord(view.GetRowState())));
         if (GetSearchPanel().GetValue())
-            options.GetNodes().AddRange(fDataSource.GetItemNodes().Select(item => new ConnectionOptions(item.GetItem())));
+            options.GetNodes().AddRange(fDataSource.GetTypeNodes().Select(item => new ConnectionOptions(item.GetItem())));
         if (GetFilterPanel().GetValue())
-            options.GetContents().AddRange(fDataSource.GetQueryNodes().Select(query => new ConfigurableNode(query.GetQueryBuilder())));
+            options.GetContents().AddRange(fDataSource.GetFunctionNodes().Select(query => new ConfigurableNode(query.GetQueryBuilder())));
         return options;
     }
 
@@ -238,7 +238,7 @@ internal sealed class SyncSession : CommandBase2, ITableView, IViewItem
     private void UpdateUi()
     {
         bool canLoad = !fIsBusyLoading && !GetSettings().IsEmpty();
-        GetStartCommand().SetEnabled(canLoad);
+        GetPrimarySource().SetEnabled(canLoad);
         GetHeaderSource().SetEnabled(canLoad);
         GetDetailSource().SetEnabled(fIsBusyLoading);
         GetSummarySource().SetEnabled(!fIsBusyLoading && fState == SessionState.Active);
@@ -274,7 +274,7 @@ internal sealed class SyncSession : CommandBase2, ITableView, IViewItem
         return fDataSource;
     }
 
-    public StateModel GetStartCommand()
+    public StateModel GetPrimarySource()
     {
         return fCaption;
     }
@@ -299,7 +299,7 @@ internal sealed class SyncSession : CommandBase2, ITableView, IViewItem
         return fGridStates;
     }
 
-    public BooleanItem GetOverwriteOption()
+    public BooleanItem GetMainPane()
     {
         return fIsSchemaLoaded;
     }
@@ -346,7 +346,7 @@ internal sealed class SyncSession : CommandBase2, ITableView, IViewItem
 
     public override Color? GetAccentColor()
     {
-        return fDataSource.GetCluster().GetModel().GetColor();
+        return fDataSource.GetCluster().GetBook().BackgroundColor();
     }
 
     public SessionState GetMenuModel()
@@ -362,8 +362,8 @@ internal sealed class SyncSession : CommandBase2, ITableView, IViewItem
 
     private RecentHistory GetRecentHistory()
     {
-        return fContextManagerBase.GetSearchOptions().GetApplication().GetHistoryStore()
-            .GetHistory(fDataSource.GetCluster().GetName(), fDataSource.GetName());
+        return fContextManagerBase.GetSearchOptions().Labels().GetItems()
+            .GetOrAdd(fDataSource.GetCluster().GetName(), fDataSource.GetName());
     }
 
     public void AddValidatingHandler(NotifyHandler handler)

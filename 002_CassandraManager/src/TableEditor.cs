@@ -131,12 +131,12 @@ internal sealed partial class TableEditor : CommandBase2, ISessionContext, IView
 			_resettable.Reset();
 		}));
 		_saveCommand = new StateModel(new StopHandler(Save));
-		_createCommand = new StateModel(new StopHandler(Create));
+		_createCommand = new StateModel(new StopHandler(() => Create()));
 		_copyCommand = new StateModel(new StopHandler(Copy));
 		_openInQueryCommand = new StateModel(new StopHandler(OpenInQuery));
 		_deleteRowsCommand = new StateModel(new StopHandler(() =>
 		{
-			if (!_prompts.Confirm(EmbeddedStringTable.GetString(1324719875) + _record.GetName() + EmbeddedStringTable.GetString(1324716242)))
+			if (!_prompts.Contains(EmbeddedStringTable.GetString(1324719875) + _record.GetName() + EmbeddedStringTable.GetString(1324716242)))
 			{
 				return;
 			}
@@ -146,7 +146,7 @@ internal sealed partial class TableEditor : CommandBase2, ISessionContext, IView
 			}
 			catch (Exception ex)
 			{
-				_errors.ShowError(ex.Message);
+				_errors.ReportError(ex.Message);
 				return;
 			}
 			if (_viewMode == TableViewMode.Data)
@@ -171,7 +171,7 @@ internal sealed partial class TableEditor : CommandBase2, ISessionContext, IView
 		_nameBox = new ObservableText();
 		// Name edits apply only to a table not yet created; an existing table's name box is
 		// read-only.
-		NameBox().AddChangedHandler(new Callback<string>((string text) =>
+		SearchBox().AddChangedHandler(new Callback<string>((string text) =>
 		{
 			if (_isEditing)
 			{
@@ -181,7 +181,7 @@ internal sealed partial class TableEditor : CommandBase2, ISessionContext, IView
 			UpdateCommands();
 		}));
 		_filterBox = new ObservableText();
-		FilterBox().SetReadOnly(true);
+		FilterBox().SetLocked(true);
 		_viewMode = TableViewMode.Properties;
 		_columns = new List<DisplayOptions>();
 		_indexes = new List<QualifiedName>();
@@ -191,7 +191,7 @@ internal sealed partial class TableEditor : CommandBase2, ISessionContext, IView
 
 	public void Load(IGridRecord record)
 	{
-		Load(record, record.GetDocumentModel(), true);
+		Load(record, record.GetModel(), true);
 	}
 
 	public void Load(IGridRecord record, IDocumentModel model)
@@ -216,7 +216,7 @@ internal sealed partial class TableEditor : CommandBase2, ISessionContext, IView
 		}
 		catch (Exception ex)
 		{
-			_errors.ShowError(ex.Message);
+			_errors.ReportError(ex.Message);
 		}
 		UpdateCommands();
 	}
@@ -246,7 +246,7 @@ internal sealed partial class TableEditor : CommandBase2, ISessionContext, IView
 			return true;
 		}
 		bool result = true;
-		switch (_prompts.Ask(EmbeddedStringTable.GetString(1324719632)))
+		switch (_prompts.Lookup(EmbeddedStringTable.GetString(1324719632)))
 		{
 			case PromptResult.Yes:
 				result = Create();
@@ -262,7 +262,7 @@ internal sealed partial class TableEditor : CommandBase2, ISessionContext, IView
 		return result;
 	}
 
-	protected override void OnClosing()
+	protected override void ExecuteCore()
 	{
 		SaveViewState();
 		// A new delegate over the same method compares equal, so this removes the handler that was
@@ -270,7 +270,7 @@ internal sealed partial class TableEditor : CommandBase2, ISessionContext, IView
 		_documents.RemoveDropHandler(new DropHandler(OnDocumentChanged));
 	}
 
-	protected override string GetDescription()
+	protected override string GetSubtitleCore()
 	{
 		return NodeHelpers.BuildDescription(GetRowBase());
 	}
@@ -280,7 +280,7 @@ internal sealed partial class TableEditor : CommandBase2, ISessionContext, IView
 	/// statement succeeded are removed from the grid, so a failing row stays visible after its
 	/// error is shown.
 	/// </summary>
-	void IRowFilter.DeleteRows(IEnumerable<DataRow> rows)
+	void IRowFilter.SetRows(IEnumerable<DataRow> rows)
 	{
 		// Re-entry guard: grid callbacks raised while rows are being removed below are ignored
 		// instead of issuing more statements.
@@ -297,12 +297,12 @@ internal sealed partial class TableEditor : CommandBase2, ISessionContext, IView
 				string cql = EmbeddedStringTable.GetString(1324720115) + CqlText.QuoteString(_record.GetName()) + EmbeddedStringTable.GetString(1324723883) + BuildWhereClause(row);
 				try
 				{
-					_record.GetDocumentModel().SelectKeyspace(cql);
+					_record.GetModel().SelectKeyspace(cql);
 					deleted.Add(row);
 				}
 				catch (Exception ex)
 				{
-					_errors.ShowError(ex.Message);
+					_errors.ReportError(ex.Message);
 				}
 			}
 		}
@@ -330,7 +330,7 @@ internal sealed partial class TableEditor : CommandBase2, ISessionContext, IView
 	/// Returns false to the grid when nothing was written, either because a save is already in
 	/// progress, the row has no changes, or the statement failed.
 	/// </summary>
-	bool IRowFilter.SaveRow(DataRow row, bool isNew)
+	bool IRowFilter.Matches(DataRow row, bool isNew)
 	{
 		if (_busyCount != 0)
 		{
@@ -344,16 +344,16 @@ internal sealed partial class TableEditor : CommandBase2, ISessionContext, IView
 			// its original (update).
 			if (cql.Length == 0)
 			{
-				_errors.ShowError(EmbeddedStringTable.GetString(1324720100));
+				_errors.ReportError(EmbeddedStringTable.GetString(1324720100));
 				return false;
 			}
 			try
 			{
-				_record.GetDocumentModel().SelectKeyspace(cql);
+				_record.GetModel().SelectKeyspace(cql);
 			}
 			catch (Exception ex)
 			{
-				_errors.ShowError(ex.Message);
+				_errors.ReportError(ex.Message);
 				return false;
 			}
 		}
@@ -381,7 +381,7 @@ internal sealed partial class TableEditor : CommandBase2, ISessionContext, IView
 
 	private void RestoreViewMode()
 	{
-		RecentItemsSettings2 settings = _documents.GetSearchOptions().GetTableSettings();
+		RecentItemsSettings2 settings = _documents.GetSearchOptions().Histories();
 		ExportSettings state = GetViewState();
 		RowLimitBox().SetValue(state.GetLimit());
 		ObjectSection section;
@@ -429,11 +429,11 @@ internal sealed partial class TableEditor : CommandBase2, ISessionContext, IView
 	/// </summary>
 	private ExportSettings GetViewState()
 	{
-		EntryList entries = _documents.GetSearchOptions().GetTableSettings().Store().GetEntries(_session.GetCluster().GetName(), _session.GetName());
+		EntryList entries = _documents.GetSearchOptions().Histories().Store().GetOrAdd(_session.GetCluster().GetName(), _session.GetName());
 		ExportSettings state = entries.FindEntry(_record.GetName());
 		if (state == null)
 		{
-			RecentItemsSettings2 settings = _documents.GetSearchOptions().GetTableSettings();
+			RecentItemsSettings2 settings = _documents.GetSearchOptions().Histories();
 			state = new ExportSettings();
 			state.SetProfileName(_record.GetName());
 			state.SetLimit(settings.MaxRecentCount());
@@ -482,11 +482,11 @@ internal sealed partial class TableEditor : CommandBase2, ISessionContext, IView
 		try
 		{
 			ExecuteScript(CreateScriptBuilder().BuildScript(_record.GetRecordState()));
-			definition = _session.LookupSession(_record.GetRecordState().GetName());
+			definition = _session.LookupSession(_record.GetRecordState().GetText());
 		}
 		catch (Exception ex)
 		{
-			_errors.ShowError(ex.Message);
+			_errors.ReportError(ex.Message);
 			return false;
 		}
 		_record = _documents.CreateCursor(_session, definition);
@@ -494,7 +494,7 @@ internal sealed partial class TableEditor : CommandBase2, ISessionContext, IView
 		Reload();
 		UpdateCommands();
 		_reloaded?.Invoke();
-		_recordSink.Replace(_record, this);
+		_recordSink.AddTo(_record, this);
 		return true;
 	}
 
@@ -512,8 +512,8 @@ internal sealed partial class TableEditor : CommandBase2, ISessionContext, IView
 				_session.AssignSessionValue(_record, current);
 				((IProjectExplorer)_documents).AddFiles(new DocumentContext[]
 				{
-					new DocumentContext(_record, DocumentSettings.Structure),
-					new DocumentContext(_record, DocumentSettings.Data)
+					new DocumentContext(_record, DocumentSettings.Schema),
+					new DocumentContext(_record, DocumentSettings.Content)
 				});
 			}
 			else
@@ -524,7 +524,7 @@ internal sealed partial class TableEditor : CommandBase2, ISessionContext, IView
 		}
 		catch (Exception ex)
 		{
-			_errors.ShowError(ex.Message);
+			_errors.ReportError(ex.Message);
 		}
 		finally
 		{
@@ -558,7 +558,7 @@ internal sealed partial class TableEditor : CommandBase2, ISessionContext, IView
 
 	private void LoadProperties()
 	{
-		NameBox().SetValue(_record.GetName());
+		SearchBox().SetValue(_record.GetName());
 		_properties.Clear();
 		foreach (ValueHolderBase holder in _record.GetRecordState().Select(_session.GetOptions()))
 		{
@@ -643,7 +643,7 @@ internal sealed partial class TableEditor : CommandBase2, ISessionContext, IView
 		task.ContinueWith(new Action<Task<QueryExecutor>>(OnDataLoaded), scheduler);
 		UpdateCommands();
 		_loadStarted?.Invoke();
-		Grid().ShowLoading();
+		Grid().ClearRows();
 		// The task starts only after the continuation, UI state and loading indicator are set up,
 		// so a fast result cannot arrive before ShowLoading.
 		task.Start();
@@ -751,7 +751,7 @@ internal sealed partial class TableEditor : CommandBase2, ISessionContext, IView
 
 	private void UpdateFilter()
 	{
-		FilterBox().SetValue(CreateScriptBuilder().BuildScript(_record.GetRecordState()).ToText());
+		FilterBox().SetValue(CreateScriptBuilder().BuildScript(_record.GetRecordState()).Build());
 	}
 
 	/// <summary>
@@ -772,11 +772,11 @@ internal sealed partial class TableEditor : CommandBase2, ISessionContext, IView
 
 	private void UpdateCommands()
 	{
-		NameBox().SetEditable(!_isEditing);
+		SearchBox().SetEditable(!_isEditing);
 		SaveCommand().SetVisible(_isEditing);
 		SaveCommand().SetEnabled(_isEditing && _executor == null);
 		CreateCommand().SetVisible(!_isEditing);
-		CreateCommand().SetEnabled(!_isEditing && !NameBox().IsEmpty() && _columns.Count != 0);
+		CreateCommand().SetEnabled(!_isEditing && !SearchBox().IsEmpty() && _columns.Count != 0);
 		bool dataMode = _viewMode == TableViewMode.Data;
 		LoadDataCommand().SetVisible(dataMode);
 		LoadDataCommand().SetEnabled(dataMode && _executor == null);
@@ -837,7 +837,7 @@ internal sealed partial class TableEditor : CommandBase2, ISessionContext, IView
 	{
 		if (_columns.Find(item => item.GetTitle() == column.GetTitle()) != null)
 		{
-			_errors.ShowError(EmbeddedStringTable.GetString(1324719938) + column.GetTitle() + EmbeddedStringTable.GetString(1324670666));
+			_errors.ReportError(EmbeddedStringTable.GetString(1324719938) + column.GetTitle() + EmbeddedStringTable.GetString(1324670666));
 			return false;
 		}
 		try
@@ -851,7 +851,7 @@ internal sealed partial class TableEditor : CommandBase2, ISessionContext, IView
 		}
 		catch (Exception ex)
 		{
-			_errors.ShowError(ex.Message);
+			_errors.ReportError(ex.Message);
 			return false;
 		}
 		_columns.Add(column);
@@ -881,7 +881,7 @@ internal sealed partial class TableEditor : CommandBase2, ISessionContext, IView
 		// A rename to another column's title is rejected. Keeping the same title is allowed.
 		if (changed.GetTitle() != original.GetTitle() && FindColumn(changed.GetTitle()) != -1)
 		{
-			_errors.ShowError(EmbeddedStringTable.GetString(1324719938) + changed.GetTitle() + EmbeddedStringTable.GetString(1324670666));
+			_errors.ReportError(EmbeddedStringTable.GetString(1324719938) + changed.GetTitle() + EmbeddedStringTable.GetString(1324670666));
 			return false;
 		}
 		int index = FindColumn(original.GetTitle());
@@ -896,7 +896,7 @@ internal sealed partial class TableEditor : CommandBase2, ISessionContext, IView
 		}
 		catch (Exception ex)
 		{
-			_errors.ShowError(ex.Message);
+			_errors.ReportError(ex.Message);
 			return false;
 		}
 		_columns[index] = changed;
@@ -916,7 +916,7 @@ internal sealed partial class TableEditor : CommandBase2, ISessionContext, IView
 
 	private void DeleteColumn()
 	{
-		if (_prompts.Ask(EmbeddedStringTable.GetString(1324735191) + _selectedColumn + EmbeddedStringTable.GetString(1324719923)) != PromptResult.Yes)
+		if (_prompts.Lookup(EmbeddedStringTable.GetString(1324735191) + _selectedColumn + EmbeddedStringTable.GetString(1324719923)) != PromptResult.Yes)
 		{
 			return;
 		}
@@ -930,7 +930,7 @@ internal sealed partial class TableEditor : CommandBase2, ISessionContext, IView
 			}
 			catch (Exception ex)
 			{
-				_errors.ShowError(ex.Message);
+				_errors.ReportError(ex.Message);
 				return;
 			}
 		}
@@ -969,7 +969,7 @@ internal sealed partial class TableEditor : CommandBase2, ISessionContext, IView
 
 	private void DeleteIndex()
 	{
-		if (_prompts.Ask(EmbeddedStringTable.GetString(1324735191) + _selectedIndex + EmbeddedStringTable.GetString(1324719907)) != PromptResult.Yes)
+		if (_prompts.Lookup(EmbeddedStringTable.GetString(1324735191) + _selectedIndex + EmbeddedStringTable.GetString(1324719907)) != PromptResult.Yes)
 		{
 			return;
 		}
@@ -1002,7 +1002,7 @@ internal sealed partial class TableEditor : CommandBase2, ISessionContext, IView
 
 	private void DeleteTrigger()
 	{
-		if (_prompts.Ask(EmbeddedStringTable.GetString(1324735191) + _selectedTrigger + EmbeddedStringTable.GetString(1324719888)) != PromptResult.Yes)
+		if (_prompts.Lookup(EmbeddedStringTable.GetString(1324735191) + _selectedTrigger + EmbeddedStringTable.GetString(1324719888)) != PromptResult.Yes)
 		{
 			return;
 		}
@@ -1142,7 +1142,7 @@ internal sealed partial class TableEditor : CommandBase2, ISessionContext, IView
 	private ItemValue ToItemValue(DisplayOptions column)
 	{
 		ItemValue value = new ItemValue(column.GetTitle());
-		value.SetValues(column.GetSubtitle(), _session.GetTableNodes().GetTypes());
+		value.SetValues(column.GetSubtitle(), _session.GetTableNodes().GetNames());
 		value.SetActive(column.GetShowHeader());
 		return value;
 	}
@@ -1176,7 +1176,7 @@ internal sealed partial class TableEditor : CommandBase2, ISessionContext, IView
 
 	private void Copy()
 	{
-		_workspace.Duplicate(_record);
+		_workspace.OpenSession(_record);
 	}
 
 	private void OpenInQuery()
@@ -1186,25 +1186,25 @@ internal sealed partial class TableEditor : CommandBase2, ISessionContext, IView
 
 	private void EditData()
 	{
-		_dataEditor.Open(_record);
+		_dataEditor.Handle(_record);
 	}
 
 	void IRowCopier.AddRows(IEnumerable<DataRow> rows)
 	{
 		DataTableScriptWriter writer = new DataTableScriptWriter(_record, _dataTable);
-		_commandSink.WriteScript((IDocumentModel)_session, writer.GenerateInserts(rows));
+		_commandSink.Execute((IDocumentModel)_session, writer.GenerateInserts(rows));
 	}
 
 	void IRowCopier.UpdateRows(IEnumerable<DataRow> rows)
 	{
 		DataTableScriptWriter writer = new DataTableScriptWriter(_record, _dataTable);
-		_commandSink.WriteScript((IDocumentModel)_session, writer.GenerateUpdates(rows));
+		_commandSink.Execute((IDocumentModel)_session, writer.GenerateUpdates(rows));
 	}
 
 	void IRowCopier.RemoveRows(IEnumerable<DataRow> rows)
 	{
 		DataTableScriptWriter writer = new DataTableScriptWriter(_record, _dataTable);
-		_commandSink.WriteScript((IDocumentModel)_session, writer.GenerateDeletes(rows));
+		_commandSink.Execute((IDocumentModel)_session, writer.GenerateDeletes(rows));
 	}
 
 	public IDataTableEditor Grid()
@@ -1217,7 +1217,7 @@ internal sealed partial class TableEditor : CommandBase2, ISessionContext, IView
 		return _session;
 	}
 
-	public StateModel CreateCommand()
+	public StateModel AddRowCommand()
 	{
 		return _createCommand;
 	}
@@ -1252,7 +1252,7 @@ internal sealed partial class TableEditor : CommandBase2, ISessionContext, IView
 		return _loadDataCommand;
 	}
 
-	public StateModel CancelLoadCommand()
+	public StateModel ApplyRowLimitCommand()
 	{
 		return _cancelLoadCommand;
 	}
@@ -1299,7 +1299,7 @@ internal sealed partial class TableEditor : CommandBase2, ISessionContext, IView
 
 	public bool SupportsTriggers()
 	{
-		return _session.GetCluster().GetSchema().GetVersion().SupportsTriggers();
+		return _session.GetCluster().GetSchema().GetPolicy().SupportsTriggers();
 	}
 
 	public SingleValueBase RowLimitBox()
@@ -1307,7 +1307,7 @@ internal sealed partial class TableEditor : CommandBase2, ISessionContext, IView
 		return _rowLimitBox;
 	}
 
-	public ObservableText NameBox()
+	public ObservableText SearchBox()
 	{
 		return _nameBox;
 	}
@@ -1430,7 +1430,7 @@ internal sealed partial class TableEditor : CommandBase2, ISessionContext, IView
 
 	public override Color? GetAccentColor()
 	{
-		return _session.GetCluster().GetBook().GetColor();
+		return _session.GetCluster().GetBook().BackgroundColor();
 	}
 
 	private SqlScriptBuilder CreateScriptBuilder()
@@ -1475,21 +1475,21 @@ internal sealed partial class TableEditor : CommandBase2, ISessionContext, IView
 
 	public void RemoveModeChanged(StartHandler2 handler) => Unsubscribe(ref _modeChanged, handler);
 
-	public void AddLoadStarted(PingHandler handler) => Subscribe(ref _loadStarted, handler);
+	public void AddPingHandler(PingHandler handler) => Subscribe(ref _loadStarted, handler);
 
-	public void RemoveLoadStarted(PingHandler handler) => Unsubscribe(ref _loadStarted, handler);
+	public void RemovePingHandler(PingHandler handler) => Unsubscribe(ref _loadStarted, handler);
 
-	public void AddLoadCompleted(MessageHandler4 handler) => Subscribe(ref _loadCompleted, handler);
+	public void AddNotificationHandler(MessageHandler4 handler) => Subscribe(ref _loadCompleted, handler);
 
-	public void RemoveLoadCompleted(MessageHandler4 handler) => Unsubscribe(ref _loadCompleted, handler);
+	public void RemoveNotificationHandler(MessageHandler4 handler) => Unsubscribe(ref _loadCompleted, handler);
 
-	public void AddReloaded(ProcessStep handler) => Subscribe(ref _reloaded, handler);
+	public void AddProcessStep(ProcessStep handler) => Subscribe(ref _reloaded, handler);
 
-	public void RemoveReloaded(ProcessStep handler) => Unsubscribe(ref _reloaded, handler);
+	public void RemoveProcessStep(ProcessStep handler) => Unsubscribe(ref _reloaded, handler);
 
-	public void AddColumnAdded(ExportHandler handler) => Subscribe(ref _columnAdded, handler);
+	public void AddExportHandler(ExportHandler handler) => Subscribe(ref _columnAdded, handler);
 
-	public void RemoveColumnAdded(ExportHandler handler) => Unsubscribe(ref _columnAdded, handler);
+	public void RemoveExportHandler(ExportHandler handler) => Unsubscribe(ref _columnAdded, handler);
 
 	public void AddColumnChanged(ColumnChangedHandler handler) => Subscribe(ref _columnChanged, handler);
 
@@ -1499,9 +1499,9 @@ internal sealed partial class TableEditor : CommandBase2, ISessionContext, IView
 
 	public void RemoveColumnRemoved(ColumnRemovedHandler handler) => Unsubscribe(ref _columnRemoved, handler);
 
-	public void AddSelectedColumnChanged(MessageHandler3 handler) => Subscribe(ref _selectedColumnChanged, handler);
+	public void AddNameSelected(MessageHandler3 handler) => Subscribe(ref _selectedColumnChanged, handler);
 
-	public void RemoveSelectedColumnChanged(MessageHandler3 handler) => Unsubscribe(ref _selectedColumnChanged, handler);
+	public void RemoveNameSelected(MessageHandler3 handler) => Unsubscribe(ref _selectedColumnChanged, handler);
 
 	public void AddIndexAdded(IndexAddedHandler handler) => Subscribe(ref _indexAdded, handler);
 
@@ -1511,21 +1511,21 @@ internal sealed partial class TableEditor : CommandBase2, ISessionContext, IView
 
 	public void RemoveIndexRemoved(IndexRemovedHandler handler) => Unsubscribe(ref _indexRemoved, handler);
 
-	public void AddSelectedIndexChanged(LogHandler2 handler) => Subscribe(ref _selectedIndexChanged, handler);
+	public void AddLogHandler(LogHandler2 handler) => Subscribe(ref _selectedIndexChanged, handler);
 
-	public void RemoveSelectedIndexChanged(LogHandler2 handler) => Unsubscribe(ref _selectedIndexChanged, handler);
+	public void RemoveLogHandler(LogHandler2 handler) => Unsubscribe(ref _selectedIndexChanged, handler);
 
-	public void AddTriggerAdded(ItemAction handler) => Subscribe(ref _triggerAdded, handler);
+	public void AddTriggerSelected(ItemAction handler) => Subscribe(ref _triggerAdded, handler);
 
-	public void RemoveTriggerAdded(ItemAction handler) => Unsubscribe(ref _triggerAdded, handler);
+	public void RemoveTriggerSelected(ItemAction handler) => Unsubscribe(ref _triggerAdded, handler);
 
-	public void AddTriggerRemoved(StringHandler handler) => Subscribe(ref _triggerRemoved, handler);
+	public void AddTextChanged(StringHandler handler) => Subscribe(ref _triggerRemoved, handler);
 
-	public void RemoveTriggerRemoved(StringHandler handler) => Unsubscribe(ref _triggerRemoved, handler);
+	public void RemoveTextChanged(StringHandler handler) => Unsubscribe(ref _triggerRemoved, handler);
 
-	public void AddSelectedTriggerChanged(MessageHandler handler) => Subscribe(ref _selectedTriggerChanged, handler);
+	public void AddMessageHandler(MessageHandler handler) => Subscribe(ref _selectedTriggerChanged, handler);
 
-	public void RemoveSelectedTriggerChanged(MessageHandler handler) => Unsubscribe(ref _selectedTriggerChanged, handler);
+	public void RemoveMessageHandler(MessageHandler handler) => Unsubscribe(ref _selectedTriggerChanged, handler);
 
 	/// <summary>
 	/// Continuation for the background row load; it runs on the UI context captured in LoadData, so
@@ -1565,6 +1565,25 @@ internal sealed partial class TableEditor : CommandBase2, ISessionContext, IView
 		// An empty message means success; any other text is either the executor's error or an
 		// exception thrown while binding the table to the grid.
 		_loadCompleted?.Invoke(message);
+	}
+
+	private void AddIndex()
+	{
+		IPipeline dialog = _config.Resolve<IPipeline>();
+		dialog.AddAgeChangeHandler(new AgeChangeHandler(InsertIndex));
+		dialog.Execute(_record.GetName(), _session, _columns.Select(column => column.GetTitle()));
+	}
+
+	private void EditIndex()
+	{
+		_config.Resolve<IPipeline>().Map(_record, _selectedIndex);
+	}
+
+	private void AddTrigger()
+	{
+		IReportSource2 dialog = _config.Resolve<IReportSource2>();
+		dialog.AddFilter(new ModelHandler(InsertTrigger));
+		dialog.Open(_record.GetName());
 	}
 
 	private void InsertIndex(FilterRule rule)

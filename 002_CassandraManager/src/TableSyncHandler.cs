@@ -59,22 +59,22 @@ internal sealed class TableSyncHandler : ItemManagerBase<EditorState>, IDocument
             }
 
             book.SetLocked(options.HasLimit());
-            book.GetOptions().Caption = options.GetCaption();
+            book.GetOptions().Label = options.GetCaption();
             // Stored as int and held as uint; a negative saved value wraps to a large timeout.
-            book.GetOptions().Timeout = (uint) options.GetTimeout();
-            book.GetOptions().Label = options.GetLabel();
-            book.GetOptions().Hint = options.GetHint();
+            book.GetOptions().FontSize = (uint) options.GetTimeout();
+            book.GetOptions().Path = options.GetLabel();
+            book.GetOptions().Author = options.GetHint();
             book.GetOptions().Enabled = options.IsEnabled();
-            book.GetOptions().Tooltip = options.GetTooltip();
-            book.GetOptions().Placeholder = options.GetPlaceholder();
+            book.GetOptions().Comment = options.GetTooltip();
+            book.GetOptions().Tag = options.GetPlaceholder();
             book.SetJustify(CompressionCodecs.ParseCodec(options.GetStatus(), CompressionKind.None));
             book.SetBordered(options.IsChecked());
-            book.Style().SetHidden(options.IsHidden());
-            book.Style().SetSeparator(options.GetSeparator());
-            book.Style().SetPostfix(options.GetPostfix());
-            book.Style().SetLocked(options.IsLocked());
-            book.Style().SetNote(options.GetNote());
-            book.Style().SetReason(options.GetReason());
+            book.Style().SetIsEnabled(options.IsHidden());
+            book.Style().SetHostName(options.GetSeparator());
+            book.Style().SetUserName(options.GetPostfix());
+            book.Style().SetIsSecure(options.IsLocked());
+            book.Style().SetCertificatePath(options.GetNote());
+            book.Style().SetKeyPassword(options.GetReason());
             var workbook = CreateWorkbook(book, options.GetFooter());
             if (target == null)
             {
@@ -115,21 +115,21 @@ internal sealed class TableSyncHandler : ItemManagerBase<EditorState>, IDocument
             options.SetSize(book.Margin());
             options.SetFormat(EnumConverter.FormatOrientation(book.Orientation()));
             options.SetHasLimit(book.IsLocked());
-            options.SetCaption(book.GetOptions().Caption);
-            options.SetTimeout((int) book.GetOptions().Timeout);
-            options.SetLabel(book.GetOptions().Label);
-            options.SetHint(book.GetOptions().Hint);
+            options.SetCaption(book.GetOptions().Label);
+            options.SetTimeout((int) book.GetOptions().FontSize);
+            options.SetLabel(book.GetOptions().Path);
+            options.SetHint(book.GetOptions().Author);
             options.SetIsEnabled(book.GetOptions().Enabled);
-            options.SetTooltip(book.GetOptions().Tooltip);
-            options.SetPlaceholder(book.GetOptions().Placeholder);
+            options.SetTooltip(book.GetOptions().Comment);
+            options.SetPlaceholder(book.GetOptions().Tag);
             options.SetStatus(CompressionCodecs.GetCodecName(book.Justify()));
             options.SetIsChecked(book.Bordered());
-            options.SetIsHidden(book.Style().IsHidden());
-            options.SetSeparator(book.Style().GetSeparator());
-            options.SetPostfix(book.Style().GetPostfix());
-            options.SetIsLocked(book.Style().IsLocked());
-            options.SetNote(book.Style().GetNote());
-            options.SetReason(book.Style().GetReason());
+            options.SetIsHidden(book.Style().GetIsEnabled());
+            options.SetSeparator(book.Style().GetHostName());
+            options.SetPostfix(book.Style().GetUserName());
+            options.SetIsLocked(book.Style().GetIsSecure());
+            options.SetNote(book.Style().GetCertificatePath());
+            options.SetReason(book.Style().GetKeyPassword());
             if (book.BackgroundColor().HasValue)
             {
                 options.SetHighlightColor(book.BackgroundColor().Value);
@@ -195,7 +195,7 @@ internal sealed class TableSyncHandler : ItemManagerBase<EditorState>, IDocument
     /// A rename is checked for a clash before symbols and controls are renamed, so a clash throws
     /// with nothing changed.
     /// </summary>
-    public void UpdateWorkbook(IWorkbook workbook, ExportOptions3 book)
+    public void UpdateNode(IWorkbook workbook, ExportOptions3 book)
     {
         if (workbook.GetName() != book.Description())
         {
@@ -242,7 +242,7 @@ internal sealed class TableSyncHandler : ItemManagerBase<EditorState>, IDocument
     /// <summary>
     /// An active workbook is reset before it is detached and dropped from the list.
     /// </summary>
-    public void RemoveWorkbook(IWorkbook workbook)
+    public void CloseNode(IWorkbook workbook)
     {
         if (workbook.IsActive())
         {
@@ -263,7 +263,7 @@ internal sealed class TableSyncHandler : ItemManagerBase<EditorState>, IDocument
         if (!skipScript)
         {
             var builder = new SqlReportBuilder(false);
-            var script = builder.BuildDetails(options, workbook.GetSchema().GetDefinition());
+            var script = builder.BuildDetails(options, workbook.GetSchema().GetPolicy());
             workbook.DeleteColumn(script);
         }
 
@@ -331,7 +331,7 @@ internal sealed class TableSyncHandler : ItemManagerBase<EditorState>, IDocument
         var formatter = new ExpressionFormatter();
         var script = formatter.FormatWithContext(editor, state);
         workbook.DeleteColumn(script);
-        var moved = workbook.UpdateWorksheet(editor, state);
+        var moved = workbook.GetWorksheetOn(editor, state);
         RaiseItemChanged(moved, ChangeKind.Modified);
     }
 
@@ -355,7 +355,7 @@ internal sealed class TableSyncHandler : ItemManagerBase<EditorState>, IDocument
     /// </summary>
     public IGridRecord CreateCursor(IDocumentModel model, ClientOptions options)
     {
-        var record = model.GetSessionNodes().FindByName(options.GetName());
+        var record = model.GetSessionNodes().FindByName(options.GetText());
         if (record == null)
         {
             record = model.AddSessionNode(options);
@@ -371,7 +371,7 @@ internal sealed class TableSyncHandler : ItemManagerBase<EditorState>, IDocument
     /// </summary>
     public void SetCursorVisible(IGridRecord record, bool runScript)
     {
-        var model = record.GetOwner();
+        var model = record.GetModel();
         if (runScript)
         {
             var builder = new SqlScriptBuilder(model.GetOptions());
@@ -396,7 +396,7 @@ internal sealed class TableSyncHandler : ItemManagerBase<EditorState>, IDocument
     /// </summary>
     public void ReleaseSelection(FileItem item)
     {
-        var model = item.GetOwner();
+        var model = item.GetModel();
         var formatter = new SchemaFormatter();
         var script = formatter.DescribeRelation(item);
         model.SelectKeyspace(script);
@@ -413,7 +413,7 @@ internal sealed class TableSyncHandler : ItemManagerBase<EditorState>, IDocument
 
     public void ReleaseLayer(IGridRowRecord layer)
     {
-        var model = layer.GetOwner();
+        var model = layer.GetModel();
         var builder = new ReportBuilder();
         var script = builder.FormatSummary(layer);
         model.SelectKeyspace(script);
@@ -430,7 +430,7 @@ internal sealed class TableSyncHandler : ItemManagerBase<EditorState>, IDocument
 
     public void ReleaseFilter(IContextItem filter)
     {
-        var model = filter.GetOwner();
+        var model = filter.GetModel();
         var builder = new ReportBuilder2();
         var script = builder.DescribeRelation(filter);
         model.SelectKeyspace(script);
@@ -440,14 +440,14 @@ internal sealed class TableSyncHandler : ItemManagerBase<EditorState>, IDocument
 
     public IQueryProvider CreateView(SessionNode session, ConfigurableNode node)
     {
-        var view = session.CreateView(node);
+        var view = session.AddFunctionNode(node);
         RaiseItemChanged(view, ChangeKind.Added);
         return view;
     }
 
     public void ReleaseView(IQueryProvider view)
     {
-        var model = view.GetOwner();
+        var model = view.GetModel();
         var formatter = new CqlScriptFormatter();
         var script = formatter.BuildTypeScript(view);
         model.SelectKeyspace(script);
@@ -464,7 +464,7 @@ internal sealed class TableSyncHandler : ItemManagerBase<EditorState>, IDocument
             workbook.DeleteColumn(script);
         }
 
-        var host = workbook.CreateBinding(entry);
+        var host = workbook.GetRangeRef(entry);
         RaiseItemChanged(host, ChangeKind.Added);
         return host;
     }
@@ -479,7 +479,7 @@ internal sealed class TableSyncHandler : ItemManagerBase<EditorState>, IDocument
         RaiseItemChanged(moved, ChangeKind.Modified);
     }
 
-    public void RemoveBinding(IEditorHost host, bool runScript)
+    public void SetBindingVisible(IEditorHost host, bool runScript)
     {
         var workbook = host.GetConnection();
         if (runScript)
@@ -543,9 +543,9 @@ internal sealed class TableSyncHandler : ItemManagerBase<EditorState>, IDocument
     {
         var tab = new QueryTab(book, this,
             GetSearchOptions().Host().GetMode() == SettingMode.Enabled,
-            GetSearchOptions().Host().GetLimit());
+            GetSearchOptions().Host().GetFlag());
         workbooks.Add(tab);
-        GetGroups().FindByName(parentName)?.AddChild(tab);
+        GetItemList().FindByName(parentName)?.AddChild(tab);
         RaiseItemChanged(tab, ChangeKind.Added);
         return tab;
     }
