@@ -315,5 +315,5 @@ INodeSource GetBodyPage();INodeSource GetFooterPage();ControlBinding GetCursor()
 /// delegate for how the ref flag is shared between visitors.
 /// </summary>
 internal interface INodeSource : IObservableSource {
-void Refresh();string GetPath();void SetPath(string p0);void AddVisitor(VisitHandler p0);
+void Execute();string GetPath();void SetPath(string p0);void AddVisitor(VisitHandler p0);
 void RemoveVisitor(VisitHandler p0);void AddSubscriber(ItemNotifier p0);void RemoveSubscriber(ItemNotifier p0);}

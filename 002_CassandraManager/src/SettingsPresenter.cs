@@ -19,10 +19,10 @@ internal sealed class SettingsPresenter : PresenterBase<ResultModel, IStatsSourc
     /// </summary>
     protected override void Detach()
     {
-        GetFirst().GetTextC().ClearBindings();
-        GetFirst().GetTextA().ClearBindings();
-        GetFirst().GetTextB().ClearBindings();
-        GetFirst().GetDataTable().ClearBindings();
+        GetFirst().GetTextC().Refresh();
+        GetFirst().GetTextA().Refresh();
+        GetFirst().GetTextB().Refresh();
+        GetFirst().GetDataTable().Unbind();
     }
 
     /// <summary>

@@ -42,7 +42,7 @@ internal sealed class SshConnectionTest : ISettingsSink
         /// </summary>
         internal void RunTest(IStatusReporter reporter)
         {
-            reporter.ReportStatus(EmbeddedStringTable.GetString(1324692517), false);
+            reporter.Report(EmbeddedStringTable.GetString(1324692517), false);
 
             // Enabled chooses private-key authentication over password. FontSize is cast to int
             // and used as the port, so any fraction is cut off. The using declaration disposes the
@@ -53,7 +53,7 @@ internal sealed class SshConnectionTest : ISettingsSink
 
             client.Connect();
 
-            reporter.ReportStatus(EmbeddedStringTable.GetString(1324692485), false);
+            reporter.Report(EmbeddedStringTable.GetString(1324692485), false);
 
             // Disconnect is only reached after a successful connect.
             client.Disconnect();

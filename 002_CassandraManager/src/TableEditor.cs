@@ -775,13 +775,13 @@ internal sealed partial class TableEditor : CommandBase2, ISessionContext, IView
 		SearchBox().SetEditable(!_isEditing);
 		SaveCommand().SetVisible(_isEditing);
 		SaveCommand().SetEnabled(_isEditing && _executor == null);
-		CreateCommand().SetVisible(!_isEditing);
-		CreateCommand().SetEnabled(!_isEditing && !SearchBox().IsEmpty() && _columns.Count != 0);
+		AddRowCommand().SetVisible(!_isEditing);
+		AddRowCommand().SetEnabled(!_isEditing && !SearchBox().IsEmpty() && _columns.Count != 0);
 		bool dataMode = _viewMode == TableViewMode.Data;
 		LoadDataCommand().SetVisible(dataMode);
 		LoadDataCommand().SetEnabled(dataMode && _executor == null);
-		CancelLoadCommand().SetVisible(dataMode);
-		CancelLoadCommand().SetEnabled(dataMode && _executor != null);
+		ApplyRowLimitCommand().SetVisible(dataMode);
+		ApplyRowLimitCommand().SetEnabled(dataMode && _executor != null);
 		RowLimitBox().SetVisible(dataMode);
 		RowLimitBox().SetEditable(dataMode);
 		CopyCommand().SetVisible(dataMode);
@@ -1299,7 +1299,7 @@ internal sealed partial class TableEditor : CommandBase2, ISessionContext, IView
 
 	public bool SupportsTriggers()
 	{
-		return _session.GetCluster().GetSchema().GetPolicy().SupportsTriggers();
+		return _session.GetCluster().GetSchema().GetPolicy().IsAtLeastV2();
 	}
 
 	public SingleValueBase RowLimitBox()
@@ -1571,7 +1571,7 @@ internal sealed partial class TableEditor : CommandBase2, ISessionContext, IView
 	{
 		IPipeline dialog = _config.Resolve<IPipeline>();
 		dialog.AddAgeChangeHandler(new AgeChangeHandler(InsertIndex));
-		dialog.Execute(_record.GetName(), _session, _columns.Select(column => column.GetTitle()));
+		dialog.Execute(_record.GetName(), _session, _columns.Select(column => column.GetTitle()), string.Empty);
 	}
 
 	private void EditIndex()

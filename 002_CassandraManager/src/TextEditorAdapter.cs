@@ -69,7 +69,7 @@ internal sealed class TextEditorAdapter : ControlAdapter, ControlBinding, IValue
         _editor.GetEditor().ReadOnly = active;
     }
 
-    public void SelectAll()
+    public void ClearValue()
     {
         _editor.GetEditor().SelectAll();
     }

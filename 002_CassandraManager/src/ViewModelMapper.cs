@@ -9,7 +9,7 @@ internal sealed class ViewModelMapper : BindingBase<IPipeline, IOptionsSource>, 
     {
         BindingExtensions.Bind(GetFirst().GetStatusText(), GetSecond().GetTextBinding());
         // The mode binding is cast to ControlBinding; a view returning another type throws here.
-        BindingExtensions.Bind(GetFirst().GetModeColumn(), (ControlBinding)GetSecond().GetModeBinding());
+        BindingExtensions.Bind(GetFirst().GetMessageText(), (ControlBinding)GetSecond().GetSecondComboBinding());
         BindingExtensions.Bind(GetFirst().GetFailure(), GetSecond().GetComboBinding());
         BindingExtensions.Bind(GetFirst().GetInputColumn(), GetSecond().GetFirstCheckBinding());
         BindingExtensions.Bind(GetFirst().GetOutputColumn(), GetSecond().GetSecondCheckBinding());
@@ -23,6 +23,6 @@ internal sealed class ViewModelMapper : BindingBase<IPipeline, IOptionsSource>, 
     {
         // Title reflects the dirty state, so it is refreshed before the list items.
         GetSecond().UpdateTitle(GetFirst().IsDirty());
-        GetSecond().AddListItems(GetFirst().GetListItems());
+        GetSecond().AddListItems(GetFirst().GetColumnNames());
     }
 }

@@ -21,7 +21,7 @@ internal sealed class WorkspacePresenter : PresenterBase<IFileBatchController, I
         BindingExtensions.Bind(GetFirst().GetColumnD(), GetSecond().GetLabelD());
         BindingExtensions.Bind(GetFirst().GetCellG(), GetSecond().GetEditG());
         BindingExtensions.Bind(GetFirst().GetComboB(), GetSecond().GetComboB());
-        BindingExtensions.Bind(GetFirst().GetColumnJ(), GetSecond().GetComboC());
+        BindingExtensions.Bind(GetFirst().GetColumnJ(), GetSecond().GetLabelJ());
         BindingExtensions.Bind(GetFirst().GetCellA(), GetSecond().GetEditA());
         BindingExtensions.Bind(GetFirst().GetCellB(), GetSecond().GetEditB());
         BindingExtensions.Bind(GetFirst().GetCellD(), GetSecond().GetEditC());
@@ -71,10 +71,10 @@ internal sealed class WorkspacePresenter : PresenterBase<IFileBatchController, I
     /// </summary>
     protected override void Detach()
     {
-        GetFirst().GetRowA().Detach();
-        GetFirst().GetRowB().Detach();
-        GetFirst().GetRowD().Detach();
-        GetFirst().GetRowC().Detach();
+        GetFirst().GetRowA().Refresh();
+        GetFirst().GetRowB().Refresh();
+        GetFirst().GetRowD().Refresh();
+        GetFirst().GetRowC().Refresh();
         GetFirst().GetColumnA().Detach();
         GetFirst().GetColumnB().Detach();
         GetFirst().GetColumnC().Detach();
@@ -144,18 +144,18 @@ internal sealed class WorkspacePresenter : PresenterBase<IFileBatchController, I
     /// Only the first four kinds have page indexes, and any other kind throws
     /// ArgumentOutOfRangeException.
     /// </summary>
-    private static PageIndex ToPageIndex(PageKind kind)
+    private static PageIndex ToPageIndex(BatchStage kind)
     {
         switch (kind)
         {
-            case PageKind.none:
-                return PageIndex.none;
-            case PageKind.ascii:
-                return PageIndex.ascii;
-            case PageKind.bigint:
-                return PageIndex.bigint;
-            case PageKind.blob:
-                return PageIndex.blob;
+            case BatchStage.Tables:
+                return PageIndex.Import;
+            case BatchStage.Target:
+                return PageIndex.Export;
+            case BatchStage.Options:
+                return PageIndex.ToCsv;
+            case BatchStage.Running:
+                return PageIndex.Task;
 
             default:
                 throw new ArgumentOutOfRangeException(EmbeddedStringTable.GetString(1324707434));

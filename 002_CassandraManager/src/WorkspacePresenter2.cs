@@ -73,10 +73,10 @@ internal sealed class WorkspacePresenter2 : PresenterBase<IDocumentView, IObject
 
 	protected override void Detach()
 	{
-		GetFirst().GetFirstOptions().Unbind();
-		GetFirst().GetSecondOptions().Unbind();
-		GetFirst().GetFourthOptions().Unbind();
-		GetFirst().GetThirdOptions().Unbind();
+		GetFirst().GetFirstOptions().Refresh();
+		GetFirst().GetSecondOptions().Refresh();
+		GetFirst().GetFourthOptions().Refresh();
+		GetFirst().GetThirdOptions().Refresh();
 		GetFirst().GetFirstColumn().Unbind();
 		GetFirst().GetSecondColumn().Unbind();
 		GetFirst().GetThirdColumn().Unbind();

@@ -227,11 +227,11 @@ internal sealed class ClipboardCopier : IItemSink
         }
         try
         {
-            Clipboard.SetText(a.GetValueText(textItem.GetText()));
+            Clipboard.SetText(a.GetAttribute(textItem.GetText()));
         }
         catch (Exception exc)
         {
-            errorReporter.ShowError(exc.Message);
+            errorReporter.ReportError(exc.Message);
         }
     }
 }
@@ -356,7 +356,7 @@ internal sealed class DocumentCommandHandler : IUndoable
     {
         // The item is removed only after the user confirms. Failures are shown to the user and not
         // rethrown.
-        if (!lookup.Confirm(EmbeddedStringTable.GetString(1324735191) + a.GetName() + EmbeddedStringTable.GetString(1324691950)))
+        if (!lookup.Contains(EmbeddedStringTable.GetString(1324735191) + a.GetName() + EmbeddedStringTable.GetString(1324691950)))
         {
             return;
         }
@@ -366,7 +366,7 @@ internal sealed class DocumentCommandHandler : IUndoable
         }
         catch (Exception exc)
         {
-            errorReporter.ShowError(exc.Message);
+            errorReporter.ReportError(exc.Message);
         }
     }
 
@@ -385,7 +385,7 @@ internal sealed class DocumentCommandHandler : IUndoable
         }
         catch (Exception exc)
         {
-            errorReporter.ShowError(exc.Message);
+            errorReporter.ReportError(exc.Message);
         }
     }
 
@@ -393,7 +393,7 @@ internal sealed class DocumentCommandHandler : IUndoable
     {
         // The suggested name comes from the selected item. The new item is marked only if creating
         // it succeeded.
-        string name = explorer.GetSelectedItem().CreateName(EmbeddedStringTable.GetString(1324691888), true);
+        string name = explorer.GetItemList().MakeUniqueName(EmbeddedStringTable.GetString(1324691888), true);
         if (!inputService.TryMatch(EmbeddedStringTable.GetString(1324662052), EmbeddedStringTable.GetString(1324691934), ref name, false))
         {
             return;
@@ -405,7 +405,7 @@ internal sealed class DocumentCommandHandler : IUndoable
         }
         catch (Exception exc)
         {
-            errorReporter.ShowError(exc.Message);
+            errorReporter.ReportError(exc.Message);
         }
     }
 }
@@ -652,7 +652,7 @@ internal abstract class EditorBinding2<T0> : ControlAdapter, IValueStore<T0>, IO
         editor.EditValueChanged += new EventHandler(OnEditValueChanged);
     }
 
-    public void SelectAll()
+    public void ClearValue()
     {
         editor.SelectAll();
     }
@@ -788,7 +788,7 @@ internal sealed class NamedEntry : IPageSink
 
     public void Notify(IValueParser a, int b)
     {
-        SetName(a.GetText(EmbeddedStringTable.GetString(1324671879), false));
+        SetName(a.GetString(EmbeddedStringTable.GetString(1324671879), false));
     }
 
     public void Accept(IPropertyBag a)
@@ -1024,7 +1024,7 @@ internal sealed class WatchHandler : IItemSink
         }
         else if (a is IContextProvider contextProvider)
         {
-            target = contextProvider.GetNode();
+            target = contextProvider.GetModel();
         }
         else
         {
@@ -1041,7 +1041,7 @@ internal sealed class WatchHandler : IItemSink
         }
         form = formProvider.GetSource();
         form.SetDirty(true);
-        form.SetBusy(true);
+        form.SetVisible(true);
         form.AddValidateHandler(new ConfirmHandler2(OnValidate));
         // The cast assumes every resolved target implements IEditorFactory, including a node
         // returned by a context provider or a workbook.
@@ -1064,7 +1064,7 @@ internal sealed class WatchHandler : IItemSink
 
     private void Run(IStatusReporter reporter)
     {
-        reporter.SetStatus($"{EmbeddedStringTable.GetString(1324704356)}{target.GetName()}{EmbeddedStringTable.GetString(1324662285)}{target.GetLabel()}{EmbeddedStringTable.GetString(1324659449)}", false);
+        reporter.Report($"{EmbeddedStringTable.GetString(1324704356)}{target.GetName()}{EmbeddedStringTable.GetString(1324662285)}{target.GetLabel()}{EmbeddedStringTable.GetString(1324659449)}", false);
         menuBuilder.End();
     }
 }
