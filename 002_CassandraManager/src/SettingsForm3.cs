@@ -25,7 +25,7 @@ internal sealed class SettingsForm3 : ShortcutHostControl, IStatsSource, IPanelH
         labelBinding = binder.BindField(tbMultiEditorPan, null);
     }
 
-    protected override System.Drawing.Image GetImage() => ImageResources4.GetBitmap02();
+    protected override System.Drawing.Image GetSessionImage() => ImageResources4.GetBitmap02();
 
     public void SetFont(string familyName, int size) =>
         tbMultiEditorPan.Font = new System.Drawing.Font(familyName, size);

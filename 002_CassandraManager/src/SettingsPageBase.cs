@@ -126,7 +126,7 @@ internal abstract class SettingsPageBase : ActionBase2, INotifyChanged, IViewBas
             : EmbeddedStringTable.GetString(1324667714));
         GetFooterA().SetValue(GetTheme().GetFlagThree());
 
-        string fontName = GetTheme().GetCollection().GetFontName();
+        string fontName = GetTheme().GetCollection().GetName();
         // A stored font that the catalog does not list falls back to the catalog's first label.
         if (LabelCatalog.GetAllLabels().FirstOrDefault(label => label == fontName) == null)
         {
@@ -135,8 +135,8 @@ internal abstract class SettingsPageBase : ActionBase2, INotifyChanged, IViewBas
         GetHeaderB().SetValue(fontName);
         // The invariant culture keeps the size text in a form that int.Parse can read back in
         // SaveControls.
-        GetHeaderC().SetValue(GetTheme().GetCollection().GetFontSize().ToString(CultureInfo.InvariantCulture));
-        GetFooterB().SetValue(GetTheme().GetCollection().GetOptionFlag());
+        GetHeaderC().SetValue(GetTheme().GetCollection().GetCount().ToString(CultureInfo.InvariantCulture));
+        GetFooterB().SetValue(GetTheme().GetCollection().GetEnabled());
     }
 
     protected virtual void SaveControls()
@@ -146,11 +146,11 @@ internal abstract class SettingsPageBase : ActionBase2, INotifyChanged, IViewBas
             ? SettingMode.Enabled
             : SettingMode.Disabled);
         GetTheme().SetFlagThree(GetFooterA().GetValue());
-        GetTheme().GetCollection().SetFontName(GetHeaderB().GetValue());
+        GetTheme().GetCollection().SetName(GetHeaderB().GetValue());
         // Throws if the size text is not an integer. The choices are fixed strings set in the
         // constructor.
-        GetTheme().GetCollection().SetFontSize(int.Parse(GetHeaderC().GetValue()));
-        GetTheme().GetCollection().SetOptionFlag(GetFooterB().GetValue());
+        GetTheme().GetCollection().SetCount(int.Parse(GetHeaderC().GetValue()));
+        GetTheme().GetCollection().SetEnabled(GetFooterB().GetValue());
     }
 
     public ValueSource GetHeaderA()

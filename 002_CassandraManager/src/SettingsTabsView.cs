@@ -43,20 +43,20 @@ internal sealed partial class SettingsTabsView : ShortcutHostControl, IEditorVie
 		addRowBinding = binder.BindBarItem(itemAddRow);
 		fetchSizeBinding = binder.GetBarNumber(barEditFetchSize);
 
-		// Both notices start hidden, leaving the grid showing until ShowError or ShowNoSelection
+		// Both notices start hidden, leaving the grid showing until SetTitle or Initialize
 		// runs.
 		noSelectionField.Visible = false;
 		errorField.Visible = false;
 	}
 
-	public void ShowNoSelection()
+	public void Initialize()
 	{
 		errorField.Visible = false;
 		coll.Visible = false;
 		noSelectionField.Visible = true;
 	}
 
-	public void ShowError(string msg)
+	public void SetTitle(string msg)
 	{
 		noSelectionField.Visible = false;
 		errorLabel.Text = msg;
@@ -67,7 +67,7 @@ internal sealed partial class SettingsTabsView : ShortcutHostControl, IEditorVie
 		errorField.Visible = msg != string.Empty;
 	}
 
-	protected override Image GetCloseImage()
+	protected override Image GetSessionImage()
 	{
 		return ImageResources4.GetBitmap22();
 	}
@@ -104,7 +104,7 @@ internal sealed partial class SettingsTabsView : ShortcutHostControl, IEditorVie
 	public INodeSource GetSidebar() => executeBinding;
 
 	[SpecialName]
-	public INodeSource GetMetadataButton() => metadataBinding;
+	public INodeSource GetNodes() => metadataBinding;
 
 	[SpecialName]
 	public INodeSource GetStatusItems() => configurePanelBinding;

@@ -21,7 +21,7 @@ internal sealed class TableDataReader : IScriptHost
             throw new ConfigurationException5(EmbeddedStringTable.GetString(1324726462));
         }
 
-        TableName = EmbeddedStringTable.GetString(1324726446);
+        TableName(EmbeddedStringTable.GetString(1324726446));
         columnNames = new List<string>();
         columnTypes = new List<CqlType>();
 
@@ -37,7 +37,7 @@ internal sealed class TableDataReader : IScriptHost
     }
 
     /// <summary>
-    /// Returns false once all rows are consumed; Reset starts again from the first row.
+    /// Returns false once all rows are consumed; Open starts again from the first row.
     /// </summary>
     public bool FillRow(List<object> row)
     {
@@ -66,7 +66,7 @@ internal sealed class TableDataReader : IScriptHost
         return true;
     }
 
-    public void Reset()
+    public void Open()
     {
         position = 0;
     }
@@ -91,19 +91,23 @@ internal sealed class TableDataReader : IScriptHost
         }
     }
 
-    public string[] ColumnNames
+    public string[] ColumnNames()
     {
-        get { return columnNames.ToArray(); }
+        return columnNames.ToArray();
     }
 
-    public CqlType[] Columns
+    public CqlType[] Columns()
     {
-        get { return columnTypes.ToArray(); }
+        return columnTypes.ToArray();
     }
 
-    public string TableName
+    public string TableName()
     {
-        get { return tableName; }
-        set { tableName = value; }
+        return tableName;
+    }
+
+    public void TableName(string value)
+    {
+        tableName = value;
     }
 }

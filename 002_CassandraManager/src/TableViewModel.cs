@@ -59,7 +59,7 @@ internal sealed class TableViewModel : IDataTableEditor
     /// Cells are disabled before progress is raised. The handler is invoked without a null check,
     /// so a progress handler must be registered before loading.
     /// </summary>
-    public void BeginLoad()
+    public void ClearRows()
     {
         this.GetCellOptions().SetEnabled(false);
         this.progressHandler();
@@ -76,13 +76,13 @@ internal sealed class TableViewModel : IDataTableEditor
 
     public void LoadRows(System.Collections.Generic.IEnumerable<System.Data.DataRow> rows)
     {
-        // AddGrid must have been called first; LoadRows and MatchesRow call the filter directly.
+        // AddGrid must have been called first; LoadRows and ContainsRow call the filter directly.
         this.rowFilter.SetRows(rows);
     }
 
-    public bool MatchesRow(System.Data.DataRow row, bool option)
+    public bool ContainsRow(System.Data.DataRow row, bool option)
     {
-        return this.rowFilter.MatchesRow(row, option);
+        return this.rowFilter.Matches(row, option);
     }
 
     private void NotifyTable()

@@ -42,7 +42,7 @@ internal sealed class TextTemplate : LocalStorageBase, IStorageInfo, IValueForma
 		return "Cassandra_Manager.Images";
 	}
 
-	public override string GetImageResourceName()
+	public override string GetEditionName()
 	{
 		return "Cassandra_Manager.Images.Resources";
 	}
@@ -57,7 +57,7 @@ internal sealed class TextTemplate : LocalStorageBase, IStorageInfo, IValueForma
 		return "alderen.Resource1";
 	}
 
-	public override string GetIconResourceName()
+	public override string GetDisplayName()
 	{
 		return "Cassandra_Manager.Images.04.png";
 	}

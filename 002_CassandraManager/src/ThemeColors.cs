@@ -70,7 +70,7 @@ internal sealed class ThemeColors : ColorSource
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    internal override System.Drawing.Color __n5aa8f091923bb4adcd1d41c0()
+    internal override System.Drawing.Color GetDisabled()
     {
         return this.customColor;
     }

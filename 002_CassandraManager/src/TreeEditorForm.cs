@@ -141,7 +141,7 @@ internal sealed class TreeEditorForm : ShortcutHostControl, IPageEditor2, IPanel
         barManager.SetPopupContextMenu(treeListConnections, popupMenu);
     }
 
-    protected override global::System.Drawing.Image Icon()
+    protected override global::System.Drawing.Image GetSessionImage()
     {
         return ImageResources4.GetBitmap21();
     }
@@ -159,14 +159,14 @@ internal sealed class TreeEditorForm : ShortcutHostControl, IPageEditor2, IPanel
         addConnectionOutlineNodeToTreeList(connectionOutlineNode, null);
     }
 
-    public void AddConnectionWithParentNode(NamePair connectionOutlineNode, string parentConnectionOutlineNodeName)
+    public void InsertNode(NamePair connectionOutlineNode, string parentConnectionOutlineNodeName)
     {
         TreeListNode treeListNodeOfParentConnectionOutlineNode = treeListNodeForConnectionOutlineNode(parentConnectionOutlineNodeName);
 
         addConnectionOutlineNodeToTreeList(connectionOutlineNode, treeListNodeOfParentConnectionOutlineNode);
     }
 
-    public void RemoveConnection(string name)
+    public void SetTextA(string name)
     {
         // Removing a node can move focus to another node. The counter keeps that move from being
         // reported as a user focus change.
@@ -184,7 +184,7 @@ internal sealed class TreeEditorForm : ShortcutHostControl, IPageEditor2, IPanel
         }
     }
 
-    public void FocusConnection(string name)
+    public void SetTextB(string name)
     {
         _ignoreFocusedNodeChanged++;
 

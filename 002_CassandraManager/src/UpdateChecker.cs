@@ -71,14 +71,14 @@ sealed class UpdateChecker :
     /// stored date is truncated to midnight, so a check at 17:00 with a one-day interval becomes
     /// due again from midnight two days later.
     /// </summary>
-    public void CheckSchedule()
+    public void Start()
     {
-        if (DateTime.Now.Subtract(_monitor.GetSearchOptions().GetLastUpdateCheck()).TotalDays >= _monitor.GetSearchOptions().GetUpdateInterval())
+        if (DateTime.Now.Subtract(_monitor.GetSearchOptions().GetDateOne()).TotalDays >= _monitor.GetSearchOptions().GetIntOne())
         {
             // Remembers this instance so a later manual check can cancel the worker it started.
             _current = this;
             _passedSchedule = false;
-            _monitor.GetSearchOptions().SetLastUpdateCheck(DateTime.Now.Date);
+            _monitor.GetSearchOptions().SetDateOne(DateTime.Now.Date);
             _scheduler.AddShowHandler(new ReportHandler2(HandleIndexEvents));
         }
     }
@@ -200,7 +200,7 @@ sealed class UpdateChecker :
             var imageUrl = _application.BuildAboutText(
                 true,
                 testAll,
-                _monitor.GetSearchOptions().GetChannel()
+                _monitor.GetSearchOptions().GetIntTwo()
             );
 
             var stream = webClient.OpenRead(imageUrl);

@@ -180,7 +180,7 @@ internal sealed class WorkspaceForm2 : ShortcutHostControl, IDocumentTree, IPane
   #endregion
 
   #region [ View ]
-  protected override Image GetIcon()
+  protected override Image GetSessionImage()
   {
     return ImageResources4.GetBitmap20();
   }
