@@ -34,10 +34,10 @@ internal sealed class SqlScriptBuilder : ComponentBase
 		// quoting.
 		if (options.GetIsDirty ())
 		{
-			sb.AppendLine (EmbeddedStringTable.GetString(1324718917) + options.GetTableName() + EmbeddedStringTable.GetString(1324718905));
+			sb.AppendLine (EmbeddedStringTable.GetString(1324718917) + options.GetText() + EmbeddedStringTable.GetString(1324718905));
 		}
 
-		sb.AppendFormat (EmbeddedStringTable.GetString(1324719344), CqlText.QuoteIdentifier (options.GetTableName ()));
+		sb.AppendFormat (EmbeddedStringTable.GetString(1324719344), CqlText.QuoteIdentifier (options.GetText ()));
 
 		// The separator goes after every handler except the last, so two handlers give one
 		// separator between them and none at the end.
@@ -80,7 +80,7 @@ internal sealed class SqlScriptBuilder : ComponentBase
 
 		foreach (FilterRule filter in options.GetRules())
 		{
-			commands.Add (FormatReference (options.GetTableName (), filter));
+			commands.Add (FormatReference (options.GetText (), filter));
 		}
 
 		foreach (StringToken rawFilter in options.GetBindings())
@@ -91,7 +91,7 @@ internal sealed class SqlScriptBuilder : ComponentBase
 		return commands;
 	}
 
-	internal string FormatColumnPair(IGridRecord record) => EmbeddedStringTable.GetString (1324719299) + CqlText.QuoteIdentifier (record.GetOwner().GetName()) + EmbeddedStringTable.GetString (1324673714) + CqlText.QuoteIdentifier (record.GetName()) + EmbeddedStringTable.GetString (1324676363);
+	internal string FormatColumnPair(IGridRecord record) => EmbeddedStringTable.GetString (1324719299) + CqlText.QuoteIdentifier (record.GetModel().GetName()) + EmbeddedStringTable.GetString (1324673714) + CqlText.QuoteIdentifier (record.GetName()) + EmbeddedStringTable.GetString (1324676363);
 	internal string FormatKeyPair(string owner, string name) => EmbeddedStringTable.GetString(1324719299) + CqlText.QuoteIdentifier (owner) + EmbeddedStringTable.GetString (1324673714) + CqlText.QuoteIdentifier (name) + EmbeddedStringTable.GetString (1324676363);
 	internal string FormatIndexColumn(IGridRecord record, ItemValue value) => EmbeddedStringTable.GetString (1324719285) + CqlText.QuoteIdentifier (record.GetName()) + EmbeddedStringTable.GetString (1324719270) + FormatCondition (value) + EmbeddedStringTable.GetString (1324676363);
 	internal string FormatColumnDescriptor(IGridRecord record, ItemValue value)
@@ -154,7 +154,7 @@ internal sealed class SqlScriptBuilder : ComponentBase
 	/// The <see cref="string"/>.
 	/// </returns>
 	internal string FormatDefaultValue(ClientOptions options, StringToken token) =>  EmbeddedStringTable.GetString(1324719596) + CqlText.QuoteIdentifier (token.GetName()) +
-	                                      EmbeddedStringTable.GetString(1324719554) + CqlText.QuoteIdentifier (options.GetTableName()) +
+	                                      EmbeddedStringTable.GetString(1324719554) + CqlText.QuoteIdentifier (options.GetText()) +
 	                                      EmbeddedStringTable.GetString(1324675686) +
 	                                      EmbeddedStringTable.GetString(1324719567) + CqlText.QuoteSingle (token.GetValue());
 	/// <param name="table">
@@ -310,7 +310,7 @@ internal sealed class SqlScriptBuilder : ComponentBase
 			}
 		}
 
-		return EmbeddedStringTable.GetString(1324721047) + CqlText.QuoteIdentifier (options.GetTableName()) +
+		return EmbeddedStringTable.GetString(1324721047) + CqlText.QuoteIdentifier (options.GetText()) +
 		       EmbeddedStringTable.GetString(1324719367) + rowKeysBuilder +
 		       EmbeddedStringTable.GetString(1324721011) + columnkeysToBuildresult +
 		       EmbeddedStringTable.GetString(1324676363);
@@ -335,7 +335,7 @@ internal sealed class SqlScriptBuilder : ComponentBase
 			}
 		}
 
-		return EmbeddedStringTable.GetString(1324721004) + CqlText.QuoteIdentifier (options.GetTableName()) +
+		return EmbeddedStringTable.GetString(1324721004) + CqlText.QuoteIdentifier (options.GetText()) +
 		       EmbeddedStringTable.GetString(1324719858) + cb +
 		       EmbeddedStringTable.GetString(1324676363);
 	}

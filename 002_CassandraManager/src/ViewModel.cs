@@ -16,10 +16,10 @@ internal sealed class ViewModel : RemoteConfigLoader
     /// controller must also implement that interface or this throws InvalidCastException.
     /// </summary>
     protected override void RefreshState() => ((IProjectExplorer)documentController).AddItem(new TextKeyedItem());
-    protected override string GetDescription() => string.Empty;
+    protected override string GetSubtitleCore() => string.Empty;
 
     [System.Runtime.CompilerServices.SpecialName]
-    public override bool IsFieldRequired() => documentController.GetSearchOptions().GetCount() <= 3;
+    public override bool IsFieldRequired() => documentController.GetSearchOptions().Entries().Count <= 3;
 
     [System.Runtime.CompilerServices.SpecialName]
     public override System.Drawing.Color? GetAccentColor() => null;

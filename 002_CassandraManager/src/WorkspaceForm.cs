@@ -508,7 +508,7 @@ internal partial class WorkspaceForm : ShortcutHostControl, IDocumentHost, IPane
         }
     }
 
-    public int GetSplitterPosition()
+    public int GetSelectedIndex()
     {
         return splitContainer.SplitterPosition;
     }

@@ -203,7 +203,7 @@ internal sealed class WorkspaceForm2 : ShortcutHostControl, IDocumentTree, IPane
   /// Hides both the editor and the error panel so that only the loading panel and its load button
   /// remain.
   /// </summary>
-  public void ShowLoading()
+  public void ClearSelection()
   {
     this.errorPanel.Visible = false;
     this.dataEditor.Visible = false;
@@ -215,7 +215,7 @@ internal sealed class WorkspaceForm2 : ShortcutHostControl, IDocumentTree, IPane
   /// other text hides the editor and shows the error panel. The loading panel is hidden in both
   /// cases.
   /// </summary>
-  public void ShowError(string message)
+  public void ExpandProject(string message)
   {
     this.loadingPanel.Visible = false;
     this.errorLabel.Text = message;
@@ -646,7 +646,7 @@ internal sealed class WorkspaceForm2 : ShortcutHostControl, IDocumentTree, IPane
 
   public INodeSource ExportAction() => this.exportAction;
 
-  public INodeSource ViewAction() => this.viewAction;
+  public INodeSource SaveAction() => this.viewAction;
 
   public INodeSource MoveUpAction() => this.moveUpAction;
 
