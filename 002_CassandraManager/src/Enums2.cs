@@ -141,7 +141,7 @@ internal enum ModelMode : int
     RichTextBoxSql,
 }
 
-internal enum DisplayMode : int
+public enum DisplayMode : int
 {
     None,
     Inherit,
@@ -374,7 +374,7 @@ internal enum ExcelFormat : int
 /// Licence feature bits; each named feature is one of the ten bits.
 /// </summary>
 [System.Flags]
-internal enum FeatureFlags : int
+public enum FeatureFlags : int
 {
     None = 0,
     Flag1 = 1,

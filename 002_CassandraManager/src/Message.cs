@@ -12,45 +12,45 @@ internal sealed class SessionView : BindingBase<IQueryEditor, IConfigSource>, IB
 
         // The two result panels use BindingExtensions2.BindTo and all other panels use
         // BindingExtensions.Bind. Keep each panel with the same helper if you reorder these lines.
-        BindingExtensions2.BindTo(source.GetPrimaryResult(), target.GetPrimaryResult());
-        BindingExtensions2.BindTo(source.GetSecondaryResult(), target.GetSecondaryResult());
-        BindingExtensions.Bind(source.GetParameters(), target.GetParameters());
-        BindingExtensions.Bind(source.GetParameterEditor(), target.GetParameterEditor());
-        BindingExtensions.Bind(source.GetTimings(), target.GetTimings());
-        BindingExtensions.Bind(source.GetRowItems(), target.GetRowItems());
-        BindingExtensions.Bind(source.GetTextEditor(), target.GetQueryText());
-        BindingExtensions.Bind(source.GetOutputEditor(), target.GetOutputEditor());
-        BindingExtensions.Bind(source.GetSnippetItems(), target.GetSnippetItems());
-        BindingExtensions.Bind(source.GetCompletionItems(), target.GetCompletionItems());
-        BindingExtensions.Bind(source.GetHoverEditor(), target.GetHoverEditor());
-        BindingExtensions.Bind(source.GetWatchItems(), target.GetWatchItems());
-        BindingExtensions.Bind(source.GetSyntaxTree(), target.GetSyntaxTree());
-        BindingExtensions.Bind(source.GetSelectionItems(), target.GetSelectionItems());
-        BindingExtensions.Bind(source.GetCursor(), target.GetCursor());
-        BindingExtensions.Bind(source.GetErrorItems(), target.GetErrorItems());
-        BindingExtensions.Bind(source.GetErrorEditor(), target.GetErrorEditor());
-        BindingExtensions.Bind(source.GetStatistics(), target.GetStatistics());
-        BindingExtensions.Bind(source.GetBookmarkItems(), target.GetBookmarkItems());
-        BindingExtensions.Bind(source.GetReplaceEditor(), target.GetReplaceEditor());
-        BindingExtensions.Bind(source.GetMarkerItems(), target.GetMarkerItems());
-        BindingExtensions.Bind(source.GetGutterEditor(), target.GetGutterEditor());
-        BindingExtensions.Bind(source.GetScrollEditor(), target.GetScrollEditor());
-        BindingExtensions.Bind(source.GetWatchList(), target.GetWatchList());
-        BindingExtensions.Bind(source.GetLineItems(), target.GetLineItems());
-        BindingExtensions.Bind(source.GetTokenItems(), target.GetTokenItems());
-        BindingExtensions.Bind(source.GetTokenEditor(), target.GetTokenStyles());
-        BindingExtensions.Bind(source.GetIndentEditor(), target.GetIndentSettings());
-        BindingExtensions.Bind(source.GetFoldItems(), target.GetFoldItems());
-        BindingExtensions.Bind(source.GetFoldEditor(), target.GetFoldEditor());
-        BindingExtensions.Bind(source.GetBreakpointEditor(), target.GetBreakpointEditor());
+        BindingExtensions2.BindTo(source.GetPrimaryResult(), target.GetPrimaryView());
+        BindingExtensions2.BindTo(source.GetSecondaryResult(), target.GetSecondaryView());
+        BindingExtensions.Bind(source.GetParameters(), target.GetProfileBinding());
+        BindingExtensions.Bind(source.GetParameterEditor(), target.GetNameBinding());
+        BindingExtensions.Bind(source.GetTimings(), target.GetPortBinding());
+        BindingExtensions.Bind(source.GetRowItems(), target.GetUseCredentialsBinding());
+        BindingExtensions.Bind(source.GetTextEditor(), target.GetUserNameBinding());
+        BindingExtensions.Bind(source.GetOutputEditor(), target.GetPasswordBinding());
+        BindingExtensions.Bind(source.GetSnippetItems(), target.GetSavePasswordBinding());
+        BindingExtensions.Bind(source.GetCompletionItems(), target.GetUseSslBinding());
+        BindingExtensions.Bind(source.GetHoverEditor(), target.GetKeyspaceBinding());
+        BindingExtensions.Bind(source.GetWatchItems(), target.GetCompressionBinding());
+        BindingExtensions.Bind(source.GetSyntaxTree(), target.GetTimeoutBinding());
+        BindingExtensions.Bind(source.GetResultSource(), target.GetConsistencyBinding());
+        BindingExtensions.Bind(source.GetCursor(), target.GetColorBinding());
+        BindingExtensions.Bind(source.GetErrorItems(), target.GetUseCertificateBinding());
+        BindingExtensions.Bind(source.GetErrorEditor(), target.GetCertificatePathBinding());
+        BindingExtensions.Bind(source.GetStatistics(), target.GetSshPortBinding());
+        BindingExtensions.Bind(source.GetFindEditor(), target.GetCertificatePasswordBinding());
+        BindingExtensions.Bind(source.GetReplaceEditor(), target.GetDataCenterBinding());
+        BindingExtensions.Bind(source.GetMarkerItems(), target.GetReadOnlyBinding());
+        BindingExtensions.Bind(source.GetGutterEditor(), target.GetCommentBinding());
+        BindingExtensions.Bind(source.GetScrollEditor(), target.GetGroupBinding());
+        BindingExtensions.Bind(source.GetWatchList(), target.GetProtocolBinding());
+        BindingExtensions.Bind(source.GetLineItems(), target.GetUseSshBinding());
+        BindingExtensions.Bind(source.GetTokenItems(), target.GetSshUseKeyBinding());
+        BindingExtensions.Bind(source.GetTokenEditor(), target.GetSshHostBinding());
+        BindingExtensions.Bind(source.GetIndentEditor(), target.GetSshUserBinding());
+        BindingExtensions.Bind(source.GetFoldItems(), target.GetSshSavePasswordBinding());
+        BindingExtensions.Bind(source.GetFoldEditor(), target.GetSshPasswordBinding());
+        BindingExtensions.Bind(source.GetBreakpointEditor(), target.GetSshKeyFileBinding());
 
         // When the settings refresh, the stored history is pulled back into the editor. This is
         // the reverse of LoadFromModel, which pushes the editor's history out to the settings.
-        target.AddRefreshHandler(new Refresher(SyncHistory));
+        target.AddRefreshRequested(new Refresher(SyncHistory));
     }
 
     private void SyncHistory() {
-        GetFirst().SetHistory(GetSecond().GetHistory());
+        GetFirst().SetHistory(GetSecond().GetHosts());
     }
 
     /// <summary>
@@ -60,9 +60,9 @@ internal sealed class SessionView : BindingBase<IQueryEditor, IConfigSource>, IB
     protected override void LoadFromModel() {
         IQueryEditor source = GetFirst();
         IConfigSource target = GetSecond();
-        target.SetRunning(source.IsRunning());
-        target.SetHistory(source.GetHistory());
-        target.SetWarnings(source.GetWarnings());
+        target.UpdateTitle(source.IsRunning());
+        target.SetHosts(source.GetHistory());
+        target.AddHosts(source.GetWarnings());
     }
 
     /// <summary>
@@ -71,14 +71,14 @@ internal sealed class SessionView : BindingBase<IQueryEditor, IConfigSource>, IB
     /// </summary>
     protected override void Detach() {
         base.Detach();
-        GetSecond().RemoveRefreshHandler(new Refresher(SyncHistory));
+        GetSecond().RemoveRefreshRequested(new Refresher(SyncHistory));
 
         // This list must match the panels bound in the constructor one for one. Note the
         // constructor binds several editor panels to settings with different names, such as the
         // text editor to the query text.
         IQueryEditor editor = GetFirst();
-        editor.GetPrimaryResult().Unbind();
-        editor.GetSecondaryResult().Unbind();
+        editor.GetPrimaryResult().Refresh();
+        editor.GetSecondaryResult().Refresh();
         editor.GetParameters().Unbind();
         editor.GetParameterEditor().Unbind();
         editor.GetTimings().Unbind();
@@ -90,12 +90,12 @@ internal sealed class SessionView : BindingBase<IQueryEditor, IConfigSource>, IB
         editor.GetHoverEditor().Unbind();
         editor.GetWatchItems().Unbind();
         editor.GetSyntaxTree().Unbind();
-        editor.GetSelectionItems().Unbind();
+        editor.GetResultSource().Unbind();
         editor.GetCursor().Unbind();
         editor.GetErrorItems().Unbind();
         editor.GetErrorEditor().Unbind();
         editor.GetStatistics().Unbind();
-        editor.GetBookmarkItems().Unbind();
+        editor.GetFindEditor().Unbind();
         editor.GetReplaceEditor().Unbind();
         editor.GetMarkerItems().Unbind();
         editor.GetGutterEditor().Unbind();
@@ -313,7 +313,7 @@ internal sealed class SessionBridge2 : IPropertyProvider {
         // The done handler is removed before the reporter is closed. After this point the bridge
         // stops reacting to the reporter.
         reporter.RemoveDoneHandler(new CloseHandler(ReporterDone));
-        reporter.Close();
+        reporter.Cancel();
         controller.RemoveClosingHandler(new ErrorHandler(ControllerShowError));
         controller.RemoveValidateHandler(new ConfirmHandler2(ControllerValidate));
         controller.RemoveChangedHandler(new ProgressCallback(ControllerChanged));
@@ -343,7 +343,7 @@ internal sealed class SessionBridge2 : IPropertyProvider {
     }
 
     private void ControllerShowError(Exception a) {
-        reporter.ShowError(a);
+        reporter.ReportError(a);
     }
 
     public IFormController GetSource() {

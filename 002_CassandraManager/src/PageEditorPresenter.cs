@@ -190,7 +190,7 @@ internal sealed class PageEditorPresenter : CommandBase2, ResultModel, IViewItem
 
     private void updateScript()
         {
-        GetDataTable().SetValue( m_reportBuilder.CreateReport( m_item.GetItem() ).ToText() );
+        GetDataTable().SetValue( m_reportBuilder.CreateReport( m_item.GetItem() ).Build() );
         }
 
     /// <summary>

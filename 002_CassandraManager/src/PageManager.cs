@@ -262,7 +262,7 @@ internal sealed class PageManager : CommandBase2, IRecordView, IViewItem
 
     private void UpdateScript()
     {
-        GetTitleItem().SetText(_formatter.RenderEntity(_file.GetRecordKey()).ToText());
+        GetTitleItem().SetText(_formatter.RenderEntity(_file.GetRecordKey()).Build());
     }
 
     private void UpdateCommandStates()

@@ -104,7 +104,7 @@ internal sealed class ProfileEditor2 : ActionBase2, IQueryEditor, IViewBase
 			if (!isEditing && !orientationChanged)
 			{
 				bool isAlternate = value == EmbeddedStringTable.GetString(1324725241);
-				GetOrientationChoice().SetValue(EnumConverter.ToText(isAlternate ? OptionKind.Alternate : OptionKind.Primary));
+				GetResultSource().SetValue(EnumConverter.ToText(isAlternate ? OptionKind.Alternate : OptionKind.Primary));
 				// The SetValue above raises OnOrientationChanged, which sets the flag. Resetting
 				// it here means only a choice made by the user stops the automatic switch.
 				orientationChanged = false;
@@ -138,7 +138,7 @@ internal sealed class ProfileEditor2 : ActionBase2, IQueryEditor, IViewBase
 		// whenever the dialog is shown.
 		syntaxTree = new SingleValueBase(20);
 		orientationChoice = new ValueSource(EnumConverter.ToText(OptionKind.Primary), EnumConverter.GetTexts());
-		GetOrientationChoice().Subscribe(new Callback<string>(OnOrientationChanged));
+		GetResultSource().Subscribe(new Callback<string>(OnOrientationChanged));
 		cursor = new ColorControl(System.Drawing.SystemColors.WindowText);
 		errorItems = new BooleanItem();
 		GetErrorItems().Subscribe(new Callback<bool>(OnErrorItemsChanged));
@@ -147,7 +147,7 @@ internal sealed class ProfileEditor2 : ActionBase2, IQueryEditor, IViewBase
 		statistics = new SingleValueBase();
 		GetStatistics().Subscribe(new Callback<int>(OnStatisticsChanged));
 		userNameEditor = new ObservableText();
-		GetUserNameEditor().Subscribe(new Callback<string>(delegate
+		GetFindEditor().Subscribe(new Callback<string>(delegate
 		{
 			UpdateState();
 		}));
@@ -250,7 +250,7 @@ internal sealed class ProfileEditor2 : ActionBase2, IQueryEditor, IViewBase
 		Show();
 	}
 
-	public void SetBook(IWorkbook book)
+	public void SetWorkbook(IWorkbook book)
 	{
 		editedBook = book;
 		isEditing = true;
@@ -326,7 +326,7 @@ internal sealed class ProfileEditor2 : ActionBase2, IQueryEditor, IViewBase
 		return syntaxTree;
 	}
 
-	public ValueSource GetOrientationChoice()
+	public ValueSource GetResultSource()
 	{
 		return orientationChoice;
 	}
@@ -346,7 +346,7 @@ internal sealed class ProfileEditor2 : ActionBase2, IQueryEditor, IViewBase
 		return statistics;
 	}
 
-	public ObservableText GetUserNameEditor()
+	public ObservableText GetFindEditor()
 	{
 		return userNameEditor;
 	}
@@ -511,7 +511,7 @@ internal sealed class ProfileEditor2 : ActionBase2, IQueryEditor, IViewBase
 			// The secondary command needs the tunnel on with host, port above zero and user name
 			// filled in, plus a key file when key-file login is chosen or a password when it is
 			// not.
-			canSecondary = GetErrorItems().GetValue() && !GetErrorEditor().IsEmpty() && GetStatistics().GetValue() > 0 && !GetUserNameEditor().IsEmpty() && ((GetMarkerItems().GetValue() && !GetGutterEditor().IsEmpty()) || (!GetMarkerItems().GetValue() && !GetReplaceEditor().IsEmpty()));
+			canSecondary = GetErrorItems().GetValue() && !GetErrorEditor().IsEmpty() && GetStatistics().GetValue() > 0 && !GetFindEditor().IsEmpty() && ((GetMarkerItems().GetValue() && !GetGutterEditor().IsEmpty()) || (!GetMarkerItems().GetValue() && !GetReplaceEditor().IsEmpty()));
 			// With the tunnel on but its settings incomplete, the primary command is blocked too,
 			// so a half-filled tunnel is never applied.
 			if (GetErrorItems().GetValue() && !canSecondary)
@@ -520,7 +520,7 @@ internal sealed class ProfileEditor2 : ActionBase2, IQueryEditor, IViewBase
 			}
 			GetErrorEditor().SetEnabled(GetErrorItems().GetValue());
 			GetStatistics().SetEnabled(GetErrorItems().GetValue());
-			GetUserNameEditor().SetEnabled(GetErrorItems().GetValue());
+			GetFindEditor().SetEnabled(GetErrorItems().GetValue());
 			GetReplaceEditor().SetEnabled(GetErrorItems().GetValue() && !GetMarkerItems().GetValue());
 			GetMarkerItems().SetEnabled(GetErrorItems().GetValue());
 			GetGutterEditor().SetEnabled(GetErrorItems().GetValue() && GetMarkerItems().GetValue());
@@ -548,7 +548,7 @@ internal sealed class ProfileEditor2 : ActionBase2, IQueryEditor, IViewBase
 			GetErrorItems().SetEnabled(false);
 			GetErrorEditor().SetEnabled(false);
 			GetStatistics().SetEnabled(false);
-			GetUserNameEditor().SetEnabled(false);
+			GetFindEditor().SetEnabled(false);
 			GetReplaceEditor().SetEnabled(false);
 			GetMarkerItems().SetEnabled(false);
 			GetGutterEditor().SetEnabled(false);
@@ -620,7 +620,7 @@ internal sealed class ProfileEditor2 : ActionBase2, IQueryEditor, IViewBase
 		GetWatchItems().SetValue(editedOptions.AllowResize());
 		GetCompletionItems().SetValue(editedOptions.Wrap());
 		GetSyntaxTree().SetValue(editedOptions.Margin());
-		GetOrientationChoice().SetValue(EnumConverter.ToText(editedOptions.Orientation()));
+		GetResultSource().SetValue(EnumConverter.ToText(editedOptions.Orientation()));
 		if (editedOptions.BackgroundColor().HasValue)
 		{
 			GetCursor().SetValue(editedOptions.BackgroundColor().Value);
@@ -638,7 +638,7 @@ internal sealed class ProfileEditor2 : ActionBase2, IQueryEditor, IViewBase
 		GetStatistics().SetValue((int)editedOptions.GetOptions().Port);
 		if (GetErrorItems().GetValue())
 		{
-			GetUserNameEditor().SetValue(editedOptions.GetOptions().UserName);
+			GetFindEditor().SetValue(editedOptions.GetOptions().UserName);
 			GetReplaceEditor().SetValue(editedOptions.GetOptions().Password);
 			GetMarkerItems().SetValue(editedOptions.GetOptions().UseKeyFile);
 			GetGutterEditor().SetValue(editedOptions.GetOptions().KeyFilePath);
@@ -646,7 +646,7 @@ internal sealed class ProfileEditor2 : ActionBase2, IQueryEditor, IViewBase
 		}
 		else
 		{
-			GetUserNameEditor().SetValue(string.Empty);
+			GetFindEditor().SetValue(string.Empty);
 			GetReplaceEditor().SetValue(string.Empty);
 			GetMarkerItems().SetValue(false);
 			GetGutterEditor().SetValue(string.Empty);
@@ -709,7 +709,7 @@ internal sealed class ProfileEditor2 : ActionBase2, IQueryEditor, IViewBase
 		editedOptions.SetAllowResize(GetWatchItems().GetValue());
 		editedOptions.SetWrap(GetCompletionItems().GetValue());
 		editedOptions.SetMargin(GetSyntaxTree().GetValue());
-		editedOptions.SetOrientation(EnumConverter.Parse(GetOrientationChoice().GetValue()));
+		editedOptions.SetOrientation(EnumConverter.Parse(GetResultSource().GetValue()));
 		System.Drawing.Color? backgroundColor = null;
 		if (!GetCursor().IsEmpty())
 		{
@@ -723,7 +723,7 @@ internal sealed class ProfileEditor2 : ActionBase2, IQueryEditor, IViewBase
 		{
 			editedOptions.GetOptions().Host = GetErrorEditor().GetValue();
 			editedOptions.GetOptions().Port = (uint)GetStatistics().GetValue();
-			editedOptions.GetOptions().UserName = GetUserNameEditor().GetValue();
+			editedOptions.GetOptions().UserName = GetFindEditor().GetValue();
 			editedOptions.GetOptions().UseKeyFile = GetMarkerItems().GetValue();
 			// Password and key file exclude each other: the one not in use is stored empty.
 			if (!GetMarkerItems().GetValue())
