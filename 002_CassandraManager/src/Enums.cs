@@ -11,21 +11,21 @@ internal enum WorkspaceView : int
 }
 
 /// <summary>
-/// Each member's value equals its number suffix, from 0 up to 10.
+/// Consistency levels; the values run from 0 up to 10 in declaration order.
 /// </summary>
 internal enum OptionKind : int
 {
-    Option0 = 0,
-    Option1 = 1,
-    Option2 = 2,
-    Option3 = 3,
-    Option4 = 4,
-    Option5 = 5,
-    Option6 = 6,
-    Option7 = 7,
-    Option8 = 8,
-    Option9 = 9,
-    Option10 = 10,
+    Any = 0,
+    One = 1,
+    Two = 2,
+    Three = 3,
+    Quorum = 4,
+    All = 5,
+    LocalQuorum = 6,
+    EachQuorum = 7,
+    Serial = 8,
+    LocalSerial = 9,
+    LocalOne = 10,
 }
 
 /// <summary>

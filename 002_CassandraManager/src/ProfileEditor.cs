@@ -87,21 +87,21 @@ internal sealed class ProfileEditor : ActionBase2, IPipeline, IViewBase
 
         SetStatusText(new ObservableText());
 
-        GetStatusText().AddValueChangedHandler(new Callback<string>(text =>
+        GetStatusText().Subscribe(new Callback<string>(text =>
         {
             UpdateControls();
         }));
 
         SetNameText(new ObservableText());
 
-        GetNameText().AddValueChangedHandler(new Callback<string>(OnNameTextChanged));
+        GetMessageText().Subscribe(new Callback<string>(OnNameTextChanged));
 
         var oldTypes = new List<string>();
 
         // The empty string is always the first choice, ahead of the history entries.
         oldTypes.Add(string.Empty);
 
-        oldTypes.AddRange(controller.GetSearchOptions().GetHistory().GetEntries());
+        oldTypes.AddRange(controller.GetSearchOptions().Histories().RecentPaths());
 
         SetFailure(new ValueSource(string.Empty, oldTypes));
 
@@ -109,22 +109,22 @@ internal sealed class ProfileEditor : ActionBase2, IPipeline, IViewBase
 
         inputColumn = new BooleanItem();
 
-        GetInputColumn().AddValueChangedHandler(new Callback<bool>(value =>
+        GetInputColumn().Subscribe(new Callback<bool>(value =>
         {
             SelectColumn(value, false, false, false);
         }));
 
         outputColumn = new BooleanItem();
 
-        GetOutputColumn().AddValueChangedHandler(new Callback<bool>(OnOutputColumnChanged));
+        GetOutputColumn().Subscribe(new Callback<bool>(OnOutputColumnChanged));
 
         keyColumn = new BooleanItem();
 
-        GetKeyColumn().AddValueChangedHandler(new Callback<bool>(OnKeyColumnChanged));
+        GetKeyColumn().Subscribe(new Callback<bool>(OnKeyColumnChanged));
 
         valueColumn = new BooleanItem();
 
-        GetValueColumn().AddValueChangedHandler(new Callback<bool>(OnValueColumnChanged));
+        GetValueColumn().Subscribe(new Callback<bool>(OnValueColumnChanged));
 
         defaultCell = new StateModel(new StopHandler(WriteScript));
     }
@@ -139,11 +139,11 @@ internal sealed class ProfileEditor : ActionBase2, IPipeline, IViewBase
 
         // With no selected namespace, the first entry of the given list is used. That list must
         // then be non-empty, or the indexer throws.
-        GetNameText().SetValue(selectedNamespace != string.Empty ? selectedNamespace : existingNames[0]);
+        GetMessageText().SetValue(selectedNamespace != string.Empty ? selectedNamespace : existingNames[0]);
 
         // Set after the name text, because setting the name runs OnNameTextChanged and may already
         // have changed the status text. This call fixes the final value.
-        GetStatusText().SetValue(BuildUniqueName(GetNameText().GetValue()));
+        GetStatusText().SetValue(BuildUniqueName(GetMessageText().GetValue()));
 
         GetInputColumn().SetValue(false);
 
@@ -164,9 +164,9 @@ internal sealed class ProfileEditor : ActionBase2, IPipeline, IViewBase
 
     public void Map(IGridRecord record, string value)
     {
-        ownerName = record.GetOwnerName();
+        ownerName = record.GetName();
 
-        model = record.GetDocumentModel();
+        model = record.GetModel();
 
         existingNames = new List<string>(record.GetRecordState().GetHandlers().Select(item => item.GetName()));
 
@@ -174,7 +174,7 @@ internal sealed class ProfileEditor : ActionBase2, IPipeline, IViewBase
 
         // The rule found by name must exist and hold at least one item. Its first item becomes the
         // name text.
-        GetNameText().SetValue(tb.GetItems()[0]);
+        GetMessageText().SetValue(tb.GetItems()[0]);
 
         GetStatusText().SetValue(tb.GetName());
 
@@ -210,7 +210,7 @@ internal sealed class ProfileEditor : ActionBase2, IPipeline, IViewBase
 
             ageChanged.Invoke(alert);
 
-            List<string> namespaces = controller.GetSearchOptions().GetHistory().GetEntries();
+            List<string> namespaces = controller.GetSearchOptions().Histories().RecentPaths();
 
             // The failure value goes to the front of the history only when it is non-empty and not
             // already there, so no duplicates are added.
@@ -223,7 +223,7 @@ internal sealed class ProfileEditor : ActionBase2, IPipeline, IViewBase
         }
         catch (Exception ex)
         {
-            errorReporter.Report(ex);
+            errorReporter.ReportError(ex);
         }
     }
 
@@ -236,7 +236,7 @@ internal sealed class ProfileEditor : ActionBase2, IPipeline, IViewBase
     {
         var alert = new FilterRule(GetStatusText().GetValue());
 
-        alert.GetItems().Add(GetNameText().GetValue());
+        alert.GetItems().Add(GetMessageText().GetValue());
 
         alert.SetName2(GetFailure().GetValue());
 
@@ -271,7 +271,7 @@ internal sealed class ProfileEditor : ActionBase2, IPipeline, IViewBase
     private string BuildUniqueName(string dbName)
     {
         // The empty check reads the current name text, not dbName.
-        if (GetNameText().GetValue() == string.Empty)
+        if (GetMessageText().GetValue() == string.Empty)
         {
             return string.Empty;
         }
@@ -283,11 +283,11 @@ internal sealed class ProfileEditor : ActionBase2, IPipeline, IViewBase
     {
         // The script preview needs both a name and a status name. Accepting also requires that the
         // editor is not dirty.
-        GetDefaultCell().SetEnabled(!GetNameText().IsEmpty() && !GetStatusText().IsEmpty());
+        GetDefaultCell().SetEnabled(!GetMessageText().IsEmpty() && !GetStatusText().IsEmpty());
 
         GetAcceptCommand().SetEnabled(!IsDirty() && GetDefaultCell().IsEnabled());
 
-        GetNameText().SetEditable(!IsDirty());
+        GetMessageText().SetEditable(!IsDirty());
 
         GetStatusText().SetEditable(!IsDirty());
 
@@ -344,11 +344,11 @@ internal sealed class ProfileEditor : ActionBase2, IPipeline, IViewBase
         }
         catch (Exception ex)
         {
-            errorReporter.Report(ex);
+            errorReporter.ReportError(ex);
         }
     }
 
-    public IEnumerable<string> GetExistingNames()
+    public IEnumerable<string> GetColumnNames()
     {
         return existingNames;
     }
@@ -383,7 +383,7 @@ internal sealed class ProfileEditor : ActionBase2, IPipeline, IViewBase
         failure = value;
     }
 
-    public ObservableText GetNameText()
+    public ObservableText GetMessageText()
     {
         return nameText;
     }
@@ -470,10 +470,10 @@ internal sealed class ProfileEditor : ActionBase2, IPipeline, IViewBase
         // changes leave it alone.
         if (GetStatusText().GetValue() == BuildUniqueName(lastName))
         {
-            GetStatusText().SetValue(BuildUniqueName(GetNameText().GetValue()));
+            GetStatusText().SetValue(BuildUniqueName(GetMessageText().GetValue()));
         }
 
-        lastName = GetNameText().GetValue();
+        lastName = GetMessageText().GetValue();
 
         UpdateControls();
     }
@@ -508,7 +508,7 @@ internal sealed class FilterLabelItem : MenuItem
         // Accepted only under an ancestor model that exists and is open.
         IDocumentModel model = NodeHelpers.FindLicenseAncestor(value);
 
-        return model != null && model.IsOpen();
+        return model != null && model.IsActive();
     }
 
     public override System.Drawing.Image GetIcon()

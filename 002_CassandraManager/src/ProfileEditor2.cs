@@ -104,7 +104,7 @@ internal sealed class ProfileEditor2 : ActionBase2, IQueryEditor, IViewBase
 			if (!isEditing && !orientationChanged)
 			{
 				bool isAlternate = value == EmbeddedStringTable.GetString(1324725241);
-				GetResultSource().SetValue(EnumConverter.ToText(isAlternate ? OptionKind.Alternate : OptionKind.Primary));
+				GetResultSource().SetValue(EnumConverter.ToText(isAlternate ? OptionKind.LocalQuorum : OptionKind.One));
 				// The SetValue above raises OnOrientationChanged, which sets the flag. Resetting
 				// it here means only a choice made by the user stops the automatic switch.
 				orientationChanged = false;
@@ -137,7 +137,7 @@ internal sealed class ProfileEditor2 : ActionBase2, IQueryEditor, IViewBase
 		// The number control starts at 20. LoadFromOptions replaces this with the stored value
 		// whenever the dialog is shown.
 		syntaxTree = new SingleValueBase(20);
-		orientationChoice = new ValueSource(EnumConverter.ToText(OptionKind.Primary), EnumConverter.GetTexts());
+		orientationChoice = new ValueSource(EnumConverter.ToText(OptionKind.One), EnumConverter.GetTexts());
 		GetResultSource().Subscribe(new Callback<string>(OnOrientationChanged));
 		cursor = new ColorControl(System.Drawing.SystemColors.WindowText);
 		errorItems = new BooleanItem();
@@ -245,7 +245,7 @@ internal sealed class ProfileEditor2 : ActionBase2, IQueryEditor, IViewBase
 		ExportOptions3 options = new ExportOptions3();
 		// A new profile starts with a name the node collection reports as unique, so it does not
 		// hit the duplicate check in ValidateInput unless the user renames it.
-		options.SetDescription(controller.GetNodes().GetUniqueName(EmbeddedStringTable.GetString(1324725193), true));
+		options.SetDescription(controller.GetNodes().MakeUniqueName(EmbeddedStringTable.GetString(1324725193), true));
 		editedOptions = options;
 		Show();
 	}
@@ -390,7 +390,7 @@ internal sealed class ProfileEditor2 : ActionBase2, IQueryEditor, IViewBase
 	{
 		// The recent-host list belongs to the controller's search options, so changes made here
 		// outlive this dialog.
-		return controller.GetSearchOptions().GetRecentEntries();
+		return controller.GetSearchOptions().Aliases();
 	}
 
 	public System.Collections.Generic.IReadOnlyList<string> GetHistory()
@@ -481,7 +481,7 @@ internal sealed class ProfileEditor2 : ActionBase2, IQueryEditor, IViewBase
 		SaveToOptions();
 		if (ValidateInput())
 		{
-			changeApplier.Apply(controller, editedOptions);
+			changeApplier.ApplyChanges(controller, editedOptions);
 		}
 	}
 
@@ -632,17 +632,17 @@ internal sealed class ProfileEditor2 : ActionBase2, IQueryEditor, IViewBase
 		// Tunnel and certificate settings are loaded only for host-list profiles. For other kinds
 		// the switches start off and the credential boxes start empty.
 		GetErrorItems().SetValue(isHosts && editedOptions.IsLocked());
-		GetErrorEditor().SetValue(editedOptions.GetOptions().Host);
+		GetErrorEditor().SetValue(editedOptions.GetOptions().Label);
 		// The stored port is unsigned and the control holds an int, so a port above int.MaxValue
 		// would not survive this cast.
-		GetStatistics().SetValue((int)editedOptions.GetOptions().Port);
+		GetStatistics().SetValue((int)editedOptions.GetOptions().FontSize);
 		if (GetErrorItems().GetValue())
 		{
-			GetFindEditor().SetValue(editedOptions.GetOptions().UserName);
-			GetReplaceEditor().SetValue(editedOptions.GetOptions().Password);
-			GetMarkerItems().SetValue(editedOptions.GetOptions().UseKeyFile);
-			GetGutterEditor().SetValue(editedOptions.GetOptions().KeyFilePath);
-			GetScrollEditor().SetValue(editedOptions.GetOptions().Passphrase);
+			GetFindEditor().SetValue(editedOptions.GetOptions().Path);
+			GetReplaceEditor().SetValue(editedOptions.GetOptions().Author);
+			GetMarkerItems().SetValue(editedOptions.GetOptions().Enabled);
+			GetGutterEditor().SetValue(editedOptions.GetOptions().Comment);
+			GetScrollEditor().SetValue(editedOptions.GetOptions().Tag);
 		}
 		else
 		{
@@ -656,12 +656,12 @@ internal sealed class ProfileEditor2 : ActionBase2, IQueryEditor, IViewBase
 		GetLineItems().SetValue(allowSecurity && editedOptions.Bordered());
 		if (GetLineItems().GetValue())
 		{
-			GetTokenItems().SetValue(editedOptions.Style().UseCertificate());
-			GetTokenEditor().SetValue(editedOptions.Style().CertificatePath());
-			GetIndentEditor().SetValue(editedOptions.Style().CertificatePassword());
-			GetFoldItems().SetValue(editedOptions.Style().UseRootCertificate());
-			GetFoldEditor().SetValue(editedOptions.Style().RootCertificatePath());
-			GetBreakpointEditor().SetValue(editedOptions.Style().RootCertificateOption());
+			GetTokenItems().SetValue(editedOptions.Style().GetIsEnabled());
+			GetTokenEditor().SetValue(editedOptions.Style().GetHostName());
+			GetIndentEditor().SetValue(editedOptions.Style().GetUserName());
+			GetFoldItems().SetValue(editedOptions.Style().GetIsSecure());
+			GetFoldEditor().SetValue(editedOptions.Style().GetCertificatePath());
+			GetBreakpointEditor().SetValue(editedOptions.Style().GetKeyPassword());
 		}
 		else
 		{
@@ -721,29 +721,29 @@ internal sealed class ProfileEditor2 : ActionBase2, IQueryEditor, IViewBase
 		editedOptions.SetLocked(isHosts && GetErrorItems().GetValue());
 		if (editedOptions.IsLocked())
 		{
-			editedOptions.GetOptions().Host = GetErrorEditor().GetValue();
-			editedOptions.GetOptions().Port = (uint)GetStatistics().GetValue();
-			editedOptions.GetOptions().UserName = GetFindEditor().GetValue();
-			editedOptions.GetOptions().UseKeyFile = GetMarkerItems().GetValue();
+			editedOptions.GetOptions().Label = GetErrorEditor().GetValue();
+			editedOptions.GetOptions().FontSize = (uint)GetStatistics().GetValue();
+			editedOptions.GetOptions().Path = GetFindEditor().GetValue();
+			editedOptions.GetOptions().Enabled = GetMarkerItems().GetValue();
 			// Password and key file exclude each other: the one not in use is stored empty.
 			if (!GetMarkerItems().GetValue())
 			{
-				editedOptions.GetOptions().Password = GetReplaceEditor().GetValue();
-				editedOptions.GetOptions().KeyFilePath = string.Empty;
+				editedOptions.GetOptions().Author = GetReplaceEditor().GetValue();
+				editedOptions.GetOptions().Comment = string.Empty;
 			}
 			else
 			{
-				editedOptions.GetOptions().Password = string.Empty;
-				editedOptions.GetOptions().KeyFilePath = GetGutterEditor().GetValue();
-				editedOptions.GetOptions().Passphrase = GetScrollEditor().GetValue();
+				editedOptions.GetOptions().Author = string.Empty;
+				editedOptions.GetOptions().Comment = GetGutterEditor().GetValue();
+				editedOptions.GetOptions().Tag = GetScrollEditor().GetValue();
 			}
 		}
 		else
 		{
-			editedOptions.GetOptions().UserName = string.Empty;
-			editedOptions.GetOptions().Password = string.Empty;
-			editedOptions.GetOptions().UseKeyFile = false;
-			editedOptions.GetOptions().KeyFilePath = string.Empty;
+			editedOptions.GetOptions().Path = string.Empty;
+			editedOptions.GetOptions().Author = string.Empty;
+			editedOptions.GetOptions().Enabled = false;
+			editedOptions.GetOptions().Comment = string.Empty;
 		}
 		// Compression names that cannot be parsed fall back to no compression.
 		editedOptions.SetJustify(CompressionCodecs.ParseCodec(GetWatchList().GetValue(), CompressionKind.None));
@@ -752,20 +752,20 @@ internal sealed class ProfileEditor2 : ActionBase2, IQueryEditor, IViewBase
 		editedOptions.SetBordered(allowSecurity && GetLineItems().GetValue());
 		if (editedOptions.Bordered())
 		{
-			editedOptions.Style().SetUseCertificate(GetTokenItems().GetValue());
-			editedOptions.Style().SetCertificatePath(GetTokenEditor().GetValue());
-			editedOptions.Style().SetCertificatePassword(GetIndentEditor().GetValue());
-			editedOptions.Style().SetUseRootCertificate(GetFoldItems().GetValue());
-			editedOptions.Style().SetRootCertificatePath(GetFoldEditor().GetValue());
-			editedOptions.Style().SetRootCertificateOption(GetBreakpointEditor().GetValue());
+			editedOptions.Style().SetIsEnabled(GetTokenItems().GetValue());
+			editedOptions.Style().SetHostName(GetTokenEditor().GetValue());
+			editedOptions.Style().SetUserName(GetIndentEditor().GetValue());
+			editedOptions.Style().SetIsSecure(GetFoldItems().GetValue());
+			editedOptions.Style().SetCertificatePath(GetFoldEditor().GetValue());
+			editedOptions.Style().SetKeyPassword(GetBreakpointEditor().GetValue());
 			return;
 		}
-		editedOptions.Style().SetUseCertificate(false);
+		editedOptions.Style().SetIsEnabled(false);
+		editedOptions.Style().SetHostName(string.Empty);
+		editedOptions.Style().SetUserName(string.Empty);
+		editedOptions.Style().SetIsSecure(false);
 		editedOptions.Style().SetCertificatePath(string.Empty);
-		editedOptions.Style().SetCertificatePassword(string.Empty);
-		editedOptions.Style().SetUseRootCertificate(false);
-		editedOptions.Style().SetRootCertificatePath(string.Empty);
-		editedOptions.Style().SetRootCertificateOption(string.Empty);
+		editedOptions.Style().SetKeyPassword(string.Empty);
 	}
 
 	private bool ValidateInput()
@@ -792,7 +792,7 @@ internal sealed class ProfileEditor2 : ActionBase2, IQueryEditor, IViewBase
 		if (GetRowItems().GetValue() && GetOutputEditor().IsEmpty())
 		{
 			errorReporter.ReportError(EmbeddedStringTable.GetString(1324724996));
-			GetOutputEditor().Focus();
+			GetOutputEditor().Apply();
 			return false;
 		}
 		return true;
