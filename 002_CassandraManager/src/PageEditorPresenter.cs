@@ -38,7 +38,7 @@ internal sealed class PageEditorPresenter : CommandBase2, ResultModel, IViewItem
 
     public void BindQuery(IContextItem item)
         {
-        OnInit( item, item.GetDocumentModel(), true );
+        OnInit( item, item.GetModel(), true );
         }
 
     public void BindQueryWith(IContextItem item, IDocumentModel model)
@@ -63,7 +63,7 @@ internal sealed class PageEditorPresenter : CommandBase2, ResultModel, IViewItem
         if ( IsConnected() || GetDataTable().IsEmpty() )
             return true;
 
-        switch ( m_lookup.Ask( EmbeddedStringTable.GetString( 1324732472 ) ) )
+        switch ( m_lookup.Lookup( EmbeddedStringTable.GetString( 1324732472 ) ) )
             {
         case PromptResult.Yes:
             return performConnectEngine();
@@ -76,14 +76,14 @@ internal sealed class PageEditorPresenter : CommandBase2, ResultModel, IViewItem
             }
         }
 
-    protected override void OnClose()
+    protected override void ExecuteCore()
         {
         // This passes a new delegate instance. Delegate equality compares target and method, so it
         // matches the one registered in the constructor.
         m_documentController.RemoveDropHandler( new DropHandler( OnDocumentChanged ) );
         }
 
-    protected override string TabName()
+    protected override string GetSubtitleCore()
         {
         return NodeHelpers.BuildDescription( GetRowBase() );
         }
@@ -121,7 +121,7 @@ internal sealed class PageEditorPresenter : CommandBase2, ResultModel, IViewItem
 
             // A type with this name must not already exist in the session. Linking to an existing
             // type would attach this panel to an object it did not create.
-            if ( m_session.GetTypes().Find( sName ) != null )
+            if ( m_session.GetTypeNodes().FindByName( sName ) != null )
                 {
                 throw new ProcessingException( EmbeddedStringTable.GetString( 1324732868 ) + sName + EmbeddedStringTable.GetString( 1324670666 ) );
                 }
@@ -143,7 +143,7 @@ internal sealed class PageEditorPresenter : CommandBase2, ResultModel, IViewItem
         IsConnected( true );
         UpdateText();
         updateActionStates();
-        m_commandSink.OpenEditor( m_item, this );
+        m_commandSink.ExecuteWith( m_item, this );
         return true;
         }
 
@@ -200,10 +200,10 @@ internal sealed class PageEditorPresenter : CommandBase2, ResultModel, IViewItem
     private void updateActionStates()
         {
         GetTextC().SetVisible( IsConnected() );
-        GetConnectState().SetVisible( !IsConnected() );
+        GetTextA().SetVisible( !IsConnected() );
         GetTextB().SetVisible( false );
-        GetDataTable().SetReadOnly( IsConnected() );
-        GetConnectState().SetEnabled( !IsConnected() && !GetDataTable().IsEmpty() );
+        GetDataTable().SetLocked( IsConnected() );
+        GetTextA().SetEnabled( !IsConnected() && !GetDataTable().IsEmpty() );
         }
 
     /// <summary>
@@ -249,7 +249,7 @@ internal sealed class PageEditorPresenter : CommandBase2, ResultModel, IViewItem
         return m_session;
         }
 
-    public StateModel GetConnectState()
+    public StateModel GetTextA()
         {
         return m_actionStatusDisconnected;
         }
@@ -271,12 +271,12 @@ internal sealed class PageEditorPresenter : CommandBase2, ResultModel, IViewItem
 
     public string GetQueryText()
         {
-        return m_documentController.GetSearchOptions().GetQuerySettings().GetQueryText();
+        return m_documentController.GetSearchOptions().Metadata().GetPath();
         }
 
     public int GetQueryLimit()
         {
-        return m_documentController.GetSearchOptions().GetQuerySettings().GetQueryLimit();
+        return m_documentController.GetSearchOptions().Metadata().GetPageSize();
         }
 
     private bool IsConnected()
@@ -291,6 +291,6 @@ internal sealed class PageEditorPresenter : CommandBase2, ResultModel, IViewItem
 
     public override Color? GetAccentColor()
         {
-        return m_session.GetCluster().GetBook().GetColor();
+        return m_session.GetCluster().GetBook().BackgroundColor();
         }
     }

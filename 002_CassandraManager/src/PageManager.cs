@@ -81,8 +81,8 @@ internal sealed class PageManager : CommandBase2, IRecordView, IViewItem
         _caption = new ObservableText();
         GetCaption().AddChangedHandler(new Callback<string>(OnCaptionChanged));
         _script = new ObservableText();
-        GetTitleItem().SetReadOnly(true);
-        // Subscribes to node changes. OnDestroy removes it with a new delegate, which matches
+        GetTitleItem().SetLocked(true);
+        // Subscribes to node changes. ExecuteCore removes it with a new delegate, which matches
         // because delegates compare by target and method.
         _controller.AddDropHandler(new DropHandler(OnNodeChanged));
 
@@ -94,7 +94,7 @@ internal sealed class PageManager : CommandBase2, IRecordView, IViewItem
     public void Bind(FileItem file)
     {
         // A file that already exists is bound as saved, so the page starts in edit-existing mode.
-        Bind(file, file.GetDocumentModel(), true);
+        Bind(file, file.GetModel(), true);
     }
 
     public void BindTo(FileItem file, IDocumentModel model)
@@ -127,7 +127,7 @@ internal sealed class PageManager : CommandBase2, IRecordView, IViewItem
 
         if (!IsDirty() && _columns.Count != 0)
         {
-            switch (_lookup.Ask(EmbeddedStringTable.GetString(1324717566)))
+            switch (_lookup.Lookup(EmbeddedStringTable.GetString(1324717566)))
             {
                 case PromptResult.No:
                     break;
@@ -145,12 +145,12 @@ internal sealed class PageManager : CommandBase2, IRecordView, IViewItem
         return result;
     }
 
-    protected override void OnDestroy()
+    protected override void ExecuteCore()
     {
         _controller.RemoveDropHandler(new DropHandler(OnNodeChanged));
     }
 
-    protected override string GetHeader()
+    protected override string GetSubtitleCore()
     {
         return NodeHelpers.BuildDescription(GetRowBase());
     }
@@ -184,7 +184,7 @@ internal sealed class PageManager : CommandBase2, IRecordView, IViewItem
         }
         catch (Exception e)
         {
-            _errorReporter.ShowError(e.Message);
+            _errorReporter.ReportError(e.Message);
             return false;
         }
 
@@ -197,7 +197,7 @@ internal sealed class PageManager : CommandBase2, IRecordView, IViewItem
         _resolved.Invoke();
         // Registers this view under the new file. The shared Hashtable throws if the same file is
         // added twice.
-        _commandSink.Track(_file, this);
+        _commandSink.ExecuteWith(_file, this);
         return true;
     }
 
@@ -225,7 +225,7 @@ internal sealed class PageManager : CommandBase2, IRecordView, IViewItem
         }
         catch (Exception e)
         {
-            _errorReporter.ShowError(e.Message);
+            _errorReporter.ReportError(e.Message);
         }
         finally
         {
@@ -237,7 +237,7 @@ internal sealed class PageManager : CommandBase2, IRecordView, IViewItem
     private void UpdateAll()
     {
         UpdateTag();
-        GetCaption().SetText(_file.GetName());
+        GetCaption().SetValue(_file.GetName());
         UpdateColumns();
         UpdateScript();
     }
@@ -262,7 +262,7 @@ internal sealed class PageManager : CommandBase2, IRecordView, IViewItem
 
     private void UpdateScript()
     {
-        GetTitleItem().SetText(_formatter.RenderEntity(_file.GetRecordKey()).Build());
+        GetTitleItem().SetValue(_formatter.RenderEntity(_file.GetRecordKey()).Build());
     }
 
     private void UpdateCommandStates()
@@ -270,12 +270,12 @@ internal sealed class PageManager : CommandBase2, IRecordView, IViewItem
         // Reload shows only for a saved table. Save, Remove and caption editing show only while it
         // is unsaved.
         GetDefaultCell().SetVisible(IsDirty());
-        GetSaveCommand().SetVisible(!IsDirty());
+        GetPrimaryCell().SetVisible(!IsDirty());
         GetSummaryCell().SetVisible(!IsDirty());
         GetCaption().SetEditable(!IsDirty());
 
         // Save needs an unsaved design with a non-empty name and at least one column.
-        GetSaveCommand().SetEnabled(!IsDirty() && !GetCaption().IsEmpty() && _columns.Count != 0);
+        GetPrimaryCell().SetEnabled(!IsDirty() && !GetCaption().IsEmpty() && _columns.Count != 0);
 
         bool designMode = _tree == Tree.Design;
         GetHeaderCell().SetEnabled(designMode);
@@ -306,7 +306,7 @@ internal sealed class PageManager : CommandBase2, IRecordView, IViewItem
 
         if (_columns.Find(item => item.GetFirst() == candidate.GetFirst()) != null)
         {
-            _errorReporter.ShowError(EmbeddedStringTable.GetString(1324670684) + candidate.GetFirst() + EmbeddedStringTable.GetString(1324670666));
+            _errorReporter.ReportError(EmbeddedStringTable.GetString(1324670684) + candidate.GetFirst() + EmbeddedStringTable.GetString(1324670666));
             return;
         }
 
@@ -325,7 +325,7 @@ internal sealed class PageManager : CommandBase2, IRecordView, IViewItem
         }
         catch (Exception e)
         {
-            _errorReporter.ShowError(e.Message);
+            _errorReporter.ReportError(e.Message);
             return;
         }
 
@@ -364,7 +364,7 @@ internal sealed class PageManager : CommandBase2, IRecordView, IViewItem
         }
         catch (Exception e)
         {
-            _errorReporter.ShowError(e.Message);
+            _errorReporter.ReportError(e.Message);
             return;
         }
 
@@ -376,7 +376,7 @@ internal sealed class PageManager : CommandBase2, IRecordView, IViewItem
 
     private void RemoveColumn()
     {
-        if (_lookup.Ask(EmbeddedStringTable.GetString(1324735191) + _code + EmbeddedStringTable.GetString(1324717496)) != PromptResult.Yes)
+        if (_lookup.Lookup(EmbeddedStringTable.GetString(1324735191) + _code + EmbeddedStringTable.GetString(1324717496)) != PromptResult.Yes)
         {
             return;
         }
@@ -484,7 +484,7 @@ internal sealed class PageManager : CommandBase2, IRecordView, IViewItem
         return _session;
     }
 
-    public StateModel GetSaveCommand()
+    public StateModel GetPrimaryCell()
     {
         return _saveCommand;
     }
@@ -563,12 +563,12 @@ internal sealed class PageManager : CommandBase2, IRecordView, IViewItem
 
     public string GetKey()
     {
-        return _controller.GetSearchOptions().GetCursor().GetText();
+        return _controller.GetSearchOptions().Metadata().GetPath();
     }
 
     public int GetIndex()
     {
-        return _controller.GetSearchOptions().GetCursor().GetOffset();
+        return _controller.GetSearchOptions().Metadata().GetPageSize();
     }
 
     public IEnumerable<TextPair> GetSegments()
@@ -665,7 +665,7 @@ internal sealed class PageManager : CommandBase2, IRecordView, IViewItem
 
     public override Color? GetAccentColor()
     {
-        return _session.GetCluster().GetBook().GetColor();
+        return _session.GetCluster().GetBook().BackgroundColor();
     }
 
     private void OnCaptionChanged(string text)
