@@ -17,19 +17,43 @@ internal sealed partial class MessageHub : FileCommandSink
 
     private static readonly System.Collections.Hashtable openViews = new System.Collections.Hashtable();
 
-    public void Open(IWorkbook workbook)
+    public void Execute(IWorkbook workbook)
     {
         OpenDocument(workbook, string.Empty);
     }
 
-    public void Open(IDocumentModel model)
+    public void Execute(IDocumentModel model)
     {
         OpenDocument(model, string.Empty);
     }
 
-    public void Open(IDocumentModel model, string caption)
+    public void Execute(IDocumentModel model, string caption)
     {
         OpenDocument(model, caption);
+    }
+
+    /// <summary>
+    /// A node with an open editor gets that editor activated; otherwise a new editor is attached to
+    /// the node's workbook and model. A non-empty text is put into the editor.
+    /// </summary>
+    private void OpenDocument(IDocumentNode node, string text)
+    {
+        ConnectionOptions2 view = (ConnectionOptions2)openViews[node];
+        if (view == null)
+        {
+            view = ((IResultPair<ConnectionOptions2, IViewModel>)config.Resolve<IPresenterBinding>()).GetFirst();
+            view.AddViewHandler(OnViewClosed);
+            openViews.Add(node, view);
+            view.Attach(NodeHelpers.FindProductAncestor(node), node as IDocumentModel);
+        }
+        else
+        {
+            designSurface.SetActiveControl(view);
+        }
+        if (text != string.Empty)
+        {
+            view.SetFilter(text);
+        }
     }
 
     /// <summary>

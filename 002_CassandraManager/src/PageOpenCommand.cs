@@ -23,18 +23,18 @@ internal sealed class PageOpenCommand : IReloadable {
 		this.errors = errors;
 	}
 
-	public void Execute() {
+	public void Reload() {
 		strings.SetDescription(EmbeddedStringTable.GetString(1324670415));
 		strings.SetDisplayName(EmbeddedStringTable.GetString(1324670337));
 		string name = EmbeddedStringTable.GetString(1324678608);
-		if (!strings.TryEdit(ref name)) {
+		if (!strings.TryValidate(ref name)) {
 			return;
 		}
 
 		try {
 			explorer.RenameItem(name);
 		} catch (System.Exception ex) {
-			errors.ShowError(ex.Message);
+			errors.ReportError(ex.Message);
 		}
 	}
 }

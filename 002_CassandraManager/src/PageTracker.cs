@@ -28,7 +28,24 @@ internal sealed class PageTracker : FolderCommandSink
     /// </summary>
     private static readonly Hashtable _views = new Hashtable();
 
-    public void Track(FileItem file, IRecordView view)
+    /// <summary>
+    /// A file with an open view gets that view activated; otherwise a new view is bound to it.
+    /// </summary>
+    public void Execute(FileItem file)
+    {
+        IRecordView view = (IRecordView)_views[file];
+        if (view != null)
+        {
+            _designSurface.SetActiveControl(view);
+            return;
+        }
+        // The presenter pairs the new view with its panel; binding the view shows both.
+        view = ((IResultPair<IRecordView, IPageEditor2>)_config.Resolve<IPresenter2>()).GetFirst();
+        ExecuteWith(file, view);
+        view.Bind(file);
+    }
+
+    public void ExecuteWith(FileItem file, IRecordView view)
     {
         view.AddViewHandler(new ViewHandler(OnViewClosed));
         _views.Add(file, view);

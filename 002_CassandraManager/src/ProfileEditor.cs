@@ -648,6 +648,12 @@ internal sealed class RecordAdapter : IItemSink
 
         config = panel;
     }
+
+    // The header item opens its node, as a double-click does.
+    public void Accept(IDocumentNode node, MenuItem item)
+    {
+        config.Resolve<IDocumentController>().Open(node);
+    }
 }
 
 internal sealed class CompletionRegistry : AttributeCommandSink
@@ -679,7 +685,24 @@ internal sealed class CompletionRegistry : AttributeCommandSink
     /// </summary>
     private static readonly Hashtable registrations = new Hashtable();
 
-    public void Register(IContextItem item, ResultModel control)
+    /// <summary>
+    /// An item with an open editor gets that editor activated; otherwise a new one is bound to it.
+    /// </summary>
+    public void Execute(IContextItem item)
+    {
+        ResultModel control = (ResultModel)registrations[item];
+        if (control != null)
+        {
+            surface.SetActiveControl(control);
+            return;
+        }
+        // The presenter pairs the new editor with its panel; binding the editor shows both.
+        control = ((IResultPair<ResultModel, IStatsSource>)config.Resolve<IView>()).GetFirst();
+        ExecuteWith(item, control);
+        control.BindQuery(item);
+    }
+
+    public void ExecuteWith(IContextItem item, ResultModel control)
     {
         control.AddViewHandler(new ViewHandler(OnViewClosed));
 
