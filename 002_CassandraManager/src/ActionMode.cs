@@ -1,7 +1,7 @@
 /// <summary>
 /// Shortcut key of a menu item; None (0) means the item has no shortcut.
 /// </summary>
-internal enum ActionMode : int
+public enum ActionMode : int
 {
 	None = 0,
 	Del = 1,

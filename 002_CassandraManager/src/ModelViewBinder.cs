@@ -73,9 +73,9 @@ internal sealed class ModelViewBinder : PresenterBase<ITableView, IWorkspace>, I
     protected override void Detach()
     {
         GetFirst().GetTitleSource().Unbind();
-        GetFirst().GetHeaderSource().Unbind();
-        GetFirst().GetDetailSource().Unbind();
-        GetFirst().GetSummarySource().Unbind();
+        GetFirst().GetHeaderSource().Refresh();
+        GetFirst().GetDetailSource().Refresh();
+        GetFirst().GetSummarySource().Refresh();
         GetFirst().GetSettings().Unbind();
         GetFirst().GetGridModel().Unbind();
         GetFirst().GetEditorPanel().Unbind();

@@ -25,34 +25,34 @@ internal sealed class MySqlDataSource : Catalog
         // return the field directly.
         SetHost(new ObservableText(EmbeddedStringTable.GetString(1324667557)));
 
-        GetCommandA().AddChanged(delegate (string a)
+        GetCommandA().Subscribe(delegate (string a)
         {
             OnChanged();
         });
 
         SetPort(new SingleValueBase(3306));
 
-        GetReaderA().AddChanged(OnPortChanged);
+        GetReaderA().Subscribe(OnPortChanged);
 
         SetUserName(new ObservableText());
 
-        GetCommandB().AddChanged(delegate
+        GetCommandB().Subscribe(delegate
         {
             OnChanged();
         });
 
         SetPassword(new ObservableText());
 
-        GetCommandC().AddChanged(OnPasswordChanged);
+        GetCommandC().Subscribe(OnPasswordChanged);
 
         SetDatabase(new ObservableText());
 
-        GetCommandD().AddChanged(OnDatabaseChanged);
+        GetCommandD().Subscribe(OnDatabaseChanged);
 
         // This one value serves as both the command timeout and the connection timeout.
         timeout = new SingleValueBase(30);
 
-        GetReaderB().AddChanged(OnTimeoutChanged);
+        GetReaderB().Subscribe(OnTimeoutChanged);
     }
 
     public void Reset()

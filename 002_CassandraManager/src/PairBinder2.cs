@@ -14,10 +14,10 @@ sealed class PairBinder2 : PresenterBase<IBatchProcessor, IFieldGroup>, IConnect
 
     protected override void Detach()
     {
-        this.GetFirst().GetDefaultCell().ClearBindings();
-        this.GetFirst().GetPrimaryCell().ClearBindings();
-        this.GetFirst().GetSecondaryCell().ClearBindings();
-        this.GetFirst().GetTitleItem().ClearBindings();
+        this.GetFirst().GetDefaultCell().Refresh();
+        this.GetFirst().GetPrimaryCell().Refresh();
+        this.GetFirst().GetSecondaryCell().Refresh();
+        this.GetFirst().GetTitleItem().Unbind();
     }
 
     /// <summary>

@@ -23,4 +23,13 @@ internal sealed class PairedBinding : IItemSink
         this.controller = controller;
         this.config = config;
     }
+
+    // Drops the function nodes that the item lists, or the clicked node when it lists none.
+    public void Accept(IDocumentNode node, MenuItem item)
+    {
+        foreach (IQueryProvider target in ItemTargets.Of<IQueryProvider>(node, item))
+        {
+            controller.ReleaseView(target);
+        }
+    }
 }

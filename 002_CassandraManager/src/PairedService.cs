@@ -13,4 +13,9 @@ sealed class PairedService : IDocumentHandler
         _config = config ?? throw new ArgumentNullException(nameof(config));
         _surface = surface ?? throw new ArgumentNullException(nameof(surface));
     }
+
+    public void Open(IDocumentModel model)
+    {
+        _config.Resolve<IWorkspaceOps>().OpenDocument(model);
+    }
 }

@@ -55,10 +55,10 @@ internal sealed class PresenterBinding : PresenterBase<ConnectionOptions2, IView
     /// </summary>
     protected override void Detach()
     {
-        GetFirst().GetRowA().Unbind();
-        GetFirst().GetRowB().Unbind();
-        GetFirst().GetRowD().Unbind();
-        GetFirst().GetRowC().Unbind();
+        GetFirst().GetRowA().Refresh();
+        GetFirst().GetRowB().Refresh();
+        GetFirst().GetRowD().Refresh();
+        GetFirst().GetRowC().Refresh();
         GetFirst().GetCellA().Unbind();
         GetFirst().GetCellC().Unbind();
         GetFirst().GetCellB().Unbind();
