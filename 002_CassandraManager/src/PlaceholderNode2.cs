@@ -11,7 +11,8 @@ internal sealed class PlaceholderNode2 : MenuItem
     public PlaceholderNode2(string title)
         : base("Error")
     {
-        ArgumentNullException.ThrowIfNull(title);
+        if (title == null)
+            throw new ArgumentNullException(nameof(title));
 
         this._title = title;
     }
@@ -26,7 +27,7 @@ internal sealed class PlaceholderNode2 : MenuItem
         return Images.GetImage22();
     }
 
-    public override bool IsSettable()
+    public override bool IsVisible()
     {
         return false;
     }
