@@ -274,7 +274,7 @@ internal abstract class DescriptorBase : IDocumentNode
     {
         return this.GetDisplayText();
     }
-    public virtual string GetDetail(string name)
+    public virtual string GetAttribute(string name)
     {
         return string.Empty;
     }

@@ -41,7 +41,13 @@ internal sealed class QueryTab : DescriptorBase, IWorkbook, ChoiceValue, IDocume
         UpdateState();
     }
 
-    protected override ItemList2 BuildToolbarItems()
+    public override TextKey GetRange()
+    {
+        // A connection has no TextKey of its own.
+        return null;
+    }
+
+    protected override ItemList2 GetDataSource()
     {
         var items = new ItemList2();
         if (!IsActive() && !IsBusy())
@@ -78,7 +84,7 @@ internal sealed class QueryTab : DescriptorBase, IWorkbook, ChoiceValue, IDocume
     /// </summary>
     public ExecutionResult GetState()
     {
-        _loader = new SchemaLoader2(this, _detailed, GetBook().Wrap, _limitScripts);
+        _loader = new SchemaLoader2(this, _detailed, GetBook().Wrap(), _limitScripts);
         return _loader;
     }
 
@@ -137,7 +143,7 @@ internal sealed class QueryTab : DescriptorBase, IWorkbook, ChoiceValue, IDocume
         }
         // GetSchema must be set before this point; the user type group depends on the loaded
         // policy.
-        if (GetSchema().GetPolicy().SupportsUserTypes())
+        if (GetSchema().GetPolicy().SupportsV3Storage())
         {
             foreach (ConfigEntry entry in _loader.GetUserTypes())
             {
@@ -188,7 +194,7 @@ internal sealed class QueryTab : DescriptorBase, IWorkbook, ChoiceValue, IDocume
         return script;
     }
 
-    public IScriptEditor UpdateWorksheet(IScriptEditor script, ItemState state)
+    public IScriptEditor GetWorksheetOn(IScriptEditor script, ItemState state)
     {
         script.SetScript(state);
         return script;
@@ -206,7 +212,7 @@ internal sealed class QueryTab : DescriptorBase, IWorkbook, ChoiceValue, IDocume
         }
     }
 
-    public IEditorHost CreateRangeRef(ConfigEntry entry)
+    public IEditorHost GetRangeRef(ConfigEntry entry)
     {
         var editor = new ClusterInfoPage(entry);
         _editors.Add(editor);
@@ -232,11 +238,11 @@ internal sealed class QueryTab : DescriptorBase, IWorkbook, ChoiceValue, IDocume
         _loader.ExecuteStatement(statement);
     }
 
-    protected override string BuildSummaryText()
+    protected override string ComputeText()
     {
         var builder = new StringBuilder();
         var book = GetBook();
-        switch (book.Kind)
+        switch (book.Kind())
         {
             case ConnectionKind.ContactPoints:
                 var tags = book.GetTags();
@@ -262,12 +268,12 @@ internal sealed class QueryTab : DescriptorBase, IWorkbook, ChoiceValue, IDocume
                 if (book.IsLocked())
                 {
                     builder.AppendLine(EmbeddedStringTable.GetString(1324733980));
-                    builder.AppendLine(EmbeddedStringTable.GetString(1324734459) + book.GetOptions().Name);
-                    builder.AppendLine($"{EmbeddedStringTable.GetString(1324734442)}{book.GetOptions().Limit}");
+                    builder.AppendLine(EmbeddedStringTable.GetString(1324734459) + book.GetOptions().Label);
+                    builder.AppendLine($"{EmbeddedStringTable.GetString(1324734442)}{book.GetOptions().FontSize}");
                 }
                 break;
             case ConnectionKind.CloudBundle:
-                builder.AppendLine(EmbeddedStringTable.GetString(1324734429) + Path.GetFileName(book.Title));
+                builder.AppendLine(EmbeddedStringTable.GetString(1324734429) + Path.GetFileName(book.Title()));
                 break;
         }
         // Keyspace, datacenter, versions and consistency are only shown once connected, since the
@@ -277,11 +283,11 @@ internal sealed class QueryTab : DescriptorBase, IWorkbook, ChoiceValue, IDocume
             var schema = GetSchema();
             builder.AppendLine(EmbeddedStringTable.GetString(1324734410) + schema.GetKeyspace());
             builder.AppendLine(EmbeddedStringTable.GetString(1324734369) + schema.GetDatacenter());
-            builder.AppendLine($"{EmbeddedStringTable.GetString(1324734357)}{schema.GetPolicy().CassandraVersion()}");
+            builder.AppendLine($"{EmbeddedStringTable.GetString(1324734357)}{schema.GetPolicy().GetPrimaryVersion()}");
             builder.AppendLine($"{EmbeddedStringTable.GetString(1324734346)}{schema.GetConsistency()}");
             if (schema.GetPolicy().HasSecondaryVersion())
             {
-                builder.AppendLine($"{EmbeddedStringTable.GetString(1324734334)}{schema.GetPolicy().SecondaryVersion()}");
+                builder.AppendLine($"{EmbeddedStringTable.GetString(1324734334)}{schema.GetPolicy().GetSecondaryVersion()}");
             }
         }
         return builder.ToString();
@@ -290,7 +296,7 @@ internal sealed class QueryTab : DescriptorBase, IWorkbook, ChoiceValue, IDocume
     private void UpdateState()
     {
         // The caption always follows the book description, so SetBook changes the node title.
-        _caption = GetBook().Description;
+        _caption = GetBook().Description();
         SetActive(_loader != null && _loader.IsConnected);
     }
 
@@ -300,12 +306,12 @@ internal sealed class QueryTab : DescriptorBase, IWorkbook, ChoiceValue, IDocume
         // connection settings.
         if (_loader != null && _loader.IsConnected)
         {
-            return _models.Select(model => new NamedValueDescriptor(model.GetCaption(), string.Empty, EmbeddedStringTable.GetString(1324664686)));
+            return _models.Select(model => new NamedValueDescriptor(model.GetName(), string.Empty, EmbeddedStringTable.GetString(1324664686)));
         }
         var descriptors = new List<NamedValueDescriptor>();
         var book = GetBook();
         var category = EmbeddedStringTable.GetString(1324649172);
-        switch (book.Kind)
+        switch (book.Kind())
         {
             case ConnectionKind.ContactPoints:
                 var tags = book.GetTags();
@@ -325,14 +331,14 @@ internal sealed class QueryTab : DescriptorBase, IWorkbook, ChoiceValue, IDocume
                 break;
             case ConnectionKind.CloudBundle:
                 descriptors.Add(new NamedValueDescriptor(EmbeddedStringTable.GetString(1324734290),
-                    Path.GetFileName(book.Title), category));
+                    Path.GetFileName(book.Title()), category));
                 break;
         }
         if (book.IsReady())
         {
             descriptors.Add(new NamedValueDescriptor(EmbeddedStringTable.GetString(1324644282), book.GetPath(), category));
         }
-        if (book.Bordered)
+        if (book.Bordered())
         {
             descriptors.Add(new NamedValueDescriptor(EmbeddedStringTable.GetString(1324734273), true, category));
         }
@@ -347,10 +353,10 @@ internal sealed class QueryTab : DescriptorBase, IWorkbook, ChoiceValue, IDocume
     {
         // Other siblings are offered sorted by caption, the parent itself excluded; a parent adds
         // one extra unnamed entry.
-        var items = GetSiblings()
+        var items = GetItems()
             .Where(IsNotParent)
-            .OrderBy(item => item.GetCaption())
-            .Select(item => new NamedImageItem(item.GetCaption()))
+            .OrderBy(item => item.GetName())
+            .Select(item => new NamedImageItem(item.GetName()))
             .ToList();
         if (GetParent2() != null)
         {
@@ -388,9 +394,9 @@ internal sealed class QueryTab : DescriptorBase, IWorkbook, ChoiceValue, IDocume
         {
             files.AddRange(_scripts.SyncWith<ItemState>(_loader.GetIndexes(), _scriptGroup, GetWorksheet));
         }
-        if (GetSchema().GetPolicy().SupportsUserTypes())
+        if (GetSchema().GetPolicy().SupportsV3Storage())
         {
-            files.AddRange(_editors.SyncWith<ConfigEntry>(_loader.GetUserTypes(), _entryGroup, CreateRangeRef));
+            files.AddRange(_editors.SyncWith<ConfigEntry>(_loader.GetUserTypes(), _entryGroup, GetRangeRef));
         }
         // Tables are synced last, and directly under this node rather than a group.
         files.AddRange(_models.SyncWith<ExportOptions4>(_loader.GetTables(), this, RunQuery));
@@ -441,10 +447,10 @@ internal sealed class QueryTab : DescriptorBase, IWorkbook, ChoiceValue, IDocume
     {
         // True when no policy is loaded yet, when the policy is not limited, or when script
         // limiting is off.
-        return GetSchema()?.GetPolicy() == null || !GetSchema().GetPolicy().IsLimited() || !_limitScripts;
+        return GetSchema()?.GetPolicy() == null || !GetSchema().GetPolicy().SupportsV2020Features() || !_limitScripts;
     }
 
-    public override string GetCaption()
+    public override string GetDisplayText()
     {
         return _caption;
     }
@@ -460,7 +466,7 @@ internal sealed class QueryTab : DescriptorBase, IWorkbook, ChoiceValue, IDocume
 
     public override Color? GetColor()
     {
-        return GetBook().BackgroundColor;
+        return GetBook().BackgroundColor();
     }
 
     public IProjectItem GetParent2()
@@ -468,7 +474,7 @@ internal sealed class QueryTab : DescriptorBase, IWorkbook, ChoiceValue, IDocume
         return GetParent() as IProjectItem;
     }
 
-    public IEnumerable<IProjectItem> GetSiblings()
+    public IEnumerable<IProjectItem> GetItems()
     {
         return _itemProvider.GetItems();
     }
@@ -491,7 +497,7 @@ internal sealed class QueryTab : DescriptorBase, IWorkbook, ChoiceValue, IDocume
 
     internal Cassandra.ISession GetCassandraSession()
     {
-        return _loader?.Session;
+        return _loader?.Session();
     }
 
     private bool IsNotParent(IProjectItem item)

@@ -22,7 +22,7 @@ internal sealed class ReportBuilder2
 			args.Append(arg.GetPathText());
 		}
 		var sb = new StringBuilder();
-		sb.AppendLine($"CREATE AGGREGATE {CqlText.QuoteIdentifier(iAggregate.GetText())}({args})");
+		sb.AppendLine($"CREATE AGGREGATE {CqlText.QuoteIdentifier(iAggregate.GetName())}({args})");
 		sb.AppendLine($"SFUNC {CqlText.QuoteIdentifier(iAggregate.Keyspace())}");
 		sb.Append($"STYPE {iAggregate.Options().Render()}");
 		if (iAggregate.Username() != string.Empty)
@@ -39,7 +39,7 @@ internal sealed class ReportBuilder2
 	//---------------------------------------------------------------
 	internal string DescribeRelation(IContextItem iItem)
 	{
-		return $"DROP AGGREGATE {CqlText.QuoteIdentifier(iItem.GetModel().GetName(), iItem.GetItem().GetText())};";
+		return $"DROP AGGREGATE {CqlText.QuoteIdentifier(iItem.GetModel().GetName(), iItem.GetItem().GetName())};";
 	}
 	//---------------------------------------------------------------
 }//~class

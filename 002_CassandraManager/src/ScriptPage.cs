@@ -22,14 +22,14 @@ internal sealed class ScriptPage : DescriptorBase, IQueryProvider, IDocumentNode
   /// <summary>
   /// The header starts expanded and selected, so it is the first item the user sees.
   /// </summary>
-  protected override ItemList2 BuildItems()
+  protected override ItemList2 GetDataSource()
   {
     ItemList2 items = new ItemList2();
-    LabelledPairItem header = new LabelledPairItem((object) this.GetCaption(), EmbeddedStringTable.GetString(1324723104));
+    LabelledPairItem header = new LabelledPairItem(this.GetDisplayText(), EmbeddedStringTable.GetString(1324723104));
     header.SetExpanded(true);
     header.SetSelected(true);
     items.Add((MenuItem) header);
-    items.Add((MenuItem) new CountSummary(this.GetCaption()));
+    items.Add((MenuItem) new CountSummary(this.GetDisplayText()));
     items.Add((MenuItem) new ImageFilter());
     items.Add(ScriptPage.CreateScriptKinds());
     SecondaryFilter filter = new SecondaryFilter();
@@ -43,7 +43,7 @@ internal sealed class ScriptPage : DescriptorBase, IQueryProvider, IDocumentNode
   /// Script kinds match the keys built in CreateScriptKinds. An unknown kind yields an empty
   /// string, not an exception.
   /// </summary>
-  public override string GetScript(string kind)
+  public override string GetAttribute(string kind)
   {
     CqlScriptFormatter formatter = new CqlScriptFormatter();
     if (kind == EmbeddedStringTable.GetString(1324707092))
@@ -56,7 +56,7 @@ internal sealed class ScriptPage : DescriptorBase, IQueryProvider, IDocumentNode
   }
 
   /// <summary>
-  /// The three keys here must stay in step with the comparisons in GetScript.
+  /// The three keys here must stay in step with the comparisons in GetAttribute.
   /// </summary>
   private static MenuItem CreateScriptKinds()
   {
@@ -69,13 +69,13 @@ internal sealed class ScriptPage : DescriptorBase, IQueryProvider, IDocumentNode
   }
 
   [System.Runtime.CompilerServices.SpecialName]
-  public override string GetCaption() => this.node.GetQualifiedName();
+  public override string GetDisplayText() => this.node.GetQualifiedName();
 
   [System.Runtime.CompilerServices.SpecialName]
   public ConfigurableNode GetQueryBuilder() => this.node;
 
   [System.Runtime.CompilerServices.SpecialName]
-  public IDocumentModel GetDocumentModel() => this.documentModel;
+  public IDocumentModel GetModel() => this.documentModel;
 
   [System.Runtime.CompilerServices.SpecialName]
   public override System.Drawing.Image GetIcon() => IconCatalog.GetTableImage();
@@ -84,10 +84,10 @@ internal sealed class ScriptPage : DescriptorBase, IQueryProvider, IDocumentNode
   /// Builds the full table script only while the document model is active; otherwise it falls back
   /// to the base description.
   /// </summary>
-  protected override string GetDescription()
+  protected override string ComputeText()
   {
     if (!this.documentModel.IsActive())
-      return base.GetDescription();
+      return base.ComputeText();
     CqlScriptFormatter formatter = new CqlScriptFormatter();
     return formatter.BuildTableScript(this.GetQueryBuilder()).ToScript();
   }

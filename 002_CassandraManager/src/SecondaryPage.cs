@@ -36,7 +36,7 @@ internal sealed class SecondaryPage : DescriptorBase, IContextProvider, IBlockPr
         return new DropResult(item.GetDisplayName(), true);
     }
 
-    protected override ItemList2 BuildItems()
+    protected override ItemList2 GetDataSource()
     {
         ItemList2 items = new ItemList2
         {
@@ -56,17 +56,17 @@ internal sealed class SecondaryPage : DescriptorBase, IContextProvider, IBlockPr
         // One descriptor per child, named by caption, with an empty second value. The query is
         // lazy, so the children are reread on each enumeration.
         return from node in this.GetChildren()
-               select new NamedValueDescriptor(node.GetCaption(), string.Empty, EmbeddedStringTable.GetString(1324664890));
+               select new NamedValueDescriptor(node.GetName(), string.Empty, EmbeddedStringTable.GetString(1324664890));
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public override string GetCaption()
+    public override string GetDisplayText()
     {
         return EmbeddedStringTable.GetString(1324666922);
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public IDocumentModel GetDocumentModel()
+    public IDocumentModel GetModel()
     {
         return this.model;
     }

@@ -79,28 +79,28 @@ internal sealed class SessionNode : DescriptorBase, IDocumentModel, IDocumentNod
 			}
 			// Each folder after sessions is created only when its version check passes; the same
 			// checks guard BuildFiles and GetDescriptors, which use these pages.
-			if (GetCluster().GetSchema().GetVersionChecks().SupportsV2010Features()) {
+			if (GetCluster().GetSchema().GetPolicy().SupportsV2010Features()) {
 				tablesPage = new PlaceholderNode3(this);
 				AddChild(tablesPage);
 				foreach (ItemNode item in objectNode.GetSchemaObjects()) {
 					AddTableNode(item);
 				}
 			}
-			if (GetCluster().GetSchema().GetVersionChecks().SupportsV3Features()) {
+			if (GetCluster().GetSchema().GetPolicy().SupportsV3Features()) {
 				viewsPage = new DefaultSourcePage(this);
 				AddChild(viewsPage);
 				foreach (OptionSetRecord record in objectNode.GetIndexes()) {
 					AddViewNode(record);
 				}
 			}
-			if (GetCluster().GetSchema().GetVersionChecks().SupportsV3Extras()) {
+			if (GetCluster().GetSchema().GetPolicy().SupportsV3Extras()) {
 				typesPage = new ExpiredPageDefinition(this);
 				AddChild(typesPage);
 				foreach (ConnectionOptions options in objectNode.GetTriggers()) {
 					AddTypeNode(options);
 				}
 			}
-			if (GetCluster().GetSchema().GetVersionChecks().SupportsV3Rendering()) {
+			if (GetCluster().GetSchema().GetPolicy().SupportsV3Rendering()) {
 				functionsPage = new PlaceholderPage(this);
 				AddChild(functionsPage);
 				foreach (ConfigurableNode node in objectNode.GetAggregates()) {
@@ -144,19 +144,19 @@ internal sealed class SessionNode : DescriptorBase, IDocumentModel, IDocumentNod
 		// only folders allowed by the version checks are synced.
 		ICollection<DocumentContext> sessions = sessionNodes.SyncWith<ClientOptions>(objectNode.GetTables(), sessionsPage, new INodeConverter<IGridRecord, ClientOptions>(AddSessionNode));
 		contexts.AddRange(sessions);
-		if (GetCluster().GetSchema().GetVersionChecks().SupportsV2010Features()) {
+		if (GetCluster().GetSchema().GetPolicy().SupportsV2010Features()) {
 			ICollection<DocumentContext> tables = tableNodes.SyncWith<ItemNode>(objectNode.GetSchemaObjects(), tablesPage, new INodeConverter<FileItem, ItemNode>(AddTableNode));
 			contexts.AddRange(tables);
 		}
-		if (GetCluster().GetSchema().GetVersionChecks().SupportsV3Features()) {
+		if (GetCluster().GetSchema().GetPolicy().SupportsV3Features()) {
 			ICollection<DocumentContext> views = viewNodes.SyncWith<OptionSetRecord>(objectNode.GetIndexes(), viewsPage, new INodeConverter<IGridRowRecord, OptionSetRecord>(AddViewNode));
 			contexts.AddRange(views);
 		}
-		if (GetCluster().GetSchema().GetVersionChecks().SupportsV3Extras()) {
+		if (GetCluster().GetSchema().GetPolicy().SupportsV3Extras()) {
 			ICollection<DocumentContext> types = typeNodes.SyncWith<ConnectionOptions>(objectNode.GetTriggers(), typesPage, new INodeConverter<IContextItem, ConnectionOptions>(AddTypeNode));
 			contexts.AddRange(types);
 		}
-		if (GetCluster().GetSchema().GetVersionChecks().SupportsV3Rendering()) {
+		if (GetCluster().GetSchema().GetPolicy().SupportsV3Rendering()) {
 			ICollection<DocumentContext> functions = functionNodes.SyncWith<ConfigurableNode>(objectNode.GetAggregates(), functionsPage, new INodeConverter<IQueryProvider, ConfigurableNode>(AddFunctionNode));
 			contexts.AddRange(functions);
 		}
@@ -188,7 +188,7 @@ internal sealed class SessionNode : DescriptorBase, IDocumentModel, IDocumentNod
 	{
 		// The lookup takes the current table names, so the match can depend on which tables are
 		// loaded.
-		StorageRouter router = new StorageRouter(GetSessionHandle(), GetCluster().GetSchema().GetVersionChecks(), tableNodes.GetNames(), GetModel().GetIsActive());
+		StorageRouter router = new StorageRouter(GetSessionHandle(), GetCluster().GetSchema().GetPolicy(), tableNodes.GetNames(), GetModel().GetIsActive());
 		return router.FindMatch(GetName(), name);
 	}
 
@@ -196,12 +196,12 @@ internal sealed class SessionNode : DescriptorBase, IDocumentModel, IDocumentNod
 	{
 		// Runs the lookup on the thread pool; the cancellation token is never passed on, so the
 		// lookup cannot be cancelled.
-		return Task.Run(() => new StorageRouter(GetSessionHandle(), GetCluster().GetSchema().GetVersionChecks(), tableNodes.GetNames(), GetModel().GetIsActive()).FindMatch(GetName(), name));
+		return Task.Run(() => new StorageRouter(GetSessionHandle(), GetCluster().GetSchema().GetPolicy(), tableNodes.GetNames(), GetModel().GetIsActive()).FindMatch(GetName(), name));
 	}
 
 	public bool HasSessionNamed(string name)
 	{
-		StorageRouter router = new StorageRouter(GetSessionHandle(), GetCluster().GetSchema().GetVersionChecks(), tableNodes.GetNames(), GetModel().GetIsActive());
+		StorageRouter router = new StorageRouter(GetSessionHandle(), GetCluster().GetSchema().GetPolicy(), tableNodes.GetNames(), GetModel().GetIsActive());
 		return router.HasMatch(GetName(), name);
 	}
 
@@ -227,7 +227,7 @@ internal sealed class SessionNode : DescriptorBase, IDocumentModel, IDocumentNod
 
 	public ItemNode LookupTable(string name)
 	{
-		SchemaReader2 reader = new SchemaReader2(GetSessionHandle(), GetCluster().GetSchema().GetVersionChecks());
+		SchemaReader2 reader = new SchemaReader2(GetSessionHandle(), GetCluster().GetSchema().GetPolicy());
 		return reader.FindFirst(GetName(), name);
 	}
 
@@ -253,7 +253,7 @@ internal sealed class SessionNode : DescriptorBase, IDocumentModel, IDocumentNod
 
 	public OptionSetRecord LookupView(string name)
 	{
-		CassandraRowReader2 reader = new CassandraRowReader2(GetSessionHandle(), GetCluster().GetSchema().GetVersionChecks(), GetTableNodes().GetNames());
+		CassandraRowReader2 reader = new CassandraRowReader2(GetSessionHandle(), GetCluster().GetSchema().GetPolicy(), GetTableNodes().GetNames());
 		return reader.Query(GetName(), name);
 	}
 
@@ -279,7 +279,7 @@ internal sealed class SessionNode : DescriptorBase, IDocumentModel, IDocumentNod
 
 	public ConnectionOptions LookupType(string name)
 	{
-		TableMetadataLoader loader = new TableMetadataLoader(GetSessionHandle(), GetCluster().GetSchema().GetVersionChecks(), GetTableNodes().GetNames());
+		TableMetadataLoader loader = new TableMetadataLoader(GetSessionHandle(), GetCluster().GetSchema().GetPolicy(), GetTableNodes().GetNames());
 		return loader.GetTable(GetName(), name);
 	}
 
@@ -305,7 +305,7 @@ internal sealed class SessionNode : DescriptorBase, IDocumentModel, IDocumentNod
 
 	public ConfigurableNode LookupFunction(string name)
 	{
-		SchemaLoader loader = new SchemaLoader(GetSessionHandle(), GetCluster().GetSchema().GetVersionChecks(), GetTableNodes().GetNames());
+		SchemaLoader loader = new SchemaLoader(GetSessionHandle(), GetCluster().GetSchema().GetPolicy(), GetTableNodes().GetNames());
 		return loader.GetTable(GetName(), name);
 	}
 
@@ -342,7 +342,7 @@ internal sealed class SessionNode : DescriptorBase, IDocumentModel, IDocumentNod
 		return names;
 	}
 
-	protected override ItemList2 CreateMenuItems()
+	protected override ItemList2 GetDataSource()
 	{
 		ItemList2 items = new ItemList2();
 		// An inactive node that is not loading offers the trial entry, pre-selected; a node that
@@ -392,16 +392,16 @@ internal sealed class SessionNode : DescriptorBase, IDocumentModel, IDocumentNod
 		if (objectNode != null && objectNode.IsPopulated()) {
 			// Counts use the invariant culture so the digits do not depend on locale.
 			descriptors.Add(new NamedValueDescriptor(sessionsPage.GetName(), sessionNodes.GetCount().ToString(CultureInfo.InvariantCulture), EmbeddedStringTable.GetString(1324677353)));
-			if (GetCluster().GetSchema().GetVersionChecks().SupportsV2010Features()) {
+			if (GetCluster().GetSchema().GetPolicy().SupportsV2010Features()) {
 				descriptors.Add(new NamedValueDescriptor(tablesPage.GetName(), tableNodes.GetCount().ToString(CultureInfo.InvariantCulture), EmbeddedStringTable.GetString(1324677353)));
 			}
-			if (GetCluster().GetSchema().GetVersionChecks().SupportsV3Features()) {
+			if (GetCluster().GetSchema().GetPolicy().SupportsV3Features()) {
 				descriptors.Add(new NamedValueDescriptor(viewsPage.GetName(), viewNodes.GetCount().ToString(CultureInfo.InvariantCulture), EmbeddedStringTable.GetString(1324677353)));
 			}
-			if (GetCluster().GetSchema().GetVersionChecks().SupportsV3Extras()) {
+			if (GetCluster().GetSchema().GetPolicy().SupportsV3Extras()) {
 				descriptors.Add(new NamedValueDescriptor(typesPage.GetName(), typeNodes.GetCount().ToString(CultureInfo.InvariantCulture), EmbeddedStringTable.GetString(1324677353)));
 			}
-			if (GetCluster().GetSchema().GetVersionChecks().SupportsV3Rendering()) {
+			if (GetCluster().GetSchema().GetPolicy().SupportsV3Rendering()) {
 				descriptors.Add(new NamedValueDescriptor(functionsPage.GetName(), functionNodes.GetCount().ToString(CultureInfo.InvariantCulture), EmbeddedStringTable.GetString(1324677353)));
 			}
 		}
@@ -421,7 +421,7 @@ internal sealed class SessionNode : DescriptorBase, IDocumentModel, IDocumentNod
 		return map;
 	}
 
-	public override string GetName()
+	public override string GetDisplayText()
 	{
 		return GetModel().GetName();
 	}
@@ -508,7 +508,7 @@ internal sealed class SessionNode : DescriptorBase, IDocumentModel, IDocumentNod
 		if (!(GetCluster()?.IsActive() ?? false)) {
 			return VersionChecks.GetDefault();
 		}
-		return GetCluster().GetSchema().GetVersionChecks();
+		return GetCluster().GetSchema().GetPolicy();
 	}
 
 	public CqlVersion GetStyleOptions()
@@ -517,7 +517,7 @@ internal sealed class SessionNode : DescriptorBase, IDocumentModel, IDocumentNod
 		if (!(GetCluster()?.IsActive() ?? false)) {
 			return CqlVersion.V0;
 		}
-		return GetCluster().GetSchema().GetCqlVersion();
+		return GetCluster().GetSchema().GetConsistency();
 	}
 
 	internal Cassandra.ISession GetSessionHandle()

@@ -9,17 +9,17 @@ public abstract class TextKey : IComparable<TextKey>
 
     protected TextKey()
     {
-        SetText(string.Empty);
+        SetName(string.Empty);
     }
 
     protected TextKey(string value)
     {
-        SetText(value);
+        SetName(value);
     }
 
     protected TextKey(TextKey other)
     {
-        SetText(other.GetText());
+        SetName(other.GetName());
     }
 
     /// <summary>
@@ -28,18 +28,18 @@ public abstract class TextKey : IComparable<TextKey>
     /// </summary>
     public virtual bool IsEquivalentTo(TextKey other)
     {
-        return GetText() == other.GetText();
+        return GetName() == other.GetName();
     }
 
     public virtual void CopyFrom(TextKey other)
     {
-        SetText(other.GetText());
+        SetName(other.GetName());
     }
 
     public int CompareTo(TextKey other)
     {
         // Ordering depends on the thread culture, so sort results can differ between machines.
-        return string.Compare(GetText(), other.GetText(), StringComparison.CurrentCulture);
+        return string.Compare(GetName(), other.GetName(), StringComparison.CurrentCulture);
     }
 
     /// <summary>
@@ -50,12 +50,12 @@ public abstract class TextKey : IComparable<TextKey>
         return CompareTo((TextKey)other);
     }
 
-    public string GetText()
+    public string GetName()
     {
         return text;
     }
 
-    public void SetText(string value)
+    public void SetName(string value)
     {
         text = value;
     }
