@@ -29,8 +29,8 @@ internal sealed class ProfileSyncer
         if (targetDatabase == null)
             throw new ArgumentNullException(EmbeddedStringTable.GetString(1324722460));
 
-        sourceTab = new QueryTab(sourceDatabase.GetBook().GetConnectionInfo(), connection, true, true);
-        targetTab = new QueryTab(targetDatabase.GetBook().GetConnectionInfo(), connection, true, true);
+        sourceTab = new QueryTab(sourceDatabase.GetBook().Copy(), connection, true, true);
+        targetTab = new QueryTab(targetDatabase.GetBook().Copy(), connection, true, true);
     }
 
     /// <summary>
@@ -101,7 +101,7 @@ internal sealed class ProfileSyncer
         SchemaFormatter objects = new SchemaFormatter();
         foreach (string str in DependencyOrdering.SortProviders((IDocumentModel)sourceSession))
         {
-            FileItem table = sourceSession.GetTableNodes().Find(str);
+            FileItem table = sourceSession.GetTableNodes().FindByName(str);
             // Cancellation is checked between objects, and objects already created stay on the
             // target.
             token.ThrowIfCancellationRequested();
@@ -127,12 +127,12 @@ internal sealed class ProfileSyncer
     {
         statusHandler?.Invoke(EmbeddedStringTable.GetString(1324722799));
         ReportBuilder2 types = new ReportBuilder2();
-        foreach (IContextItem types2 in sourceSession.GetItemNodes())
+        foreach (IContextItem types2 in sourceSession.GetTypeNodes())
         {
             token.ThrowIfCancellationRequested();
             ExecuteStatements(types2.GetName(), EmbeddedStringTable.GetString(1324722738), types.CreateReport(types2.GetItem()));
         }
-        statusHandler?.Invoke(sourceSession.GetItemNodes().GetCount() + EmbeddedStringTable.GetString(1324722733));
+        statusHandler?.Invoke(sourceSession.GetTypeNodes().GetCount() + EmbeddedStringTable.GetString(1324722733));
     }
 
     private void ExportSessions()
@@ -140,12 +140,12 @@ internal sealed class ProfileSyncer
         statusHandler?.Invoke(EmbeddedStringTable.GetString(1324722702));
         // Scripts are built for the target dialect, and each session's options are adjusted to
         // that dialect first.
-        SqlScriptBuilder builder = new SqlScriptBuilder(targetTab.GetSchema().GetDialect());
+        SqlScriptBuilder builder = new SqlScriptBuilder(targetTab.GetSchema().GetPolicy());
         foreach (IGridRecord record in sourceSession.GetSessionNodes())
         {
             token.ThrowIfCancellationRequested();
             ClientOptions options = new ClientOptions(record.GetRecordState());
-            options.ResetNonMatching(targetTab.GetSchema().GetDialect());
+            options.ResetNonMatching(targetTab.GetSchema().GetPolicy());
             ExecuteStatements(record.GetName(), EmbeddedStringTable.GetString(1324664890), builder.BuildScript(options));
         }
         statusHandler?.Invoke(sourceSession.GetSessionNodes().GetCount() + EmbeddedStringTable.GetString(1324723174));
@@ -155,12 +155,12 @@ internal sealed class ProfileSyncer
     {
         statusHandler?.Invoke(EmbeddedStringTable.GetString(1324723164));
         CqlScriptFormatter formatter = new CqlScriptFormatter();
-        foreach (IQueryProvider provider in sourceSession.GetQueryNodes())
+        foreach (IQueryProvider provider in sourceSession.GetFunctionNodes())
         {
             token.ThrowIfCancellationRequested();
             ExecuteStatements(provider.GetName(), EmbeddedStringTable.GetString(1324723104), formatter.BuildTableScript(provider.GetQueryBuilder()));
         }
-        statusHandler?.Invoke(sourceSession.GetQueryNodes().GetCount() + EmbeddedStringTable.GetString(1324723096));
+        statusHandler?.Invoke(sourceSession.GetFunctionNodes().GetCount() + EmbeddedStringTable.GetString(1324723096));
     }
 
     private void CopyRows()
@@ -184,7 +184,7 @@ internal sealed class ProfileSyncer
         // The handler field is read at each progress call, so removing the handler during a copy
         // takes effect at once.
         tableImporter.AddProgressHandler(new CopyProgressSink(bytes => byteProgressHandler?.Invoke(table.GetName(), bytes)));
-        long rows = tableImporter.StreamRows(table.GetRecordState(), table.GetRecordState().GetTableName(), token);
+        long rows = tableImporter.StreamRows(table.GetRecordState(), table.GetRecordState().GetName(), token);
 
         // Counts finished sessions. With GetTotalCount it gives progress, for example 3 of 8. Only
         // the copy task writes it.
@@ -275,7 +275,7 @@ internal sealed class ProfileSyncer
     {
         statusHandler?.Invoke(EmbeddedStringTable.GetString(1324723404) + importFile + EmbeddedStringTable.GetString(1324723361));
 
-        SessionNode imp = connection.GetChildNodes().Find(importFile) as SessionNode;
+        SessionNode imp = connection.GetModels().FindByName(importFile) as SessionNode;
 
         // si no se encuentra la sesion.
         if (imp == null)
@@ -300,7 +300,7 @@ internal sealed class ProfileSyncer
     {
         string fileName = sourceSession.GetName();
 
-        IDocumentModel settings = targetTab.GetChildNodes().Find(fileName);
+        IDocumentModel settings = targetTab.GetModels().FindByName(fileName);
         ExportOptions4 exportSettings;
 
         SqlReportBuilder xmlImportSetting = new SqlReportBuilder(false);
@@ -327,7 +327,7 @@ internal sealed class ProfileSyncer
             statusHandler?.Invoke(EmbeddedStringTable.GetString(1324723293) + fileName + EmbeddedStringTable.GetString(1324733436));
 
             exportSettings = new ExportOptions4(sourceSession.GetModel());
-            string query = xmlImportSetting.BuildDetails(exportSettings, targetTab.GetSchema().GetDialect());
+            string query = xmlImportSetting.BuildDetails(exportSettings, targetTab.GetSchema().GetPolicy());
 
             targetTab.DeleteColumn(query);
             targetTab.RunQuery(exportSettings);

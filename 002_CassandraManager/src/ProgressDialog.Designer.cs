@@ -35,7 +35,7 @@ sealed partial class ProgressDialog : BaseDialog2, IProgressReporter
         ShowDialog();
     }
 
-    public void SignalFinished()
+    public void Cancel()
     {
         _IsFinished = true;
         Close();
@@ -64,11 +64,11 @@ sealed partial class ProgressDialog : BaseDialog2, IProgressReporter
         complog.ScrollToEnd();
     }
 
-    public void _OutputBox_OnError(Exception ex)
+    public void ReportError(Exception ex)
     {
         if (InvokeRequired)
         {
-            BeginInvoke(new ErrorHandler(_OutputBox_OnError), ex);
+            BeginInvoke(new ErrorHandler(ReportError), ex);
             return;
         }
 

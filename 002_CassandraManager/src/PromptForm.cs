@@ -55,7 +55,7 @@ internal sealed class PromptForm : BaseDialog, IFilterPanel, IEntityBase
 		}
 	}
 
-	public ControlBinding GetNameBinding()
+	public ControlBinding GetFilterBar()
 	{
 		return nameBinding;
 	}

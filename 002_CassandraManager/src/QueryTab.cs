@@ -297,14 +297,14 @@ internal sealed class QueryTab : DescriptorBase, IWorkbook, ChoiceValue, IDocume
     {
         // The caption always follows the book description, so SetBook changes the node title.
         _caption = GetBook().Description();
-        SetActive(_loader != null && _loader.IsConnected);
+        SetActive(_loader != null && _loader.IsConnected());
     }
 
     public IEnumerable<NamedValueDescriptor> GetDescriptors()
     {
         // Once connected, the property grid lists one descriptor per table model instead of
         // connection settings.
-        if (_loader != null && _loader.IsConnected)
+        if (_loader != null && _loader.IsConnected())
         {
             return _models.Select(model => new NamedValueDescriptor(model.GetName(), string.Empty, EmbeddedStringTable.GetString(1324664686)));
         }

@@ -19,13 +19,44 @@ internal sealed class RangeMapper : IFilterRule
 
     private static void ShowPair(TextPair pair, IFilterSource view)
     {
-        view.GetNameText().SetText(pair.GetFirst());
-        view.GetLabelText().SetText(pair.GetSecond());
+        view.GetMessageText().SetValue(pair.GetFirst());
+        view.GetLabelText().SetValue(pair.GetSecond());
     }
 
     private static void ReadPair(IFilterSource view, TextPair pair)
     {
-        pair.SetFirst(view.GetNameText().GetText());
-        pair.SetSecond(view.GetLabelText().GetText());
+        pair.SetFirst(view.GetMessageText().GetValue());
+        pair.SetSecond(view.GetLabelText().GetValue());
+    }
+
+    /// <summary>
+    /// Shows the view for a new pair; on accept the pair takes the edited values.
+    /// </summary>
+    public bool Matches(IDocumentModel model, TextPair pair)
+    {
+        IFilterSource view = config.Resolve<IFilterSource>();
+        ShowPair(pair, view);
+        if (!view.Insert(model, true))
+        {
+            return false;
+        }
+        ReadPair(view, pair);
+        return true;
+    }
+
+    /// <summary>
+    /// Shows the view for an existing pair; returns the edited copy, or null when cancelled.
+    /// </summary>
+    public TextPair Apply(IDocumentModel model, TextPair pair)
+    {
+        IFilterSource view = config.Resolve<IFilterSource>();
+        ShowPair(pair, view);
+        if (!view.Insert(model, false))
+        {
+            return null;
+        }
+        TextPair result = new TextPair();
+        ReadPair(view, result);
+        return result;
     }
 }

@@ -42,7 +42,7 @@ internal sealed class RibbonMainForm : ShortcutHostControl, IFieldGroup, IPanelH
 		cursor = binder.BindField(contentPanel, null);
 	}
 
-	protected override System.Drawing.Image GetImage() {
+	protected override System.Drawing.Image GetSessionImage() {
 		return ImageResources4.GetBitmap12();
 	}
 
