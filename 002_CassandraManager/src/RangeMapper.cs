@@ -51,7 +51,7 @@ internal sealed class RangeMapper : IFilterRule
     {
         IFilterSource view = config.Resolve<IFilterSource>();
         ShowPair(pair, view);
-        if (!view.Insert(model, false))
+        if (!view.Remove(model, true))
         {
             return null;
         }

@@ -110,17 +110,17 @@ internal sealed class RecentItemsManager : IDesignSurface
         SetActiveControl(controls[index]);
     }
 
-    public void __ne102784a7fabd7ab28940122()
+    public void EndEdit()
     {
         // Runs backwards because closing an item can remove it from the list during the loop.
         for (int i = controls.Count - 1; i >= 0; i--)
         {
-            controls[i].__n98cebca4c2f697b5d7da8f8c();
+            controls[i].Reset();
         }
     }
     public void Highlight(IViewItem item)
     {
-        item.__n98cebca4c2f697b5d7da8f8c();
+        item.Reset();
     }
     /// <summary>
     /// Removes the matching recent entry.
@@ -198,7 +198,7 @@ internal sealed class RecentItemsManager : IDesignSurface
         {
             if (!ReferenceEquals(controls[i], activeControl))
             {
-                controls[i].__n98cebca4c2f697b5d7da8f8c();
+                controls[i].Reset();
             }
         }
     }
@@ -216,16 +216,16 @@ internal sealed class RecentItemsManager : IDesignSurface
     [System.Runtime.CompilerServices.SpecialName]
     public IViewItem[] GetControls() => controls.ToArray();
     [System.Runtime.CompilerServices.SpecialName]
-    public LinkDefinition[] __n8df0443feef2d262b2b80790() => recentItems.ToArray();
+    public LinkDefinition[] GetLinks() => recentItems.ToArray();
     [System.Runtime.CompilerServices.SpecialName]
-    public void __nb348d70f7bc8dedbc2059678(LinkDefinition[] items)
+    public void SetLinks(LinkDefinition[] items)
     {
         recentItems.Clear();
         recentItems.AddRange(items);
         SortHistory(null);
     }
     [System.Runtime.CompilerServices.SpecialName]
-    public void __nbcac8fa7cfef729f0ab2d15f(TickHandler handler)
+    public void AddTickHandler(TickHandler handler)
     {
         // Lock-free subscription: the combined delegate is written only if no other thread changed
         // the field since it was read, and the loop retries otherwise.

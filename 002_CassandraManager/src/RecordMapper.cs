@@ -40,4 +40,22 @@ internal sealed class RecordMapper : IRowExporter
         options.SetAllowResize(source.GetThirdColumn().GetValue());
         return options;
     }
+
+    /// <summary>
+    /// Shows the view for a new column; the callback checks the edited options when accepted.
+    /// </summary>
+    public void ApplyRecord(IGridRecord record, DisplayOptions options, bool isNew, ColumnDialogCallback callback) {
+        IFileSource view = config.Resolve<IFileSource>();
+        ApplyOptions(options, view);
+        view.Insert(record, isNew, () => callback(ReadOptions(view)));
+    }
+
+    /// <summary>
+    /// Shows the view for an existing column; the callback checks the edited options when accepted.
+    /// </summary>
+    public void RevertRecord(IGridRecord record, DisplayOptions options, bool isNew, ColumnDialogCallback callback) {
+        IFileSource view = config.Resolve<IFileSource>();
+        ApplyOptions(options, view);
+        view.Remove(record, isNew, () => callback(ReadOptions(view)));
+    }
 }
