@@ -16,7 +16,7 @@ internal sealed class RecentHistory : ConnectionSettingsBase
     public override void Accept(IPropertyBag bag)
     {
         base.Accept(bag);
-        bag.SetList(EmbeddedStringTable.GetString(1324732354), recent);
+        bag.SetStringList(EmbeddedStringTable.GetString(1324732354), recent);
     }
 
     public override void Notify(IValueParser parser, int version)

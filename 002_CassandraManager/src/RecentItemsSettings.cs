@@ -17,14 +17,14 @@ sealed class RecentItemsSettings : ConnectionSettingsBase {
 
     public override void Accept(IPropertyBag bag) {
         base.Accept(bag);
-        bag.__nf612af40166badefb404c13f(EmbeddedStringTable.GetString(1324728340), recentItems);
+        bag.SetStringList(EmbeddedStringTable.GetString(1324728340), recentItems);
         bag.SetText(EmbeddedStringTable.GetString(1324728328), GetSelectedItem(), false);
     }
 
     public override void Notify(IValueParser parser, int version) {
         base.Notify(parser, version);
         parser.SaveNames(recentItems, EmbeddedStringTable.GetString(1324728340));
-        SetSelectedItem(parser.__nbdc6fecd133ba0b256c2b9b7(EmbeddedStringTable.GetString(1324728328), string.Empty, false));
+        SetSelectedItem(parser.GetString(EmbeddedStringTable.GetString(1324728328), string.Empty, false));
     }
 
     /// <summary>

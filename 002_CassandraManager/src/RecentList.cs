@@ -22,7 +22,7 @@ internal sealed class RecentList : IPageSink, IEnumerable<string>
 
 	IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
 
-	public void Accept(IPropertyBag propertyBag) => propertyBag.SetList(_key, _pages);
+	public void Accept(IPropertyBag propertyBag) => propertyBag.SetStringList(_key, _pages);
 
 	public void Notify(IValueParser parser, int index) => parser.SaveNames(_pages, _key);
 

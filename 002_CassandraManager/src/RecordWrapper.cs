@@ -10,7 +10,7 @@ internal sealed class RecordWrapper : BindingBase<IStatusHost, INamedSource2>, I
     /// </summary>
     protected override void LoadFromModel()
     {
-        GetSecond().ShowMessage(GetFirst().GetStatusText());
+        GetSecond().ShowMessage(GetFirst().GetMessage());
         BindingExtensions2.BindTo(GetFirst().GetState(), GetSecond().Handler());
     }
 }

@@ -15,7 +15,7 @@ internal sealed class ReportBuilder : ComponentBase
 		var sb = new StringBuilder();
 		// Column definitions are joined in collection order and the key is passed through
 		// QuoteIdentifier.
-		sb.AppendLine($"{EmbeddedStringTable.GetString(1324716486)}{CqlText.QuoteIdentifier(iRecord.GetKey())}" +
+		sb.AppendLine($"{EmbeddedStringTable.GetString(1324716486)}{CqlText.QuoteIdentifier(iRecord.GetName())}" +
 			$"{EmbeddedStringTable.GetString(1324678341)}{FormatColumns(iRecord.GetItems())}{EmbeddedStringTable.GetString(1324673698)}");
 		//
 		sb.AppendLine(iRecord.GetEnabled()
@@ -28,7 +28,7 @@ internal sealed class ReportBuilder : ComponentBase
 			EmbeddedStringTable.GetString(1324676363));
 		//
 		var result = new CqlStatement();
-		result.AddText(sb.ToString());
+		result.Add(sb.ToString());
 		return result;
 	}
 	//---------------------------------------------------------------

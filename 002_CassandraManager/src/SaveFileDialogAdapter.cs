@@ -54,7 +54,7 @@ internal sealed class SaveFileDialogAdapter : IStringStore
     /// Pre-fills the file name and writes back the chosen name only when the user confirms with OK.
     /// On cancel the ref argument is left unchanged and false is returned.
     /// </summary>
-    bool IStringStore.ShowDialog(ref string a)
+    bool IStringStore.TryValidate(ref string a)
     {
         dialog.FileName = a;
         if (dialog.ShowDialog() != System.Windows.Forms.DialogResult.OK)

@@ -69,7 +69,7 @@ internal sealed class SerializingWriter : IPropertyBag
     }
 
     /// <inheritdoc />
-    public void SetTextList(string key, IList<string> value)
+    public void SetStringList(string key, IList<string> value)
     {
         // Same count-then-items layout as SetObjectList, with text items instead of objects.
         _cl.WriteNumberedElement(key, value.Count);
@@ -204,6 +204,20 @@ internal sealed class SerializingWriter : IPropertyBag
     public void SetId(string key, Guid value)
     {
         SetText(key, value.ToString());
+    }
+
+    /// <inheritdoc />
+    public void SetGeneric<T>(string key, T value)
+    {
+        // A bool goes through SetBool; numbers through SolvePrimitiveObject.
+        if (value is bool flag)
+        {
+            SetBool(key, flag);
+        }
+        else
+        {
+            SolvePrimitiveObject(key, value);
+        }
     }
 
     /// <summary>
