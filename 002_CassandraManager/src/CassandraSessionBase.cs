@@ -30,7 +30,7 @@ internal abstract class CassandraSessionBase
 	//---------------------------------------------------------------
 	// Public methods
 	//---------------------------------------------------------------
-	public void EstablishConnection()
+	public void Begin()
 	{
 		// IsBusy reports true for the whole attempt; the finally block clears it even when
 		// connecting throws.
@@ -282,7 +282,7 @@ internal abstract class CassandraSessionBase
 	//---------------------------------------------------------------
 	internal void ExecuteStatement(string commandText)
 	{
-		// Requires a prior successful EstablishConnection; otherwise Session is null.
+		// Requires a prior successful Begin; otherwise Session is null.
 		Session()!.Execute(commandText);
 	}
 

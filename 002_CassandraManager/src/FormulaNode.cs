@@ -252,7 +252,7 @@ internal sealed class FormulaNode
             throw new ArgumentOutOfRangeException();
         }
     }
-    internal bool IsGroup()
+    internal bool IsCounter()
     {
         return this.GetKind() == NodeKind.Counter;
     }

@@ -147,7 +147,7 @@ internal sealed partial class QueueView : ShortcutHostControl, IViewModel, IPane
     /// Every panel fills the same area, so bringing one to the front is what makes it the one
     /// visible panel.
     /// </summary>
-    public void ShowPanel(PanelKind kind)
+    public void SetPanelKind(PanelKind kind)
     {
         switch (kind)
         {
@@ -404,7 +404,7 @@ internal sealed partial class QueueView : ShortcutHostControl, IViewModel, IPane
         e.Handled = true;
     }
 
-    protected override System.Drawing.Image GetIcon()
+    protected override System.Drawing.Image GetSessionImage()
     {
         return ImageResources4.GetBitmap04();
     }
@@ -454,7 +454,7 @@ internal sealed partial class QueueView : ShortcutHostControl, IViewModel, IPane
         return folderBinding;
     }
 
-    public CheckBinding GetCheckBinding()
+    public CheckBinding GetOverwriteBinding()
     {
         return checkBinding;
     }

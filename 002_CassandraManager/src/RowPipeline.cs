@@ -139,7 +139,7 @@ internal sealed class RowPipeline
     {
         int num = 0;
         StringBuilder stringBuilder = new StringBuilder();
-        List<string> keys = options.GetFilters().GetNames();
+        IList<string> keys = options.GetFilters().GetNames();
         for (int i = 0; i < options.GetHandlers().GetCount(); i++)
         {
             ItemValue column = options.GetHandlers()[i];

@@ -553,7 +553,7 @@ internal sealed class SchemaLoader2 : CassandraSessionBase, ExecutionResult, IMe
 		return _settings;
 	}
 
-	protected override string GetDescription()
+	protected override string GetLocalMachineName()
 	{
 		return string.Empty;
 	}

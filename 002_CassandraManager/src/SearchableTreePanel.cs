@@ -136,7 +136,7 @@ internal sealed partial class SearchableTreePanel : StatusPanel, IEditorCommands
         this.nodesChanged = true;
     }
 
-    void IEditorCommands.ReloadChildren(IDocumentNode item)
+    void IEditorCommands.Copy(IDocumentNode item)
     {
         this.treeList.BeginUnboundLoad();
         try

@@ -29,11 +29,11 @@ internal sealed class SessionController : ActionBase2, IReportSource2, IViewBase
     SetHeader(new ObservableText());
     // Accept is re-evaluated whenever either text changes, so it stays enabled only while both
     // name and value are non-empty.
-    GetHeader().AddChanged(new Callback<string>((string iText) => {
+    GetHeader().Subscribe(new Callback<string>((string iText) => {
       UpdateCanExecute();
     }));
     SetFooter(new ObservableText());
-    GetFooter().AddChanged(new Callback<string>(OnFooterChanged));
+    GetFooter().Subscribe(new Callback<string>(OnFooterChanged));
   }
   //---------------------------------------------------------------
   // Public methods.

@@ -18,7 +18,7 @@ internal sealed class SessionPresenter : BindingBase<IEditorModel, IEditorView>,
         base.Setup();
         // A second handler is added here on top of the one from the constructor, so both events
         // drive navigation.
-        GetFirst().AddTextChanged(new CancelHandler(OnToggleSql));
+        GetFirst().AddChanged(new CancelHandler(OnToggleSql));
     }
 
     private void OnToggleSql()

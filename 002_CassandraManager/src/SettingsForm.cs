@@ -155,7 +155,7 @@ internal sealed class SettingsForm : ShortcutHostControl, IWorkspace, IPanelHost
 		ApplyTheme(PanelView.Options);
 	}
 
-	protected override Image GetIcon()
+	protected override Image GetSessionImage()
 	{
 		return ImageResources4.GetBitmap05();
 	}
@@ -196,7 +196,7 @@ internal sealed class SettingsForm : ShortcutHostControl, IWorkspace, IPanelHost
 		}
 	}
 
-	public void Reset()
+	public void ResetLayout()
 	{
 	}
 
@@ -255,7 +255,7 @@ internal sealed class SettingsForm : ShortcutHostControl, IWorkspace, IPanelHost
 		return backupFileStore;
 	}
 
-	public CheckBinding GetContentArea()
+	public CheckBinding GetMainPane()
 	{
 		return backupProxyBinding;
 	}
