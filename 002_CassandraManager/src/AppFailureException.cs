@@ -5,7 +5,7 @@ using System;
 /// </summary>
 internal sealed class AppFailureException : System.ApplicationException
 {
-    public AppFailureException() : base(bjf.ozz(1324663276))
+    public AppFailureException() : base(EmbeddedStringTable.GetString(1324663276))
     {
     }
 }

@@ -29,8 +29,8 @@ internal sealed class BsonFieldExporter : ExporterBase
     public BsonFieldExporter(string fileName) : base(fileName)
     {
         encoding = System.Text.Encoding.UTF8;
-        SetSeparator(bjf.ozz(1324675710));
-        SetTerminator(bjf.ozz(1324675686));
+        SetSeparator(EmbeddedStringTable.GetString(1324675710));
+        SetTerminator(EmbeddedStringTable.GetString(1324675686));
         SetFieldPaths(new string[0]);
     }
 
@@ -45,7 +45,7 @@ internal sealed class BsonFieldExporter : ExporterBase
         // output.
         if (GetFieldPaths().Length == 0)
         {
-            throw new System.Exception(bjf.ozz(1324675665));
+            throw new System.Exception(EmbeddedStringTable.GetString(1324675665));
         }
 
         formatter = new BsonValueFormatter(GetFormat(), GetTimeKind());
@@ -107,7 +107,7 @@ internal sealed class BsonFieldExporter : ExporterBase
             // Split never returns an empty array, so this case is reached only through a direct
             // call.
             case 0:
-                throw new System.Exception(bjf.ozz(1324675638));
+                throw new System.Exception(EmbeddedStringTable.GetString(1324675638));
             case 1:
                 return document.TryGetValue(parts[0], out value);
             default:

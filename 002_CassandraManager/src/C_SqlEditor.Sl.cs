@@ -18,26 +18,26 @@ internal sealed class PathSettings : IPageSink
         // The cache folder starts out equal to the data folder, which is the user's application
         // data folder.
         SetCacheFolder(GetDataFolder());
-        SetLogFolder(bjf.ozz(1324667557));
-        SetTempFolder(bjf.ozz(1324667557));
+        SetLogFolder(EmbeddedStringTable.GetString(1324667557));
+        SetTempFolder(EmbeddedStringTable.GetString(1324667557));
     }
 
     public void Accept(IPropertyBag bag)
     {
-        bag.SetText(bjf.ozz(1324728801), GetDataFolder(), false);
-        bag.SetText(bjf.ozz(1324728789), GetCacheFolder(), false);
-        bag.SetText(bjf.ozz(1324728778), GetLogFolder(), false);
-        bag.SetText(bjf.ozz(1324728742), GetTempFolder(), false);
+        bag.SetText(EmbeddedStringTable.GetString(1324728801), GetDataFolder(), false);
+        bag.SetText(EmbeddedStringTable.GetString(1324728789), GetCacheFolder(), false);
+        bag.SetText(EmbeddedStringTable.GetString(1324728778), GetLogFolder(), false);
+        bag.SetText(EmbeddedStringTable.GetString(1324728742), GetTempFolder(), false);
     }
 
     public void Notify(IValueParser parser, int version)
     {
         // Only the data folder is read without the current value as a fallback, unlike the other
         // three folders.
-        SetDataFolder(parser.__nbdc6fecd133ba0b256c2b9b7(bjf.ozz(1324728801), false));
-        SetCacheFolder(parser.__nbdc6fecd133ba0b256c2b9b7(bjf.ozz(1324728789), GetCacheFolder(), false));
-        SetLogFolder(parser.__nbdc6fecd133ba0b256c2b9b7(bjf.ozz(1324728778), GetLogFolder(), false));
-        SetTempFolder(parser.__nbdc6fecd133ba0b256c2b9b7(bjf.ozz(1324728742), GetTempFolder(), false));
+        SetDataFolder(parser.__nbdc6fecd133ba0b256c2b9b7(EmbeddedStringTable.GetString(1324728801), false));
+        SetCacheFolder(parser.__nbdc6fecd133ba0b256c2b9b7(EmbeddedStringTable.GetString(1324728789), GetCacheFolder(), false));
+        SetLogFolder(parser.__nbdc6fecd133ba0b256c2b9b7(EmbeddedStringTable.GetString(1324728778), GetLogFolder(), false));
+        SetTempFolder(parser.__nbdc6fecd133ba0b256c2b9b7(EmbeddedStringTable.GetString(1324728742), GetTempFolder(), false));
     }
 
     public string GetDataFolder()

@@ -288,7 +288,7 @@ internal sealed class ChangePasswordForm : BaseDialog, IDataSource, IEntityBase
         logLabel.Text = EmbeddedStringTable.GetString(1324659427);
         logMemo.BackColor = SystemColors.ControlLightLight;
         logMemo.Font = new Font(EmbeddedStringTable.GetString(1324672742), 10f);
-        logMemo.hbv(false);
+        logMemo.SetLineNumbersVisible(false);
         logMemo.Location = new Point(181, 192);
         logMemo.Margin = new Padding(5);
         logMemo.Name = EmbeddedStringTable.GetString(1324699410);

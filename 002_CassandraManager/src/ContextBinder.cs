@@ -14,12 +14,12 @@ internal sealed class ContextBinder : IItemSink
         // Null arguments are rejected here, so later code can use both fields without checks.
         if (documentController == null)
         {
-            throw new System.ArgumentNullException(bjf.ozz(1324735980));
+            throw new System.ArgumentNullException(EmbeddedStringTable.GetString(1324735980));
         }
 
         if (config == null)
         {
-            throw new System.ArgumentNullException(bjf.ozz(1324735961));
+            throw new System.ArgumentNullException(EmbeddedStringTable.GetString(1324735961));
         }
 
         this.documentController = documentController;

@@ -3,16 +3,16 @@
 /// </summary>
 internal sealed class CountSummary : ItemListBase<IQueryProvider>
 {
-    internal CountSummary(string name) : base(bjf.ozz(1324735795))
+    internal CountSummary(string name) : base(EmbeddedStringTable.GetString(1324735795))
     {
-        SetLabel(bjf.ozz(1324662344) + name + bjf.ozz(1324735776));
+        SetLabel(EmbeddedStringTable.GetString(1324662344) + name + EmbeddedStringTable.GetString(1324735776));
     }
 
     public override void Process(IDocumentNode[] nodes)
     {
         base.Process(nodes);
         // The label is rebuilt after processing, because the item count is known only then.
-        SetLabel(bjf.ozz(1324735015) + Items().Length + bjf.ozz(1324735770));
+        SetLabel(EmbeddedStringTable.GetString(1324735015) + Items().Length + EmbeddedStringTable.GetString(1324735770));
     }
 
     public override System.Drawing.Image GetIcon()

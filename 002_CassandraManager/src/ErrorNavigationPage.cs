@@ -441,7 +441,7 @@ internal sealed class ErrorNavigationPage : WorkspaceForm, IPageHost, IDocumentH
         this.contentPanel.BackColor = System.Drawing.SystemColors.ControlLightLight;
         this.contentPanel.Dock = System.Windows.Forms.DockStyle.Fill;
         this.contentPanel.Font = new System.Drawing.Font("Tahoma", 10F);
-        this.contentPanel.HasAllowedPages(false);
+        this.contentPanel.SetLineNumbersVisible(false);
         this.contentPanel.Location = new System.Drawing.Point(0, 93);
         this.contentPanel.Margin = new System.Windows.Forms.Padding(4);
         this.contentPanel.Name = "adx";

@@ -106,7 +106,7 @@ internal sealed class MenuDefinition : DescriptorBase, FileItem, IDocumentNode, 
 	[System.Runtime.CompilerServices.SpecialName]
 	public override string GetObjectName()
 	{
-		return GetRecordKey().GetQualifiedName();
+		return GetRecordKey().GetText();
 	}
 
 	[System.Runtime.CompilerServices.SpecialName]

@@ -11,7 +11,7 @@ internal sealed class NamedFlag
     {
         if (name == null)
         {
-            throw new System.ArgumentNullException(bjf.ozz(1324658023));
+            throw new System.ArgumentNullException(EmbeddedStringTable.GetString(1324658023));
         }
 
         SetName(name);

@@ -406,7 +406,7 @@ internal sealed class PageView : ShortcutHostControl, IMainView, IPanelHost {
 
         contentPanel.Dock = DockStyle.Fill;
         contentPanel.Font = new Font(EmbeddedStringTable.GetString(1324672742), 10F);
-        contentPanel.SetToolbarVisible(false);
+        contentPanel.SetLineNumbersVisible(false);
         contentPanel.Location = new Point(0, 0);
         contentPanel.Margin = new Padding(4);
         contentPanel.Name = EmbeddedStringTable.GetString(1324704921);

@@ -13,12 +13,12 @@ internal sealed class PathInfo
     {
         if (path == null)
         {
-            throw new System.ArgumentNullException(bjf.ozz(1324716123));
+            throw new System.ArgumentNullException(EmbeddedStringTable.GetString(1324716123));
         }
 
         if (title == null)
         {
-            throw new System.ArgumentNullException(bjf.ozz(1324716100));
+            throw new System.ArgumentNullException(EmbeddedStringTable.GetString(1324716100));
         }
 
         // The setters are private, so values are fixed once the constructor finishes.

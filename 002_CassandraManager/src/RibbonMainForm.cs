@@ -117,7 +117,7 @@ internal sealed class RibbonMainForm : ShortcutHostControl, IFieldGroup, IPanelH
 		this.panel.TabIndex = 0;
 		this.contentPanel.Dock = System.Windows.Forms.DockStyle.Fill;
 		this.contentPanel.Font = new System.Drawing.Font(EmbeddedStringTable.GetString(1324672742), 10F);
-		this.contentPanel.SetToolbarVisible(false);
+		this.contentPanel.SetLineNumbersVisible(false);
 		this.contentPanel.Location = new System.Drawing.Point(0, 0);
 		this.contentPanel.Margin = new System.Windows.Forms.Padding(4);
 		this.contentPanel.Name = EmbeddedStringTable.GetString(1324704921);

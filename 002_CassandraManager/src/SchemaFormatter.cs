@@ -14,7 +14,7 @@ internal sealed class SchemaFormatter : ComponentBase
 	internal CqlStatement RenderEntity(ItemNode at)
 	{
 		StringBuilder stringBuilder = new StringBuilder();
-		stringBuilder.AppendFormat(EmbeddedStringTable.GetString(1324717226), CqlText.QuoteIdentifier(at.hhp()));
+		stringBuilder.AppendFormat(EmbeddedStringTable.GetString(1324717226), CqlText.QuoteIdentifier(at.GetText()));
 		bool first = true;
 		foreach (ClusterKey key in at.GetItems())
 		{

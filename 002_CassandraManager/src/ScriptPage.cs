@@ -69,7 +69,7 @@ internal sealed class ScriptPage : DescriptorBase, IQueryProvider, IDocumentNode
   }
 
   [System.Runtime.CompilerServices.SpecialName]
-  public override string GetCaption() => this.node.GetQualifiedName();
+  public override string GetCaption() => this.node.GetText();
 
   [System.Runtime.CompilerServices.SpecialName]
   public ConfigurableNode GetQueryBuilder() => this.node;

@@ -105,7 +105,7 @@ internal sealed class SettingsForm3 : ShortcutHostControl, IStatsSource, IPanelH
         // 
         this.tbMultiEditorPan.Dock = System.Windows.Forms.DockStyle.Fill;
         this.tbMultiEditorPan.Font = new System.Drawing.Font("Microsoft Sans Serif", 10F);
-        this.tbMultiEditorPan.SetFeatureEnabled(false);
+        this.tbMultiEditorPan.SetLineNumbersVisible(false);
         this.tbMultiEditorPan.Location = new System.Drawing.Point(0, 0);
         this.tbMultiEditorPan.Margin = new System.Windows.Forms.Padding(4);
         this.tbMultiEditorPan.Name = "tbMultiEditorPan";

@@ -125,7 +125,7 @@ internal sealed partial class SettingsTabsView
 		page1Grid.Text = "#Table# #1";
 		contentPanel.Dock = System.Windows.Forms.DockStyle.Fill;
 		contentPanel.Font = new System.Drawing.Font("Consolas", 10f);
-		contentPanel.SetToolbarVisible(false);
+		contentPanel.SetLineNumbersVisible(false);
 		contentPanel.Location = new System.Drawing.Point(0, 0);
 		contentPanel.Margin = new System.Windows.Forms.Padding(4);
 		contentPanel.Name = "contentPanel";

@@ -24,7 +24,7 @@ internal sealed class SnippetCompletion : AutocompleteItem2
         {
             // The text below the selection is matched case-insensitively; if nothing matches, the
             // caret stays and no snippets are shown.
-            System.Text.RegularExpressions.Match match = System.Text.RegularExpressions.Regex.Match(FastColoredTextRanges.GetTextBelowSelection(e.Tb, 3), bjf.ozz(1324702738), System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+            System.Text.RegularExpressions.Match match = System.Text.RegularExpressions.Regex.Match(FastColoredTextRanges.GetTextBelowSelection(e.Tb, 3), EmbeddedStringTable.GetString(1324702738), System.Text.RegularExpressions.RegexOptions.IgnoreCase);
             if (!match.Success)
             {
                 return;
@@ -40,7 +40,7 @@ internal sealed class SnippetCompletion : AutocompleteItem2
             // selections do not stack spaces.
             if (e.Tb.Selection.CharBeforeStart != ' ')
             {
-                e.Tb.InsertText(bjf.ozz(1324675284));
+                e.Tb.InsertText(EmbeddedStringTable.GetString(1324675284));
             }
         }
         finally

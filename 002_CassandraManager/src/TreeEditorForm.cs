@@ -205,7 +205,7 @@ internal sealed class TreeEditorForm : ShortcutHostControl, IPageEditor2, IPanel
 
     public void SetKeys(System.Collections.Generic.ICollection<string> searchPhrases)
     {
-        richTextBoxSql.SetAutoCompleteMainSearchPhrases(searchPhrases);
+        richTextBoxSql.SetKeywords(searchPhrases);
     }
 
     /// <summary>
@@ -852,7 +852,7 @@ internal sealed class TreeEditorForm : ShortcutHostControl, IPageEditor2, IPanel
         //
         richTextBoxSql.Dock = System.Windows.Forms.DockStyle.Fill;
         richTextBoxSql.Font = new System.Drawing.Font("Segoe UI", 10F);
-        richTextBoxSql.SetWordWrap(false);
+        richTextBoxSql.SetLineNumbersVisible(false);
         richTextBoxSql.Location = new System.Drawing.Point(0, 0);
         richTextBoxSql.Margin = new System.Windows.Forms.Padding(4);
         richTextBoxSql.Name = "richTextBoxSql";
