@@ -303,7 +303,7 @@ internal sealed class ConnectionForm : StatusPanel, IDataProvider
 				}
 				catch (Exception ex)
 				{
-					new MessageDialog5(Form.ActiveForm).ShowError(EmbeddedStringTable.GetString(1324643353) + ex.Message);
+					new MessageDialog(Form.ActiveForm).ShowError(EmbeddedStringTable.GetString(1324643353) + ex.Message);
 					e.Cancel = true;
 				}
 			}

@@ -170,11 +170,11 @@ internal static class CqlValueConverter
                 }
                 break;
             // An enum value not handled in any case throws; a handled type with a mismatched value
-            // breaks out and throws CqlConversionException.
+            // breaks out and throws InvalidValueException.
             default:
                 throw new ArgumentOutOfRangeException(EmbeddedStringTable.GetString(1324726965));
         }
-        throw new CqlConversionException(value, type);
+        throw new InvalidValueException(value, type);
     }
 
     /// <summary>
@@ -198,13 +198,13 @@ internal static class CqlValueConverter
                 {
                     return value;
                 }
-                throw new CqlConversionException(value, type);
+                throw new InvalidValueException(value, type);
             case CqlType.Inet:
                 if (value is IPAddress)
                 {
                     return value;
                 }
-                throw new CqlConversionException(value, type);
+                throw new InvalidValueException(value, type);
             case CqlType.Date:
                 if (value is DateTime date)
                 {
@@ -214,7 +214,7 @@ internal static class CqlValueConverter
                 {
                     return CqlLiteralFormatter.OffsetToLocalDate(dateOffset);
                 }
-                throw new CqlConversionException(value, type);
+                throw new InvalidValueException(value, type);
             case CqlType.Time:
                 if (value is DateTime time)
                 {
@@ -224,26 +224,26 @@ internal static class CqlValueConverter
                 {
                     return CqlLiteralFormatter.OffsetToLocalTime(timeOffset);
                 }
-                throw new CqlConversionException(value, type);
+                throw new InvalidValueException(value, type);
             case CqlType.Uuid:
             case CqlType.Timeuuid:
                 if (value is Guid)
                 {
                     return value;
                 }
-                throw new CqlConversionException(value, type);
+                throw new InvalidValueException(value, type);
             case CqlType.Blob:
                 if (value is byte[])
                 {
                     return value;
                 }
-                throw new CqlConversionException(value, type);
+                throw new InvalidValueException(value, type);
             case CqlType.Boolean:
                 if (value is bool)
                 {
                     return value;
                 }
-                throw new CqlConversionException(value, type);
+                throw new InvalidValueException(value, type);
             // Double is truncated; smaller integer types are widened to long. BigInteger is not
             // accepted here.
             case CqlType.Bigint:
@@ -268,7 +268,7 @@ internal static class CqlValueConverter
                 {
                     return (long)bigintSbyte;
                 }
-                throw new CqlConversionException(value, type);
+                throw new InvalidValueException(value, type);
             // The casts from double and long are unchecked by default, so out-of-range values wrap
             // or become undefined rather than throwing; for example a long of 4294967297 becomes
             // 1.
@@ -293,7 +293,7 @@ internal static class CqlValueConverter
                 {
                     return (int)intSbyte;
                 }
-                throw new CqlConversionException(value, type);
+                throw new InvalidValueException(value, type);
             // An int outside the short range wraps under the unchecked cast; for example 40000
             // becomes -25536.
             case CqlType.Smallint:
@@ -309,7 +309,7 @@ internal static class CqlValueConverter
                 {
                     return (short)smallSbyte;
                 }
-                throw new CqlConversionException(value, type);
+                throw new InvalidValueException(value, type);
             // An int or short outside the sbyte range wraps the same way; for example 200 becomes
             // -56.
             case CqlType.Tinyint:
@@ -325,7 +325,7 @@ internal static class CqlValueConverter
                 {
                     return value;
                 }
-                throw new CqlConversionException(value, type);
+                throw new InvalidValueException(value, type);
             // Every integer type widens to BigInteger without loss.
             case CqlType.Varint:
                 if (value is BigInteger)
@@ -348,7 +348,7 @@ internal static class CqlValueConverter
                 {
                     return new BigInteger((int)varSbyte);
                 }
-                throw new CqlConversionException(value, type);
+                throw new InvalidValueException(value, type);
             case CqlType.Decimal:
                 if (value is decimal)
                 {
@@ -364,7 +364,7 @@ internal static class CqlValueConverter
                 {
                     return new decimal(decimalFloat);
                 }
-                throw new CqlConversionException(value, type);
+                throw new InvalidValueException(value, type);
             case CqlType.Double:
                 if (value is double)
                 {
@@ -374,7 +374,7 @@ internal static class CqlValueConverter
                 {
                     return (double)doubleFloat;
                 }
-                throw new CqlConversionException(value, type);
+                throw new InvalidValueException(value, type);
             case CqlType.Float:
                 if (value is float)
                 {
@@ -385,7 +385,7 @@ internal static class CqlValueConverter
                 {
                     return (float)floatDouble;
                 }
-                throw new CqlConversionException(value, type);
+                throw new InvalidValueException(value, type);
             // Geometry values must be strings in the format the driver's Parse accepts; any other
             // type fails at the cast.
             case CqlType.Point:
@@ -403,7 +403,7 @@ internal static class CqlValueConverter
             case CqlType.Custom:
             case CqlType.Duration:
             case CqlType.Vector:
-                throw new CqlConversionException(value, type);
+                throw new InvalidValueException(value, type);
             default:
                 throw new ArgumentOutOfRangeException(EmbeddedStringTable.GetString(1324726974));
         }

@@ -569,8 +569,8 @@ internal sealed class DataTableEditor : UserControl, IGridView, IInitializable
         }
         catch (Exception e)
         {
-            MessageDialog5 f = new(this.ParentForm);
-            f.ProcessError(e.Message);
+            MessageDialog f = new(this.ParentForm);
+            f.ShowError(e.Message);
         }
     }
 
@@ -598,8 +598,8 @@ internal sealed class DataTableEditor : UserControl, IGridView, IInitializable
         }
         catch (Exception e)
         {
-            MessageDialog5 f = new(this.ParentForm);
-            f.ProcessError(e.Message);
+            MessageDialog f = new(this.ParentForm);
+            f.ShowError(e.Message);
         }
     }
 
@@ -1091,8 +1091,8 @@ internal sealed class DataTableEditor : UserControl, IGridView, IInitializable
                 }
                 catch (Exception e)
                 {
-                    MessageDialog5 f = new(null);
-                    f.ProcessError(e.Message);
+                    MessageDialog f = new(null);
+                    f.ShowError(e.Message);
                 }
                 break;
         }
@@ -1172,8 +1172,8 @@ internal sealed class DataTableEditor : UserControl, IGridView, IInitializable
     private void OnInvalidDataValue(object a, InvalidValueExceptionEventArgs @as)
     {
         invalidValue = true;
-        MessageDialog5 f = new(ParentForm);
-        f.ProcessError($"{((ExceptionEventArgs)@as).ErrorText}{EmbeddedStringTable.GetString(1324696940)}{@as.Value}");
+        MessageDialog f = new(ParentForm);
+        f.ShowError($"{((ExceptionEventArgs)@as).ErrorText}{EmbeddedStringTable.GetString(1324696940)}{@as.Value}");
         ((ExceptionEventArgs)@as).ExceptionMode = ExceptionMode.NoAction;
     }
 
@@ -1860,8 +1860,8 @@ internal sealed class DataTableEditor : UserControl, IGridView, IInitializable
 
                 if (!res)
                 {
-                    MessageDialog5 ef = new(this.ParentForm);
-                    ef.ProcessError(EmbeddedStringTable.GetString(1324697254));
+                    MessageDialog ef = new(this.ParentForm);
+                    ef.ShowError(EmbeddedStringTable.GetString(1324697254));
                     return;
                 }
 

@@ -17,8 +17,8 @@ internal sealed class Program2
 		Application.EnableVisualStyles();
 		Application.SetCompatibleTextRenderingDefault(false);
 		DevExpress.XtraEditors.WindowsFormsSettings.DefaultFont = new Font(EmbeddedStringTable.GetString(1324671654), 16f);
-		MessageDialog5 dialog = new MessageDialog5(null);
-		dialog.SetTitle(EmbeddedStringTable.GetString(1324642633));
+		MessageDialog dialog = new MessageDialog(null);
+		dialog.SetMessage(EmbeddedStringTable.GetString(1324642633));
 		Application.Run(dialog);
 	}
 }
