@@ -60,7 +60,7 @@ internal sealed class ItemList<T> : System.Collections.Generic.IEnumerable<T>, S
 
 	public T FindByNameAndOwner(string key, string name)
 	{
-        return this.items.Find(item => item.__ncb5df6775cebc0d971eea337() == name && ((IKeyedItem)item).__n7b00c60d552851e10eae892d() == key);
+        return this.items.Find(item => item.__ncb5df6775cebc0d971eea337() == name && ((IKeyedItem)item).GetKey() == key);
 	}
 
 	public int IndexOf(T item)
@@ -70,7 +70,7 @@ internal sealed class ItemList<T> : System.Collections.Generic.IEnumerable<T>, S
 
 	public void SortItems()
 	{
-		this.items.Sort(new aaa());
+		this.items.Sort(new DocumentNodeComparer());
 	}
 
 	public string MakeUniqueName(string baseName, bool appendNumber)

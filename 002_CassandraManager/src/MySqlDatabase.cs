@@ -56,13 +56,13 @@ internal sealed class MySqlDatabase : DatabaseAccess
 	/// </summary>
 	public override IDataReader ExecuteReader(string tableName)
 	{
-		using MySqlCommand mySqlCommand = new MySqlCommand(EmbeddedStringTable.GetString(1324670487) + NameFormatter.StripGenericArity(tableName), connection);
+		using MySqlCommand mySqlCommand = new MySqlCommand(EmbeddedStringTable.GetString(1324670487) + TypeNameUtil.StripGenericArity(tableName), connection);
 		return mySqlCommand.ExecuteReader();
 	}
 
 	public override int ExecuteNonQuery(string tableName)
 	{
-		using (MySqlCommand mySqlCommand = new MySqlCommand(EmbeddedStringTable.GetString(1324670474) + NameFormatter.StripGenericArity(tableName), connection))
+		using (MySqlCommand mySqlCommand = new MySqlCommand(EmbeddedStringTable.GetString(1324670474) + TypeNameUtil.StripGenericArity(tableName), connection))
 		{
 			DataTable dataTable = new DataTable();
 			dataTable.Load(mySqlCommand.ExecuteReader());

@@ -245,7 +245,7 @@ sealed class UpdateChecker :
             // An empty body is reported as a probable proxy problem instead of as an XML parse
             // error.
             if (xml.Length == 0)
-                throw new InternalStateException("Downloaded Zero Bytes from Update - Check Proxy");
+                throw new ValidationException2("Downloaded Zero Bytes from Update - Check Proxy");
 
             using (var reader = new StringReader(xml))
                 document.Load(reader);
@@ -255,7 +255,7 @@ sealed class UpdateChecker :
         
         // A document with no application nodes is treated as a wrong schema.
         if (nodes == null || nodes.Count == 0)
-            throw new InternalStateException("Invalid Schema Downloaded From Update - Check Proxy");
+            throw new ValidationException2("Invalid Schema Downloaded From Update - Check Proxy");
 
         var currentVersion = AppEnvironment.GetVersion();
         var maxVersion = new Version(0,0);

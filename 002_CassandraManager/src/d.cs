@@ -378,7 +378,7 @@ internal static class Program
 		container.ConvertA<IItemSink, DefaultItemHandler>(Defaults.DefaultName);
 		container.ConvertA<IItemSink, WorkspaceContext>(EmbeddedStringTable.GetString(1324659574));
 		container.ConvertA<IItemSink, ProviderWrapper>(EmbeddedStringTable.GetString(1324734664));
-		container.ConvertA<IFileSink, FileSink>();
+		container.ConvertA<IFileSink, ExportOptionsPresenter>();
 		container.ConvertA<IEntryEditor, EntryListForm>();
 		container.ConvertA<IBoundView, PropertyBinder2>();
 		container.ConvertA<IItemSink, ElementRendererDispatcher>(EmbeddedStringTable.GetString(1324662298));
