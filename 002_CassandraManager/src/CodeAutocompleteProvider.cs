@@ -170,7 +170,7 @@ internal sealed class CodeAutocompleteProvider : IAutocompleteItemProvider
         {
             if (rawText == string.Empty || item.StartsWith(rawText, StringComparison.InvariantCultureIgnoreCase))
             {
-                AppendAutocompleteItem(new SnippetAutocompleteItem(item, GetColors().GetValueZero(),
+                AppendAutocompleteItem(new AutocompleteItem2(item, GetColors().GetValueZero(),
                     GetColors().GetBackground()));
             }
         }
