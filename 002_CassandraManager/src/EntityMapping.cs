@@ -12,7 +12,7 @@ internal sealed class EntityMapping : BindingBase<IFileSource, IColumnEditor>, I
         BindingExtensions.Bind(GetFirst().GetFirstColumn(), GetSecond().GetCheckItems());
         BindingExtensions.Bind(GetFirst().GetThirdColumn(), GetSecond().GetRuleItems());
         BindingExtensions.Bind(GetFirst().GetSecondColumn(), GetSecond().GetValueItems());
-        BindingExtensions2.BindTo(GetFirst().GetPrimaryOptions(), GetSecond().GetOptions());
+        BindingExtensions2.BindTo(GetFirst().GetPrimaryOptions(), GetSecond().GetKeyNodes());
         BindingExtensions2.BindTo(GetFirst().GetSecondaryOptions(), GetSecond().GetSamples());
     }
 
@@ -33,7 +33,7 @@ internal sealed class EntityMapping : BindingBase<IFileSource, IColumnEditor>, I
         GetFirst().GetFirstColumn().Reset();
         GetFirst().GetThirdColumn().Reset();
         GetFirst().GetSecondColumn().Reset();
-        GetFirst().GetPrimaryOptions().Reset();
-        GetFirst().GetSecondaryOptions().Reset();
+        GetFirst().GetPrimaryOptions().Refresh();
+        GetFirst().GetSecondaryOptions().Refresh();
     }
 }

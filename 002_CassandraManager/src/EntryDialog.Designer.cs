@@ -30,10 +30,10 @@ internal partial class EntryDialog
         sslCheck = new DevExpress.XtraEditors.CheckEdit();
         switchModeButton = new DevExpress.XtraEditors.SimpleButton();
         importButton = new DevExpress.XtraEditors.SimpleButton();
-        ((System.ComponentModel.ISupportInitialize)(fhj)).BeginInit();
-        fhj.SuspendLayout();
-        ((System.ComponentModel.ISupportInitialize)(fhk)).BeginInit();
-        fhk.SuspendLayout();
+        ((System.ComponentModel.ISupportInitialize)(ButtonPanel)).BeginInit();
+        ButtonPanel.SuspendLayout();
+        ((System.ComponentModel.ISupportInitialize)(ContentPanel)).BeginInit();
+        ContentPanel.SuspendLayout();
         ((System.ComponentModel.ISupportInitialize)(valueEdit.Properties)).BeginInit();
         ((System.ComponentModel.ISupportInitialize)(legacyCheck.Properties)).BeginInit();
         ((System.ComponentModel.ISupportInitialize)(nodeCombo.Properties)).BeginInit();
@@ -41,50 +41,50 @@ internal partial class EntryDialog
         ((System.ComponentModel.ISupportInitialize)(sslCheck.Properties)).BeginInit();
         SuspendLayout();
         // 
-        // fhj
+        // ButtonPanel
         // 
-        fhj.Appearance.BackColor = System.Drawing.SystemColors.Control;
-        fhj.Appearance.Options.UseBackColor = true;
-        fhj.Controls.Add(importButton);
-        fhj.Controls.Add(switchModeButton);
-        fhj.Location = new System.Drawing.Point(0, 171);
-        fhj.Margin = new System.Windows.Forms.Padding(3, 5, 3, 5);
-        fhj.Size = new System.Drawing.Size(622, 50);
-        fhj.Controls.SetChildIndex(fhm, 0);
-        fhj.Controls.SetChildIndex(fhl, 0);
-        fhj.Controls.SetChildIndex(switchModeButton, 0);
-        fhj.Controls.SetChildIndex(importButton, 0);
+        ButtonPanel.Appearance.BackColor = System.Drawing.SystemColors.Control;
+        ButtonPanel.Appearance.Options.UseBackColor = true;
+        ButtonPanel.Controls.Add(importButton);
+        ButtonPanel.Controls.Add(switchModeButton);
+        ButtonPanel.Location = new System.Drawing.Point(0, 171);
+        ButtonPanel.Margin = new System.Windows.Forms.Padding(3, 5, 3, 5);
+        ButtonPanel.Size = new System.Drawing.Size(622, 50);
+        ButtonPanel.Controls.SetChildIndex(RightButton, 0);
+        ButtonPanel.Controls.SetChildIndex(LeftButton, 0);
+        ButtonPanel.Controls.SetChildIndex(switchModeButton, 0);
+        ButtonPanel.Controls.SetChildIndex(importButton, 0);
         // 
-        // fhk
+        // ContentPanel
         // 
-        fhk.Controls.Add(sslCheck);
-        fhk.Controls.Add(sshCheck);
-        fhk.Controls.Add(nodeCombo);
-        fhk.Controls.Add(nodeLabel);
-        fhk.Controls.Add(legacyCheck);
-        fhk.Controls.Add(nameLabel);
-        fhk.Controls.Add(valueEdit);
-        fhk.Margin = new System.Windows.Forms.Padding(3, 5, 3, 5);
-        fhk.Size = new System.Drawing.Size(622, 171);
+        ContentPanel.Controls.Add(sslCheck);
+        ContentPanel.Controls.Add(sshCheck);
+        ContentPanel.Controls.Add(nodeCombo);
+        ContentPanel.Controls.Add(nodeLabel);
+        ContentPanel.Controls.Add(legacyCheck);
+        ContentPanel.Controls.Add(nameLabel);
+        ContentPanel.Controls.Add(valueEdit);
+        ContentPanel.Margin = new System.Windows.Forms.Padding(3, 5, 3, 5);
+        ContentPanel.Size = new System.Drawing.Size(622, 171);
         // 
-        // fhl
+        // LeftButton
         // 
-        fhl.Appearance.Font = new System.Drawing.Font("Segoe UI", 10F);
-        fhl.Appearance.Options.UseFont = true;
-        fhl.Location = new System.Drawing.Point(409, 14);
-        fhl.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
-        fhl.Size = new System.Drawing.Size(120, 25);
-        fhl.TabIndex = 1;
-        fhl.Text = "确定";
+        LeftButton.Appearance.Font = new System.Drawing.Font("Segoe UI", 10F);
+        LeftButton.Appearance.Options.UseFont = true;
+        LeftButton.Location = new System.Drawing.Point(409, 14);
+        LeftButton.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
+        LeftButton.Size = new System.Drawing.Size(120, 25);
+        LeftButton.TabIndex = 1;
+        LeftButton.Text = "确定";
         // 
-        // fhm
+        // RightButton
         // 
-        fhm.Appearance.Font = new System.Drawing.Font("Segoe UI", 10F);
-        fhm.Appearance.Options.UseFont = true;
-        fhm.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-        fhm.Location = new System.Drawing.Point(535, 14);
-        fhm.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
-        fhm.TabIndex = 2;
+        RightButton.Appearance.Font = new System.Drawing.Font("Segoe UI", 10F);
+        RightButton.Appearance.Options.UseFont = true;
+        RightButton.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+        RightButton.Location = new System.Drawing.Point(535, 14);
+        RightButton.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
+        RightButton.TabIndex = 2;
         // 
         // nameLabel
         // 
@@ -193,16 +193,16 @@ internal partial class EntryDialog
         // 
         AutoScaleDimensions = new System.Drawing.SizeF(7F, 16F);
         AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-        CancelButton = fhm;
+        CancelButton = RightButton;
         ClientSize = new System.Drawing.Size(622, 221);
         Margin = new System.Windows.Forms.Padding(3, 5, 3, 5);
         Name = "EntryDialog";
         Text = EmbeddedStringTable.GetString(1324699387);
         Shown += EntryDialog_Shown;
-        ((System.ComponentModel.ISupportInitialize)(fhj)).EndInit();
-        fhj.ResumeLayout(false);
-        ((System.ComponentModel.ISupportInitialize)(fhk)).EndInit();
-        fhk.ResumeLayout(false);
+        ((System.ComponentModel.ISupportInitialize)(ButtonPanel)).EndInit();
+        ButtonPanel.ResumeLayout(false);
+        ((System.ComponentModel.ISupportInitialize)(ContentPanel)).EndInit();
+        ContentPanel.ResumeLayout(false);
         ((System.ComponentModel.ISupportInitialize)(valueEdit.Properties)).EndInit();
         ((System.ComponentModel.ISupportInitialize)(legacyCheck.Properties)).EndInit();
         ((System.ComponentModel.ISupportInitialize)(nodeCombo.Properties)).EndInit();

@@ -109,7 +109,7 @@ internal sealed partial class EntryDialog:BaseDialog,IColumnEditor,IEntityBase
     {
         return samples;
     }
-    public INodeSource GetImportSource()
+    public INodeSource GetKeyNodes()
     {
         return importSource;
     }
