@@ -278,6 +278,10 @@ internal abstract class DescriptorBase : IDocumentNode
     {
         return string.Empty;
     }
+    public virtual string GetDescription()
+    {
+        return string.Empty;
+    }
     protected virtual bool IsCacheEnabled()
     {
         return false;

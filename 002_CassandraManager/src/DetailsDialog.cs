@@ -88,8 +88,8 @@ internal sealed class DetailsDialog : BaseDialog, IListEditor, IEntityBase
 		btnDefault = new SimpleButton();
 		((ISupportInitialize)ButtonPanel).BeginInit();
 		((Control)ButtonPanel).SuspendLayout();
-		((ISupportInitialize)containerPanel).BeginInit();
-		((Control)containerPanel).SuspendLayout();
+		((ISupportInitialize)ContentPanel).BeginInit();
+		((Control)ContentPanel).SuspendLayout();
 		((ISupportInitialize)txtValue.Properties).BeginInit();
 		((Control)this).SuspendLayout();
 		((Control)ButtonPanel).Controls.Add((Control)btnDefault);
@@ -98,10 +98,10 @@ internal sealed class DetailsDialog : BaseDialog, IListEditor, IEntityBase
 		((Control)ButtonPanel).Controls.SetChildIndex((Control)RightButton, 0);
 		((Control)ButtonPanel).Controls.SetChildIndex((Control)LeftButton, 0);
 		((Control)ButtonPanel).Controls.SetChildIndex((Control)btnDefault, 0);
-		((Control)containerPanel).Controls.Add((Control)txtValue);
-		((Control)containerPanel).Controls.Add((Control)lblValue);
-		((Control)containerPanel).Controls.Add((Control)lblComment);
-		((Control)containerPanel).Size = new Size(540, 216);
+		((Control)ContentPanel).Controls.Add((Control)txtValue);
+		((Control)ContentPanel).Controls.Add((Control)lblValue);
+		((Control)ContentPanel).Controls.Add((Control)lblComment);
+		((Control)ContentPanel).Size = new Size(540, 216);
 		LeftButton.Appearance.Font = new Font("Segoe UI", 10f);
 		((BaseStyleControl)LeftButton).Appearance.Options.UseFont = true;
 		((Control)LeftButton).Location = new Point(289, 14);
@@ -144,9 +144,9 @@ internal sealed class DetailsDialog : BaseDialog, IListEditor, IEntityBase
 		Shown += OnDialogShown;
 		((ISupportInitialize)ButtonPanel).EndInit();
 		((Control)ButtonPanel).ResumeLayout(false);
-		((ISupportInitialize)containerPanel).EndInit();
-		((Control)containerPanel).ResumeLayout(false);
-		((Control)containerPanel).PerformLayout();
+		((ISupportInitialize)ContentPanel).EndInit();
+		((Control)ContentPanel).ResumeLayout(false);
+		((Control)ContentPanel).PerformLayout();
 		((ISupportInitialize)txtValue.Properties).EndInit();
 		((Control)this).ResumeLayout(false);
 	}

@@ -59,12 +59,12 @@ internal sealed class DocumentEditor : ActionBase2, IPanelHostSink, IViewBase {
       host = null;
       isEditing = false;
       workbook = configuration;
-      entry = new ConfigEntry(workbook.GetRanges().Lookup(EmbeddedStringTable.GetString(1324648717), true));
+      entry = new ConfigEntry(workbook.GetRanges().MakeUniqueName(EmbeddedStringTable.GetString(1324648717), true));
 
       Show();
    }
 
-   public void AttachHost(IEditorHost template) {
+   public void AttachEditor(IEditorHost template) {
       if (template == null) {
          throw new System.ArgumentNullException(EmbeddedStringTable.GetString(1324720500));
       }

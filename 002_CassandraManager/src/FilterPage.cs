@@ -29,17 +29,17 @@ internal sealed class FilterPage : DescriptorBase, IContextItem, IDocumentNode, 
         return this.options;
     }
 
-    protected override ItemList2 BuildItems()
+    protected override ItemList2 GetDataSource()
     {
         ItemList2 items = new ItemList2();
         // The first item is both expanded and selected, so it is the one shown on open.
-        LabelledPairItem value = new LabelledPairItem(this.GetCaption(), EmbeddedStringTable.GetString(1324722738));
+        LabelledPairItem value = new LabelledPairItem(this.GetDisplayText(), EmbeddedStringTable.GetString(1324722738));
         value.SetExpanded(true);
         value.SetSelected(true);
         items.Add(value);
-        items.Add(new ItemCountReport(this.GetCaption()));
+        items.Add(new ItemCountReport(this.GetDisplayText()));
         items.Add(new RemovableItemCommand());
-        // These layer sources use the same two keys that GetValue answers; keep the two lists in
+        // These layer sources use the same two keys that GetAttribute answers; keep the two lists in
         // step.
         items.Add(FilterPage.CreateLayerSources());
         SecondaryFilter value2 = new SecondaryFilter();
@@ -49,7 +49,7 @@ internal sealed class FilterPage : DescriptorBase, IContextItem, IDocumentNode, 
         return items;
     }
 
-    public override string GetValue(string key)
+    public override string GetAttribute(string key)
     {
         ReportBuilder2 builder = new ReportBuilder2();
         if (key == EmbeddedStringTable.GetString(1324706125))
@@ -74,7 +74,7 @@ internal sealed class FilterPage : DescriptorBase, IContextItem, IDocumentNode, 
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public override string GetCaption()
+    public override string GetDisplayText()
     {
         return this.options.GetName();
     }
@@ -97,7 +97,7 @@ internal sealed class FilterPage : DescriptorBase, IContextItem, IDocumentNode, 
         return IconCatalog.GetFilterIcon();
     }
 
-    protected override string GetDescription()
+    public override string GetDescription()
     {
         // The report is built only while the model is connected; otherwise the base description is
         // used.
