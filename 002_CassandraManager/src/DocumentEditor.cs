@@ -104,9 +104,9 @@ internal sealed class DocumentEditor : ActionBase2, IPanelHostSink, IViewBase {
          }
          Close();
       } catch (ScriptException exception) {
-         errorReporter.Report(EmbeddedStringTable.GetString(1324720481) + exception.Message);
+         errorReporter.ReportError(EmbeddedStringTable.GetString(1324720481) + exception.Message);
       } catch (System.Exception exception) {
-         errorReporter.Report(exception);
+         errorReporter.ReportError(exception);
       }
    }
 

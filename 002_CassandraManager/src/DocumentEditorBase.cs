@@ -210,7 +210,7 @@ internal abstract class DocumentEditorBase : CommandBase2, IWorkspaceView, IView
             if (GetTitle2() != item.GetName())
             {
                 string message = EmbeddedStringTable.GetString(1324668476) + item.GetPath() + EmbeddedStringTable.GetString(1324668436);
-                switch (keyedLookup.__ne657fb8dbadd180624db1362(message))
+                switch (keyedLookup.Ask(message))
                 {
                     case PromptResult.No:
                         break;
@@ -248,7 +248,7 @@ internal abstract class DocumentEditorBase : CommandBase2, IWorkspaceView, IView
     private bool ConfirmSave(DocumentEntry document)
     {
         string message = EmbeddedStringTable.GetString(1324668908) + document.GetFilePath() + EmbeddedStringTable.GetString(1324668436);
-        switch (keyedLookup.__ne657fb8dbadd180624db1362(message))
+        switch (keyedLookup.Ask(message))
         {
             case PromptResult.Yes:
                 SaveDocument(document, false);
@@ -566,7 +566,7 @@ internal abstract class DocumentEditorBase : CommandBase2, IWorkspaceView, IView
         {
             if (token.IsComplete())
             {
-                errorReporter.__nf57df19beba851cb7381e33f(EmbeddedStringTable.GetString(1324668678) + token.GetText());
+                errorReporter.ReportError(EmbeddedStringTable.GetString(1324668678) + token.GetText());
                 return;
             }
         }
@@ -850,7 +850,7 @@ internal abstract class DocumentEditorBase : CommandBase2, IWorkspaceView, IView
             }
             if (name.Trim() == string.Empty)
             {
-                errorReporter.__nf57df19beba851cb7381e33f(EmbeddedStringTable.GetString(1324657390));
+                errorReporter.ReportError(EmbeddedStringTable.GetString(1324657390));
             }
             else
             {
@@ -858,7 +858,7 @@ internal abstract class DocumentEditorBase : CommandBase2, IWorkspaceView, IView
                 {
                     break;
                 }
-                errorReporter.__nf57df19beba851cb7381e33f(EmbeddedStringTable.GetString(1324657354) + name + EmbeddedStringTable.GetString(1324670666));
+                errorReporter.ReportError(EmbeddedStringTable.GetString(1324657354) + name + EmbeddedStringTable.GetString(1324670666));
             }
         }
 
@@ -878,7 +878,7 @@ internal abstract class DocumentEditorBase : CommandBase2, IWorkspaceView, IView
     {
         ItemRecord item = FindItem(selectedIndex);
         string message = EmbeddedStringTable.GetString(1324657337) + item.GetPath() + EmbeddedStringTable.GetString(1324657308);
-        if (keyedLookup.__ne657fb8dbadd180624db1362(message) != PromptResult.Yes)
+        if (keyedLookup.Ask(message) != PromptResult.Yes)
         {
             return;
         }

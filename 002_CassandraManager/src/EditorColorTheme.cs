@@ -34,5 +34,5 @@ internal sealed class EditorColorTheme : ColorSource
 
     internal override Color GetSelection() => _teal;
 
-    internal override Color GetSecondaryAccent() => _darkTeal;
+    internal override Color GetDisabled() => _darkTeal;
 }

@@ -1,7 +1,7 @@
 using System;
 
 /// <summary>
-/// Dialog presenter with two modes. Attach creates a new worksheet range; AttachScript edits an
+/// Dialog presenter with two modes. Attach creates a new worksheet range; AttachEditor edits an
 /// existing script.
 /// </summary>
 internal sealed class EditorPresenter : ActionBase2, IPanelHost2, IViewBase
@@ -38,7 +38,7 @@ internal sealed class EditorPresenter : ActionBase2, IPanelHost2, IViewBase
         });
         this.SetBottomEdge(new ObservableText());
         this.SetSideEdge(new ObservableText());
-        this.SetActiveOption(new BooleanItem());
+        this.SetToggle(new BooleanItem());
         // Triggering the state model writes the formatted query through the writer.
         this.SetState(new StateModel(new StopHandler(this.LogScript)));
     }
@@ -49,11 +49,11 @@ internal sealed class EditorPresenter : ActionBase2, IPanelHost2, IViewBase
         this.script = null;
         // Attach resets to create mode and takes a worksheet name already unique in the workbook.
         this.isAttached = false;
-        this.itemState = new ItemState(this.workbook.GetWorksheets().CreateUniqueName(EmbeddedStringTable.GetString(1324665277), true));
+        this.itemState = new ItemState(this.workbook.GetWorksheets().MakeUniqueName(EmbeddedStringTable.GetString(1324665277), true));
         this.Show();
     }
 
-    public void AttachScript(IScriptEditor script)
+    public void AttachEditor(IScriptEditor script)
     {
         this.script = (script ?? throw new ArgumentNullException(EmbeddedStringTable.GetString(1324720885)));
         // Edit mode: Hide moves this script rather than creating a new range.
@@ -69,7 +69,7 @@ internal sealed class EditorPresenter : ActionBase2, IPanelHost2, IViewBase
         // The fields are refilled from itemState on each validation, and then the enabled flags
         // are recomputed.
         this.GetTopEdge().SetValue(this.itemState.GetName());
-        this.GetActiveOption().SetValue(this.itemState.IsActive());
+        this.GetToggle().SetValue(this.itemState.IsActive());
         this.UpdateState();
         return true;
     }
@@ -94,12 +94,12 @@ internal sealed class EditorPresenter : ActionBase2, IPanelHost2, IViewBase
                 }
                 // With range sync on, a matching editor is also created, but only if a column ref
                 // of that name exists and no range has it yet.
-                if (this.workbook.GetSchema().GetSettings().SyncRanges())
+                if (this.workbook.GetSchema().GetPolicy().SupportsV2020Features())
                 {
                     ConfigEntry entry = this.workbook.GetColumnRef(this.itemState.GetName());
-                    if (entry != null && this.workbook.GetRanges().Find(this.itemState.GetName()) == null)
+                    if (entry != null && this.workbook.GetRanges().FindByName(this.itemState.GetName()) == null)
                     {
-                        IEditorHost value2 = this.controller.CreateEditor(this.workbook, entry, false);
+                        IEditorHost value2 = this.controller.CreateBinding(this.workbook, entry, false);
                         if (value == null)
                         {
                             this.blockStore.MarkRecord(value2, true);
@@ -113,7 +113,7 @@ internal sealed class EditorPresenter : ActionBase2, IPanelHost2, IViewBase
         }
         catch (Exception ex)
         {
-            this.errorReporter.Report(ex);
+            this.errorReporter.ReportError(ex);
         }
     }
 
@@ -138,7 +138,7 @@ internal sealed class EditorPresenter : ActionBase2, IPanelHost2, IViewBase
         // A fresh state is built from the top edge, the active option and the bottom edge; the
         // side edge is not read.
         ItemState input = new ItemState(this.GetTopEdge().GetValue());
-        input.SetActive(this.GetActiveOption().GetValue());
+        input.SetActive(this.GetToggle().GetValue());
         input.SetLabel(this.GetBottomEdge().GetValue());
         this.itemState = input;
     }
@@ -183,12 +183,12 @@ internal sealed class EditorPresenter : ActionBase2, IPanelHost2, IViewBase
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public BooleanItem GetActiveOption()
+    public BooleanItem GetToggle()
     {
         return this.activeOption;
     }
 
-    private void SetActiveOption(BooleanItem item)
+    private void SetToggle(BooleanItem item)
     {
         this.activeOption = item;
     }

@@ -1,7 +1,7 @@
 using System.Drawing;
 
 /// <summary>
-/// Placeholder menu entry. It accepts every node, has no icon and never folds.
+/// Placeholder menu entry. It accepts every node, has no icon and is never visible.
 /// </summary>
 internal sealed class EmptyPageNode : MenuItem
 {
@@ -24,7 +24,7 @@ internal sealed class EmptyPageNode : MenuItem
         return EmbeddedStringTable.GetString(1324659606);
     }
 
-    public override bool GetCanFolded()
+    public override bool IsVisible()
     {
         return false;
     }

@@ -7,19 +7,19 @@ using System.Windows.Forms;
 /// </summary>
 internal sealed class ErrorReporter2 : IErrorReporter
 {
-    public void ShowError(Exception exception)
+    public void ReportError(Exception exception)
     {
         var dialog = new MessageDialog(Form.ActiveForm);
         dialog.ShowError(exception.Message);
     }
 
-    public void ShowError(string message)
+    public void ReportError(string message)
     {
         var dialog = new MessageDialog(Form.ActiveForm);
         dialog.ShowError(message);
     }
 
-    public void ShowError(string message, string details)
+    public void ReportError(string message, string details)
     {
         var dialog = new MessageDialog(Form.ActiveForm);
         // Message and details are joined by a fixed separator into one text.

@@ -18,6 +18,6 @@ internal sealed class EventForwarder : IItemSink
 	/// </summary>
 	public void Accept(IDocumentNode form, MenuItem node)
 	{
-		owner.Dispose(form);
+		owner.Release(form);
 	}
 }

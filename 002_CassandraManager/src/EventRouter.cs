@@ -28,7 +28,23 @@ internal sealed class EventRouter : LinkCommandSink
         designSurface = explorerSettings;
     }
 
-    public void AssignItemProviderView(IGridRowRecord viewId, IBatchProcessor viewPresenter)
+    /// <summary>
+    /// A record already open is brought forward; otherwise a new presenter is shown and opens it.
+    /// </summary>
+    public void Execute(IGridRowRecord record)
+    {
+        IBatchProcessor open = (IBatchProcessor)registeredViews[record];
+        if (open != null)
+        {
+            designSurface.Highlight(open);
+            return;
+        }
+        IBatchProcessor presenter = appConfig.Resolve<IBatchProcessor>();
+        designSurface.AddControl(presenter);
+        presenter.Select(record);
+    }
+
+    public void ExecuteWith(IGridRowRecord viewId, IBatchProcessor viewPresenter)
     {
         viewPresenter.AddViewHandler(
             new ViewHandler(Unasssignsession));

@@ -18,7 +18,7 @@ internal sealed class GroupNode : NamedItemBase
     {
     } 
 
-    protected override ItemList2 CreateChildren()
+    protected override ItemList2 GetDataSource()
     {
         ItemList2 items = new ItemList2();
         items.Add(new TextKeyedItem()); 
@@ -63,7 +63,7 @@ internal sealed class ClassicNode : MenuItem
     {
         return Images.GetImage08();
     }
-    public override bool IsCheckable()
+    public override bool IsVisible()
     {
         return false;
     }
@@ -89,7 +89,7 @@ internal sealed class ChildObjectNode : MenuItem
             return false;
 
         IWorkbook book = NodeHelpers.FindProductAncestor(pValue);
-        return book != null && book.IsActive() && book.GetSchema().GetSettings().IsEditable();
+        return book != null && book.IsActive() && book.GetSchema().GetPolicy().SupportsV2010Extras();
     }
     public override Image GetIcon()
     {

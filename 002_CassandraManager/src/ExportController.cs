@@ -163,7 +163,7 @@ internal sealed class ExportController : ActionBase2, IFileSource, IViewBase
 		}
 		catch (Exception ex)
 		{
-			errorReporter.__nf57df19beba851cb7381e33f(ex.Message);
+			errorReporter.ReportError(ex.Message);
 		}
 	}
 

@@ -166,7 +166,7 @@ internal sealed class ExportOptionsPresenter : ActionBase2, IFileSink, IViewBase
         }
         catch (Exception exception)
         {
-            errorReporter.Report(exception);
+            errorReporter.ReportError(exception);
         }
     }
 
@@ -183,7 +183,7 @@ internal sealed class ExportOptionsPresenter : ActionBase2, IFileSink, IViewBase
         GetCell().SetEnabled(GetAcceptCommand().IsEnabled());
         // The fifth option is editable only if the workbook's connection supports locking.
         // Visibility follows its enabled state.
-        GetFifthColumn().SetEditable(workbook != null && workbook.GetSchema().GetConnection().SupportsLocking());
+        GetFifthColumn().SetEditable(workbook != null && workbook.GetSchema().GetPolicy().SupportsV6080Features());
         GetFifthColumn().SetVisible(GetFifthColumn().IsEnabled());
     }
 
@@ -215,7 +215,7 @@ internal sealed class ExportOptionsPresenter : ActionBase2, IFileSink, IViewBase
     {
         ReadOptions();
         SqlReportBuilder builder = new SqlReportBuilder(true);
-        string text = boundToModel ? builder.BuildDetailsFromItem(model, options) : builder.BuildDetails(options, workbook.GetSchema().GetConnection());
+        string text = boundToModel ? builder.BuildDetailsFromItem(model, options) : builder.BuildDetails(options, workbook.GetSchema().GetPolicy());
         writer.Log(text);
     }
 

@@ -239,7 +239,7 @@ internal sealed class ExportWriter
 
     private void WriteStatement(CqlStatement statement)
     {
-        Write(statement.GetText() + EmbeddedStringTable.GetString(1324675686));
+        Write(statement.Build() + EmbeddedStringTable.GetString(1324675686));
     }
 
     private void Write(string text)

@@ -1,7 +1,7 @@
 using System.Drawing;
 
 /// <summary>
-/// Menu entry that accepts every node, is never the default, and has no icon.
+/// Menu entry that accepts every node, is never visible, and has no icon.
 /// </summary>
 internal sealed class FallbackTheme : MenuItem
 {
@@ -14,7 +14,7 @@ internal sealed class FallbackTheme : MenuItem
         return true;
     }
 
-    public override bool IsDefault()
+    public override bool IsVisible()
     {
         return false;
     }

@@ -54,7 +54,7 @@ internal sealed class FilterPage : DescriptorBase, IContextItem, IDocumentNode, 
         ReportBuilder2 builder = new ReportBuilder2();
         if (key == EmbeddedStringTable.GetString(1324706125))
         {
-            return builder.CreateReport(this.GetItem()).ToText();
+            return builder.CreateReport(this.GetItem()).Build();
         }
         if (key == EmbeddedStringTable.GetString(1324706082))
         {
@@ -86,7 +86,7 @@ internal sealed class FilterPage : DescriptorBase, IContextItem, IDocumentNode, 
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public IDocumentModel GetDocumentModel()
+    public IDocumentModel GetModel()
     {
         return this.model;
     }
@@ -101,11 +101,11 @@ internal sealed class FilterPage : DescriptorBase, IContextItem, IDocumentNode, 
     {
         // The report is built only while the model is connected; otherwise the base description is
         // used.
-        if (!this.model.IsConnected())
+        if (!this.model.IsActive())
         {
             return base.GetDescription();
         }
         ReportBuilder2 builder = new ReportBuilder2();
-        return builder.CreateReport(this.GetItem()).ToText();
+        return builder.CreateReport(this.GetItem()).Build();
     }
 }
