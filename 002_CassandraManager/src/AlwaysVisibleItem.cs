@@ -1,7 +1,7 @@
 using System.Drawing;
 
 /// <summary>
-/// Menu entry that is always offered, has no icon and cannot be checked.
+/// Menu entry that is always offered, has no icon and is left out of the main menu.
 /// </summary>
 internal sealed class AlwaysVisibleItem : MenuItem
 {
@@ -28,7 +28,7 @@ internal sealed class AlwaysVisibleItem : MenuItem
 	}
 
 	[System.Runtime.CompilerServices.SpecialName]
-	public override bool IsCheckable()
+	public override bool IsVisible()
 	{
 		return false;
 	}

@@ -24,7 +24,7 @@ internal sealed class AnyNodeMenuItem : MenuItem
         return EmbeddedStringTable.GetString(1324659639);
     }
 
-    public override bool IsChecked()
+    public override bool IsVisible()
     {
         return false;
     }

@@ -54,7 +54,7 @@ internal sealed class AsyncExporter : IAsyncExporter
     /// Reports false both before any export has started and after the task has finished, faulted or
     /// been cancelled.
     /// </summary>
-    public bool IsRunning()
+    public bool IsExporting()
     {
         return task != null && !task.IsCompleted;
     }

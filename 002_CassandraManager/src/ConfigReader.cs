@@ -158,7 +158,7 @@ internal sealed partial class ConfigReader : IValueParser
             {
                 // A missing element is stored as an empty string, so the collection always ends up
                 // with exactly count entries.
-                string value = this.GetString(IntegerText
+                string value = this.GetText(IntegerText
                     .ToPrefixedText(i), string.Empty, false);
                 collection.Add(value);
             }
@@ -215,7 +215,7 @@ internal sealed partial class ConfigReader : IValueParser
     /// <param name="default">The default.</param>
     /// <param name="decrypt">A value indicating whether it shall be decrypted.</param>
     /// <returns>The result value.</returns>
-    public string GetString(string address, string @default, bool decrypt = false)
+    public string GetText(string address, string @default, bool decrypt = false)
     {
         string result = string.Empty;
         if (!this.TryGetString(address, ref result, decrypt))

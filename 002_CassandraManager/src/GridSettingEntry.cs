@@ -73,6 +73,6 @@ internal sealed class GridSettingEntry : IPageSink
         // ignored.
         this.SetPort(parser.GetInt(EmbeddedStringTable.GetString(1324732334), 0));
         this.SetHost(parser.GetString(EmbeddedStringTable.GetString(1324732313), false));
-        this.SetUser(parser.GetString(EmbeddedStringTable.GetString(1324676228), string.Empty, false));
+        this.SetUser(parser.GetText(EmbeddedStringTable.GetString(1324676228), string.Empty, false));
     }
 }

@@ -80,7 +80,7 @@ internal interface IValueParser {
 /// implementation create T instances itself, not only use the items passed in.
 /// </summary>
 void SaveRow(IPageSink p0,string p1,bool p2);void SaveRows<T>(System.Collections.Generic.IList<T> p0,string p1) where T : IPageSink, new();void SaveNames(System.Collections.Generic.
-IList<string> p0,string p1);bool TryGetString(string p0,ref string p1,bool p2);string GetString(string p0,string p1,bool p2);
+IList<string> p0,string p1);bool TryGetString(string p0,ref string p1,bool p2);string GetText(string p0,string p1,bool p2);
 /// <summary>
 /// Overloads with a trailing default argument sit beside overloads without one. Both must stay in
 /// step, so a lookup of the same key gives the same result through either form.

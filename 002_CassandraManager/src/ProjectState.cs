@@ -44,7 +44,7 @@ internal sealed class ProjectState : IPageSink
   public void Notify(IValueParser reader, int version)
   {
     this.SetEnabled(reader.GetFlag(EmbeddedStringTable.GetString(1324667219), false));
-    this.SetText(reader.GetString(EmbeddedStringTable.GetString(1324667203), string.Empty, false));
+    this.SetText(reader.GetText(EmbeddedStringTable.GetString(1324667203), string.Empty, false));
     if (!this.IsEnabled())
     {
       this.SetFirstCount(reader.GetInt(EmbeddedStringTable.GetString(1324667266), 0));

@@ -120,7 +120,7 @@ internal sealed class auz : AppForm, IConfigSource, IEntityBase
     /// <summary>
     /// Closing the form ends the modal loop started in Activate.
     /// </summary>
-    public void __nbef4d8f69e12a887d948ef8a()
+    public void Deactivate()
     {
         base.Close();
     }
@@ -129,7 +129,7 @@ internal sealed class auz : AppForm, IConfigSource, IEntityBase
     /// Switches the caption between edit and add mode. It overrides the caption set in
     /// InitializeComponent.
     /// </summary>
-    public void __n1a0f54457b426697c9e3a7fb(bool editing)
+    public void UpdateTitle(bool editing)
     {
         base.Text = (editing ? "Edit Node" : "Add Node");
     }
@@ -137,7 +137,7 @@ internal sealed class auz : AppForm, IConfigSource, IEntityBase
     /// <summary>
     /// Passes suggestion strings to the node list editor for its entry input.
     /// </summary>
-    public void __nef02bd44f276484fb610e47e(System.Collections.Generic.IEnumerable<string> suggestions)
+    public void AddHosts(System.Collections.Generic.IEnumerable<string> suggestions)
     {
         this.nodeListEditor.SetSuggestions(suggestions);
     }
@@ -145,7 +145,7 @@ internal sealed class auz : AppForm, IConfigSource, IEntityBase
     /// <summary>
     /// Returns the node entries exactly as the editor holds them.
     /// </summary>
-    public System.Collections.Generic.IReadOnlyList<string> __n1afeb0a6ff5de86e54eb9d63()
+    public System.Collections.Generic.IReadOnlyList<string> GetHosts()
     {
         return this.nodeListEditor.GetEntries();
     }
@@ -154,7 +154,7 @@ internal sealed class auz : AppForm, IConfigSource, IEntityBase
     /// Replaces the editor's entries. This also raises the items-changed handler registered in the
     /// constructor.
     /// </summary>
-    public void __n126e5368a432495491b24fd6(System.Collections.Generic.IReadOnlyList<string> entries)
+    public void SetHosts(System.Collections.Generic.IReadOnlyList<string> entries)
     {
         this.nodeListEditor.SetEntries(entries);
     }
@@ -163,7 +163,7 @@ internal sealed class auz : AppForm, IConfigSource, IEntityBase
     /// Binding getters return the instance stored by BindControls. They return null if called
     /// before that step.
     /// </summary>
-    public IStringListStore __n5f6b4017098ac01d2fa9fb60()
+    public IStringListStore GetProfileBinding()
     {
         return this.modeBinding;
     }
@@ -173,7 +173,7 @@ internal sealed class auz : AppForm, IConfigSource, IEntityBase
         this.modeBinding = value;
     }
 
-    public ControlBinding __n2eed6f161c076989e11ee932()
+    public ControlBinding GetNameBinding()
     {
         return this.filePathBinding;
     }
@@ -183,7 +183,7 @@ internal sealed class auz : AppForm, IConfigSource, IEntityBase
         this.filePathBinding = value;
     }
 
-    public INumericBinding __n4da63a81828b230da9836705()
+    public INumericBinding GetPortBinding()
     {
         return this.portBinding;
     }
@@ -193,7 +193,7 @@ internal sealed class auz : AppForm, IConfigSource, IEntityBase
         this.portBinding = value;
     }
 
-    public CheckBinding __nb235ecb875b46746f9f867ea()
+    public CheckBinding GetUseCredentialsBinding()
     {
         return this.useCredentialsBinding;
     }
@@ -203,7 +203,7 @@ internal sealed class auz : AppForm, IConfigSource, IEntityBase
         this.useCredentialsBinding = value;
     }
 
-    public ControlBinding __n9604fd2a24b9c30262f86f7c()
+    public ControlBinding GetUserNameBinding()
     {
         return this.userNameBinding;
     }
@@ -213,7 +213,7 @@ internal sealed class auz : AppForm, IConfigSource, IEntityBase
         this.userNameBinding = value;
     }
 
-    public ControlBinding __n1c2c157cb2a3026641766fee()
+    public ControlBinding GetPasswordBinding()
     {
         return this.passwordBinding;
     }
@@ -223,7 +223,7 @@ internal sealed class auz : AppForm, IConfigSource, IEntityBase
         this.passwordBinding = value;
     }
 
-    public CheckBinding __nd016b27e953c49a7fcbbb8c4()
+    public CheckBinding GetSavePasswordBinding()
     {
         return this.selectAllBinding;
     }
@@ -233,7 +233,7 @@ internal sealed class auz : AppForm, IConfigSource, IEntityBase
         this.selectAllBinding = value;
     }
 
-    public CheckBinding __n5829100a86fcd30799af8392()
+    public CheckBinding GetUseSslBinding()
     {
         return this.secureConnectBundleBinding;
     }
@@ -243,7 +243,7 @@ internal sealed class auz : AppForm, IConfigSource, IEntityBase
         this.secureConnectBundleBinding = value;
     }
 
-    public INumericBinding __ne0c05a0b5ef10f424c212bf0()
+    public INumericBinding GetTimeoutBinding()
     {
         return this.timeoutBinding;
     }
@@ -253,7 +253,7 @@ internal sealed class auz : AppForm, IConfigSource, IEntityBase
         this.timeoutBinding = value;
     }
 
-    public IStringListStore __n9f39c6959b411e89945cabcf()
+    public IStringListStore GetConsistencyBinding()
     {
         return this.secondaryComboBinding;
     }
@@ -263,7 +263,7 @@ internal sealed class auz : AppForm, IConfigSource, IEntityBase
         this.secondaryComboBinding = value;
     }
 
-    public ControlBinding __nef7091a35a86a5446a2d1a8b()
+    public ControlBinding GetKeyspaceBinding()
     {
         return this.virtualNodeFilterBinding;
     }
@@ -273,7 +273,7 @@ internal sealed class auz : AppForm, IConfigSource, IEntityBase
         this.virtualNodeFilterBinding = value;
     }
 
-    public CheckBinding __nc7c56be30ddf48e9d652e532()
+    public CheckBinding GetCompressionBinding()
     {
         return this.displayCharsetBinding;
     }
@@ -283,7 +283,7 @@ internal sealed class auz : AppForm, IConfigSource, IEntityBase
         this.displayCharsetBinding = value;
     }
 
-    public ColorSink __n60303c82751976c4454fd419()
+    public ColorSink GetColorBinding()
     {
         return this.clusterTagColorBinding;
     }
@@ -293,7 +293,7 @@ internal sealed class auz : AppForm, IConfigSource, IEntityBase
         this.clusterTagColorBinding = value;
     }
 
-    public INodeSource __n5eaa6394fdc4e2879fb927c4()
+    public INodeSource GetBrowseKeyAction()
     {
         return this.helpButtonBinding;
     }
@@ -303,7 +303,7 @@ internal sealed class auz : AppForm, IConfigSource, IEntityBase
         this.helpButtonBinding = value;
     }
 
-    public INodeSource __n34c566b66149d9a97f567320()
+    public INodeSource GetTestAction()
     {
         return this.resetVirtualSchemaBinding;
     }
@@ -313,7 +313,7 @@ internal sealed class auz : AppForm, IConfigSource, IEntityBase
         this.resetVirtualSchemaBinding = value;
     }
 
-    public CheckBinding __n87f16e70884a1e6d59fcc578()
+    public CheckBinding GetUseSshBinding()
     {
         return this.virtualNodeBinding;
     }
@@ -323,7 +323,7 @@ internal sealed class auz : AppForm, IConfigSource, IEntityBase
         this.virtualNodeBinding = value;
     }
 
-    public ControlBinding __nd397f028563a835fccc36bec()
+    public ControlBinding GetSshHostBinding()
     {
         return this.virtualServerBinding;
     }
@@ -333,7 +333,7 @@ internal sealed class auz : AppForm, IConfigSource, IEntityBase
         this.virtualServerBinding = value;
     }
 
-    public INumericBinding __n5b3c462f2e22ca0f4753f5ca()
+    public INumericBinding GetSshPortBinding()
     {
         return this.virtualPortBinding;
     }
@@ -343,7 +343,7 @@ internal sealed class auz : AppForm, IConfigSource, IEntityBase
         this.virtualPortBinding = value;
     }
 
-    public ControlBinding __n440d64ae4d7dabae5e8145cd()
+    public ControlBinding GetSshUserBinding()
     {
         return this.virtualUserNameBinding;
     }
@@ -353,7 +353,7 @@ internal sealed class auz : AppForm, IConfigSource, IEntityBase
         this.virtualUserNameBinding = value;
     }
 
-    public ControlBinding __n718d58867f23be84d2f00409()
+    public ControlBinding GetSshPasswordBinding()
     {
         return this.virtualPasswordBinding;
     }
@@ -363,7 +363,7 @@ internal sealed class auz : AppForm, IConfigSource, IEntityBase
         this.virtualPasswordBinding = value;
     }
 
-    public CheckBinding __nd66039117c7938c60b5ae006()
+    public CheckBinding GetSshUseKeyBinding()
     {
         return this.virtualUseKeyFileBinding;
     }
@@ -373,7 +373,7 @@ internal sealed class auz : AppForm, IConfigSource, IEntityBase
         this.virtualUseKeyFileBinding = value;
     }
 
-    public ControlBinding __n86086684f5f77f39a406777a()
+    public ControlBinding GetSshKeyFileBinding()
     {
         return this.virtualKeyFileBinding;
     }
@@ -383,7 +383,7 @@ internal sealed class auz : AppForm, IConfigSource, IEntityBase
         this.virtualKeyFileBinding = value;
     }
 
-    public ControlBinding __nde7021e842d116610755c7fc()
+    public ControlBinding GetDataCenterBinding()
     {
         return this.virtualKeyPasswordBinding;
     }
@@ -393,7 +393,7 @@ internal sealed class auz : AppForm, IConfigSource, IEntityBase
         this.virtualKeyPasswordBinding = value;
     }
 
-    public CheckBinding __nc74c44a040b69f8629536d95()
+    public CheckBinding GetSshSavePasswordBinding()
     {
         return this.sshTunnelBinding;
     }
@@ -403,7 +403,7 @@ internal sealed class auz : AppForm, IConfigSource, IEntityBase
         this.sshTunnelBinding = value;
     }
 
-    public CheckBinding __n7cb0cd51a8e8d134f11cb4fa()
+    public CheckBinding GetReadOnlyBinding()
     {
         return this.usePasswordBinding;
     }
@@ -413,7 +413,7 @@ internal sealed class auz : AppForm, IConfigSource, IEntityBase
         this.usePasswordBinding = value;
     }
 
-    public ControlBinding __n4300a8b50231ef7585e3eefd()
+    public ControlBinding GetCommentBinding()
     {
         return this.jumpBoxUserBinding;
     }
@@ -423,7 +423,7 @@ internal sealed class auz : AppForm, IConfigSource, IEntityBase
         this.jumpBoxUserBinding = value;
     }
 
-    public ControlBinding __n5e467ebce6d5ffdd5a093d2a()
+    public ControlBinding GetGroupBinding()
     {
         return this.jumpBoxPasswordBinding;
     }
@@ -433,7 +433,7 @@ internal sealed class auz : AppForm, IConfigSource, IEntityBase
         this.jumpBoxPasswordBinding = value;
     }
 
-    public CheckBinding __n45bf5ed9afd072ff3bf138fc()
+    public CheckBinding GetUseCertificateBinding()
     {
         return this.usePrivateKeyBinding;
     }
@@ -443,7 +443,7 @@ internal sealed class auz : AppForm, IConfigSource, IEntityBase
         this.usePrivateKeyBinding = value;
     }
 
-    public ControlBinding __n002d8151b057fd8e222c4d08()
+    public ControlBinding GetCertificatePathBinding()
     {
         return this.jumpBoxPrivateKeyBinding;
     }
@@ -453,7 +453,7 @@ internal sealed class auz : AppForm, IConfigSource, IEntityBase
         this.jumpBoxPrivateKeyBinding = value;
     }
 
-    public ControlBinding __n59fb4c83bdb562327ae2b354()
+    public ControlBinding GetCertificatePasswordBinding()
     {
         return this.jumpBoxPrivateKeyPasswordBinding;
     }
@@ -463,7 +463,7 @@ internal sealed class auz : AppForm, IConfigSource, IEntityBase
         this.jumpBoxPrivateKeyPasswordBinding = value;
     }
 
-    public IStringListStore __n45327c9b5fa381f627355196()
+    public IStringListStore GetProtocolBinding()
     {
         return this.clusterNameBinding;
     }
@@ -478,7 +478,7 @@ internal sealed class auz : AppForm, IConfigSource, IEntityBase
     /// finds the field unchanged. Concurrent adds and removes therefore never drop each other's
     /// handlers. Combine with a null field yields just the new handler.
     /// </summary>
-    public void __n57941221127fa3288ba798f5(Refresher handler)
+    public void AddRefreshRequested(Refresher handler)
     {
         Refresher current = this.refreshRequested;
         Refresher previous;
@@ -495,7 +495,7 @@ internal sealed class auz : AppForm, IConfigSource, IEntityBase
     /// Lock-free unsubscribe, using the same retry loop as the subscribe. Removing a handler that
     /// is not subscribed leaves the list as it was. Removing the last one sets the field to null.
     /// </summary>
-    public void __n91646399a5f3319401f52252(Refresher handler)
+    public void RemoveRefreshRequested(Refresher handler)
     {
         Refresher current = this.refreshRequested;
         Refresher previous;
@@ -580,7 +580,7 @@ internal sealed class auz : AppForm, IConfigSource, IEntityBase
         this.SetSecondaryComboBinding(this.binder.BindCombo(this.nodeListEditor.SecondaryCombo, null));
         this.SetClusterTagColorBinding(this.binder.BindColor(this.clusterTagColorEdit, null));
         this.SetVirtualNodeBinding(this.binder.BindCheck(this.virtualNodeCheckBox, null));
-        this.SetVirtualServerBinding(this.binder.BindField(this.virtualSchemaList.ServerComboBox, this.virtualSchemaList.ServerLabel));
+        this.SetVirtualServerBinding(this.binder.BindText(this.virtualSchemaList.ServerComboBox, this.virtualSchemaList.ServerLabel));
         this.SetVirtualPortBinding(this.binder.BindSpin(this.virtualSchemaList.PortEdit, this.virtualSchemaList.PortLabel));
         this.SetVirtualUserNameBinding(this.binder.BindText(this.virtualSchemaList.UserNameEdit, this.virtualSchemaList.UserNameLabel));
         this.SetVirtualPasswordBinding(this.binder.BindText(this.virtualSchemaList.PasswordEdit, this.virtualSchemaList.PasswordLabel));
