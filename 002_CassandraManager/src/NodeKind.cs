@@ -1,5 +1,5 @@
 /// <summary>
-/// Values run from 0 to 31 with no gaps. Keep them explicit so existing numbers never shift when
+/// Values run from 0 to 34 with no gaps. Keep them explicit so existing numbers never shift when
 /// members move.
 /// </summary>
 internal enum NodeKind : int
@@ -36,4 +36,7 @@ internal enum NodeKind : int
 	Polygon = 29,
 	Vector = 30,
 	Unknown = 31,
+	AnyType = 32,
+	AnyCollection = 33,
+	AnyNumber = 34,
 }

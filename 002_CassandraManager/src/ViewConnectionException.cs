@@ -15,6 +15,11 @@ public sealed class SyntaxException : Exception
     {
     }
 
+    internal SyntaxException(string message, FormatArgument span)
+    : this($"{message}{EmbeddedStringTable.GetString(1324721425)}{span}")
+    {
+    }
+
     internal static SyntaxException ForToken(NamedEntity entity)
     {
         return new SyntaxException
