@@ -837,7 +837,7 @@ internal abstract class DocumentEditorBase : CommandBase2, IWorkspaceView, IView
     {
         if (identityInfo.IsTrusted())
         {
-            logger.__nb98faa68e527287e5083817a(EmbeddedStringTable.GetString(1324656942));
+            logger.Write(EmbeddedStringTable.GetString(1324656942));
             return;
         }
 

@@ -27,7 +27,7 @@ internal sealed partial class FileBatchController : CommandBase2, IFileBatchCont
     private readonly ObservableText excelSheetName;
     private Opener stateChanged;
     private Opener started;
-    private BatchHandler logAdded;
+    private LogLinesHandler logAdded;
     private IDocumentModel document;
     private readonly IDocumentController controller;
     private readonly IKeyedLookup lookup;
@@ -152,9 +152,9 @@ internal sealed partial class FileBatchController : CommandBase2, IFileBatchCont
         this.scriptHost = host ?? throw new System.ArgumentNullException(EmbeddedStringTable.GetString(1324726665));
         // The table name must be resolved before Attach, because Attach copies
         // scriptHost.TableName into the available tables.
-        this.scriptHost.TableName = a.GetSessionNodes().ResolveTableName(this.scriptHost.TableName, true);
+        this.scriptHost.TableName(a.GetSessionNodes().MakeUniqueName(this.scriptHost.TableName(), true));
         this.Attach(a);
-        this.selectedTables.Add(this.scriptHost.TableName);
+        this.selectedTables.Add(this.scriptHost.TableName());
         this.Advance();
         this.UpdateCommands();
         this.UpdateTargetVisibility();
@@ -168,12 +168,12 @@ internal sealed partial class FileBatchController : CommandBase2, IFileBatchCont
         this.document = a ?? throw new System.ArgumentNullException(EmbeddedStringTable.GetString(1324726642));
         this.SetTag(this.document.GetName() + EmbeddedStringTable.GetString(1324726655));
         if (this.identity.IsTrusted()) {
-            this.logger.Warn(EmbeddedStringTable.GetString(1324726608));
+            this.logger.Write(EmbeddedStringTable.GetString(1324726608));
         }
         this.availableTables.Clear();
         if (this.scriptHost != null)
-            this.availableTables.Add(this.scriptHost.TableName);
-        this.availableTables.AddRange(this.document.GetSessionNodes().GetTableNames());
+            this.availableTables.Add(this.scriptHost.TableName());
+        this.availableTables.AddRange(this.document.GetSessionNodes().GetNames());
         // The recent folders fill the folder picker, and the most recent one is preselected when
         // the history is not empty.
         this.GetCellG().SetValues(this.GetRecentSettings().GetRecentItems().ToArray());
@@ -219,7 +219,7 @@ internal sealed partial class FileBatchController : CommandBase2, IFileBatchCont
         }
         return true;
     }
-    protected override void OnClosed() {
+    protected override void ExecuteCore() {
         this.controller.RemoveDropHandler(new DropHandler(this.OnDocumentChanged));
         if (this.running)
             this.StopExport();
@@ -230,7 +230,7 @@ internal sealed partial class FileBatchController : CommandBase2, IFileBatchCont
         if (!this.GetComboB().IsEmpty())
             this.GetRecentSettings().SetSelectedItem(System.IO.Path.GetDirectoryName(this.GetComboB().Current()));
     }
-    protected override string GetDescription() {
+    protected override string GetSubtitleCore() {
         return NodeHelpers.BuildDescription(this.document);
     }
     private void SelectFormat(bool a, OutputFormat format) {
@@ -305,7 +305,7 @@ internal sealed partial class FileBatchController : CommandBase2, IFileBatchCont
     }
     private void StartExport() {
         if (this.identity.IsTrusted()) {
-            this.logger.Warn(EmbeddedStringTable.GetString(1324726608));
+            this.logger.Write(EmbeddedStringTable.GetString(1324726608));
             return;
         }
         this.pendingTables.Clear();
@@ -347,7 +347,7 @@ internal sealed partial class FileBatchController : CommandBase2, IFileBatchCont
         IScriptHost source;
         // The script host is used as the source only for its own table. Every other table is read
         // through a new CassandraRowReader.
-        if (this.scriptHost == null || a != this.scriptHost.TableName) {
+        if (this.scriptHost == null || a != this.scriptHost.TableName()) {
             source = new CassandraRowReader(this.document, a);
         }
         else source = this.scriptHost;
@@ -417,6 +417,31 @@ internal sealed partial class FileBatchController : CommandBase2, IFileBatchCont
     }
     private void OnProgress(BatchProcessor a) {
         this.AppendLog(SelectionInfo.CreateRange(a.GetTitle(), a.GetDone(), a.GetTotal()), false);
+    }
+    /// <summary>
+    /// Runs on a runner's thread when its item ends. A failure is logged with its message; the
+    /// runner then takes the next pending table, or is detached, and the last one ends the export.
+    /// </summary>
+    private void OnItemRequested(BackgroundQueueRunner runner, out BatchProcessor next) {
+        next = null;
+        if (runner.Failure() != null)
+            this.AppendLog(SelectionInfo.CreateNamed(runner.CurrentItem().GetTitle(), runner.Failure().Message), true);
+        lock (this.runnersLock) {
+            if (!this.cancellation.IsCancellationRequested && this.pendingTables.Count != 0) {
+                string text = this.pendingTables.Pop();
+                this.AppendLog(SelectionInfo.CreateNamed(text, EmbeddedStringTable.GetString(1324726550)), true);
+                next = this.CreateProcessor(text);
+                return;
+            }
+            this.DetachRunner(runner);
+            if (this.runners.Count != 0)
+                return;
+        }
+        this.running = false;
+        if (this.syncContext != null)
+            this.syncContext.Post(_ => this.UpdateCommands(), null);
+        else
+            this.UpdateCommands();
     }
     private void DetachRunner(BackgroundQueueRunner runner) {
         runner.RemoveItemRequested(new ResolveHandler(this.OnItemRequested));
@@ -598,21 +623,21 @@ internal sealed partial class FileBatchController : CommandBase2, IFileBatchCont
     /// <summary>
     /// This uses the same compare-and-swap pattern for the log event.
     /// </summary>
-    public void AddGroupChanged(BatchHandler a) {
-        BatchHandler current = this.logAdded;
-        BatchHandler previous;
+    public void AddGroupChanged(LogLinesHandler a) {
+        LogLinesHandler current = this.logAdded;
+        LogLinesHandler previous;
         do {
             previous = current;
-            BatchHandler combined = (BatchHandler)System.Delegate.Combine(previous, a);
+            LogLinesHandler combined = (LogLinesHandler)System.Delegate.Combine(previous, a);
             current = System.Threading.Interlocked.CompareExchange(ref this.logAdded, combined, previous);
         } while (!object.ReferenceEquals(current, previous));
     }
-    public void RemoveGroupChanged(BatchHandler a) {
-        BatchHandler current = this.logAdded;
-        BatchHandler previous;
+    public void RemoveGroupChanged(LogLinesHandler a) {
+        LogLinesHandler current = this.logAdded;
+        LogLinesHandler previous;
         do {
             previous = current;
-            BatchHandler reduced = (BatchHandler)System.Delegate.Remove(previous, a);
+            LogLinesHandler reduced = (LogLinesHandler)System.Delegate.Remove(previous, a);
             current = System.Threading.Interlocked.CompareExchange(ref this.logAdded, reduced, previous);
         } while (!object.ReferenceEquals(current, previous));
     }

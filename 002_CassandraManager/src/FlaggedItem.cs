@@ -1,5 +1,7 @@
-internal sealed class FlaggedItem : KeyedItem
+internal sealed class FlaggedItem : NamedItem
 {
+    private bool flagged;
+
     internal FlaggedItem(string name, bool flagged = false)
         : base(name)
     {
@@ -10,7 +12,7 @@ internal sealed class FlaggedItem : KeyedItem
     /// Copies through the main constructor, so the flag is set via SetFlagged.
     /// </summary>
     internal FlaggedItem(FlaggedItem other)
-        : this(other.jjf(), other.IsFlagged())
+        : this(other.GetName(), other.IsFlagged())
     {
     }
 
@@ -21,24 +23,24 @@ internal sealed class FlaggedItem : KeyedItem
 
     internal bool IsSameAs(FlaggedItem other)
     {
-        return jjf() == other.jjf() && IsFlagged() == other.IsFlagged();
+        return GetName() == other.GetName() && IsFlagged() == other.IsFlagged();
     }
 
     /// <summary>
     /// Throws unless other is a non-null FlaggedItem.
     /// </summary>
-    internal override bool IsSameAs(KeyedItem other)
+    internal override bool IsEquivalentTo(NamedItem other)
     {
         return IsSameAs((FlaggedItem)other);
     }
 
     internal bool IsFlagged()
     {
-        return hew;
+        return flagged;
     }
 
     internal void SetFlagged(bool flagged)
     {
-        hew = flagged;
+        flagged = flagged;
     }
 }

@@ -1,5 +1,7 @@
-internal sealed partial class FlaggedName : NamedValue
+internal sealed partial class FlaggedName : NamedItem
 {
+    private bool flagValue;
+
     internal FlaggedName(string name, bool flag = false) : base(name)
     {
         SetFlag(flag);
@@ -19,9 +21,9 @@ internal sealed partial class FlaggedName : NamedValue
         // String == compares by value, case-sensitive.
         return GetName() == other.GetName() && GetFlag() == other.GetFlag();
     }
-    internal override bool IsSameAs(NamedValue other)
+    internal override bool IsEquivalentTo(NamedItem other)
     {
-        // Throws InvalidCastException when other is another NamedValue type; a null casts through
+        // Throws InvalidCastException when other is another NamedItem type; a null casts through
         // and then fails on GetName.
         return IsSameAs((FlaggedName)other);
     }
