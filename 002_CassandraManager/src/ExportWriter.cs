@@ -51,14 +51,14 @@ internal sealed class ExportWriter
         var report = new SqlReportBuilder(true);
         if (results.GetTrimValues())
         {
-            stringBuilder.AppendLine(report.FormatLine(session.GetCaption(), true));
+            stringBuilder.AppendLine(report.FormatLine(session.GetName(), true));
             stringBuilder.AppendLine(EmbeddedStringTable.GetString(1324675686));
         }
         if (results.GetIgnoreCase())
         {
-            stringBuilder.AppendLine(report.BuildDetails(session.GetModel(), session.GetCluster().GetConnection().GetInfo()));
+            stringBuilder.AppendLine(report.BuildDetails(session.GetModel(), session.GetCluster().GetSchema().GetPolicy()));
             stringBuilder.AppendLine(EmbeddedStringTable.GetString(1324675686));
-            stringBuilder.AppendLine(report.FormatNote(session.GetCaption()));
+            stringBuilder.AppendLine(report.FormatNote(session.GetName()));
             stringBuilder.AppendLine(EmbeddedStringTable.GetString(1324675686));
         }
         if (stringBuilder.Length != 0)
