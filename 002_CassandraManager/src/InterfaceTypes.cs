@@ -80,7 +80,7 @@ internal interface IValueParser {
 /// implementation create T instances itself, not only use the items passed in.
 /// </summary>
 void SaveRow(IPageSink p0,string p1,bool p2);void SaveRows<T>(System.Collections.Generic.IList<T> p0,string p1) where T : IPageSink, new();void SaveNames(System.Collections.Generic.
-IList<string> p0,string p1);bool TryGetString(string p0,ref string p1,bool p2);string GetString(string p0,string p1,bool p2);
+IList<string> p0,string p1);bool TryGetString(string p0,ref string p1,bool p2);string GetText(string p0,string p1,bool p2);
 /// <summary>
 /// Overloads with a trailing default argument sit beside overloads without one. Both must stay in
 /// step, so a lookup of the same key gives the same result through either form.
@@ -125,7 +125,7 @@ bool Insert(IDocumentModel p0,bool p1);bool Remove(IDocumentModel p0,
 bool p1);bool IsDirty();bool IsValid();ObservableText GetMessageText();ObservableText GetLabelText();
 System.Collections.Generic.IEnumerable<string> GetNames();}
 internal interface IArrayBinder {
-void LoadItems(System.Collections.Generic.List<object> p0);void Clear();void Refresh();string[] GetItems();void SetItems(string[] p0);
+void LoadItems(System.Collections.Generic.List<object> p0);void Close();void Open();string[] GetItems();void SetItems(string[] p0);
 CqlType[] GetOptionsArray();void SetOptionsArray(CqlType[] p0);}
 internal delegate void ExportHandler(DisplayOptions p0);
 internal interface IRecordSink {
@@ -167,7 +167,7 @@ internal delegate void ConfigHandler(SessionContext p0);
 internal delegate void KeyHandler(IDocumentNode p0);
 internal delegate void TickHandler2();
 internal interface IKeyedLookup {
-PromptResult Lookup(string p0);bool Contains(string p0);}
+PromptResult Ask(string p0);bool Confirm(string p0);}
 internal interface ITextParser {
 /// <summary>
 /// Begin, Commit and Rollback describe a unit of work. Callers are expected to call Begin first and
