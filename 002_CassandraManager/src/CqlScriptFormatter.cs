@@ -10,7 +10,7 @@ internal sealed class CqlScriptFormatter
 	/// </summary>
 	internal string BuildPartitionKeyClause(ConfigurableNode view)
 	{
-		return $"SELECT {FormatColumns(view)} FROM {CqlText.QuoteIdentifier(view.GetText())};";
+		return $"SELECT {FormatColumns(view)} FROM {CqlText.QuoteIdentifier(view.GetName())};";
 	}
 
 	/// <summary>
@@ -20,7 +20,7 @@ internal sealed class CqlScriptFormatter
 	internal CqlStatement BuildTableScript(ConfigurableNode view)
 	{
 		StringBuilder sb = new StringBuilder();
-		sb.AppendLine($"CREATE MATERIALIZED VIEW {CqlText.QuoteIdentifier(view.GetText())} AS");
+		sb.AppendLine($"CREATE MATERIALIZED VIEW {CqlText.QuoteIdentifier(view.GetName())} AS");
 		sb.AppendLine($"SELECT {FormatColumns(view)} FROM {CqlText.QuoteIdentifier(view.GetPrimaryValue())}");
 		if (view.GetSecondaryValue() != string.Empty)
 		{
@@ -33,7 +33,7 @@ internal sealed class CqlScriptFormatter
 
 	internal string BuildTypeScript(IQueryProvider view)
 	{
-		return $"DROP MATERIALIZED VIEW {CqlText.QuoteIdentifier(view.GetModel().GetName(), view.GetQueryBuilder().GetText())};";
+		return $"DROP MATERIALIZED VIEW {CqlText.QuoteIdentifier(view.GetModel().GetName(), view.GetQueryBuilder().GetName())};";
 	}
 
 	private static string FormatColumns(ConfigurableNode view)

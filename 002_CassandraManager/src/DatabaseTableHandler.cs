@@ -182,7 +182,7 @@ internal sealed class DatabaseTableHandler : IImportTarget
         BatchRecordWriter writer = (BatchRecordWriter)loader;
         // If there is no grid record for the table yet, a cursor is created. Otherwise the
         // existing record is opened for editing.
-        IGridRecord record = this.session.GetSessionNodes().FindByName(writer.Target().GetText());
+        IGridRecord record = this.session.GetSessionNodes().FindByName(writer.Target().GetName());
 
         if (record == null)
         {

@@ -13,7 +13,7 @@ internal static class DependencyOrdering {
 		// Each entry holds the node name first, then the distinct names its formulas reference.
 		List<List<string>> pending = new List<List<string>>();
 		foreach (ItemNode node in nodes) {
-			List<string> entry = new List<string> { node.GetText() };
+			List<string> entry = new List<string> { node.GetName() };
 			entry.AddRange(GetDependencies(node));
 			pending.Add(entry);
 		}

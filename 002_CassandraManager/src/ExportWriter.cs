@@ -83,7 +83,7 @@ internal sealed class ExportWriter
         var formatter = new SchemaFormatter();
         foreach (var name in list)
         {
-            var entity = results.GetDirectives().Find(item => item.GetText() == name);
+            var entity = results.GetDirectives().Find(item => item.GetName() == name);
             WriteStatement(formatter.RenderEntity(entity));
         }
         ReportProgress($"{list.Count}{EmbeddedStringTable.GetString(1324723749)}");

@@ -6,7 +6,7 @@ internal sealed class ExpressionFormatter
 {
 	internal string FormatSource(ItemState user)
 	{
-		return $"CREATE USER {CqlText.QuoteSingle(user.GetText())}{FormatOptions(user)};";
+		return $"CREATE USER {CqlText.QuoteSingle(user.GetName())}{FormatOptions(user)};";
 	}
 
 	/// <summary>
@@ -14,12 +14,12 @@ internal sealed class ExpressionFormatter
 	/// </summary>
 	internal string FormatWithContext(IScriptEditor editor, ItemState user)
 	{
-		return $"ALTER USER {CqlText.QuoteSingle(editor.GetScript().GetText())}{FormatOptions(user)};";
+		return $"ALTER USER {CqlText.QuoteSingle(editor.GetScript().GetName())}{FormatOptions(user)};";
 	}
 
 	internal string FormatTarget(IScriptEditor editor)
 	{
-		return $"DROP USER {CqlText.QuoteSingle(editor.GetScript().GetText())};";
+		return $"DROP USER {CqlText.QuoteSingle(editor.GetScript().GetName())};";
 	}
 
 	private static string FormatOptions(ItemState user)

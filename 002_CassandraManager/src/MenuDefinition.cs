@@ -106,7 +106,7 @@ internal sealed class MenuDefinition : DescriptorBase, FileItem, IDocumentNode, 
 	[System.Runtime.CompilerServices.SpecialName]
 	public override string GetDisplayText()
 	{
-		return GetRecordKey().GetText();
+		return GetRecordKey().GetName();
 	}
 
 	[System.Runtime.CompilerServices.SpecialName]

@@ -52,7 +52,7 @@ internal sealed class ObjectNode : CassandraSessionBase, ExecutionResult, IMenuB
 
             _typesDefinitions.ForEach(delegate(ItemNode type)
             {
-                typeNames.Add(type.GetText());
+                typeNames.Add(type.GetName());
             });
         }
 

@@ -180,7 +180,7 @@ internal sealed class PageManager : CommandBase2, IRecordView, IViewItem
             {
                 _session.SelectKeyspace(statement);
             }
-            table = _session.LookupTable(_file.GetRecordKey().GetText());
+            table = _session.LookupTable(_file.GetRecordKey().GetName());
         }
         catch (Exception e)
         {
@@ -674,7 +674,7 @@ internal sealed class PageManager : CommandBase2, IRecordView, IViewItem
         // read-only.
         if (!IsDirty())
         {
-            _file.GetRecordKey().SetText(text);
+            _file.GetRecordKey().SetName(text);
             UpdateCommandStates();
         }
     }

@@ -14,7 +14,7 @@ internal sealed class SchemaFormatter : ComponentBase
 	internal CqlStatement RenderEntity(ItemNode at)
 	{
 		StringBuilder stringBuilder = new StringBuilder();
-		stringBuilder.AppendFormat(EmbeddedStringTable.GetString(1324717226), CqlText.QuoteIdentifier(at.GetText()));
+		stringBuilder.AppendFormat(EmbeddedStringTable.GetString(1324717226), CqlText.QuoteIdentifier(at.GetName()));
 		bool first = true;
 		foreach (ClusterKey key in at.GetItems())
 		{

@@ -81,7 +81,7 @@ internal sealed class SchemaLoader
 
         foreach (ConfigurableNode node in tables)
         {
-            SchemaReader.ReorderColumns(keyspace, node.GetText(), node.GetEntries(), session);
+            SchemaReader.ReorderColumns(keyspace, node.GetName(), node.GetEntries(), session);
         }
         return tables;
     }
@@ -114,7 +114,7 @@ internal sealed class SchemaLoader
             // The node is searched for again only when the table name changes, so rows for one
             // table are expected to arrive together; the per-table position maps reset on each
             // change.
-            if (null == node || filter.Key != node.GetText())
+            if (null == node || filter.Key != node.GetName())
             {
                 node = tables.Find(filter.MatchesKey);
                 // Rows for tables not in the list are skipped.
@@ -176,7 +176,7 @@ internal sealed class SchemaLoader
 
         internal bool MatchesKey(ConfigurableNode node)
         {
-            return node.GetText() == Key;
+            return node.GetName() == Key;
         }
     }
 }

@@ -34,7 +34,7 @@ internal sealed class SqlScriptBuilder : ComponentBase
 		// quoting.
 		if (options.GetIsDirty ())
 		{
-			sb.AppendLine (EmbeddedStringTable.GetString(1324718917) + options.GetText() + EmbeddedStringTable.GetString(1324718905));
+			sb.AppendLine (EmbeddedStringTable.GetString(1324718917) + options.GetName() + EmbeddedStringTable.GetString(1324718905));
 		}
 
 		sb.AppendFormat (EmbeddedStringTable.GetString(1324719344), CqlText.QuoteIdentifier (options.GetText ()));
@@ -154,7 +154,7 @@ internal sealed class SqlScriptBuilder : ComponentBase
 	/// The <see cref="string"/>.
 	/// </returns>
 	internal string FormatDefaultValue(ClientOptions options, StringToken token) =>  EmbeddedStringTable.GetString(1324719596) + CqlText.QuoteIdentifier (token.GetName()) +
-	                                      EmbeddedStringTable.GetString(1324719554) + CqlText.QuoteIdentifier (options.GetText()) +
+	                                      EmbeddedStringTable.GetString(1324719554) + CqlText.QuoteIdentifier (options.GetName()) +
 	                                      EmbeddedStringTable.GetString(1324675686) +
 	                                      EmbeddedStringTable.GetString(1324719567) + CqlText.QuoteSingle (token.GetValue());
 	/// <param name="table">
@@ -310,7 +310,7 @@ internal sealed class SqlScriptBuilder : ComponentBase
 			}
 		}
 
-		return EmbeddedStringTable.GetString(1324721047) + CqlText.QuoteIdentifier (options.GetText()) +
+		return EmbeddedStringTable.GetString(1324721047) + CqlText.QuoteIdentifier (options.GetName()) +
 		       EmbeddedStringTable.GetString(1324719367) + rowKeysBuilder +
 		       EmbeddedStringTable.GetString(1324721011) + columnkeysToBuildresult +
 		       EmbeddedStringTable.GetString(1324676363);
@@ -335,7 +335,7 @@ internal sealed class SqlScriptBuilder : ComponentBase
 			}
 		}
 
-		return EmbeddedStringTable.GetString(1324721004) + CqlText.QuoteIdentifier (options.GetText()) +
+		return EmbeddedStringTable.GetString(1324721004) + CqlText.QuoteIdentifier (options.GetName()) +
 		       EmbeddedStringTable.GetString(1324719858) + cb +
 		       EmbeddedStringTable.GetString(1324676363);
 	}

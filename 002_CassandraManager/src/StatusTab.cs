@@ -48,7 +48,7 @@ internal sealed class StatusTab : DescriptorBase, IScriptEditor, IDocumentNode, 
     [SpecialName]
     public override string GetDisplayText()
     {
-        return GetScript().GetText();
+        return GetScript().GetName();
     }
 
     [SpecialName]

@@ -482,7 +482,7 @@ internal sealed partial class TableEditor : CommandBase2, ISessionContext, IView
 		try
 		{
 			ExecuteScript(CreateScriptBuilder().BuildScript(_record.GetRecordState()));
-			definition = _session.LookupSession(_record.GetRecordState().GetText());
+			definition = _session.LookupSession(_record.GetRecordState().GetName());
 		}
 		catch (Exception ex)
 		{

@@ -355,7 +355,7 @@ internal sealed class TableSyncHandler : ItemManagerBase<EditorState>, IDocument
     /// </summary>
     public IGridRecord CreateCursor(IDocumentModel model, ClientOptions options)
     {
-        var record = model.GetSessionNodes().FindByName(options.GetText());
+        var record = model.GetSessionNodes().FindByName(options.GetName());
         if (record == null)
         {
             record = model.AddSessionNode(options);
