@@ -254,15 +254,16 @@ internal enum ItemKind : int
     ValuesInList,
 }
 
+// Two kinds under several callers' names: contact points (hosts) and a cloud bundle.
 internal enum ConnectionKind : int
 {
     ContactPoints,
     CloudBundle,
-    Cloud,
-    SecureCloudBundle,
-    Direct,
-    Hosts,
-    Ssh,
+    Cloud = CloudBundle,
+    SecureCloudBundle = CloudBundle,
+    Direct = ContactPoints,
+    Hosts = ContactPoints,
+    Ssh = CloudBundle,
 }
 
 internal enum ViewMode : int

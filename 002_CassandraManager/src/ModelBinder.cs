@@ -18,7 +18,7 @@ internal sealed class ModelBinder {
 		this.commands = commands;
 		this.commands.AddCommitHandler(new KeyHandler(OnCommit));
 		this.commands.AddCloseHandler(new RecordsHandler(OnClose));
-		this.commands.AddActivatedHandler(new ItemActivatedHandler(OnActivated));
+		this.commands.AddSaveHandler(new ItemActivatedHandler(OnActivated));
 	}
 
 	/// <summary>
@@ -48,7 +48,7 @@ internal sealed class ModelBinder {
 					this.commands.SwapItems(plan.GetSource(), plan.GetFallback());
 					break;
 				case ChangeKind2.Updated:
-					this.commands.Refresh(plan.GetSource());
+					this.commands.Copy(plan.GetSource());
 					break;
 				case ChangeKind2.Deleted:
 					this.commands.Delete(plan.GetSource());

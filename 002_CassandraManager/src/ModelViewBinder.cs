@@ -9,12 +9,12 @@ internal sealed class ModelViewBinder : PresenterBase<ITableView, IWorkspace>, I
         // The pairing is positional rather than by name (editor panel to left pane, bottom panel
         // to ribbon, filter panel to command bar), so reordering or renaming these lines silently
         // rewires the layout.
-        BindingExtensions2.BindTo(GetFirst().GetTitleSource(), GetSecond().GetHeader());
+        BindingExtensions2.BindTo(GetFirst().GetPrimarySource(), GetSecond().GetHeader());
         BindingExtensions2.BindTo(GetFirst().GetHeaderSource(), GetSecond().GetStatusBar());
         BindingExtensions2.BindTo(GetFirst().GetDetailSource(), GetSecond().GetFooter());
         BindingExtensions2.BindTo(GetFirst().GetSummarySource(), GetSecond().GetPanels());
         BindingExtensions.Bind(GetFirst().GetSettings(), GetSecond().GetSettings());
-        BindingExtensions.Bind(GetFirst().GetGridModel(), GetSecond().GetGridModel());
+        BindingExtensions.Bind(GetFirst().GetMainPane(), GetSecond().GetMainPane());
         BindingExtensions.Bind(GetFirst().GetEditorPanel(), GetSecond().GetLeftPane());
         BindingExtensions.Bind(GetFirst().GetLeftPanel(), GetSecond().GetRightPane());
         BindingExtensions.Bind(GetFirst().GetRightPanel(), GetSecond().GetBottomPane());
@@ -63,7 +63,7 @@ internal sealed class ModelViewBinder : PresenterBase<ITableView, IWorkspace>, I
 
     private void OnValidated()
     {
-        GetSecond().CompleteLayout();
+        GetSecond().ResetLayout();
     }
 
     /// <summary>
@@ -72,12 +72,12 @@ internal sealed class ModelViewBinder : PresenterBase<ITableView, IWorkspace>, I
     /// </summary>
     protected override void Detach()
     {
-        GetFirst().GetTitleSource().Unbind();
+        GetFirst().GetPrimarySource().Refresh();
         GetFirst().GetHeaderSource().Refresh();
         GetFirst().GetDetailSource().Refresh();
         GetFirst().GetSummarySource().Refresh();
         GetFirst().GetSettings().Unbind();
-        GetFirst().GetGridModel().Unbind();
+        GetFirst().GetMainPane().Unbind();
         GetFirst().GetEditorPanel().Unbind();
         GetFirst().GetLeftPanel().Unbind();
         GetFirst().GetRightPanel().Unbind();

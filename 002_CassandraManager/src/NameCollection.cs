@@ -4,6 +4,8 @@ using System.Linq;
 
 internal sealed partial class NameCollection : ICloneable
 {
+	private ItemCollection<LabeledItem> items;
+
 	private readonly List<string> names;
 
 	internal NameCollection()
@@ -25,7 +27,7 @@ internal sealed partial class NameCollection : ICloneable
 
 	/// <summary>
 	/// Order matters. Both lists must have equal counts and match position by position: entries
-	/// through isc, names by ordinal string equality.
+	/// through IsEquivalentTo, names by ordinal string equality.
 	/// </summary>
 	internal bool IsEquivalentTo(NameCollection other)
 	{
@@ -35,7 +37,7 @@ internal sealed partial class NameCollection : ICloneable
 		}
 		for (int i = 0; i < GetEntries().GetCount(); i++)
 		{
-			if (!GetEntries()[i].isc(other.GetEntries()[i]))
+			if (!GetEntries()[i].IsEquivalentTo(other.GetEntries()[i]))
 			{
 				return false;
 			}
@@ -73,9 +75,9 @@ internal sealed partial class NameCollection : ICloneable
 
 	internal List<string> ToFlatList()
 	{
-		// Names come first, then each entry's kii(). Names [a, b] with one entry x give [a, b, x].
+		// Names come first, then each entry's GetName(). Names [a, b] with one entry x give [a, b, x].
 		List<string> list = new List<string>(names);
-		list.AddRange(items.Select((LabeledItem f) => f.kii()));
+		list.AddRange(items.Select((LabeledItem f) => f.GetName()));
 		return list;
 	}
 

@@ -12,6 +12,6 @@ internal sealed class NameComparer<T> : IComparer<T> where T : TextKey
 
 	public int Compare(T x, T y)
 	{
-		return string.Compare(x.GetQualifiedName(), y.GetQualifiedName(), StringComparison.InvariantCulture);
+		return string.Compare(x.GetName(), y.GetName(), StringComparison.InvariantCulture);
 	}
 }

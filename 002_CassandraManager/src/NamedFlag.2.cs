@@ -1,13 +1,7 @@
 using System;
 
-internal sealed class NamedFlag : NamedItem
+internal sealed partial class NamedFlag
 {
-    internal NamedFlag(String name, Boolean isSelected = false)
-        : base(name)
-    {
-        this.SetFlag(isSelected);
-    }
-
     internal NamedFlag(NamedFlag keyspace)
         : this(keyspace.GetName(), keyspace.GetFlag())
     {
@@ -25,7 +19,7 @@ internal sealed class NamedFlag : NamedItem
         return (this.GetName() == keyspace.GetName() && this.GetFlag() == keyspace.GetFlag());
     }
 
-    internal override Boolean IsSameAs(NamedItem obj)
+    internal override Boolean IsEquivalentTo(NamedItem obj)
     {
         // The cast throws InvalidCastException if obj is not a NamedFlag, so compare only records
         // of this type.
@@ -34,14 +28,12 @@ internal sealed class NamedFlag : NamedItem
 
     internal Boolean GetFlag()
     {
-        return this.flag;
+        return this.IsActive();
     }
 
     internal void SetFlag(Boolean value)
     {
-        this.flag = value;
+        this.SetActive(value);
     }
-
-    private Boolean flag;
 
 }

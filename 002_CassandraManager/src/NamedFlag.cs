@@ -1,13 +1,12 @@
 /// <summary>
 /// Named boolean flag whose name is never null and whose values are fixed at construction.
 /// </summary>
-internal sealed class NamedFlag
+internal sealed partial class NamedFlag : NamedItem
 {
     private bool active;
 
-    private string name;
-
     public NamedFlag(string name, bool active)
+        : base(name)
     {
         if (name == null)
         {
@@ -26,15 +25,5 @@ internal sealed class NamedFlag
     private void SetActive(bool value)
     {
         active = value;
-    }
-
-    public string GetName()
-    {
-        return name;
-    }
-
-    private void SetName(string value)
-    {
-        name = value;
     }
 }

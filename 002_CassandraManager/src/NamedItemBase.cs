@@ -30,9 +30,17 @@ abstract partial class NamedItemBase :
         _name = uri;
     }
 
-    public override string GetName()
+    public override string GetDisplayText()
     {
         return _name;
+    }
+
+    /// <summary>
+    /// A group stands for no specific item, so it has no TextKey.
+    /// </summary>
+    public override TextKey GetRange()
+    {
+        return null;
     }
 
     public override int GetChildCount()

@@ -100,38 +100,38 @@ internal static class NodeHelpers
         {
             builder.AppendLine(EmbeddedStringTable.GetString(1324724648) + workbook.GetName());
             var book = workbook.GetBook();
-            switch (book.GetConnectionKind())
+            switch (book.Kind())
             {
                 case ConnectionKind.ContactPoints:
                     // A single contact point goes on one line. Several hosts are listed after a
                     // header with a separator between them and a different string after the last
                     // one.
-                    if (book.GetHosts().Count == 1)
+                    if (book.GetTags().Count == 1)
                     {
-                        builder.AppendLine(EmbeddedStringTable.GetString(1324734004) + book.GetHosts()[0]);
+                        builder.AppendLine(EmbeddedStringTable.GetString(1324734004) + book.GetTags()[0]);
                     }
                     else
                     {
                         builder.AppendLine(EmbeddedStringTable.GetString(1324733987));
-                        for (int index = 0; index < book.GetHosts().Count; index++)
+                        for (int index = 0; index < book.GetTags().Count; index++)
                         {
-                            // GetHosts() is called on every pass, so the list must not change
+                            // GetTags() is called on every pass, so the list must not change
                             // while the text is being built.
-                            builder.Append(book.GetHosts()[index] + (index != book.GetHosts().Count - 1 ? EmbeddedStringTable.GetString(1324673739) : EmbeddedStringTable.GetString(1324675686)));
+                            builder.Append(book.GetTags()[index] + (index != book.GetTags().Count - 1 ? EmbeddedStringTable.GetString(1324673739) : EmbeddedStringTable.GetString(1324675686)));
                         }
                     }
-                    builder.AppendLine(EmbeddedStringTable.GetString(1324733969) + book.GetPort());
+                    builder.AppendLine(EmbeddedStringTable.GetString(1324733969) + book.GetCount());
                     break;
                 // Connection kinds other than these two add no connection lines. The extra-setting
                 // and model lines below still apply.
                 case ConnectionKind.CloudBundle:
-                    builder.AppendLine(EmbeddedStringTable.GetString(1324734429) + Path.GetFileName(book.GetFilePath()));
+                    builder.AppendLine(EmbeddedStringTable.GetString(1324734429) + Path.GetFileName(book.Title()));
                     break;
             }
-            if (book.HasExtraSetting())
+            if (book.IsReady())
             {
                 builder.AppendLine(EmbeddedStringTable.GetString(1324706491));
-                builder.AppendLine(EmbeddedStringTable.GetString(1324706453) + book.GetExtraSetting());
+                builder.AppendLine(EmbeddedStringTable.GetString(1324706453) + book.GetPath());
             }
         }
         // The model line comes last, after the cluster details.

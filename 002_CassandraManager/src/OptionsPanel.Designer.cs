@@ -19,7 +19,7 @@ sealed class OptionsPanel : StatusPanel {
 
 
     public TextEdit GetTopText() {
-        return topTextEditor.lhs();
+        return topTextEditor.GetPathEditor();
     }
 
     public CheckEdit GetTopCheckBox() {
@@ -27,7 +27,7 @@ sealed class OptionsPanel : StatusPanel {
     }
 
     public TextEdit GetBottomText() {
-        return bottomTextEditor.lhs();
+        return bottomTextEditor.GetPathEditor();
     }
 
     public LabelControl GetBottomLabel() {
@@ -119,26 +119,26 @@ sealed class OptionsPanel : StatusPanel {
         // bottomTextEditor
         // 
         bottomTextEditor.BackColor = System.Drawing.SystemColors.ControlLightLight;
-        bottomTextEditor.lhu(string.Empty);
-        bottomTextEditor.lhw(EmbeddedStringTable.GetString(1324639621));
-        bottomTextEditor.lic(string.Empty);
+        bottomTextEditor.SetPath(string.Empty);
+        bottomTextEditor.SetFilter(EmbeddedStringTable.GetString(1324639621));
+        bottomTextEditor.SetInitialDirectory(string.Empty);
         bottomTextEditor.Location = new System.Drawing.Point(131, 107);
         bottomTextEditor.Margin = new System.Windows.Forms.Padding(3, 5, 3, 5);
         bottomTextEditor.Name = EmbeddedStringTable.GetString(1324639576);
-        bottomTextEditor.lia(true);
+        bottomTextEditor.SetSaveMode(true);
         bottomTextEditor.Size = new System.Drawing.Size(530, 23);
         bottomTextEditor.TabIndex = 5;
         // 
         // topTextEditor
         // 
         topTextEditor.BackColor = System.Drawing.SystemColors.ControlLightLight;
-        topTextEditor.lhu(string.Empty);
-        topTextEditor.lhw(EmbeddedStringTable.GetString(1324677847));
-        topTextEditor.lic(string.Empty);
+        topTextEditor.SetPath(string.Empty);
+        topTextEditor.SetFilter(EmbeddedStringTable.GetString(1324677847));
+        topTextEditor.SetInitialDirectory(string.Empty);
         topTextEditor.Location = new System.Drawing.Point(131, 12);
         topTextEditor.Margin = new System.Windows.Forms.Padding(3, 5, 3, 5);
         topTextEditor.Name = EmbeddedStringTable.GetString(1324639560);
-        topTextEditor.lia(false);
+        topTextEditor.SetSaveMode(false);
         topTextEditor.Size = new System.Drawing.Size(530, 23);
         topTextEditor.TabIndex = 1;
         // 

@@ -31,10 +31,10 @@ internal sealed class PreferencesPage : SettingsPageBase, EditorSettings, INotif
     {
         this.controller = controller;
         serverInput = new BooleanItem();
-        hostInput = new ValueSource(GetEditorState().Metadata().GetHost(), SettingsPageBase.GetInstalledFontNames());
+        hostInput = new ValueSource(GetEditorState().Metadata().GetPath(), SettingsPageBase.GetInstalledFontNames());
         // Port is formatted with the invariant culture so that SaveControls can parse it back with
         // the same culture without digit-grouping surprises.
-        portInput = new ValueSource(GetEditorState().Metadata().GetPort().ToString(System.Globalization.CultureInfo.InvariantCulture), new[] { EmbeddedStringTable.GetString(1324734157), EmbeddedStringTable.GetString(1324734133), EmbeddedStringTable.GetString(1324734141), EmbeddedStringTable.GetString(1324734117), EmbeddedStringTable.GetString(1324667706), EmbeddedStringTable.GetString(1324667685), EmbeddedStringTable.GetString(1324667692), EmbeddedStringTable.GetString(1324667671), EmbeddedStringTable.GetString(1324667678), EmbeddedStringTable.GetString(1324734125), EmbeddedStringTable.GetString(1324734100), EmbeddedStringTable.GetString(1324734111), EmbeddedStringTable.GetString(1324734086), EmbeddedStringTable.GetString(1324734065), EmbeddedStringTable.GetString(1324734072), EmbeddedStringTable.GetString(1324734051), EmbeddedStringTable.GetString(1324734058) });
+        portInput = new ValueSource(GetEditorState().Metadata().GetPageSize().ToString(System.Globalization.CultureInfo.InvariantCulture), new[] { EmbeddedStringTable.GetString(1324734157), EmbeddedStringTable.GetString(1324734133), EmbeddedStringTable.GetString(1324734141), EmbeddedStringTable.GetString(1324734117), EmbeddedStringTable.GetString(1324667706), EmbeddedStringTable.GetString(1324667685), EmbeddedStringTable.GetString(1324667692), EmbeddedStringTable.GetString(1324667671), EmbeddedStringTable.GetString(1324667678), EmbeddedStringTable.GetString(1324734125), EmbeddedStringTable.GetString(1324734100), EmbeddedStringTable.GetString(1324734111), EmbeddedStringTable.GetString(1324734086), EmbeddedStringTable.GetString(1324734065), EmbeddedStringTable.GetString(1324734072), EmbeddedStringTable.GetString(1324734051), EmbeddedStringTable.GetString(1324734058) });
         databaseInput = new BooleanItem();
         formatList = new SingleValueBase();
         // Startup choice defaults to the UseRecent section name and offers every known section
@@ -50,14 +50,14 @@ internal sealed class PreferencesPage : SettingsPageBase, EditorSettings, INotif
     protected override void PopulateControls()
     {
         base.PopulateControls();
-        ServerInput().SetValue(GetEditorState().Metadata().GetServer());
-        HostInput().SetValue(GetEditorState().Metadata().GetHost());
+        ServerInput().SetValue(GetEditorState().Metadata().GetEnabled());
+        HostInput().SetValue(GetEditorState().Metadata().GetPath());
         // Invariant formatting keeps the text round-trippable through int.Parse in SaveControls.
-        PortInput().SetValue(GetEditorState().Metadata().GetPort().ToString(System.Globalization.CultureInfo.InvariantCulture));
-        DatabaseInput().SetValue(GetEditorState().Metadata().GetDatabase());
-        FormatList().SetValue(GetEditorState().Histories().GetFormat());
-        StartupChoice().SetValue(SectionNames.SectionToName(GetEditorState().Histories().GetStartupSection()));
-        LogFolderInput().SetValue(GetEditorState().Host().GetLogFolder());
+        PortInput().SetValue(GetEditorState().Metadata().GetPageSize().ToString(System.Globalization.CultureInfo.InvariantCulture));
+        DatabaseInput().SetValue(GetEditorState().Metadata().GetDirty());
+        FormatList().SetValue(GetEditorState().Histories().MaxRecentCount());
+        StartupChoice().SetValue(SectionNames.SectionToName(GetEditorState().Histories().RecentMode()));
+        LogFolderInput().SetValue(GetEditorState().Host().GetFlag());
     }
 
     /// <summary>
@@ -66,20 +66,20 @@ internal sealed class PreferencesPage : SettingsPageBase, EditorSettings, INotif
     protected override void SaveControls()
     {
         base.SaveControls();
-        GetEditorState().Metadata().SetServer(ServerInput().GetValue());
-        // Host and port are set together through SetEndpoint. int.Parse throws FormatException or
+        GetEditorState().Metadata().SetEnabled(ServerInput().GetValue());
+        // Host and port are set together through Configure. int.Parse throws FormatException or
         // OverflowException on non-numeric or out-of-range text, and that stops the remaining
         // settings from being saved.
-        GetEditorState().Metadata().SetEndpoint(HostInput().GetValue(), int.Parse(PortInput().GetValue(), System.Globalization.CultureInfo.InvariantCulture));
-        GetEditorState().Metadata().SetDatabase(DatabaseInput().GetValue());
-        GetEditorState().Histories().SetFormat(FormatList().GetValue());
+        GetEditorState().Metadata().Configure(HostInput().GetValue(), int.Parse(PortInput().GetValue(), System.Globalization.CultureInfo.InvariantCulture));
+        GetEditorState().Metadata().SetDirty(DatabaseInput().GetValue());
+        GetEditorState().Histories().SetMaxRecentCount(FormatList().GetValue());
         // An unrecognised startup name is ignored, so the previously stored startup section stays
         // unchanged.
         if (SectionNames.TryParseSection(StartupChoice().GetValue(), out var startupSection))
         {
-            GetEditorState().Histories().SetStartupSection(startupSection);
+            GetEditorState().Histories().SetRecentMode(startupSection);
         }
-        GetEditorState().Host().SetLogFolder(LogFolderInput().GetValue());
+        GetEditorState().Host().SetFlag(LogFolderInput().GetValue());
     }
 
     /// <summary>

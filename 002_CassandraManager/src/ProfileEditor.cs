@@ -746,7 +746,7 @@ internal sealed class MetadataBinding : BindingBase<IFilterSource, IFilterPanel>
 {
     public MetadataBinding(IFilterSource panel, IFilterPanel group) : base(panel, group)
     {
-        BindingExtensions.Bind(GetFirst().GetNameText(), GetSecond().GetNameText());
+        BindingExtensions.Bind(GetFirst().GetMessageText(), GetSecond().GetFilterBar());
         BindingExtensions.Bind(GetFirst().GetLabelText(), GetSecond().GetSearchBar());
     }
 
@@ -907,7 +907,7 @@ internal sealed class CassandraQueryRepository : IQueryService
 
                     LabeledItem columnFamily = new LabeledItem(tbName, StorageRouter.IsAllowedName(durableWrites));
 
-                    currentKeyspace.GetFilters().GetLabeledItems().InsertAt(index, columnFamily);
+                    currentKeyspace.GetFilters().GetEntries().Insert(index, columnFamily);
                 }
                 else if (itemType == EmbeddedStringTable.GetString(1324725848))
                 {
@@ -915,7 +915,7 @@ internal sealed class CassandraQueryRepository : IQueryService
 
                     int index = currentTablesByRowNumber.IndexOfKey(rowNumber);
 
-                    currentKeyspace.GetFilters().GetTextItems().Insert(index, tbName);
+                    currentKeyspace.GetFilters().GetNames().Insert(index, tbName);
                 }
                 else if (itemType == EmbeddedStringTable.GetString(1324725836))
                 {

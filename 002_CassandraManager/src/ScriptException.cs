@@ -17,5 +17,13 @@ internal sealed class ScriptException : Exception
 		: base(message)
 	{
 	}
+
+	/// <summary>
+	/// The message is followed by the position of the token that failed, as SyntaxException does.
+	/// </summary>
+	internal ScriptException(string message, FormatArgument span)
+		: this($"{message}{EmbeddedStringTable.GetString(1324721425)}{span}")
+	{
+	}
 	#endregion
 }
