@@ -72,4 +72,3 @@ internal delegate void ChangedHandler();
 internal delegate void PreviewHandler();
 internal delegate void ColumnsHandler();
 internal delegate void ChangeHandler3();
-internal delegate void Callback<T>(T value);

@@ -55,7 +55,7 @@ internal sealed class MySqlDataSource : Catalog
         GetReaderB().Subscribe(OnTimeoutChanged);
     }
 
-    public void Reset()
+    public void Clear()
     {
         // Handlers run first, while the settings still hold their current values.
         resetting?.Invoke();

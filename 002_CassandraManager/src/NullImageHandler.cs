@@ -21,9 +21,9 @@ internal sealed class NullImageHandler : MenuItem
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public override bool IsTopLevel()
+    public override bool IsVisible()
     {
-        // The item never appears at the top level.
+        // The item is never shown.
         return false;
     }
 

@@ -63,7 +63,7 @@ internal sealed class PageEditorPresenter : CommandBase2, ResultModel, IViewItem
         if ( IsConnected() || GetDataTable().IsEmpty() )
             return true;
 
-        switch ( m_lookup.Lookup( EmbeddedStringTable.GetString( 1324732472 ) ) )
+        switch ( m_lookup.Ask( EmbeddedStringTable.GetString( 1324732472 ) ) )
             {
         case PromptResult.Yes:
             return performConnectEngine();

@@ -79,7 +79,7 @@ internal sealed class PageManager : CommandBase2, IRecordView, IViewItem
         _removeColumnCommand = new StateModel(RemoveColumn);
 
         _caption = new ObservableText();
-        GetCaption().AddChangedHandler(new Callback<string>(OnCaptionChanged));
+        GetCaption().Subscribe(new Callback<string>(OnCaptionChanged));
         _script = new ObservableText();
         GetTitleItem().SetLocked(true);
         // Subscribes to node changes. ExecuteCore removes it with a new delegate, which matches
@@ -127,7 +127,7 @@ internal sealed class PageManager : CommandBase2, IRecordView, IViewItem
 
         if (!IsDirty() && _columns.Count != 0)
         {
-            switch (_lookup.Lookup(EmbeddedStringTable.GetString(1324717566)))
+            switch (_lookup.Ask(EmbeddedStringTable.GetString(1324717566)))
             {
                 case PromptResult.No:
                     break;
@@ -376,7 +376,7 @@ internal sealed class PageManager : CommandBase2, IRecordView, IViewItem
 
     private void RemoveColumn()
     {
-        if (_lookup.Lookup(EmbeddedStringTable.GetString(1324735191) + _code + EmbeddedStringTable.GetString(1324717496)) != PromptResult.Yes)
+        if (_lookup.Ask(EmbeddedStringTable.GetString(1324735191) + _code + EmbeddedStringTable.GetString(1324717496)) != PromptResult.Yes)
         {
             return;
         }

@@ -141,7 +141,7 @@ internal sealed class PageView : ShortcutHostControl, IMainView, IPanelHost {
         return footer;
     }
 
-    protected override System.Drawing.Image GetIcon() {
+    protected override System.Drawing.Image GetSessionImage() {
         return ImageResources4.GetBitmap22();
     }
 

@@ -7,8 +7,8 @@ internal sealed class PairBinder : BindingBase<IReportSource2, ISortableSource>,
 	public PairBinder(IReportSource2 report, ISortableSource sortable)
 		: base(report, sortable)
 	{
-		BindingExtensions.Bind(GetFirst().GetHeader(), GetSecond().GetHeader());
-		BindingExtensions.Bind(GetFirst().GetHeader(), GetSecond().GetHeader());
+		BindingExtensions.Bind(GetFirst().GetHeader(), GetSecond().GetNameBinding());
+		BindingExtensions.Bind(GetFirst().GetHeader(), GetSecond().GetNameBinding());
 		BindingExtensions.Bind(GetFirst().GetFooter(), GetSecond().GetValueBinding());
 	}
 

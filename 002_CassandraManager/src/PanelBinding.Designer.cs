@@ -4,7 +4,7 @@ internal sealed class PanelBinding : BindingBase<IPanelHost2, IBasicSource>, ILi
       BindingExtensions.Bind(GetFirst().GetTopEdge(), GetSecond().GetNameBinding());
       BindingExtensions.Bind(GetFirst().GetBottomEdge(), GetSecond().GetNewPasswordBinding());
       BindingExtensions.Bind(GetFirst().GetSideEdge(), GetSecond().GetConfirmPasswordBinding());
-      BindingExtensions.Bind(GetFirst().GetOtherEdge(), GetSecond().GetOtherBinding());
+      BindingExtensions.Bind(GetFirst().GetToggle(), GetSecond().GetShowPasswordBinding());
       BindingExtensions2.BindTo(GetFirst().GetState(), GetSecond().GetButtonBinding());
    }
 

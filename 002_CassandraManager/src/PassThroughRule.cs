@@ -12,7 +12,7 @@ sealed class PassThroughRule : MenuItem
 	}
 
 	[System.Runtime.CompilerServices.SpecialName]
-	public override bool IsSeparator()
+	public override bool IsVisible()
 	{
 		return false;
 	}

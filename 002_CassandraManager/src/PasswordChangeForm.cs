@@ -57,7 +57,7 @@ internal sealed class PasswordChangeForm : BaseDialog, IBasicSource, IEntityBase
 		buttonBinding = binder.BindSimpleButton(validateButton);
 		// Focus starts on the account name field.
 		NameEdit.Select();
-		GetPrimaryView().__n0da266dec001dc1b79d098c1(new VisitHandler(OnValidate));
+		GetPrimaryView().AddVisitor(new VisitHandler(OnValidate));
 	}
 
 	/// <summary>
@@ -113,7 +113,7 @@ internal sealed class PasswordChangeForm : BaseDialog, IBasicSource, IEntityBase
 		confirmPasswordBinding = binding;
 	}
 
-	public CheckBinding __n0cf31a06092e11baff407f95()
+	public CheckBinding GetShowPasswordBinding()
 	{
 		return checkBinding;
 	}

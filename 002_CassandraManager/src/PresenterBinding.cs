@@ -15,7 +15,7 @@ internal sealed class PresenterBinding : PresenterBase<ConnectionOptions2, IView
         BindingExtensions2.BindTo(GetFirst().GetRowD(), GetSecond().GetClearCommand());
         BindingExtensions2.BindTo(GetFirst().GetRowC(), GetSecond().GetExportCommand());
         BindingExtensions.Bind(GetFirst().GetCellA(), GetSecond().GetFolderBinding());
-        BindingExtensions.Bind(GetFirst().GetCellC(), GetSecond().GetOptionBinding());
+        BindingExtensions.Bind(GetFirst().GetFlag(), GetSecond().GetOverwriteBinding());
         BindingExtensions.Bind(GetFirst().GetCellB(), GetSecond().GetFormatBinding());
         GetFirst().AddRowAdded(OnSummaryChanged);
         GetFirst().AddRowChanged(OnKeysChanged);
@@ -31,7 +31,7 @@ internal sealed class PresenterBinding : PresenterBase<ConnectionOptions2, IView
 
     private void OnFolderChanged(string folder)
     {
-        GetFirst().SetFolder(folder);
+        GetFirst().SetFilter(folder);
     }
 
     private void OnFormatChanged(string text)
@@ -60,7 +60,7 @@ internal sealed class PresenterBinding : PresenterBase<ConnectionOptions2, IView
         GetFirst().GetRowD().Refresh();
         GetFirst().GetRowC().Refresh();
         GetFirst().GetCellA().Unbind();
-        GetFirst().GetCellC().Unbind();
+        GetFirst().GetFlag().Unbind();
         GetFirst().GetCellB().Unbind();
         GetFirst().RemoveRowAdded(OnSummaryChanged);
         GetFirst().RemoveRowChanged(OnKeysChanged);

@@ -7,8 +7,8 @@ using System.Data;
 /// </summary>
 internal interface IMainView : IPanelHost
 {
-    void Initialize();
-    void SetTitle(string title);
+    void ShowLoadPrompt();
+    void ShowMessage(string message);
     INodeSource GetHeader();
     INodeSource GetFooter();
     ControlBinding GetToolbar();
