@@ -55,7 +55,7 @@ internal sealed class ItemEditorPresenter : CommandBase2, IBatchProcessor, IView
 
     public void Select(IGridRowRecord pRow)
     {
-        Select(pRow, pRow.GetDocumentModel(), true);
+        Select(pRow, pRow.GetModel(), true);
     }
 
     public void SelectSheet(IGridRowRecord pRow, IDocumentModel pModel)
@@ -99,12 +99,12 @@ internal sealed class ItemEditorPresenter : CommandBase2, IBatchProcessor, IView
     /// The removed handler is a new delegate over the same method, and delegate equality lets it
     /// match the one added in the constructor.
     /// </summary>
-    protected override void OnDetach()
+    protected override void ExecuteCore()
     {
         controller.RemoveDropHandler(new DropHandler(OnDocumentChanged));
     }
 
-    protected override string GetDescription()
+    protected override string GetSubtitleCore()
     {
         return NodeHelpers.BuildDescription(GetRowBase());
     }
@@ -142,7 +142,7 @@ internal sealed class ItemEditorPresenter : CommandBase2, IBatchProcessor, IView
                 throw new ExportException2(EmbeddedStringTable.GetString(1324716747));
             }
 
-            if (session.GetViewNodes().Find(keyword) != null)
+            if (session.GetViewNodes().FindByName(keyword) != null)
             {
                 throw new ExportException2(EmbeddedStringTable.GetString(1324716678) + keyword + EmbeddedStringTable.GetString(1324670666));
             } 
@@ -155,7 +155,7 @@ internal sealed class ItemEditorPresenter : CommandBase2, IBatchProcessor, IView
         }
         catch (Exception pe)
         {
-            errorReporter.ShowError(pe.Message);
+            errorReporter.ReportError(pe.Message);
             return false;
         }
 
@@ -163,7 +163,7 @@ internal sealed class ItemEditorPresenter : CommandBase2, IBatchProcessor, IView
         UpdateView();
         UpdateCommands();
 
-        linkSink.Register(row, this);
+        linkSink.ExecuteWith(row, this);
         return true;
 
     } 
@@ -180,8 +180,8 @@ internal sealed class ItemEditorPresenter : CommandBase2, IBatchProcessor, IView
                 session.AssignViewNodeValue(row, view);
                 ((IProjectExplorer)controller).AddFiles(new DocumentContext[]
                 {
-                    new DocumentContext(row, DocumentSettings.Data),
-                    new DocumentContext(row, DocumentSettings.Layout)
+                    new DocumentContext(row, DocumentSettings.Reload),
+                    new DocumentContext(row, DocumentSettings.Refresh)
                 });
             }
             else
@@ -191,7 +191,7 @@ internal sealed class ItemEditorPresenter : CommandBase2, IBatchProcessor, IView
         }
         catch (Exception pe)
         {
-            errorReporter.ShowError(pe.Message);
+            errorReporter.ReportError(pe.Message);
         }
         finally
         {
@@ -215,7 +215,7 @@ internal sealed class ItemEditorPresenter : CommandBase2, IBatchProcessor, IView
 
 	private void UpdateText()
     {
-        GetTitleItem().Assign(reportBuilder.BuildReport(row.GetRowState()).GetText());
+        GetTitleItem().Assign(reportBuilder.BuildReport(row.GetRowState()).Build());
     }
 
 	/// <summary>
@@ -225,10 +225,10 @@ internal sealed class ItemEditorPresenter : CommandBase2, IBatchProcessor, IView
 	private void UpdateCommands()
     {
         GetDefaultCell().SetVisible(IsConnected());
-        GetConnectCell().SetVisible(!IsConnected());
+        GetPrimaryCell().SetVisible(!IsConnected());
         GetSecondaryCell().SetVisible(false);
         GetTitleItem().SetLocked(IsConnected());
-        GetConnectCell().SetEnabled(!IsConnected() && !GetTitleItem().IsEmpty());
+        GetPrimaryCell().SetEnabled(!IsConnected() && !GetTitleItem().IsEmpty());
     }
 
     /// <summary>
@@ -273,7 +273,7 @@ internal sealed class ItemEditorPresenter : CommandBase2, IBatchProcessor, IView
         return session;
     }
 
-    public StateModel GetConnectCell()
+    public StateModel GetPrimaryCell()
     {
         return connectCell;
     }
@@ -295,12 +295,12 @@ internal sealed class ItemEditorPresenter : CommandBase2, IBatchProcessor, IView
 
     public string GetKey()
     {
-        return controller.GetSearchOptions().GetSelection().GetKey();
+        return controller.GetSearchOptions().Metadata().GetPath();
     }
 
     public int GetIndex()
     {
-        return controller.GetSearchOptions().GetSelection().GetIndex();
+        return controller.GetSearchOptions().Metadata().GetPageSize();
     }
 
     private bool IsConnected()
@@ -315,6 +315,6 @@ internal sealed class ItemEditorPresenter : CommandBase2, IBatchProcessor, IView
 
     public override Color? GetAccentColor()
     {
-        return session.GetCluster().GetBook().GetColor();
+        return session.GetCluster().GetBook().BackgroundColor();
     }
 }

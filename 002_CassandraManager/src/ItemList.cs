@@ -55,12 +55,12 @@ internal sealed class ItemList<T> : System.Collections.Generic.IEnumerable<T>, S
 	public T FindByName(string name)
 	{
         // Ordinal, case-sensitive match; returns null when nothing matches.
-        return this.items.Find(item => string.CompareOrdinal(item.__ncb5df6775cebc0d971eea337(), name) == 0);
+        return this.items.Find(item => string.CompareOrdinal(item.GetName(), name) == 0);
 	}
 
 	public T FindByNameAndOwner(string key, string name)
 	{
-        return this.items.Find(item => item.__ncb5df6775cebc0d971eea337() == name && ((IKeyedItem)item).GetKey() == key);
+        return this.items.Find(item => item.GetName() == name && ((IKeyedItem)item).GetKey() == key);
 	}
 
 	public int IndexOf(T item)
@@ -97,7 +97,7 @@ internal sealed class ItemList<T> : System.Collections.Generic.IEnumerable<T>, S
 		System.Collections.Generic.List<DocumentContext> list = new System.Collections.Generic.List<DocumentContext>();
 		foreach (TProperties tProperties in source)
 		{
-			T t = this.FindByName(tProperties.hhp());
+			T t = this.FindByName(tProperties.GetText());
 			if (t == null)
 			{
 				t = converter(tProperties);
@@ -106,13 +106,13 @@ internal sealed class ItemList<T> : System.Collections.Generic.IEnumerable<T>, S
 			else if (!t.GetRange().IsEquivalentTo(tProperties))
 			{
 				t.GetRange().CopyFrom(tProperties);
-				list.Add(new DocumentContext(t, DocumentSettings.Updated));
+				list.Add(new DocumentContext(t, DocumentSettings.Modified));
 			}
 		}
 		// Walks backwards so RemoveAt does not shift the indexes still to be visited.
 		for (int index = this.GetCount() - 1; index >= 0; index--)
 		{
-            if (source.Find(properties => properties.hhp() == this[index].__ncb5df6775cebc0d971eea337()) == null)
+            if (source.Find(properties => properties.GetText() == this[index].GetName()) == null)
             {
                 // The context is recorded and the node detached from parent before it leaves this
                 // list.
@@ -126,7 +126,7 @@ internal sealed class ItemList<T> : System.Collections.Generic.IEnumerable<T>, S
 
 	public System.Collections.Generic.IEnumerable<string> GetNames()
 	{
-        return System.Linq.Enumerable.Select<T, string>(this.items, item => item.__ncb5df6775cebc0d971eea337());
+        return System.Linq.Enumerable.Select<T, string>(this.items, item => item.GetName());
 	}
 
 	public int GetCount()

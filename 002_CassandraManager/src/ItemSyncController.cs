@@ -12,18 +12,18 @@ internal sealed class ItemSyncController : PresenterBase<IListView, IFormContext
         // views keep calling into a detached presenter.
         GetFirst().AddNameHandler(OnNameChanged);
         GetFirst().AddSorter(OnSorted);
-        BindingExtensions2.BindTo(GetFirst().GetFieldOptions(), GetSecond().GetFieldOptions());
-        BindingExtensions2.BindTo(GetFirst().GetNameOptions(), GetSecond().GetNameOptions());
-        BindingExtensions2.BindTo(GetFirst().GetRangeOptions(), GetSecond().GetRangeOptions());
-        BindingExtensions2.BindTo(GetFirst().GetFormatOptions(), GetSecond().GetFormatOptions());
-        BindingExtensions2.BindTo(GetFirst().GetStyleOptions(), GetSecond().GetStyleSelector());
-        BindingExtensions.Bind(GetFirst().GetFieldDescription(), GetSecond().GetDescriptionField());
-        BindingExtensions.Bind(GetFirst().GetFieldLabel(), GetSecond().GetFieldLabel());
-        BindingExtensions.Bind(GetFirst().GetFieldCaption(), GetSecond().GetFieldCaption());
-        BindingExtensions.Bind(GetFirst().GetFieldColumn(), GetSecond().GetFieldColumn());
-        BindingExtensions.Bind(GetFirst().GetFieldKey(), GetSecond().GetFieldKey());
-        BindingExtensions2.BindTo(GetFirst().GetFieldSettings(), GetSecond().GetFieldSettings());
-        GetSecond().AddItemAddedHandler(OnOptionAdded);
+        BindingExtensions2.BindTo(GetFirst().GetFieldOptions(), GetSecond().GetBrowseAction());
+        BindingExtensions2.BindTo(GetFirst().GetNameOptions(), GetSecond().GetHelpAction());
+        BindingExtensions2.BindTo(GetFirst().GetRangeOptions(), GetSecond().GetResetAction());
+        BindingExtensions2.BindTo(GetFirst().GetFormatOptions(), GetSecond().GetApplyAction());
+        BindingExtensions2.BindTo(GetFirst().GetStyleOptions(), GetSecond().GetCancelAction());
+        BindingExtensions.Bind(GetFirst().GetFieldText(), GetSecond().GetNameSource());
+        BindingExtensions.Bind(GetFirst().GetFieldLabel(), GetSecond().GetVersionSource());
+        BindingExtensions.Bind(GetFirst().GetFieldCaption(), GetSecond().GetPathSource());
+        BindingExtensions.Bind(GetFirst().GetFieldColumn(), GetSecond().GetFirstCheck());
+        BindingExtensions.Bind(GetFirst().GetFieldKey(), GetSecond().GetSecondCheck());
+        BindingExtensions2.BindTo(GetFirst().GetFieldSettings(), GetSecond().GetCloseAction());
+        GetSecond().AddItemAdded(OnOptionAdded);
         GetSecond().AddNodeHandler(OnOptionRemoved);
         // Created last, yet handlers are attached before it; an event raised during construction
         // would find it null.
@@ -31,35 +31,35 @@ internal sealed class ItemSyncController : PresenterBase<IListView, IFormContext
     }
     protected override void Synchronize()
     {
-        GetSecond().SetFieldName(GetFirst().GetFieldName());
-        GetSecond().SetFieldRequired(GetFirst().IsFieldRequired());
+        GetSecond().SetTitle(GetFirst().GetFieldName());
+        GetSecond().SetBusy(GetFirst().IsFieldRequired());
         RefreshThemeOptions();
     }
     protected override void Detach()
     {
         GetFirst().RemoveNameHandler(OnNameChanged);
         GetFirst().RemoveSorter(OnSorted);
-        GetFirst().GetFieldOptions().Unbind();
-        GetFirst().GetNameOptions().Unbind();
-        GetFirst().GetRangeOptions().Unbind();
-        GetFirst().GetFormatOptions().Unbind();
-        GetFirst().GetStyleOptions().Unbind();
-        GetFirst().GetFieldDescription().Unbind();
+        GetFirst().GetFieldOptions().Refresh();
+        GetFirst().GetNameOptions().Refresh();
+        GetFirst().GetRangeOptions().Refresh();
+        GetFirst().GetFormatOptions().Refresh();
+        GetFirst().GetStyleOptions().Refresh();
+        GetFirst().GetFieldText().Unbind();
         GetFirst().GetFieldLabel().Unbind();
         GetFirst().GetFieldCaption().Unbind();
         GetFirst().GetFieldColumn().Unbind();
         GetFirst().GetFieldKey().Unbind();
-        GetFirst().GetFieldSettings().Unbind();
-        GetSecond().RemoveItemAddedHandler(OnOptionAdded);
+        GetFirst().GetFieldSettings().Refresh();
+        GetSecond().RemoveItemAdded(OnOptionAdded);
         GetSecond().RemoveNodeHandler(OnOptionRemoved);
     }
     private void OnNameChanged(string name)
     {
         // An empty name falls back to the field name instead of showing an empty display name.
         if(name!=string.Empty)
-            GetSecond().SetDisplayName(name);
+            GetSecond().SetDescription(name);
         else
-            GetSecond().SetFieldName(GetFirst().GetFieldName());
+            GetSecond().SetTitle(GetFirst().GetFieldName());
     }
     private void OnSorted()
     {
@@ -79,7 +79,7 @@ internal sealed class ItemSyncController : PresenterBase<IListView, IFormContext
             // defines equality.
             optionEntries.Add(option,entry);
         }
-        GetSecond().SetThemeOptions(options);
+        GetSecond().SetThemes(options);
     }
     private void OnOptionAdded(ThemeOption option)
     {
