@@ -61,25 +61,25 @@ internal interface IWorkspace2 : IViewItem {
 
 	void RemoveConfigChanged(ConfigHandler p0);
 
-	void AddProgress(ProgressHandler p0);
+	void AddStatus(StatusChangedHandler p0);
 
-	void RemoveProgress(ProgressHandler p0);
+	void RemoveStatus(StatusChangedHandler p0);
 
 	void AddClosed(Closer p0);
 
 	void RemoveClosed(Closer p0);
 
-	void AddError(ErrorHandler p0);
+	void AddColumnsChanged(ColumnsHandler p0);
 
-	void RemoveError(ErrorHandler p0);
+	void RemoveColumnsChanged(ColumnsHandler p0);
 
 	void AddCompleted(Completion p0);
 
 	void RemoveCompleted(Completion p0);
 
-	void AddWarning(WarningHandler p0);
+	void AddPreviewChanged(PreviewHandler p0);
 
-	void RemoveWarning(WarningHandler p0);
+	void RemovePreviewChanged(PreviewHandler p0);
 
 	void AddDetail(DetailHandler p0);
 

@@ -96,7 +96,7 @@ internal sealed partial class ImportViewModel : CommandBase2, IWorkspace2, IView
     public event ConfigHandler ColumnChanged;
     public event Closer TargetTableChanged;
     public event Completion ImportStarted;
-    public event LogHandler LogMessage;
+    public event StatusChangedHandler LogMessage;
     public event DetailHandler ErrorOccurred;
 
     public void AddStarted(Signal handler) => StepChanged += handler;
@@ -109,6 +109,12 @@ internal sealed partial class ImportViewModel : CommandBase2, IWorkspace2, IView
     public void RemoveCompleted(Completion handler) => ImportStarted -= handler;
     public void AddDetail(DetailHandler handler) => ErrorOccurred += handler;
     public void RemoveDetail(DetailHandler handler) => ErrorOccurred -= handler;
+    public void AddStatus(StatusChangedHandler handler) => LogMessage += handler;
+    public void RemoveStatus(StatusChangedHandler handler) => LogMessage -= handler;
+    public void AddColumnsChanged(ColumnsHandler handler) => ColumnsReset += handler;
+    public void RemoveColumnsChanged(ColumnsHandler handler) => ColumnsReset -= handler;
+    public void AddPreviewChanged(PreviewHandler handler) => PreviewChanged += handler;
+    public void RemovePreviewChanged(PreviewHandler handler) => PreviewChanged -= handler;
 
     public ImportViewModel(IDocumentController documentController, IErrorReporter errorReporter, INavigator navigator, IKeyedLookup keyedLookup)
     {

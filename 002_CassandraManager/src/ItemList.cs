@@ -97,7 +97,7 @@ internal sealed class ItemList<T> : System.Collections.Generic.IEnumerable<T>, S
 		System.Collections.Generic.List<DocumentContext> list = new System.Collections.Generic.List<DocumentContext>();
 		foreach (TProperties tProperties in source)
 		{
-			T t = this.FindByName(tProperties.GetText());
+			T t = this.FindByName(tProperties.GetName());
 			if (t == null)
 			{
 				t = converter(tProperties);
@@ -112,7 +112,7 @@ internal sealed class ItemList<T> : System.Collections.Generic.IEnumerable<T>, S
 		// Walks backwards so RemoveAt does not shift the indexes still to be visited.
 		for (int index = this.GetCount() - 1; index >= 0; index--)
 		{
-            if (source.Find(properties => properties.GetText() == this[index].GetName()) == null)
+            if (source.Find(properties => properties.GetName() == this[index].GetName()) == null)
             {
                 // The context is recorded and the node detached from parent before it leaves this
                 // list.

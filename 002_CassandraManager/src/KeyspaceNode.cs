@@ -39,12 +39,12 @@ internal sealed class KeyspaceNode : DescriptorBase, IGridRecord, IDocumentNode,
     /// Each recognised key yields one script form built with the document's current options; any
     /// other key yields an empty string rather than throwing.
     /// </summary>
-    public override string GetScript(string key)
+    public override string GetAttribute(string key)
     {
         var builder = new SqlScriptBuilder(document.GetOptions());
         if (key == EmbeddedStringTable.GetString(1324706307))
         {
-            return builder.BuildScript(GetRecordState()).GetText();
+            return builder.BuildScript(GetRecordState()).Build();
         }
         if (key == EmbeddedStringTable.GetString(1324706804))
         {
@@ -68,7 +68,7 @@ internal sealed class KeyspaceNode : DescriptorBase, IGridRecord, IDocumentNode,
         }
         if (key == EmbeddedStringTable.GetString(1324706707))
         {
-            return builder.FormatReference(GetRecordState().GetObjectName(), new FilterRule(EmbeddedStringTable.GetString(1324706698)));
+            return builder.FormatReference(GetRecordState().GetName(), new FilterRule(EmbeddedStringTable.GetString(1324706698)));
         }
         return string.Empty;
     }
@@ -78,17 +78,17 @@ internal sealed class KeyspaceNode : DescriptorBase, IGridRecord, IDocumentNode,
     /// appear only when the node is neither selected nor read-only, and that is checked twice with
     /// the same result.
     /// </summary>
-    protected override ItemList2 BuildChildren()
+    protected override ItemList2 GetDataSource()
     {
         var items = new ItemList2();
-        var header = new LabelledPairItem(GetCaption(), EmbeddedStringTable.GetString(1324664890));
+        var header = new LabelledPairItem(GetDisplayText(), EmbeddedStringTable.GetString(1324664890));
         header.SetExpanded(true);
         header.SetSelected(true);
         items.Add(header);
         if (!IsSelected() && !IsReadOnly())
         {
-            items.Add(new PageCountLabel(GetCaption()));
-            items.Add(new DependenciesItem(GetCaption()));
+            items.Add(new PageCountLabel(GetDisplayText()));
+            items.Add(new DependenciesItem(GetDisplayText()));
         }
         items.Add(new ImageItem());
         AddScriptItems(items);
@@ -106,9 +106,9 @@ internal sealed class KeyspaceNode : DescriptorBase, IGridRecord, IDocumentNode,
         return items;
     }
 
-    public override string GetCaption()
+    public override string GetDisplayText()
     {
-        return options.GetObjectName();
+        return options.GetName();
     }
 
     public ClientOptions GetRecordState()
@@ -116,7 +116,7 @@ internal sealed class KeyspaceNode : DescriptorBase, IGridRecord, IDocumentNode,
         return options;
     }
 
-    public IDocumentModel GetContext()
+    public IDocumentModel GetModel()
     {
         return document;
     }
@@ -139,14 +139,14 @@ internal sealed class KeyspaceNode : DescriptorBase, IGridRecord, IDocumentNode,
     /// The script text is built only while the document is active; otherwise the base description
     /// is used, so no script is generated for an inactive document.
     /// </summary>
-    protected override string GetDescription()
+    protected override string ComputeText()
     {
         if (!document.IsActive())
         {
-            return base.GetDescription();
+            return base.ComputeText();
         }
         var builder = new SqlScriptBuilder(document.GetOptions());
-        return builder.BuildScript(options).GetText();
+        return builder.BuildScript(options).Build();
     }
 
     /// <summary>

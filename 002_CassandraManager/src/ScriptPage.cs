@@ -69,7 +69,7 @@ internal sealed class ScriptPage : DescriptorBase, IQueryProvider, IDocumentNode
   }
 
   [System.Runtime.CompilerServices.SpecialName]
-  public override string GetDisplayText() => this.node.GetText();
+  public override string GetDisplayText() => this.node.GetName();
 
   [System.Runtime.CompilerServices.SpecialName]
   public ConfigurableNode GetQueryBuilder() => this.node;
