@@ -280,7 +280,7 @@ internal sealed class BulkImporter
   private int rowsStarted;
   private int rowsCompleted;
   private int errorCount;
-  private ProgressHandler progressHandler;
+  private ImportProgressHandler progressHandler;
   private CanCloseHandler errorHandler;
   private readonly SessionNode session;
   private readonly System.Collections.Generic.List<CqlType> columnTypes;
@@ -337,7 +337,7 @@ internal sealed class BulkImporter
       object value = values[columns[index].GetOrder()];
       if (index != 0)
         builder.Append(',');
-      builder.Append(CqlValueConverter.ToLiteral(value, this.columnTypes[index]));
+      builder.Append(CqlValueConverter.ToCqlLiteral(value, this.columnTypes[index]));
     }
     builder.Append(this.insertSuffix);
   }
@@ -347,7 +347,7 @@ internal sealed class BulkImporter
     this.columnTypes.Clear();
     this.insertSuffix = string.Empty;
     this.insertPrefix = string.Empty;
-    System.Text.StringBuilder insertBuilder = new System.Text.StringBuilder(EmbeddedStringTable.GetString(1324722415) + CqlText.QuoteString(options.GetTableName()) + EmbeddedStringTable.GetString(1324678341));
+    System.Text.StringBuilder insertBuilder = new System.Text.StringBuilder(EmbeddedStringTable.GetString(1324722415) + CqlText.QuoteString(options.GetText()) + EmbeddedStringTable.GetString(1324678341));
     this.preparedQuery = string.Empty;
     System.Text.StringBuilder placeholders = new System.Text.StringBuilder();
     bool allSimple = true;
@@ -453,30 +453,30 @@ internal sealed class BulkImporter
 
   private void SetErrorCount(int  value) => this.errorCount = (int) value;
 
-  internal void AddProgressHandler(ProgressHandler  handler)
+  internal void AddProgressHandler(ImportProgressHandler  handler)
   {
-    ProgressHandler current = this.progressHandler;
-    ProgressHandler previous;
+    ImportProgressHandler current = this.progressHandler;
+    ImportProgressHandler previous;
     // Lock-free add: retry until no other thread has changed the delegate between reading it and
     // swapping it. The same pattern is used by the other add and remove methods.
     do
     {
       previous = current;
-      ProgressHandler combined = (ProgressHandler) System.Delegate.Combine((System.Delegate) previous, (System.Delegate) handler);
-      current = System.Threading.Interlocked.CompareExchange<ProgressHandler>(ref this.progressHandler, combined, previous);
+      ImportProgressHandler combined = (ImportProgressHandler) System.Delegate.Combine((System.Delegate) previous, (System.Delegate) handler);
+      current = System.Threading.Interlocked.CompareExchange<ImportProgressHandler>(ref this.progressHandler, combined, previous);
     }
     while (current != previous);
   }
 
-  internal void RemoveProgressHandler(ProgressHandler  handler)
+  internal void RemoveProgressHandler(ImportProgressHandler  handler)
   {
-    ProgressHandler current = this.progressHandler;
-    ProgressHandler previous;
+    ImportProgressHandler current = this.progressHandler;
+    ImportProgressHandler previous;
     do
     {
       previous = current;
-      ProgressHandler remaining = (ProgressHandler) System.Delegate.Remove((System.Delegate) previous, (System.Delegate) handler);
-      current = System.Threading.Interlocked.CompareExchange<ProgressHandler>(ref this.progressHandler, remaining, previous);
+      ImportProgressHandler remaining = (ImportProgressHandler) System.Delegate.Remove((System.Delegate) previous, (System.Delegate) handler);
+      current = System.Threading.Interlocked.CompareExchange<ImportProgressHandler>(ref this.progressHandler, remaining, previous);
     }
     while (current != previous);
   }
@@ -552,7 +552,7 @@ internal sealed class BulkImporter
           {
             object[] boundValues = new object[this.columns.Count];
             for (int index = 0; index < this.columns.Count; ++index)
-              boundValues[index] = CqlValueConverter.ToDriverValue(values[this.columns[index].GetOrder()], this.owner.columnTypes[index]);
+              boundValues[index] = CqlValueConverter.ToCqlValue(values[this.columns[index].GetOrder()], this.owner.columnTypes[index]);
             Cassandra.BoundStatement boundStatement = preparedStatement.Bind(boundValues);
             this.owner.session.GetSessionHandle().Execute((Cassandra.IStatement) boundStatement);
           }
@@ -627,7 +627,7 @@ internal abstract partial class ConnectionBase : IShellView
     if (identity == null)
       throw new System.ArgumentNullException(EmbeddedStringTable.GetString(1324667374));
     this.identity = identity;
-    this.explorer.GetSearchOptions().GetTaskMonitor().AddCloseHandler(new CloseHandler2(this.RaiseShutdown));
+    this.explorer.GetSearchOptions().GetCollection().AddChangedHandler(new CloseHandler2(this.RaiseShutdown));
   }
 
   public void AddPanel(MenuItem  item) =>
@@ -639,14 +639,14 @@ internal abstract partial class ConnectionBase : IShellView
     // close them. In those cases the handlers stay attached.
     if (!this.CanClose())
       return;
-    this.designSurface.CloseControls();
+    this.designSurface.EndEdit();
     if (this.designSurface.GetControls().Length != 0)
       return;
     // New delegates made from the same target and method compare equal, so these removals detach
     // the handlers added in the constructor and in OpenDocument.
     this.explorer.RemoveDropHandler(new DropHandler(this.OnNodeChanged));
     this.blockStore.RemoveObserver(new DataChangedHandler(this.OnPlanChanged));
-    this.explorer.GetSearchOptions().GetTaskMonitor().RemoveCloseHandler(new CloseHandler2(this.RaiseShutdown));
+    this.explorer.GetSearchOptions().GetCollection().RemoveChangedHandler(new CloseHandler2(this.RaiseShutdown));
     // Closed is raised only after everything is detached.
     this.showHandlers(ReportInfo.Closed);
   }
@@ -698,6 +698,9 @@ internal abstract partial class ConnectionBase : IShellView
 
   private void RaiseShutdown() => this.shutdownHandlers?.Invoke();
 
+  // Hook for subclasses that must refuse closing; the base view always allows it.
+  protected virtual bool CanClose() => true;
+
   [System.Runtime.CompilerServices.SpecialName]
   public IDocumentNode GetActiveNode() => this.blockStore.GetFirstRecord();
 
@@ -706,19 +709,19 @@ internal abstract partial class ConnectionBase : IShellView
 
   [System.Runtime.CompilerServices.SpecialName]
   public ProjectState GetProjectState() =>
-    this.explorer.GetSearchOptions().GetProjectState();
+    this.explorer.GetSearchOptions().GetOptions();
 
   [System.Runtime.CompilerServices.SpecialName]
   public string GetStatusText() =>
-    this.explorer.GetSearchOptions().GetTaskMonitor().GetStatusText();
+    this.explorer.GetSearchOptions().GetCollection().GetName();
 
   [System.Runtime.CompilerServices.SpecialName]
   public int GetProgress() =>
-    this.explorer.GetSearchOptions().GetTaskMonitor().GetProgress();
+    this.explorer.GetSearchOptions().GetCollection().GetCount();
 
   [System.Runtime.CompilerServices.SpecialName]
   public bool IsBusy() =>
-    this.explorer.GetSearchOptions().GetTaskMonitor().IsBusy();
+    this.explorer.GetSearchOptions().GetCollection().GetEnabled();
 
   protected IValueFormatter GetConfig() => this.formatter;
 

@@ -129,7 +129,7 @@ internal sealed class ActivationPage : ActionBase2, ITextOptions, IViewBase
                 text.Append(EmbeddedStringTable.GetString(1324654866));
                 GetAcceptCommand().SetTitle(EmbeddedStringTable.GetString(1324672604));
             }
-            else if (explorer.GetSearchOptions().IsActivated())
+            else if (explorer.GetSearchOptions().GetFlagSix())
             {
                 text.Append(EmbeddedStringTable.GetString(1324655322));
                 IOptionsSet options = GetAcceptCommand();
@@ -196,7 +196,7 @@ internal sealed class ActivationPage : ActionBase2, ITextOptions, IViewBase
         // runs for the flag to reflect the current state.
         if (showRenewLink)
         {
-            key = explorer.GetSearchOptions().GetKeyText().Replace(EmbeddedStringTable.GetString(1324675292), string.Empty).Replace(EmbeddedStringTable.GetString(1324675268), string.Empty).Replace(EmbeddedStringTable.GetString(1324675284), string.Empty);
+            key = explorer.GetSearchOptions().GetText().Replace(EmbeddedStringTable.GetString(1324675292), string.Empty).Replace(EmbeddedStringTable.GetString(1324675268), string.Empty).Replace(EmbeddedStringTable.GetString(1324675284), string.Empty);
             target = settings.GetBaseUrl() + EmbeddedStringTable.GetString(1324661635) + System.Uri.EscapeDataString(key);
         }
         else

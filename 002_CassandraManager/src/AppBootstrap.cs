@@ -42,9 +42,9 @@ internal sealed partial class AppBootstrap
             if ((DateTime.Now - creationTime).TotalDays <= 3)
             {
                 string logFile = File.ReadAllText(logFileName);
-                if (agentForm.GetSearchOptions().GetErrorLog() == string.Empty || agentForm.GetSearchOptions().GetErrorLog() != logFile)
+                if (agentForm.GetSearchOptions().GetText() == string.Empty || agentForm.GetSearchOptions().GetText() != logFile)
                 {
-                    agentForm.GetSearchOptions().SetErrorLog(logFile);
+                    agentForm.GetSearchOptions().SetText(logFile);
                 }
             }
             File.Delete(logFileName);
@@ -59,7 +59,7 @@ internal sealed partial class AppBootstrap
     /// </summary>
     static private DateTime LoadCreateCassendraSchemaDate(IProjectExplorer agentForm, IValueFormatter ii)
     {
-        DateTime createCassendraSchemaDate = agentForm.GetSearchOptions().GetCreateCassendraSchemaDate();
+        DateTime createCassendraSchemaDate = agentForm.GetSearchOptions().GetDateOne();
         ReferenceArgsInvoker sih = new ReferenceArgsInvoker(ii.GetDataFolderName());
 
         DateTime lastCassandraSchemaCreateDateTime = sih.ReadDate();
@@ -74,10 +74,10 @@ internal sealed partial class AppBootstrap
 
         if (createCassendraSchemaDate == DateTime.MinValue)
         {
-            createCassendraSchemaDate = agentForm.GetSearchOptions().GetIsMatchGeo() ? new DateTime(2014, 01, 01) : DateTime.Now.Date;
+            createCassendraSchemaDate = agentForm.GetSearchOptions().GetFlagFive() ? new DateTime(2014, 01, 01) : DateTime.Now.Date;
         }
 
-        agentForm.GetSearchOptions().SetCreateCassendraSchemaDate(createCassendraSchemaDate);
+        agentForm.GetSearchOptions().SetDateOne(createCassendraSchemaDate);
 
         if (lastCassandraSchemaCreateDateTime != createCassendraSchemaDate)
         {

@@ -55,6 +55,7 @@ internal delegate void RefreshHandler();
 /// whether closing may go ahead.
 /// </summary>
 internal delegate void CanCloseHandler(BulkImporter importer, string message, out bool canClose);
+internal delegate void ImportProgressHandler(BulkImporter importer);
 internal delegate void LogHandler(int level, string source, string message);
 internal delegate void TagHandler(string tag);
 internal delegate void StopHandler();

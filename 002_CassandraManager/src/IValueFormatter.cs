@@ -52,7 +52,7 @@ internal interface IValueFormatter {
 
 	string GetCopyright();
 
-	string GetUpdateUrl();
+	string GetBaseUrl();
 
 	DateTime GetBuildDate();
 

@@ -436,7 +436,7 @@ internal sealed partial class ImportViewModel : CommandBase2, IWorkspace2, IView
             BulkImporter importer = new BulkImporter(model);
             // Prepared statements are used only when the first type option is chosen.
             importer.SetPrepared(GetColumnTypeChoices().GetValue() == EmbeddedStringTable.GetString(1324727184));
-            importer.AddProgressHandler(new ProgressHandler(OnProgress));
+            importer.AddProgressHandler(new ImportProgressHandler(OnProgress));
             importer.AddErrorHandler(new CanCloseHandler(OnImportError));
             cancellation = new CancellationTokenSource();
 

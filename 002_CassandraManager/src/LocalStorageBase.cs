@@ -118,7 +118,7 @@ abstract class LocalStorageBase : IValueFormatter {
         return EmbeddedStringTable.GetString(1324677929);
     }
 
-    public string GetUpdateUrl() {
+    public string GetBaseUrl() {
         return EmbeddedStringTable.GetString(1324677894);
     }
 

@@ -1,9 +1,9 @@
 /// <summary>
-/// Four unsigned edge sizes; none can be negative.
+/// The four 32-bit MD5 chaining words.
 /// </summary>
 internal struct Margins {
-	public uint Left;
-	public uint Right;
-	public uint Top;
-	public uint Bottom;
+	public uint A;
+	public uint B;
+	public uint C;
+	public uint D;
 }
