@@ -216,7 +216,7 @@ internal sealed partial class ImportViewModel : CommandBase2, IWorkspace2, IView
             // own spelling of the name.
             string target = record == null
                 ? null
-                : record.GetRecordState().GetColumns().Find(column.GetName(), true)?.GetName();
+                : record.GetRecordState().GetHandlers().Find(column.GetName(), true)?.GetName();
             if (target == null)
                 target = string.Empty;
 
@@ -300,7 +300,7 @@ internal sealed partial class ImportViewModel : CommandBase2, IWorkspace2, IView
     {
         // Throws when no target table is selected; the continue button needs at least one mapped
         // column, which needs a table.
-        List<string> missing = new List<string>(GetTargetRecord().GetRecordState().GetPrimaryKey().GetColumnNames());
+        List<string> missing = new List<string>(GetTargetRecord().GetRecordState().GetFilters().ToFlatList());
         foreach (SessionContext column in columns)
         {
             if (column.GetDescription() != string.Empty)
@@ -492,6 +492,13 @@ internal sealed partial class ImportViewModel : CommandBase2, IWorkspace2, IView
         cancellation?.Cancel();
     }
 
+    /// <summary>
+    /// The progress command is hidden in every step (UpdateCommandStates), so it has nothing to run.
+    /// </summary>
+    private void RunProgressAction()
+    {
+    }
+
     public bool Begin(IDocumentModel documentModel, IGridRecord record)
     {
         model = documentModel ?? throw new ArgumentNullException(EmbeddedStringTable.GetString(1324727803));
@@ -501,8 +508,8 @@ internal sealed partial class ImportViewModel : CommandBase2, IWorkspace2, IView
         RefreshTables();
         // Preselects the table the wizard was opened from, or the placeholder entry when there is
         // none.
-        GetSheetName().SetValue(initialRecord != null ? initialRecord.GetDisplayName() : EmbeddedStringTable.GetString(1324727780));
-        SetTag(model.GetDisplayName() + EmbeddedStringTable.GetString(1324727771));
+        GetSheetName().SetValue(initialRecord != null ? initialRecord.GetName() : EmbeddedStringTable.GetString(1324727780));
+        SetTag(model.GetName() + EmbeddedStringTable.GetString(1324727771));
         UpdateCommandStates();
         // Reset runs after the table and tag are set so the base sees the initial state.
         base.Reset();
@@ -555,12 +562,12 @@ internal sealed partial class ImportViewModel : CommandBase2, IWorkspace2, IView
 
             if (message == string.Empty)
             {
-                ItemValue target = GetTargetRecord()?.GetRecordState().GetColumns().Find(targetName);
+                ItemValue target = GetTargetRecord()?.GetRecordState().GetHandlers().Find(targetName);
                 // A type mismatch is only a warning: the mapping is still applied after the
                 // message.
                 if (target != null && !CqlTypeMapper.IsCompatible(CqlTypes.ToDriverType(column.GetContext()), CqlTypes.ToDriverType(target.GetItems().GetKind())))
                 {
-                    message = $"{EmbeddedStringTable.GetString(1324673351)}{CqlTypes.ToCqlName(column.GetContext())}{EmbeddedStringTable.GetString(1324727709)}{EmbeddedStringTable.GetString(1324673351)}{target.GetItems().GetTypeName()}{EmbeddedStringTable.GetString(1324727662)}";
+                    message = $"{EmbeddedStringTable.GetString(1324673351)}{CqlTypes.ToCqlName(column.GetContext())}{EmbeddedStringTable.GetString(1324727709)}{EmbeddedStringTable.GetString(1324673351)}{target.GetItems().Render()}{EmbeddedStringTable.GetString(1324727662)}";
                 }
             }
         }
@@ -589,7 +596,7 @@ internal sealed partial class ImportViewModel : CommandBase2, IWorkspace2, IView
         return true;
     }
 
-    protected override void OnClosed()
+    protected override void ExecuteCore()
     {
         if (isImporting)
             CancelImport();
@@ -606,7 +613,7 @@ internal sealed partial class ImportViewModel : CommandBase2, IWorkspace2, IView
         ErrorOccurred = null;
     }
 
-    protected override string GetCaption()
+    protected override string GetSubtitleCore()
     {
         return NodeHelpers.BuildDescription(GetRowBase());
     }
@@ -963,7 +970,7 @@ internal sealed partial class ImportViewModel : CommandBase2, IWorkspace2, IView
 
     public override Color? GetAccentColor()
     {
-        return model?.GetCluster()?.GetModel()?.GetColor();
+        return model?.GetCluster()?.GetBook()?.BackgroundColor();
     }
 
     public override DocumentSource GetRowBase()
@@ -1111,7 +1118,7 @@ internal sealed partial class ImportViewModel : CommandBase2, IWorkspace2, IView
         List<string> names = new List<string> { string.Empty };
         IGridRecord record = GetTargetRecord();
         if (record != null)
-            names.AddRange(record.GetRecordState().GetColumns().Select(c => c.GetName()));
+            names.AddRange(record.GetRecordState().GetHandlers().Select(c => c.GetName()));
         return names;
     }
 

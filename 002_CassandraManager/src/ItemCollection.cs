@@ -20,6 +20,8 @@ internal sealed class ItemCollection<T> : List<T> where T : NamedItem
 
     public T Find(string name) => Find(item => item.GetName() == name);
 
+    public T Find(string name, bool ignoreCase) => Find(item => string.Equals(item.GetName(), name, ignoreCase ? System.StringComparison.OrdinalIgnoreCase : System.StringComparison.Ordinal));
+
     public T FindByName(string name) => Find(name);
 
     public int IndexOf(string name) => FindIndex(item => item.GetName() == name);
