@@ -359,6 +359,17 @@ internal enum BatchStage : int
 }
 
 /// <summary>
+/// The export form's pages, one per BatchStage in the same order.
+/// </summary>
+internal enum PageIndex : int
+{
+    Import,
+    Export,
+    ToCsv,
+    Task,
+}
+
+/// <summary>
 /// JSON output modes of exported documents; Default is the first mode.
 /// </summary>
 internal enum ExcelFormat : int

@@ -32,7 +32,7 @@ internal sealed class GridBinding : PairBase<IDataTableEditor, IGridView>, IGrid
 
     private bool CheckRow(DataRow row, bool value)
     {
-        return GetFirst().CanEditRow(row, value);
+        return GetFirst().ContainsRow(row, value);
     }
 
     private void LoadRows(IEnumerable<DataRow> rows)
@@ -46,14 +46,14 @@ internal sealed class GridBinding : PairBase<IDataTableEditor, IGridView>, IGrid
     /// </summary>
     private void RefreshView()
     {
-        GetSecond().SetTable(GetFirst().GetTable());
+        GetSecond().SetDataTable(GetFirst().GetTable());
         GetSecond().SetMultiSelect(GetFirst().HasChanges());
-        GetSecond().SetAutoSave(GetFirst().IsAutoSave());
+        GetSecond().SetReadOnly(GetFirst().IsAutoSave());
     }
 
     private void ClearTable()
     {
-        GetSecond().SetTable(null);
+        GetSecond().SetDataTable(null);
     }
 
     private void UpdateRows(IEnumerable<DataRow> rows)

@@ -22,7 +22,7 @@ internal sealed class HyperlinkLabelAdapter : ControlAdapter, INodeSource, IObse
     /// <summary>
     /// When any visitor marks the click handled, subscribers are not called at all.
     /// </summary>
-    public void RaiseClick()
+    public void Execute()
     {
         if (_visitHandler != null)
         {
@@ -49,7 +49,7 @@ internal sealed class HyperlinkLabelAdapter : ControlAdapter, INodeSource, IObse
 
     private void OnHyperlinkClick(object sender, HyperlinkClickEventArgs e)
     {
-        RaiseClick();
+        Execute();
     }
 
     public string GetPath()

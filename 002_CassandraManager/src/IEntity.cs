@@ -102,7 +102,7 @@ internal abstract class IEntity : IPageSink
         {
             // Only the date part is kept; the time of day is dropped.
             SetDateOne(parser.GetDateOr(EmbeddedStringTable.GetString(1324669734), DateTime.MinValue).Date);
-            SetDateTwo(parser.GetDateOrDefault(EmbeddedStringTable.GetString(1324669719), GetDateTwo()).Date);
+            SetDateTwo(parser.GetDate(EmbeddedStringTable.GetString(1324669719), GetDateTwo()).Date);
             SetFlagFive(parser.GetFlag(EmbeddedStringTable.GetString(1324670193), true));
         }
         SetFlagSix(parser.GetFlag(EmbeddedStringTable.GetString(1324670191), false));

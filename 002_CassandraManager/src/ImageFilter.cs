@@ -20,7 +20,7 @@ internal sealed class ImageFilter : MenuItem
         IWorkbook workbook = NodeHelpers.FindProductAncestor(node);
         // A null workbook rejects the node; the inactive and version checks run only once a
         // workbook is found.
-        return workbook != null && workbook.IsActive() && workbook.GetSchema().GetVersionChecks().SupportsV3Rendering();
+        return workbook != null && workbook.IsActive() && workbook.GetSchema().GetPolicy().SupportsV3Rendering();
     }
 
     public override System.Drawing.Image GetIcon() => IconCatalog.FilterIcon();

@@ -7,7 +7,7 @@ internal sealed class ItemBinder : BindingBase<INamedConnection, IListEditor>, I
 
     protected override void LoadFromModel() {
         BindingExtensions2.BindTo(GetFirst().GetConnectionSettings(), GetSecond().GetPage());
-        BindingExtensions.Bind(GetFirst().GetState(), GetSecond().GetCursor());
+        BindingExtensions.Bind(GetFirst().GetNameEditor(), GetSecond().GetCursor());
         // The editor caption shows the connection name.
         GetSecond().SetCaption(GetFirst().GetConnectionName());
     }

@@ -19,6 +19,6 @@ internal sealed class ItemSelectionHandler : IItemSink {
         IDocumentModel model = NodeHelpers.FindLicenseAncestor(node);
 
         // The child is looked up by the icon's key.
-        commandSink.Open(model, node.GetChild(icon.GetKey()));
+        commandSink.Execute(model, node.GetAttribute(icon.GetKey()));
     }
 }

@@ -50,7 +50,7 @@ internal sealed class JsonRowWriter : FileWriterBase
         {
             // Values are matched to column names by position, so there must be at least as many
             // names as values.
-            document.Add(GetColumnNames()[i], ToBsonValue(values[i]));
+            document.Add(GetItems()[i], ToBsonValue(values[i]));
         }
 
         string json = formatter.FormatDocument(document);

@@ -18,7 +18,7 @@ internal sealed class KeyspaceNodeItem : MenuItem {
 		IWorkbook engine = NodeHelpers.FindProductAncestor(node);
 		// Needs a product ancestor that is active and whose schema passes the 2010 feature check;
 		// a missing ancestor yields false, not an exception.
-		return (engine != null && engine.IsActive() && engine.GetSchema().GetVersionChecks().SupportsV2010Features());
+		return (engine != null && engine.IsActive() && engine.GetSchema().GetPolicy().SupportsV2010Features());
 	}
 
 	public override Image GetIcon()

@@ -3,6 +3,8 @@
 /// </summary>
 internal sealed class LabeledItem : NamedItem
 {
+    private bool flag;
+
     internal LabeledItem(string name, bool flagged = false)
         : base(name)
     {

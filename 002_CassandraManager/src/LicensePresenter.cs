@@ -75,7 +75,7 @@ internal sealed class LicensePresenter : ActionBase2, INamedConnection, IViewBas
 
         // The handler is attached before UpdateAcceptState runs, so every later edit re-evaluates
         // whether Accept is enabled.
-        GetLicenseKeyText().AddChangedHandler(new Callback<string>(delegate(string s) { UpdateAcceptState(); }));
+        GetNameEditor().AddChangedHandler(new Callback<string>(delegate(string s) { UpdateAcceptState(); }));
         SetOpenLicenseCommand(new StateModel(new StopHandler(OpenLicenseFile)));
 
         UpdateAcceptState();
@@ -85,10 +85,10 @@ internal sealed class LicensePresenter : ActionBase2, INamedConnection, IViewBas
     {
         // Parsing and the activation ping happen before the active check, so every key that is
         // accepted is pinged, inactive ones included.
-        LicenseInfo license = this.licenseStore_.Parse(GetLicenseKeyText().GetText());
+        LicenseInfo license = this.licenseStore_.Parse(GetNameEditor().GetValue());
         // The ping runs on its own thread and does not delay or change the result shown to the
         // user.
-        PingActivation(GetLicenseKeyText().GetText(), license.IsVerified());
+        PingActivation(GetNameEditor().GetValue(), license.IsVerified());
         if (!license.IsActive())
         {
             // A verified but inactive key gets a message that includes the product name. An
@@ -97,7 +97,7 @@ internal sealed class LicensePresenter : ActionBase2, INamedConnection, IViewBas
                 ? EmbeddedStringTable.GetString(1324669150) + this.settings_.GetProductName() + EmbeddedStringTable.GetString(1324673714)
                 : EmbeddedStringTable.GetString(1324664577);
 
-            this.errorReporter_.ShowMessage(message);
+            this.errorReporter_.ReportError(message);
             return;
         }
 
@@ -110,7 +110,7 @@ internal sealed class LicensePresenter : ActionBase2, INamedConnection, IViewBas
 
         if (this.licenseState_.IsSubscribed() && this.licenseState_.HasNoDaysLeft())
         {
-            this.errorReporter_.ShowMessage($"{this.licenseState_.GetDaysLeft()}{EmbeddedStringTable.GetString(1324669064)}");
+            this.errorReporter_.ReportError($"{this.licenseState_.GetDaysLeft()}{EmbeddedStringTable.GetString(1324669064)}");
             // The previous license is restored so that a rejected key leaves the state as it was
             // before.
             this.licenseState_.ApplyLicense(previous);
@@ -119,7 +119,7 @@ internal sealed class LicensePresenter : ActionBase2, INamedConnection, IViewBas
 
         if (this.licenseState_.IsLicensed() && this.licenseState_.IsTrialExpired())
         {
-            this.errorReporter_.ShowMessage(string.Format(
+            this.errorReporter_.ReportError(string.Format(
                 EmbeddedStringTable.GetString(1324669038),
                 license.GetIssueDate().ToShortDateString(),
                 this.settings_.GetBuildDate().ToShortDateString()));
@@ -152,7 +152,7 @@ internal sealed class LicensePresenter : ActionBase2, INamedConnection, IViewBas
         this.navigator_.FormatThree(notice, EmbeddedStringTable.GetString(1324671570), EmbeddedStringTable.GetString(1324678054));
 
         // This still reads the entered key text, so it must run before Close().
-        this.explorer_.DeleteItem(GetLicenseKeyText().GetText());
+        this.explorer_.DeleteItem(GetNameEditor().GetValue());
         this.explorer_.RenameItem(string.Empty);
         this.Close();
     }
@@ -199,7 +199,7 @@ internal sealed class LicensePresenter : ActionBase2, INamedConnection, IViewBas
     {
         // Accept is enabled only while the key text is non-empty. The constructor calls this once
         // more after wiring the handler, so the initial state is correct.
-        GetAcceptCommand().SetEnabled(!GetLicenseKeyText().IsEmpty());
+        GetAcceptCommand().SetEnabled(!GetNameEditor().IsEmpty());
     }
 
     /// <summary>
@@ -215,7 +215,7 @@ internal sealed class LicensePresenter : ActionBase2, INamedConnection, IViewBas
     /// Gets the license key text.
     /// </summary>
     [System.Runtime.CompilerServices.SpecialName]
-    public ObservableText GetLicenseKeyText()
+    public ObservableText GetNameEditor()
     {
         return this.licenseKeyText_;
     }

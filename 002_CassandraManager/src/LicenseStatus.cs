@@ -71,7 +71,7 @@ internal sealed class LicenseStatus : ActionBase2, IConnectionSettings, IViewBas
 
         if (!_updateHelper.IsLicensed())
             return $"{_updateHelper.GetRemainingDays()} days remain";
-        return _updateHelper.GetSubscription().GetDescription();
+        return _updateHelper.GetSubscription().Describe();
     }
 
     /// <summary>
@@ -87,7 +87,7 @@ internal sealed class LicenseStatus : ActionBase2, IConnectionSettings, IViewBas
         if (!_updateHelper.IsLicensed())
             return "Unlicensed";
         if (_updateHelper.NeedsRefresh())
-            return "Expires on " + _updateHelper.GetSubscription().GetExpiryDate().ToShortDateString();
-        return "Valid until " + _updateHelper.GetSubscription().GetExpiryDate().ToShortDateString() + ".";
+            return "Expires on " + _updateHelper.GetSubscription().GetIssueDate().ToShortDateString();
+        return "Valid until " + _updateHelper.GetSubscription().GetIssueDate().ToShortDateString() + ".";
     }
 }

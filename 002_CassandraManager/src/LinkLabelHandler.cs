@@ -20,7 +20,7 @@ internal sealed class LinkLabelHandler : ControlAdapter, INodeSource, IObservabl
     /// Visitors run before subscribers, and any visitor that sets handled to true stops the
     /// subscribers from being notified; with no visitors, subscribers are always notified.
     /// </summary>
-    public void RaiseClick()
+    public void Execute()
 	{
         if (visitHandler != null)
         {
@@ -50,7 +50,7 @@ internal sealed class LinkLabelHandler : ControlAdapter, INodeSource, IObservabl
 
 	private void OnLinkLabelClick(object sender, System.EventArgs e)
 	{
-		RaiseClick(); 
+		Execute(); 
 	}
 	
 	/// <summary>

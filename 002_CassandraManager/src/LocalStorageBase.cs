@@ -8,7 +8,7 @@ using System.IO;
 /// application data folder, and moves it between them.
 /// </summary>
 abstract class LocalStorageBase : IValueFormatter {
-    protected abstract string GetProductName();
+    public abstract string GetProductName();
 
     public abstract string GetCompanyName();
 
@@ -22,7 +22,7 @@ abstract class LocalStorageBase : IValueFormatter {
 
     public abstract string GetLicenseKey();
 
-    public abstract string GetEditionName();
+    public abstract string GetTrademark();
 
     public abstract string GetVendorName();
 
@@ -30,7 +30,7 @@ abstract class LocalStorageBase : IValueFormatter {
 
     public abstract string GetDisplayName();
 
-    public abstract string GetShortName();
+    public abstract string GetDescription();
 
     public abstract string GetCopyright();
 
@@ -114,7 +114,7 @@ abstract class LocalStorageBase : IValueFormatter {
         return GetUserDataFolder();
     }
 
-    public string GetExecutablePath() {
+    public string GetLogPath() {
         return EmbeddedStringTable.GetString(1324677929);
     }
 
@@ -128,7 +128,7 @@ abstract class LocalStorageBase : IValueFormatter {
                info.FilePrivatePart;
     }
 
-    public DateTime GetReleaseDate() {
+    public DateTime GetBuildDate() {
         return new DateTime(2025, 5, 12);
     }
 
@@ -165,7 +165,7 @@ abstract class LocalStorageBase : IValueFormatter {
             label += $"{EmbeddedStringTable.GetString(1324673714)}{info.ProductPrivatePart}";
         }
 
-        return label + EmbeddedStringTable.GetString(1324678341) + GetReleaseDate().ToShortDateString() + EmbeddedStringTable.GetString(1324673698);
+        return label + EmbeddedStringTable.GetString(1324678341) + GetBuildDate().ToShortDateString() + EmbeddedStringTable.GetString(1324673698);
     }
 
     public string BuildAboutText(bool a, bool b, int c) {
@@ -199,7 +199,7 @@ abstract class LocalStorageBase : IValueFormatter {
         return 30;
     }
 
-    public bool IsAvailable() {
+    public bool IsPreview() {
         return true;
     }
 

@@ -7,7 +7,7 @@ internal sealed class TextTemplate : LocalStorageBase, IStorageInfo, IValueForma
 	{
 	}
 
-	protected override string GetProductName()
+	public override string GetProductName()
 	{
 		return "w.k.k";
 	}
@@ -42,7 +42,7 @@ internal sealed class TextTemplate : LocalStorageBase, IStorageInfo, IValueForma
 		return "Cassandra_Manager.Images";
 	}
 
-	public override string GetEditionName()
+	public override string GetTrademark()
 	{
 		return "Cassandra_Manager.Images.Resources";
 	}

@@ -59,7 +59,7 @@ internal sealed class ExcelExporter : SyncHost
         SetTimeZone(TimeZoneKind.Utc);
     }
 
-    protected override void __nedf835b5b5b3496720d1230c()
+    protected override void OnOpen()
     {
         // Overwrite deletes an existing file first; otherwise the package opens the existing file
         // and adds a sheet to it.
@@ -69,7 +69,7 @@ internal sealed class ExcelExporter : SyncHost
         }
 
         formatter = new(GetFormat(), GetTimeZone());
-        formatter.lkt(true);
+        formatter.SetUseIndentation(true);
 
         FileInfo fi = new(path);
         package = new ExcelPackage(fi);
@@ -155,7 +155,7 @@ internal sealed class ExcelExporter : SyncHost
                 }
             default:
                 {
-                    return formatter.liu(value, false);
+                    return formatter.Format(value);
                 }
         }
     }

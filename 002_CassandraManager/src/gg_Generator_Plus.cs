@@ -11,7 +11,7 @@ sealed class QueryTextBuilder : ComponentBase
     internal string BuildSelect(ConfigEntry entry)
     {
         StringBuilder sb = new StringBuilder();
-        sb.Append(EmbeddedStringTable.GetString(1324725476) + QuoteIfNeeded(entry.GetTableName()));
+        sb.Append(EmbeddedStringTable.GetString(1324725476) + QuoteIfNeeded(entry.GetName()));
         // Passing false adds the required and read-only clauses only when their flags are set.
         AppendClauses(sb, entry, false);
         return sb.ToString();
@@ -21,13 +21,13 @@ sealed class QueryTextBuilder : ComponentBase
     {
         StringBuilder sb = new StringBuilder();
         // The table name comes from the host, while the clauses still come from the entry.
-        sb.Append(EmbeddedStringTable.GetString(1324725465) + QuoteIfNeeded(host.GetTableName()));
+        sb.Append(EmbeddedStringTable.GetString(1324725465) + QuoteIfNeeded(host.GetName()));
         AppendClauses(sb, entry, true);
         return sb.ToString();
     }
     internal string BuildTableName(IEditorHost host)
     {
-        return EmbeddedStringTable.GetString(1324725451) + QuoteIfNeeded(host.GetTableName());
+        return EmbeddedStringTable.GetString(1324725451) + QuoteIfNeeded(host.GetName());
     }
     // Xử lý GROUP BY _ ORDER BY
     private static void AppendClauses(StringBuilder builder, ConfigEntry entry, bool withOrder)
@@ -64,9 +64,9 @@ sealed class QueryTextBuilder : ComponentBase
             separator = EmbeddedStringTable.GetString(1324725398);
         }
         // An options value of zero adds no clause at all.
-        if (entry.GetOptions().ToInt32() != 0)
+        if (entry.GetOptions().GetCount() != 0)
         {
-            builder.Append(EmbeddedStringTable.GetString(1324675284) + separator + EmbeddedStringTable.GetString(1324725298) + entry.GetOptions().Format(true, 2));
+            builder.Append(EmbeddedStringTable.GetString(1324675284) + separator + EmbeddedStringTable.GetString(1324725298) + entry.GetOptions().Serialize(true, 2));
         }
     }
     // Tạo tên bị đóng ngoặc "" vào trong
