@@ -8,7 +8,7 @@ using System.IO;
 /// application data folder, and moves it between them.
 /// </summary>
 abstract class LocalStorageBase : IValueFormatter {
-    protected abstract string GetProductName();
+    public abstract string GetProductName();
 
     public abstract string GetCompanyName();
 

@@ -185,7 +185,7 @@ internal abstract class RemoteConfigLoader : CommandBase2, IListView, IViewItem
 	protected override bool CanExecuteCore() =>
 		true;
 
-	protected override void OnRelease()
+	protected override void ExecuteCore()
 	{
 		this.projectExplorer.RemoveRefreshHandler(this.OnProjectRefreshed);
 		this.designSurface.RemoveDesignHandler(this.OnDesignChanged);

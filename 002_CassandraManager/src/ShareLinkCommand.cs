@@ -22,7 +22,7 @@ internal sealed class ShareLinkCommand : IItemSink
     {
         // Three substrings are stripped from the key text before it is escaped. The same stripping
         // appears in ActivationPage.OpenPurchasePage, and the two must stay in step.
-        string key = explorer.GetSearchOptions().GetKeyText().Replace(EmbeddedStringTable.GetString(1324675292), string.Empty).Replace(EmbeddedStringTable.GetString(1324675268), string.Empty).Replace(EmbeddedStringTable.GetString(1324675284), string.Empty);
+        string key = explorer.GetSearchOptions().GetText().Replace(EmbeddedStringTable.GetString(1324675292), string.Empty).Replace(EmbeddedStringTable.GetString(1324675268), string.Empty).Replace(EmbeddedStringTable.GetString(1324675284), string.Empty);
         // The key is URI-escaped so characters such as '&' or spaces cannot break the query
         // appended to the base URL.
         AppEnvironment.OpenFile(settings.GetBaseUrl() + EmbeddedStringTable.GetString(1324661635) + System.Uri.EscapeDataString(key));

@@ -19,7 +19,7 @@ internal sealed class SqlReportBuilder : ComponentBase
     {
         System.Text.StringBuilder sb = new System.Text.StringBuilder();
 
-        sb.AppendLine(EmbeddedStringTable.GetString(1324727834) + CqlText.QuoteString(options.hhp()));
+        sb.AppendLine(EmbeddedStringTable.GetString(1324727834) + CqlText.QuoteString(options.GetText()));
         sb.AppendLine(EmbeddedStringTable.GetString(1324728307) + FormatKind(options) + EmbeddedStringTable.GetString(1324665663));
         // Append, not AppendLine: the locked clause, if present, continues from here, and
         // GetSuffix's AppendLine ends the last line either way.
@@ -42,10 +42,10 @@ internal sealed class SqlReportBuilder : ComponentBase
     {
         System.Text.StringBuilder sb = new System.Text.StringBuilder();
 
-        sb.AppendLine(EmbeddedStringTable.GetString(1324728212) + CqlText.QuoteString(model.__ncb5df6775cebc0d971eea337()));
+        sb.AppendLine(EmbeddedStringTable.GetString(1324728212) + CqlText.QuoteString(model.GetName()));
         sb.AppendLine(EmbeddedStringTable.GetString(1324728307) + FormatKind(options) + EmbeddedStringTable.GetString(1324665663));
         sb.Append(EmbeddedStringTable.GetString(1324728272) + CqlLiteralFormatter.FormatBoolean(options.GetIsHidden()));
-        if (model.GetCluster().__n55ad480bc702357d259e212d().mjs().SupportsV6080Features() && options.GetIsLocked())
+        if (model.GetCluster().GetSchema().GetVersionChecks().SupportsV6080Features() && options.GetIsLocked())
         {
             sb.AppendLine();
             sb.Append(EmbeddedStringTable.GetString(1324728240));

@@ -137,7 +137,7 @@ internal sealed class SqlScriptBuilder : ComponentBase
 		// exists.
 		if (rule.GetSettings().GetCount () != 0)
 		{
-			result += EmbeddedStringTable.GetString(1324719104) + rule.GetSettings().Format (true, 4);
+			result += EmbeddedStringTable.GetString(1324719104) + rule.GetSettings().Serialize (true, 4);
 		}
 
 		return result + EmbeddedStringTable.GetString(1324676363);

@@ -7,7 +7,7 @@ internal sealed class TextTemplate : LocalStorageBase, IStorageInfo, IValueForma
 	{
 	}
 
-	protected override string GetProductName()
+	public override string GetProductName()
 	{
 		return "w.k.k";
 	}
@@ -60,6 +60,11 @@ internal sealed class TextTemplate : LocalStorageBase, IStorageInfo, IValueForma
 	public override string GetDisplayName()
 	{
 		return "Cassandra_Manager.Images.04.png";
+	}
+
+	public override string GetShortName()
+	{
+		return "Cassandra_Manager";
 	}
 
 	public override string GetCopyright()

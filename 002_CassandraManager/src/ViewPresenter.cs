@@ -12,8 +12,8 @@ internal sealed class ViewPresenter : IAcceptor {
 		this.surface = surface ?? throw new System.ArgumentNullException(EmbeddedStringTable.GetString(1324660450));
 		this.toolbar = toolbar ?? throw new System.ArgumentNullException(EmbeddedStringTable.GetString(1324660463));
 		instance = this;
-		this.surface.AddActiveControlChanged(new TickHandler(OnActiveControlChanged));
-		BindingExtensions2.BindTo(this.surface.GetPropertyItems(), this.toolbar.GetPropertySource());
+		this.surface.AddTickHandler(new TickHandler(OnActiveControlChanged));
+		BindingExtensions2.BindTo(this.surface.GetPropertyItems(), this.toolbar.GetGroups());
 		this.toolbar.GetButtons().AddSubscriber(new ItemNotifier((INodeSource source) => {
 			this.surface.ClearSelection();
 		} ));
@@ -46,7 +46,7 @@ internal sealed class ViewPresenter : IAcceptor {
 		viewMap.Add(view, host);
 		view.AddViewClosed(new ViewHandler((IViewItem closed) => {
 			IPanelHost closedHost = (IPanelHost) viewMap[closed];
-			toolbar.CloseButton(closedHost);
+			toolbar.AddSeparator(closedHost);
 		} ));
 	}
 
