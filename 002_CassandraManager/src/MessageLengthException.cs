@@ -5,6 +5,21 @@ internal sealed class MessageLengthException : System.Exception
     }
 
     /// <summary>
+    /// The value that failed to parse as the named type; long values are cut by Truncate.
+    /// </summary>
+    public MessageLengthException(string value, string typeName) : base(typeName + ": " + Truncate(value))
+    {
+    }
+
+    public MessageLengthException(string value, string typeName, string detail) : base(typeName + ": " + Truncate(value) + " " + detail)
+    {
+    }
+
+    public MessageLengthException(string value, string typeName, System.Exception inner) : base(typeName + ": " + Truncate(value), inner)
+    {
+    }
+
+    /// <summary>
     /// Returns null or strings under 20 characters unchanged; longer text is cut to its first 20
     /// characters.
     /// </summary>

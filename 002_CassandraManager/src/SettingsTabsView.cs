@@ -43,20 +43,20 @@ internal sealed partial class SettingsTabsView : ShortcutHostControl, IEditorVie
 		addRowBinding = binder.BindBarItem(itemAddRow);
 		fetchSizeBinding = binder.GetBarNumber(barEditFetchSize);
 
-		// Both notices start hidden, leaving the grid showing until SetTitle or Initialize
+		// Both notices start hidden, leaving the grid showing until ShowMessage or RefreshView
 		// runs.
 		noSelectionField.Visible = false;
 		errorField.Visible = false;
 	}
 
-	public void Initialize()
+	public void RefreshView()
 	{
 		errorField.Visible = false;
 		coll.Visible = false;
 		noSelectionField.Visible = true;
 	}
 
-	public void SetTitle(string msg)
+	public void ShowMessage(string msg)
 	{
 		noSelectionField.Visible = false;
 		errorLabel.Text = msg;
@@ -104,7 +104,7 @@ internal sealed partial class SettingsTabsView : ShortcutHostControl, IEditorVie
 	public INodeSource GetSidebar() => executeBinding;
 
 	[SpecialName]
-	public INodeSource GetNodes() => metadataBinding;
+	public INodeSource GetHeader() => metadataBinding;
 
 	[SpecialName]
 	public INodeSource GetStatusItems() => configurePanelBinding;

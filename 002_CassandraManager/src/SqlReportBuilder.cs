@@ -45,7 +45,7 @@ internal sealed class SqlReportBuilder : ComponentBase
         sb.AppendLine(EmbeddedStringTable.GetString(1324728212) + CqlText.QuoteString(model.GetName()));
         sb.AppendLine(EmbeddedStringTable.GetString(1324728307) + FormatKind(options) + EmbeddedStringTable.GetString(1324665663));
         sb.Append(EmbeddedStringTable.GetString(1324728272) + CqlLiteralFormatter.FormatBoolean(options.GetIsHidden()));
-        if (model.GetCluster().GetSchema().GetVersionChecks().SupportsV6080Features() && options.GetIsLocked())
+        if (model.GetCluster().GetSchema().GetPolicy().SupportsV6080Features() && options.GetIsLocked())
         {
             sb.AppendLine();
             sb.Append(EmbeddedStringTable.GetString(1324728240));

@@ -29,6 +29,17 @@ internal sealed class SshConnectionTest : ISettingsSink
         config = appConfig;
     }
 
+    /// <summary>
+    /// Runs the probe for the given settings through a progress form, which shows its statuses.
+    /// </summary>
+    public void Apply(ExportOptions2 options)
+    {
+        ConnectionProbe probe = new ConnectionProbe();
+        probe.settings = options;
+        controller = config.Resolve<IPropertyProvider>().GetSource();
+        controller.AttachForm(new RunBody(probe.RunTest));
+    }
+
     private sealed class ConnectionProbe
     {
         /// <summary>

@@ -48,7 +48,7 @@ internal sealed class StatusLine : IIdentityInfo
 			return EmbeddedStringTable.GetString(1324731418);
 		}
 
-		switch (licenseState.GetSubscription().GetDisplayMode()) {
+		switch (licenseState.GetSubscription().GetEdition()) {
 			case DisplayMode.SUCCESS:
 				return EmbeddedStringTable.GetString(1324731418);
 			case DisplayMode.WARNING:

@@ -8,7 +8,7 @@ internal sealed class TreeItemComparer : IComparer<IDocumentNode>
     }
 
     /// <summary>
-    /// Nodes with fewer children sort first; ties fall back to an ordinal sort-key comparison, so
+    /// Nodes with fewer children sort first; ties fall back to an ordinal name comparison, so
     /// case and culture do not affect order.
     /// </summary>
     public int Compare(IDocumentNode left, IDocumentNode right)
@@ -17,7 +17,7 @@ internal sealed class TreeItemComparer : IComparer<IDocumentNode>
         int result = count.CompareTo(right.GetChildCount());
         if (result == 0)
         {
-            result = string.Compare(left.GetSortKey(), right.GetSortKey(), StringComparison.Ordinal);
+            result = string.Compare(left.GetName(), right.GetName(), StringComparison.Ordinal);
         }
         return result;
     }

@@ -58,4 +58,11 @@ internal abstract class DocumentTransformBase : IDisposer {
     if (a == null) throw new System.ArgumentNullException(EmbeddedStringTable.GetString(1324692072));
     if (p == null) throw new System.ArgumentNullException(EmbeddedStringTable.GetString(1324692053));
     this.appConfig = a;
-    this.designSurface = p; } }
+    this.designSurface = p; }
+  /// <summary>
+  /// Closes every open view whose document is the transformed node.
+  /// </summary>
+  public void Release(IDocumentNode p) {
+    IDocumentNode target = TransformDocument(p);
+    foreach (IViewItem view in designSurface.GetControls())
+      if (target != null && view.GetRowBase() == (object)target) designSurface.Highlight(view); } }

@@ -277,7 +277,7 @@ internal static class ValueParser
         value = DateTimeOffset.MinValue;
         // Text without '-' is taken as milliseconds since the Unix epoch in UTC. A negative number
         // contains '-', so it goes through the pattern instead.
-        if (!text.Contains('-', StringComparison.CurrentCulture))
+        if (!text.Contains("-"))
         {
             if (!long.TryParse(text, NumberStyles.Integer, CultureInfo.InvariantCulture, out long millisSinceEpoch))
             {

@@ -1097,6 +1097,18 @@ internal partial class WorkspaceForm : ShortcutHostControl, IDocumentHost, IPane
         }
     }
 
+    /// <summary>
+    /// Makes the clicked tab current, then runs the close command on it.
+    /// </summary>
+    private void OnTabCloseButtonClick(object sender, EventArgs e)
+    {
+        tabControl.SelectedTabPage = (DevExpress.XtraTab.XtraTabPage)((DevExpress.XtraTab.ViewInfo.ClosePageButtonEventArgs)e).Page;
+        if (GetMenuJ().IsEnabled())
+        {
+            GetMenuJ().Execute();
+        }
+    }
+
     private void OnCustomHeaderButtonClick(object sender, DevExpress.XtraTab.ViewInfo.CustomHeaderButtonEventArgs e)
     {
         if (GetMenuI().IsEnabled())

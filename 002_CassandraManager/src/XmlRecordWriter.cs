@@ -22,7 +22,7 @@ internal sealed class XmlRecordWriter : FileWriterBase
     }
 
     /// <summary>
-    /// Writes one record element with one child per column. Values are matched to GetColumnNames()
+    /// Writes one record element with one child per column. Values are matched to GetItems()
     /// by position, so both lists must be in the same order and the names list must be at least as
     /// long.
     /// </summary>
@@ -30,7 +30,7 @@ internal sealed class XmlRecordWriter : FileWriterBase
     {
         _xmlWriter.WriteStartElement(EmbeddedStringTable.GetString(1324727027));
         for (int index = 0; index < columnValues.Count; index++)
-            WriteColumn(GetColumnNames()[index], columnValues[index]);
+            WriteColumn(GetItems()[index], columnValues[index]);
         _xmlWriter.WriteEndElement();
     }
 

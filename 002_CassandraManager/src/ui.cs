@@ -1041,7 +1041,7 @@ internal sealed class WatchHandler : IItemSink
         }
         form = formProvider.GetSource();
         form.SetDirty(true);
-        form.SetVisible(true);
+        form.SetValid(true);
         form.AddValidateHandler(new ConfirmHandler2(OnValidate));
         // The cast assumes every resolved target implements IEditorFactory, including a node
         // returned by a context provider or a workbook.
