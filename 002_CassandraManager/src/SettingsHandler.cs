@@ -11,4 +11,12 @@ internal sealed class SettingsHandler : IItemSink
       throw new System.ArgumentNullException(EmbeddedStringTable.GetString(1324692285));
     this.config = config;
   }
+
+  /// <summary>
+  /// Its entry (GenericItem) carries the About form's caption: shows the About form.
+  /// </summary>
+  public void Accept(IDocumentNode node, MenuItem item)
+  {
+    config.Resolve<IDocumentSource>().Activate();
+  }
 }
