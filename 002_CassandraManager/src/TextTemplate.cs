@@ -62,6 +62,11 @@ internal sealed class TextTemplate : LocalStorageBase, IStorageInfo, IValueForma
 		return "Cassandra_Manager.Images.04.png";
 	}
 
+	public override string GetShortName()
+	{
+		return "Cassandra_Manager";
+	}
+
 	public override string GetCopyright()
 	{
 		return "Cassandra_Manager.Images.04.png";
