@@ -70,7 +70,7 @@ internal sealed class DatabaseTableHandler : IImportTarget
         StorageRouter router = new StorageRouter
             (
             this.session.GetSessionHandle(),
-            this.session.GetCluster().GetSchema().GetVersionChecks(),
+            this.session.GetCluster().GetSchema().GetPolicy(),
             this.session.GetTableNodes().GetNames(),
             this.session.GetModel().GetIsActive()
             );

@@ -45,9 +45,9 @@ internal sealed class ObjectNode : CassandraSessionBase, ExecutionResult, IMenuB
 
         // Schema objects are read only when rows are not being loaded. Their names are passed to
         // every later reader.
-        if (Settings().GetSchema().GetVersionChecks().SupportsV2010Features() && !_loadRows)
+        if (Settings().GetSchema().GetPolicy().SupportsV2010Features() && !_loadRows)
         {
-            SchemaReader2 schemaReader = new(Session(), Settings().GetSchema().GetVersionChecks());
+            SchemaReader2 schemaReader = new(Session(), Settings().GetSchema().GetPolicy());
             _typesDefinitions.AddRange(schemaReader.FindAll(_path));
 
             _typesDefinitions.ForEach(delegate(ItemNode type)
@@ -57,7 +57,7 @@ internal sealed class ObjectNode : CassandraSessionBase, ExecutionResult, IMenuB
         }
 
         // Tables are always read, with typeNames empty when the schema step was skipped.
-        StorageRouter storageRouter = new(Session(), Settings().GetSchema().GetVersionChecks(), typeNames, _loadRows);
+        StorageRouter storageRouter = new(Session(), Settings().GetSchema().GetPolicy(), typeNames, _loadRows);
         _menuItems.AddRange(storageRouter.FindMatches(_path));
 
         if (_sorted)
@@ -68,9 +68,9 @@ internal sealed class ObjectNode : CassandraSessionBase, ExecutionResult, IMenuB
         }
 
         // Each remaining collection needs its own version check and is skipped in loadRows mode.
-        if (Settings().GetSchema().GetVersionChecks().SupportsV3Features() && !_loadRows)
+        if (Settings().GetSchema().GetPolicy().SupportsV3Features() && !_loadRows)
         {
-            CassandraRowReader2 rowReader = new(Session(), Settings().GetSchema().GetVersionChecks(), typeNames);
+            CassandraRowReader2 rowReader = new(Session(), Settings().GetSchema().GetPolicy(), typeNames);
             _entries.AddRange(rowReader.Query(_path));
             if (_sorted)
             {
@@ -78,9 +78,9 @@ internal sealed class ObjectNode : CassandraSessionBase, ExecutionResult, IMenuB
             }
         }
 
-        if (Settings().GetSchema().GetVersionChecks().SupportsV3Extras() && !_loadRows)
+        if (Settings().GetSchema().GetPolicy().SupportsV3Extras() && !_loadRows)
         {
-            var metadataLoader = new TableMetadataLoader(Session(), Settings().GetSchema().GetVersionChecks(), typeNames);
+            var metadataLoader = new TableMetadataLoader(Session(), Settings().GetSchema().GetPolicy(), typeNames);
             _userTypesProperty.AddRange(metadataLoader.GetTables(_path));
             if (_sorted)
             {
@@ -88,9 +88,9 @@ internal sealed class ObjectNode : CassandraSessionBase, ExecutionResult, IMenuB
             }
         }
 
-        if (Settings().GetSchema().GetVersionChecks().SupportsV3Rendering() && !_loadRows)
+        if (Settings().GetSchema().GetPolicy().SupportsV3Rendering() && !_loadRows)
         {
-            SchemaLoader schemaLoader = new SchemaLoader(Session(), Settings().GetSchema().GetVersionChecks(), typeNames);
+            SchemaLoader schemaLoader = new SchemaLoader(Session(), Settings().GetSchema().GetPolicy(), typeNames);
             _toolbarItems.AddRange(schemaLoader.GetTables(_path));
 
             if (_sorted)
