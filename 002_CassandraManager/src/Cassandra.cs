@@ -74,7 +74,7 @@ internal sealed class ProjectNode : DescriptorBase, IGridRowRecord, IDocumentNod
     }
 
     // Builds the menu entries of the node.
-    protected override ItemList2 BuildMenu() {
+    protected override ItemList2 BuildItems() {
         ItemList2 result = new();
         // The tab is added to the same list as the other entries; both names refer to one object.
         ItemList2 colset = result;
@@ -97,7 +97,7 @@ internal sealed class ProjectNode : DescriptorBase, IGridRowRecord, IDocumentNod
         return result;
     }
 
-    public override string GetContent(string val) {
+    public override string GetAttribute(string val) {
         ReportBuilder gen = new();
         // The key compared here is the same one the first layer source uses, so that choice
         // renders the full report.
@@ -117,7 +117,7 @@ internal sealed class ProjectNode : DescriptorBase, IGridRowRecord, IDocumentNod
     });
 
     // Represents the name of the element to display in the tree.
-    public override string GetName() {
+    public override string GetCaption() {
         return _keyspace.GetName();
     }
 
@@ -125,7 +125,7 @@ internal sealed class ProjectNode : DescriptorBase, IGridRowRecord, IDocumentNod
         return _keyspace;
     }
 
-    public IDocumentModel GetDocumentModel() {
+    public IDocumentModel GetModel() {
         return _param;
     }
 
@@ -136,8 +136,8 @@ internal sealed class ProjectNode : DescriptorBase, IGridRowRecord, IDocumentNod
     /// <summary>
     /// The report is built only while the model is active; otherwise the base description is shown.
     /// </summary>
-    protected override string GetDescription() =>
+    protected override string ComputeText() =>
         !_param.IsActive()
-            ? base.GetDescription()
+            ? base.ComputeText()
             : new ReportBuilder().BuildReport(GetRowState()).Render();
 }

@@ -25,7 +25,7 @@ internal sealed class ClusterInfoPage : DescriptorBase, IEditorHost, IDocumentNo
 		return GetEditorState();
 	}
 
-	protected override ItemList2 CreateMenuItems()
+	protected override ItemList2 BuildItems()
 	{
 		ItemList2 items = new ItemList2();
 		LabelledPairItem nameItem = new LabelledPairItem(GetName(), EmbeddedStringTable.GetString(1324648717));
@@ -40,7 +40,7 @@ internal sealed class ClusterInfoPage : DescriptorBase, IEditorHost, IDocumentNo
 		return items;
 	}
 
-	protected override string GetDisplayText()
+	protected override string ComputeText()
 	{
 		QueryTextBuilder builder = new QueryTextBuilder();
 		return builder.BuildSelect(GetEditorState());
@@ -53,7 +53,7 @@ internal sealed class ClusterInfoPage : DescriptorBase, IEditorHost, IDocumentNo
 		yield return new NamedValueDescriptor(EmbeddedStringTable.GetString(1324706415), GetEditorState().GetIsRequired(), EmbeddedStringTable.GetString(1324649172));
 	}
 
-	public override string GetName()
+	public override string GetCaption()
 	{
 		return GetEditorState().GetName();
 	}

@@ -63,7 +63,7 @@ internal sealed class DefaultSourcePage : DescriptorBase, IContextProvider, IBlo
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public IDocumentModel GetDocumentModel()
+    public IDocumentModel GetModel()
     {
         return this.model;
     }

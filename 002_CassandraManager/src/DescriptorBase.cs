@@ -177,14 +177,14 @@ internal abstract class DescriptorBase : IDocumentNode
     [SpecialName]
     public ItemList2 GetFormat()
     {
-		return this.GetDataSource();
+		return this.BuildItems();
 	}
 
     [SpecialName]
     public MenuItem GetOwner()
     {
 		// Returns the first selected item, or null when none is selected.
-		return this.GetDataSource().FirstOrDefault(item => item.IsSelected());
+		return this.BuildItems().FirstOrDefault(item => item.IsSelected());
 	}
     #endregion
 
@@ -197,7 +197,7 @@ internal abstract class DescriptorBase : IDocumentNode
 	public abstract TextKey GetRange();
 
 	[SpecialName]
-	public abstract string GetDisplayText();
+	public abstract string GetCaption();
 
 	/// <summary>
 	/// Runs on a background task. A failure stores the exception message as the text, so the error
@@ -224,13 +224,13 @@ internal abstract class DescriptorBase : IDocumentNode
 	}
 
 	// Get the data source.
-	protected abstract ItemList2 GetDataSource();
+	protected abstract ItemList2 BuildItems();
 
 	public virtual DropResult GetStyle(MenuItem item)
 	{
 		DropResult result = new DropResult();
 		// A key not found yields empty text with Found set to false.
-		MenuItem found = this.GetDataSource().FindByName(item.GetKey(), true);
+		MenuItem found = this.BuildItems().FindByName(item.GetKey(), true);
 		if (found != null)
 		{
 			result.SetText(found.GetDisplayName());
@@ -259,10 +259,10 @@ internal abstract class DescriptorBase : IDocumentNode
             lock (this.syncRoot)
             {
                 // Until the first background result arrives, the text is filled synchronously from
-                // GetDisplayText.
+                // GetCaption.
                 if (this.cachedText == null)
                 {
-                    this.cachedText = this.GetDisplayText();
+                    this.cachedText = this.GetCaption();
                 }
                 return this.cachedText;
             }
@@ -272,9 +272,9 @@ internal abstract class DescriptorBase : IDocumentNode
     }
     public virtual string GetKind()
     {
-        return this.GetDisplayText();
+        return this.GetCaption();
     }
-    public virtual string GetDetail(string name)
+    public virtual string GetAttribute(string name)
     {
         return string.Empty;
     }
@@ -284,7 +284,7 @@ internal abstract class DescriptorBase : IDocumentNode
     }
     protected virtual string ComputeText()
     {
-        return this.GetDisplayText();
+        return this.GetCaption();
     }
     #endregion
 

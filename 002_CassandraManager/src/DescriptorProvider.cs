@@ -34,7 +34,12 @@ sealed class DescriptorProvider : DescriptorBase, IBlockProvider
     /// <summary>
     /// The secondary filter is expanded before the list is built, so it starts open.
     /// </summary>
-    protected override ItemList2 CreateRuleSet()
+    public override TextKey GetRange()
+    {
+        return null;
+    }
+
+    protected override ItemList2 BuildItems()
     {
         SecondaryFilter filter = new SecondaryFilter();
         filter.SetExpanded(true);
@@ -42,7 +47,7 @@ sealed class DescriptorProvider : DescriptorBase, IBlockProvider
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public override string GetName()
+    public override string GetCaption()
     {
         return "TEXTFIELD";
     }

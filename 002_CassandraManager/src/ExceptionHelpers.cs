@@ -18,7 +18,7 @@ internal sealed class GroupNode : NamedItemBase
     {
     } 
 
-    protected override ItemList2 CreateChildren()
+    protected override ItemList2 BuildItems()
     {
         ItemList2 items = new ItemList2();
         items.Add(new TextKeyedItem()); 

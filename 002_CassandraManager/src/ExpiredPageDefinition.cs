@@ -17,24 +17,24 @@ internal sealed class ExpiredPageDefinition : DescriptorBase, IContextProvider, 
         this.model = model;
     }
 
-    public override TextKey CreateNavigation()
+    public override TextKey GetRange()
     {
         // Null means the page offers no navigation.
         return null;
     }
 
-    public override DropResult CreateAction(MenuItem item)
+    public override DropResult GetStyle(MenuItem item)
     {
         // Only the one key yields a drop result built from the item's display name, passed with
         // true. All other keys fall back to the base behaviour.
         if (!(item.GetKey() == EmbeddedStringTable.GetString(1324667991)))
         {
-            return base.CreateAction(item);
+            return base.GetStyle(item);
         }
         return new DropResult(item.GetDisplayName(), true);
     }
 
-    protected override ItemList2 CreateButtons()
+    protected override ItemList2 BuildItems()
     {
         // The removable command comes before the icon item, and that order sets the button order.
         ItemList2 items = new ItemList2 { new RemovableItemCommand() };
@@ -50,17 +50,17 @@ internal sealed class ExpiredPageDefinition : DescriptorBase, IContextProvider, 
         return System.Linq.Enumerable.Select(GetChildren(), (IDocumentNode child) => new NamedValueDescriptor(child.GetName(), string.Empty, EmbeddedStringTable.GetString(1324649167)));
     }
 
-    public override string GetName()
+    public override string GetCaption()
     {
         return EmbeddedStringTable.GetString(1324706497);
     }
 
-    public IDocumentModel GetDocumentModel()
+    public IDocumentModel GetModel()
     {
         return model;
     }
 
-    public override System.Drawing.Image Icon()
+    public override System.Drawing.Image GetIcon()
     {
         return IconCatalog.GetPageIcon();
     }

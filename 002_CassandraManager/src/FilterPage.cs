@@ -49,7 +49,7 @@ internal sealed class FilterPage : DescriptorBase, IContextItem, IDocumentNode, 
         return items;
     }
 
-    public override string GetValue(string key)
+    public override string GetAttribute(string key)
     {
         ReportBuilder2 builder = new ReportBuilder2();
         if (key == EmbeddedStringTable.GetString(1324706125))
@@ -86,7 +86,7 @@ internal sealed class FilterPage : DescriptorBase, IContextItem, IDocumentNode, 
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public IDocumentModel GetDocumentModel()
+    public IDocumentModel GetModel()
     {
         return this.model;
     }
@@ -97,13 +97,13 @@ internal sealed class FilterPage : DescriptorBase, IContextItem, IDocumentNode, 
         return IconCatalog.GetFilterIcon();
     }
 
-    protected override string GetDescription()
+    protected override string ComputeText()
     {
         // The report is built only while the model is connected; otherwise the base description is
         // used.
         if (!this.model.IsConnected())
         {
-            return base.GetDescription();
+            return base.ComputeText();
         }
         ReportBuilder2 builder = new ReportBuilder2();
         return builder.CreateReport(this.GetItem()).ToText();

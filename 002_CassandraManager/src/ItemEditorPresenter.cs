@@ -55,7 +55,7 @@ internal sealed class ItemEditorPresenter : CommandBase2, IBatchProcessor, IView
 
     public void Select(IGridRowRecord pRow)
     {
-        Select(pRow, pRow.GetDocumentModel(), true);
+        Select(pRow, pRow.GetModel(), true);
     }
 
     public void SelectSheet(IGridRowRecord pRow, IDocumentModel pModel)

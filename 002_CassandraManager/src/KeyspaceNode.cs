@@ -39,7 +39,7 @@ internal sealed class KeyspaceNode : DescriptorBase, IGridRecord, IDocumentNode,
     /// Each recognised key yields one script form built with the document's current options; any
     /// other key yields an empty string rather than throwing.
     /// </summary>
-    public override string GetScript(string key)
+    public override string GetAttribute(string key)
     {
         var builder = new SqlScriptBuilder(document.GetOptions());
         if (key == EmbeddedStringTable.GetString(1324706307))
@@ -78,7 +78,7 @@ internal sealed class KeyspaceNode : DescriptorBase, IGridRecord, IDocumentNode,
     /// appear only when the node is neither selected nor read-only, and that is checked twice with
     /// the same result.
     /// </summary>
-    protected override ItemList2 BuildChildren()
+    protected override ItemList2 BuildItems()
     {
         var items = new ItemList2();
         var header = new LabelledPairItem(GetCaption(), EmbeddedStringTable.GetString(1324664890));
@@ -116,7 +116,7 @@ internal sealed class KeyspaceNode : DescriptorBase, IGridRecord, IDocumentNode,
         return options;
     }
 
-    public IDocumentModel GetContext()
+    public IDocumentModel GetModel()
     {
         return document;
     }
@@ -139,11 +139,11 @@ internal sealed class KeyspaceNode : DescriptorBase, IGridRecord, IDocumentNode,
     /// The script text is built only while the document is active; otherwise the base description
     /// is used, so no script is generated for an inactive document.
     /// </summary>
-    protected override string GetDescription()
+    protected override string ComputeText()
     {
         if (!document.IsActive())
         {
-            return base.GetDescription();
+            return base.ComputeText();
         }
         var builder = new SqlScriptBuilder(document.GetOptions());
         return builder.BuildScript(options).GetText();

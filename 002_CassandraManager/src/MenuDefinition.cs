@@ -35,11 +35,11 @@ internal sealed class MenuDefinition : DescriptorBase, FileItem, IDocumentNode, 
 	/// <summary>
 	/// An inactive model falls back to the base title and never invokes the formatter.
 	/// </summary>
-	protected override string GetTitle()
+	protected override string ComputeText()
 	{
-		if (!GetDocumentModel().IsActive())
+		if (!GetModel().IsActive())
 		{
-			return base.GetTitle();
+			return base.ComputeText();
 		}
 		SchemaFormatter formatter = new SchemaFormatter();
 		return formatter.RenderEntity(GetRecordKey()).ToText();
@@ -49,11 +49,11 @@ internal sealed class MenuDefinition : DescriptorBase, FileItem, IDocumentNode, 
 	{
 		ItemList2 items = new ItemList2();
 		// The first item starts both expanded and selected, so it is what opens by default.
-		LabelledPairItem pairItem = new LabelledPairItem(GetObjectName(), EmbeddedStringTable.GetString(1324707292));
+		LabelledPairItem pairItem = new LabelledPairItem(GetCaption(), EmbeddedStringTable.GetString(1324707292));
 		pairItem.SetExpanded(true);
 		pairItem.SetSelected(true);
 		items.Add(pairItem);
-		items.Add(new IconItem(GetObjectName()));
+		items.Add(new IconItem(GetCaption()));
 		items.Add(new KeyspaceNodeItem());
 		items.Add(CreateFormatSelector());
 		SecondaryFilter filter = new SecondaryFilter();
@@ -69,7 +69,7 @@ internal sealed class MenuDefinition : DescriptorBase, FileItem, IDocumentNode, 
 	/// The format string must exactly match one of the names offered by CreateFormatSelector, using
 	/// an ordinal, case-sensitive comparison. Any other value yields an empty string, not an error.
 	/// </summary>
-	public override string GetScriptText(string format)
+	public override string GetAttribute(string format)
 	{
 		SchemaFormatter formatter = new SchemaFormatter();
 		if (string.Equals(format, "Parameters DDL"))
@@ -104,7 +104,7 @@ internal sealed class MenuDefinition : DescriptorBase, FileItem, IDocumentNode, 
 	}
 
 	[System.Runtime.CompilerServices.SpecialName]
-	public override string GetObjectName()
+	public override string GetCaption()
 	{
 		return GetRecordKey().GetQualifiedName();
 	}
@@ -116,7 +116,7 @@ internal sealed class MenuDefinition : DescriptorBase, FileItem, IDocumentNode, 
 	}
 
 	[System.Runtime.CompilerServices.SpecialName]
-	public IDocumentModel GetDocumentModel()
+	public IDocumentModel GetModel()
 	{
 		return model;
 	}

@@ -30,7 +30,12 @@ abstract partial class NamedItemBase :
         _name = uri;
     }
 
-    public override string GetName()
+    public override TextKey GetRange()
+    {
+        return null;
+    }
+
+    public override string GetCaption()
     {
         return _name;
     }

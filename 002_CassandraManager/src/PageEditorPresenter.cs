@@ -38,7 +38,7 @@ internal sealed class PageEditorPresenter : CommandBase2, ResultModel, IViewItem
 
     public void BindQuery(IContextItem item)
         {
-        OnInit( item, item.GetDocumentModel(), true );
+        OnInit( item, item.GetModel(), true );
         }
 
     public void BindQueryWith(IContextItem item, IDocumentModel model)

@@ -94,7 +94,7 @@ internal sealed class PageManager : CommandBase2, IRecordView, IViewItem
     public void Bind(FileItem file)
     {
         // A file that already exists is bound as saved, so the page starts in edit-existing mode.
-        Bind(file, file.GetDocumentModel(), true);
+        Bind(file, file.GetModel(), true);
     }
 
     public void BindTo(FileItem file, IDocumentModel model)

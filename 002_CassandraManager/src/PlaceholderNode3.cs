@@ -21,7 +21,7 @@ internal sealed class PlaceholderNode3 : DescriptorBase, IContextProvider, IBloc
         this.document = document;
     }
 
-    public override TextKey GetParent()
+    public override TextKey GetRange()
     {
         return null;
     }
@@ -30,16 +30,16 @@ internal sealed class PlaceholderNode3 : DescriptorBase, IContextProvider, IBloc
     /// Only the one recognised key is accepted, with its display name; every other item falls back
     /// to the base drop behaviour.
     /// </summary>
-    public override DropResult GetDropEffect(MenuItem item)
+    public override DropResult GetStyle(MenuItem item)
     {
         if (!(item.GetKey() == EmbeddedStringTable.GetString(1324667991)))
         {
-            return base.GetDropEffect(item);
+            return base.GetStyle(item);
         }
         return new DropResult(item.GetDisplayName(), true);
     }
 
-    protected override ItemList2 BuildChildren()
+    protected override ItemList2 BuildItems()
     {
         var list = new ItemList2();
         list.Add(new KeyspaceNodeItem());
@@ -63,7 +63,7 @@ internal sealed class PlaceholderNode3 : DescriptorBase, IContextProvider, IBloc
         return EmbeddedStringTable.GetString(1324707158);
     }
 
-    public IDocumentModel GetContext()
+    public IDocumentModel GetModel()
     {
         return document;
     }

@@ -13,15 +13,15 @@ internal sealed class PlaceholderPage : DescriptorBase, IContextProvider, IBlock
     this.documentModel = documentModel;
   }
 
-  public override TextKey GetSourceInfo() => (TextKey) null;
+  public override TextKey GetRange() => (TextKey) null;
 
   /// <summary>
   /// One specific key gets a fixed DropResult built from the item's display name. Every other key
   /// goes to the base class.
   /// </summary>
-  public override DropResult GetQueryResult(MenuItem item)
+  public override DropResult GetStyle(MenuItem item)
   {
-    return !(item.GetKey() == EmbeddedStringTable.GetString(1324667991)) ? base.GetQueryResult(item) : new DropResult(item.GetDisplayName(), true);
+    return !(item.GetKey() == EmbeddedStringTable.GetString(1324667991)) ? base.GetStyle(item) : new DropResult(item.GetDisplayName(), true);
   }
 
   protected override ItemList2 BuildItems()
@@ -46,7 +46,7 @@ internal sealed class PlaceholderPage : DescriptorBase, IContextProvider, IBlock
   public override string GetCaption() => EmbeddedStringTable.GetString(1324707485);
 
   [System.Runtime.CompilerServices.SpecialName]
-  public IDocumentModel GetDocumentModel() => this.documentModel;
+  public IDocumentModel GetModel() => this.documentModel;
 
   [System.Runtime.CompilerServices.SpecialName]
   public override System.Drawing.Image GetIcon() => IconCatalog.GetFolderImage();

@@ -166,7 +166,7 @@ internal sealed class ProfileEditor : ActionBase2, IPipeline, IViewBase
     {
         ownerName = record.GetOwnerName();
 
-        model = record.GetDocumentModel();
+        model = record.GetModel();
 
         existingNames = new List<string>(record.GetRecordState().GetHandlers().Select(item => item.GetName()));
 

@@ -13,7 +13,12 @@ internal sealed class ProviderDescriptor : DescriptorBase, IBlockProvider
         }
     }
 
-    protected override ItemList2 CreateMenuItems()
+    public override TextKey GetRange()
+    {
+        return null;
+    }
+
+    protected override ItemList2 BuildItems()
     {
         SecondaryFilter filter = new SecondaryFilter();
         filter.SetExpanded(true);
@@ -23,12 +28,12 @@ internal sealed class ProviderDescriptor : DescriptorBase, IBlockProvider
     public System.Collections.Generic.IEnumerable<NamedValueDescriptor> GetDescriptors()
     {
         // Each child yields a descriptor with its display name and an empty second field.
-        return System.Linq.Enumerable.Select(GetChildren(), (IDocumentNode node) => new NamedValueDescriptor(node.GetDisplayName(), string.Empty,
+        return System.Linq.Enumerable.Select(GetChildren(), (IDocumentNode node) => new NamedValueDescriptor(node.GetCaption(), string.Empty,
             EmbeddedStringTable.GetString(1324648717)));
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public override string GetDisplayName()
+    public override string GetCaption()
     {
         return EmbeddedStringTable.GetString(1324706337);
     }

@@ -41,7 +41,7 @@ internal sealed class QueryTab : DescriptorBase, IWorkbook, ChoiceValue, IDocume
         UpdateState();
     }
 
-    protected override ItemList2 BuildToolbarItems()
+    protected override ItemList2 BuildItems()
     {
         var items = new ItemList2();
         if (!IsActive() && !IsBusy())
@@ -232,7 +232,7 @@ internal sealed class QueryTab : DescriptorBase, IWorkbook, ChoiceValue, IDocume
         _loader.ExecuteStatement(statement);
     }
 
-    protected override string BuildSummaryText()
+    protected override string ComputeText()
     {
         var builder = new StringBuilder();
         var book = GetBook();

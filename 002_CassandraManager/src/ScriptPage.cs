@@ -43,7 +43,7 @@ internal sealed class ScriptPage : DescriptorBase, IQueryProvider, IDocumentNode
   /// Script kinds match the keys built in CreateScriptKinds. An unknown kind yields an empty
   /// string, not an exception.
   /// </summary>
-  public override string GetScript(string kind)
+  public override string GetAttribute(string kind)
   {
     CqlScriptFormatter formatter = new CqlScriptFormatter();
     if (kind == EmbeddedStringTable.GetString(1324707092))
@@ -75,7 +75,7 @@ internal sealed class ScriptPage : DescriptorBase, IQueryProvider, IDocumentNode
   public ConfigurableNode GetQueryBuilder() => this.node;
 
   [System.Runtime.CompilerServices.SpecialName]
-  public IDocumentModel GetDocumentModel() => this.documentModel;
+  public IDocumentModel GetModel() => this.documentModel;
 
   [System.Runtime.CompilerServices.SpecialName]
   public override System.Drawing.Image GetIcon() => IconCatalog.GetTableImage();
@@ -84,10 +84,10 @@ internal sealed class ScriptPage : DescriptorBase, IQueryProvider, IDocumentNode
   /// Builds the full table script only while the document model is active; otherwise it falls back
   /// to the base description.
   /// </summary>
-  protected override string GetDescription()
+  protected override string ComputeText()
   {
     if (!this.documentModel.IsActive())
-      return base.GetDescription();
+      return base.ComputeText();
     CqlScriptFormatter formatter = new CqlScriptFormatter();
     return formatter.BuildTableScript(this.GetQueryBuilder()).ToScript();
   }

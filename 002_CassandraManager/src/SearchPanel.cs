@@ -62,7 +62,7 @@ internal sealed class SearchPanel : CommandBase2, IDataGridController, IViewItem
 
     public void AddProvider( IQueryProvider provider )
         {
-        Attach( provider, provider.GetDocumentModel(), true );
+        Attach( provider, provider.GetModel(), true );
         }
 
     public void Attach( IQueryProvider provider, IDocumentModel model )

@@ -66,7 +66,7 @@ internal sealed class SecondaryPage : DescriptorBase, IContextProvider, IBlockPr
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public IDocumentModel GetDocumentModel()
+    public IDocumentModel GetModel()
     {
         return this.model;
     }

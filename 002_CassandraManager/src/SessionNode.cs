@@ -342,7 +342,7 @@ internal sealed class SessionNode : DescriptorBase, IDocumentModel, IDocumentNod
 		return names;
 	}
 
-	protected override ItemList2 CreateMenuItems()
+	protected override ItemList2 BuildItems()
 	{
 		ItemList2 items = new ItemList2();
 		// An inactive node that is not loading offers the trial entry, pre-selected; a node that
@@ -421,7 +421,7 @@ internal sealed class SessionNode : DescriptorBase, IDocumentModel, IDocumentNod
 		return map;
 	}
 
-	public override string GetName()
+	public override string GetCaption()
 	{
 		return GetModel().GetName();
 	}
