@@ -129,7 +129,7 @@ internal sealed class DatabaseTableHandler : IImportTarget
 
             ItemValue newColumn = new ItemValue(name);
 
-            NodeKind columnKind = NodeKind.None;
+            NodeKind columnKind = NodeKind.Unknown;
             Type underlyingType = row[EmbeddedStringTable.GetString(1324733741)] as Type;
             string typeName;
             if (underlyingType != null)
@@ -140,13 +140,13 @@ internal sealed class DatabaseTableHandler : IImportTarget
             else
             {
                 // This type name is used only for the exception message, because columnKind stays
-                // None on this branch.
+                // Unknown on this branch.
                 typeName = row[EmbeddedStringTable.GetString(1324733722)] as string ?? EmbeddedStringTable.GetString(1324733711);
             }
 
             // One unmappable column aborts the whole import. Nothing has been executed yet at this
             // point, so no table is created.
-            if (columnKind == NodeKind.None)
+            if (columnKind == NodeKind.Unknown)
             {
                 throw new ServiceFailure(typeName);
             }

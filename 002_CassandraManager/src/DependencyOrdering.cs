@@ -55,24 +55,24 @@ internal static class DependencyOrdering {
 
 	private static void CollectReferences(FormulaNode node, List<string> names) {
 		switch (node.GetKind()) {
-			case NodeKind.Reference:
+			case NodeKind.UserType:
 				// Each reference is kept once, so a table cited twice still needs only one removal
 				// to be resolved.
 				if (names.Contains(node.GetText()))
 					break;
 				names.Add(node.GetText());
 				break;
-			case NodeKind.LeftOperand:
+			case NodeKind.List:
 				CollectReferences(node.GetLeft(), names);
 				break;
-			case NodeKind.RightOperand:
+			case NodeKind.Set:
 				CollectReferences(node.GetRight(), names);
 				break;
-			case NodeKind.Binary:
+			case NodeKind.Map:
 				CollectReferences(node.GetFirst(), names);
 				CollectReferences(node.GetSecond(), names);
 				break;
-			case NodeKind.Call:
+			case NodeKind.Vector:
 				CollectReferences(node.GetArgument(), names);
 				break;
 			default:

@@ -67,7 +67,7 @@ internal sealed class ExpressionReader
             case NodeKind.Map:
                 ParsePair(node);
                 break;
-            case NodeKind.Udt:
+            case NodeKind.UserType:
                 ParseNamed(node);
                 break;
             case NodeKind.Tuple:
@@ -250,18 +250,18 @@ internal sealed class ExpressionReader
         if (text == EmbeddedStringTable.GetString(1324713452)) return NodeKind.Blob;
         if (text == EmbeddedStringTable.GetString(1324713404)) return NodeKind.Float;
         if (text == EmbeddedStringTable.GetString(1324713356)) return NodeKind.Int;
-        if (text == EmbeddedStringTable.GetString(1324713308)) return NodeKind.SmallInt;
+        if (text == EmbeddedStringTable.GetString(1324713308)) return NodeKind.Smallint;
         if (text == EmbeddedStringTable.GetString(1324713260)) return NodeKind.Tuple;
         if (text == EmbeddedStringTable.GetString(1324713724)) return NodeKind.Empty;
         if (text == EmbeddedStringTable.GetString(1324713676)) return NodeKind.Point;
-        if (text == EmbeddedStringTable.GetString(1324713628)) return NodeKind.BigInt;
-        if (text == EmbeddedStringTable.GetString(1324713581)) return NodeKind.TinyInt;
+        if (text == EmbeddedStringTable.GetString(1324713628)) return NodeKind.Bigint;
+        if (text == EmbeddedStringTable.GetString(1324713581)) return NodeKind.Tinyint;
         if (text == EmbeddedStringTable.GetString(1324713530)) return NodeKind.Timestamp;
         if (text == EmbeddedStringTable.GetString(1324713483)) return NodeKind.Uuid;
         if (text == EmbeddedStringTable.GetString(1324713944)) return NodeKind.Text;
         if (text == EmbeddedStringTable.GetString(1324713897)) return NodeKind.List;
         if (text == EmbeddedStringTable.GetString(1324713846)) return NodeKind.Time;
-        if (text == EmbeddedStringTable.GetString(1324713799)) return NodeKind.Udt;
+        if (text == EmbeddedStringTable.GetString(1324713799)) return NodeKind.UserType;
         if (text == EmbeddedStringTable.GetString(1324713748)) return NodeKind.Boolean;
         if (text == EmbeddedStringTable.GetString(1324718310)) return NodeKind.Decimal;
         if (text == EmbeddedStringTable.GetString(1324718264)) return NodeKind.Varint;
@@ -277,7 +277,7 @@ internal sealed class ExpressionReader
         // be turned back into its source text.
         if (text == EmbeddedStringTable.GetString(1324718565)) return NodeKind.Timestamp;
         if (text == EmbeddedStringTable.GetString(1324718521)) return NodeKind.Counter;
-        if (text == EmbeddedStringTable.GetString(1324718449)) return NodeKind.TimeUuid;
+        if (text == EmbeddedStringTable.GetString(1324718449)) return NodeKind.Timeuuid;
 
         // Unknown type names abort the whole parse; no fallback kind is returned.
         throw new Exception(EmbeddedStringTable.GetString(1324718728) + text + EmbeddedStringTable.GetString(1324675570));

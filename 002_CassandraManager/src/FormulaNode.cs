@@ -150,9 +150,9 @@ internal sealed class FormulaNode
                 return false;
             }
             break;
-        case NodeKind.None:
+        case NodeKind.Unknown:
         case NodeKind.Ascii:
-        case NodeKind.BigInt:
+        case NodeKind.Bigint:
         case NodeKind.Blob:
         case NodeKind.Boolean:
         case NodeKind.Counter:
@@ -164,14 +164,14 @@ internal sealed class FormulaNode
         case NodeKind.Text:
         case NodeKind.Inet:
         case NodeKind.Int:
-        case NodeKind.SmallInt:
+        case NodeKind.Smallint:
         case NodeKind.Time:
         case NodeKind.Timestamp:
-        case NodeKind.TimeUuid:
-        case NodeKind.TinyInt:
+        case NodeKind.Timeuuid:
+        case NodeKind.Tinyint:
         case NodeKind.Uuid:
-        case NodeKind.VarChar:
-        case NodeKind.VarInt:
+        case NodeKind.Varchar:
+        case NodeKind.Varint:
         case NodeKind.AnyType:
         case NodeKind.AnyCollection:
         case NodeKind.AnyNumber:
@@ -191,7 +191,7 @@ internal sealed class FormulaNode
         switch (this.GetKind())
         {
         case NodeKind.Ascii:
-        case NodeKind.BigInt:
+        case NodeKind.Bigint:
         case NodeKind.Blob:
         case NodeKind.Boolean:
         case NodeKind.Counter:
@@ -203,14 +203,14 @@ internal sealed class FormulaNode
         case NodeKind.Text:
         case NodeKind.Inet:
         case NodeKind.Int:
-        case NodeKind.SmallInt:
+        case NodeKind.Smallint:
         case NodeKind.Time:
         case NodeKind.Timestamp:
-        case NodeKind.TimeUuid:
-        case NodeKind.TinyInt:
+        case NodeKind.Timeuuid:
+        case NodeKind.Tinyint:
         case NodeKind.Uuid:
-        case NodeKind.VarChar:
-        case NodeKind.VarInt:
+        case NodeKind.Varchar:
+        case NodeKind.Varint:
         case NodeKind.Custom:
             return this.WrapQuoted(CqlTypes.ToCqlName(this.GetKind()));
         case NodeKind.List:
@@ -246,7 +246,7 @@ internal sealed class FormulaNode
                 this.GetRepeatCount(),
                 EmbeddedStringTable.GetString(1324731062)
             }));
-        case NodeKind.None:
+        case NodeKind.Unknown:
             return string.Empty;
         default:
             throw new ArgumentOutOfRangeException();
@@ -380,7 +380,7 @@ internal sealed class FormulaNode
             }
             break;
         }
-        case NodeKind.None:
+        case NodeKind.Unknown:
         case NodeKind.UserType:
         {
             // A LabeledItem3 label is kept exactly as written, while any other name is lowercased
@@ -390,7 +390,7 @@ internal sealed class FormulaNode
             {
                 throw new SyntaxException(EmbeddedStringTable.GetString(1324721563) + token.GetName() + EmbeddedStringTable.GetString(1324675570), token.GetContainer());
             }
-            // An unrecognised type name (None) is also stored as a user type, so any plain
+            // An unrecognised type name (Unknown) is also stored as a user type, so any plain
             // identifier parses as one.
             node.SetKind(NodeKind.UserType);
             node.SetText(name);
@@ -418,7 +418,7 @@ internal sealed class FormulaNode
         default:
             throw new SyntaxException(EmbeddedStringTable.GetString(1324721563) + token.GetName() + EmbeddedStringTable.GetString(1324675570), token.GetContainer());
         case NodeKind.Ascii:
-        case NodeKind.BigInt:
+        case NodeKind.Bigint:
         case NodeKind.Blob:
         case NodeKind.Boolean:
         case NodeKind.Counter:
@@ -430,14 +430,14 @@ internal sealed class FormulaNode
         case NodeKind.Text:
         case NodeKind.Inet:
         case NodeKind.Int:
-        case NodeKind.SmallInt:
+        case NodeKind.Smallint:
         case NodeKind.Time:
         case NodeKind.Timestamp:
-        case NodeKind.TimeUuid:
-        case NodeKind.TinyInt:
+        case NodeKind.Timeuuid:
+        case NodeKind.Tinyint:
         case NodeKind.Uuid:
-        case NodeKind.VarChar:
-        case NodeKind.VarInt:
+        case NodeKind.Varchar:
+        case NodeKind.Varint:
         case NodeKind.AnyType:
         case NodeKind.AnyCollection:
         case NodeKind.AnyNumber:
