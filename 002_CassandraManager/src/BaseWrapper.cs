@@ -10,4 +10,9 @@ internal sealed class BaseWrapper : IItemSink {
 
 		this.config = config;
 	}
+
+	// Opens the connection dialog for a new connection, placed in the picked folder.
+	public void Accept(IDocumentNode node, MenuItem item) {
+		this.config.Resolve<IQueryEditor>().SetQueryText(node is IProjectItem ? node.GetCaption() : string.Empty);
+	}
 }

@@ -13,6 +13,12 @@ internal sealed class BoundHandler : IItemSink
         this.documentController = documentController;
         this.config = config;
     }
+    // Drops the editor hosts that the item lists, or the clicked node when it lists none.
+    public void Accept(IDocumentNode node, MenuItem item)
+    {
+        foreach (IEditorHost target in ItemTargets.Of<IEditorHost>(node, item))
+            documentController.SetBindingVisible(target, true);
+    }
     private readonly IDocumentController documentController;
     private readonly AppConfig config;
 }

@@ -28,4 +28,16 @@ internal sealed partial class CachedSession : IItemSink
 	}
 
 	#endregion
+
+	// One list view is shared: it is created on first use and brought forward afterwards.
+	public void Accept(IDocumentNode node, MenuItem item)
+	{
+		if (listView == null)
+		{
+			listView = config.Resolve<IListView>();
+			listView.AddViewClosed(new ViewHandler(closed => listView = null));
+			surface.AddControl(listView);
+		}
+		surface.SetActiveControl(listView);
+	}
 }

@@ -13,6 +13,12 @@ internal sealed class ItemSourceBinding : IItemSink {
         _dbContext = val;
         _config = gen;
     }
+
+    // Drops the grid rows that the item lists, or the clicked node when it lists none.
+    public void Accept(IDocumentNode node, MenuItem item) {
+        foreach (IGridRowRecord target in ItemTargets.Of<IGridRowRecord>(node, item))
+            _dbContext.ReleaseLayer(target);
+    }
 }
 
 internal class ColoredAutocompleteItem : FastColoredTextBoxNS.AutocompleteItem {

@@ -28,4 +28,10 @@ internal sealed partial class ConfigBinding : IItemSink
 	}
 
 	#endregion
+
+	// Opens the model that the picked node belongs to in its document view.
+	public void Accept(IDocumentNode node, MenuItem item)
+	{
+		config.Resolve<IDocumentHandler>().Open(NodeHelpers.FindLicenseAncestor(node));
+	}
 }

@@ -21,4 +21,10 @@ internal sealed class ConnectionCommandHandler : IItemSink
         _config = config;
         _designSurface = designSurface;
     }
+
+    // Opens a document for the model that the picked node belongs to.
+    public void Accept(IDocumentNode node, MenuItem item)
+    {
+        _config.Resolve<FileCommandSink>().Execute(NodeHelpers.FindLicenseAncestor(node));
+    }
 }

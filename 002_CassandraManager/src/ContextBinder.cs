@@ -25,4 +25,11 @@ internal sealed class ContextBinder : IItemSink
         this.documentController = documentController;
         this.config = config;
     }
+
+    // Drops the scripts that the item lists, or the clicked node when it lists none.
+    public void Accept(IDocumentNode node, MenuItem item)
+    {
+        foreach (IScriptEditor target in ItemTargets.Of<IScriptEditor>(node, item))
+            documentController.SetRangeVisible(target, true);
+    }
 }

@@ -15,4 +15,9 @@ internal sealed class ContextResultHandler : IItemSink
         }
         this.config = config;
     }
+
+    // No menu entry is registered for this sink; picking it does nothing.
+    public void Accept(IDocumentNode node, MenuItem item)
+    {
+    }
 }

@@ -20,6 +20,10 @@ internal sealed class ContextWrapper : IItemSink
 		}
 		fConfig = iConfig;
 	}
+	// The entry only shows a label; picking it does nothing.
+	public void Accept(IDocumentNode node, MenuItem item)
+	{
+	}
 	//---------------------------------------------------------------
 } // ~ class
 //---------------------------------------------------------------
