@@ -279,6 +279,13 @@ internal sealed partial class ConfigReader : IValueParser
         return result;
     }
 
+    // The typed reads share GetNumber: a missing address gives the default.
+    public int GetInt(string address, int @default) => this.GetNumber(address, @default);
+    public uint GetUInt(string address, uint @default) => this.GetNumber(address, @default);
+    public long GetLong(string address, long @default) => this.GetNumber(address, @default);
+    public short GetShort(string address, short @default) => this.GetNumber(address, @default);
+    public byte GetByte(string address, byte @default) => this.GetNumber(address, @default);
+
     /// <summary>
     /// Get a number by address.
     /// </summary>

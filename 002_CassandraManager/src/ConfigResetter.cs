@@ -15,4 +15,19 @@ internal sealed class ConfigResetter : IResettable
         }
         this.config = config;
     }
+
+    // Reloads the tree so it shows the schema as it now stands.
+    public void Reset()
+    {
+        this.config.Resolve<IProjectExplorer>().RefreshTree();
+    }
+
+    // The reloaded tree is built from the stored profiles, so there is no state to keep.
+    public void Save()
+    {
+    }
+
+    public void Restore()
+    {
+    }
 }

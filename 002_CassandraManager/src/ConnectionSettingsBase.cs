@@ -25,9 +25,9 @@ internal abstract class ConnectionSettingsBase : IPageSink
 
 	public virtual void Notify(IValueParser parser, int version)
 	{
-		SetName(parser.ReadText(EmbeddedStringTable.GetString(1324664675), false));
+		SetName(parser.GetString(EmbeddedStringTable.GetString(1324664675), false));
 		// A stored entry without a description reads back as an empty string.
-		SetDescription(parser.ReadText(EmbeddedStringTable.GetString(1324664686), string.Empty, false));
+		SetDescription(parser.GetString(EmbeddedStringTable.GetString(1324664686), string.Empty, false));
 	}
 
 	public string GetName()

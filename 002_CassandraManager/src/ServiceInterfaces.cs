@@ -235,7 +235,7 @@ internal interface IHost
 /// </summary>
 internal interface IStringFormatter
 {
-    string QuoteName(string name);
+    string Unprotect(string name);
     string EscapeValue(string value);
     bool IsReserved(string word);
 }
