@@ -27,8 +27,8 @@ internal sealed class BatchProcessor {
          // percentage, for example 250 of 1000 read. Done is reset to 0 first, so a rerun does not
          // add to the old count.
          SetTotal(this.reader.CountRows());
-         this.exceptionCounter.SetItems(this.reader.GetHeaders());
-         this.exceptionCounter.SetColumns(this.reader.Columns());
+         this.exceptionCounter.SetItems(this.reader.ColumnNames());
+         this.exceptionCounter.SetOptionsArray(this.reader.Columns());
          this.exceptionCounter.Open();
          try {
             System.DateTime lastNotificationSendTime = System.DateTime.Now;

@@ -54,7 +54,7 @@ internal sealed class CassandraRowReader : IScriptHost {
             columnNames.Add(column.GetName());
         }
         Cassandra.ISession session = sessionNode.GetSessionHandle();
-        string cql = EmbeddedStringTable.GetString(1324723865) + stringBuilder + EmbeddedStringTable.GetString(1324723847) + CqlText.QuoteString(tableInfo.GetTableName());
+        string cql = EmbeddedStringTable.GetString(1324723865) + stringBuilder + EmbeddedStringTable.GetString(1324723847) + CqlText.QuoteString(tableInfo.GetText());
         rowSet = session.Execute(cql);
         rowEnumerator = rowSet.GetEnumerator();
         SetColumns(System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Select<Cassandra.CqlColumn, CqlType>(rowSet.Columns, column => CqlTypeMapper.ToDataType(column))));
@@ -74,21 +74,23 @@ internal sealed class CassandraRowReader : IScriptHost {
         return (int)System.Linq.Enumerable.FirstOrDefault(countResult).GetValue<long>(0);
     }
 
-    public string[] ColumnNames {
+    public string[] ColumnNames() {
         // Returns a copy, so callers cannot change the reader's name list.
-        get { return columnNames.ToArray(); }
+        return columnNames.ToArray();
     }
 
-    public CqlType[] Columns {
-        get { return columns; }
+    public CqlType[] Columns() {
+        return columns;
     }
 
     private void SetColumns(CqlType[] value) {
         columns = value;
     }
 
-    public string TableName {
-        get { return tableName; }
-        set { }
+    public string TableName() {
+        return tableName;
+    }
+
+    public void TableName(string value) {
     }
 }

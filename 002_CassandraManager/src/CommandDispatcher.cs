@@ -55,7 +55,7 @@ internal sealed class CommandDispatcher : IColorProvider
     /// Routes by exact, case-sensitive match on the description text. An unmatched description
     /// returns false, and each handler returns false when its lookup fails.
     /// </summary>
-    public bool Execute(LinkDefinition element)
+    public bool HasColor(LinkDefinition element)
     {
         TreeEntry light = element as TreeEntry;
 
@@ -118,12 +118,12 @@ internal sealed class CommandDispatcher : IColorProvider
         if (materializedView == null)
             return false;
         // The value names the child within the model.
-        IGridRecord record = materializedView.GetSessionNodes().Find(database.GetValue());
+        IGridRecord record = materializedView.GetSessionNodes().FindByName(database.GetValue());
         if (record == null)
             return false;
 
         firstLevelElements.MarkRecord(record, true);
-        dataTables.Execute(record);
+        dataTables.Add(record);
         return true;
     }
 
@@ -133,7 +133,7 @@ internal sealed class CommandDispatcher : IColorProvider
         if (materializedView == null)
             return false;
 
-        FileItem dataTable = materializedView.GetTableNodes().Find(database.GetValue());
+        FileItem dataTable = materializedView.GetTableNodes().FindByName(database.GetValue());
         if (dataTable == null)
             return false;
 
@@ -148,7 +148,7 @@ internal sealed class CommandDispatcher : IColorProvider
         if (materializedView == null)
             return false;
 
-        IContextItem item = materializedView.GetItemNodes().Find(database.GetValue());
+        IContextItem item = materializedView.GetTypeNodes().FindByName(database.GetValue());
         if (item == null)
             return false;
 
@@ -163,7 +163,7 @@ internal sealed class CommandDispatcher : IColorProvider
         if (materializedView == null)
             return false;
 
-        IQueryProvider provider = materializedView.GetQueryNodes().Find(database.GetValue());
+        IQueryProvider provider = materializedView.GetFunctionNodes().FindByName(database.GetValue());
         if (provider == null)
             return false;
 
@@ -178,7 +178,7 @@ internal sealed class CommandDispatcher : IColorProvider
         if (materializedView == null)
             return false;
 
-        IGridRowRecord sKey = materializedView.GetViewNodes().Find(database.GetValue());
+        IGridRowRecord sKey = materializedView.GetViewNodes().FindByName(database.GetValue());
         if (sKey == null)
             return false;
 
@@ -218,7 +218,7 @@ internal sealed class CommandDispatcher : IColorProvider
         if (table == null)
             return null;
 
-        IDocumentModel materializedView = table.GetChildNodes().Find(database.GetDetail());
+        IDocumentModel materializedView = table.GetModels().FindByName(database.GetDetail());
         if (materializedView == null)
             return null;
 

@@ -72,7 +72,20 @@ internal sealed class ChangeRegistry : IRecordSink
     /// twice makes Hashtable.Add throw.
     /// </summary>
     static readonly Hashtable registrations = new Hashtable();
-    public void Register(IGridRecord pRecord, ISessionContext pContext)
+    // A record already shown brings its view forward; otherwise a new view loads it.
+    public void Add(IGridRecord pRecord)
+    {
+        ISessionContext context = (ISessionContext)registrations[pRecord];
+        if (context == null)
+        {
+            context = config.Resolve<ISessionContext>();
+            context.Load(pRecord);
+            surface.AddControl(context);
+            AddTo(pRecord, context);
+        }
+        surface.SetActiveControl(context);
+    }
+    public void AddTo(IGridRecord pRecord, ISessionContext pContext)
     {
         // The close handler is attached before the entry is stored, so OnViewClosed can later find
         // the record by its context.

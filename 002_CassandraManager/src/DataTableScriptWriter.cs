@@ -30,7 +30,7 @@ internal sealed class DataTableScriptWriter
         StringBuilder script;
         int valueIndex;
         StringBuilder header = new StringBuilder();
-        header.Append(EmbeddedStringTable.GetString(1324721095) + CqlText.QuoteString(this.record.GetTableName()) + EmbeddedStringTable.GetString(1324678341));
+        header.Append(EmbeddedStringTable.GetString(1324721095) + CqlText.QuoteString(this.record.GetName()) + EmbeddedStringTable.GetString(1324678341));
         int columnIndex;
         // Column 0 is always skipped, so the column list and every value list below start at index
         // 1.
@@ -82,7 +82,7 @@ internal sealed class DataTableScriptWriter
 
             // The key columns are fetched again for each row; any column whose name is in this
             // list is left out of the assignments and used only in the condition.
-            List<string> keyColumns = new List<string>(this.record.GetRecordState().GetTableInfo().GetKeyColumns());
+            List<string> keyColumns = new List<string>(this.record.GetRecordState().GetFilters().ToFlatList());
             string columnName;
             // The condition is built from the row's current values, so a changed key column yields
             // a condition matching the edited key, not the stored one.
@@ -107,7 +107,7 @@ internal sealed class DataTableScriptWriter
             {
                 return string.Empty;
             }
-            script.Append(EmbeddedStringTable.GetString(1324721047) + CqlText.QuoteString(this.record.GetTableName()) + EmbeddedStringTable.GetString(1324721029));
+            script.Append(EmbeddedStringTable.GetString(1324721047) + CqlText.QuoteString(this.record.GetName()) + EmbeddedStringTable.GetString(1324721029));
             script.Append(assignments.ToString());
             script.Append(EmbeddedStringTable.GetString(1324721011) + condition + EmbeddedStringTable.GetString(1324676363));
         }
@@ -148,9 +148,9 @@ internal sealed class DataTableScriptWriter
                 script.Append(EmbeddedStringTable.GetString(1324675686));
             }
 
-            List<string> keyColumns = new List<string>(this.record.GetRecordState().GetTableInfo().GetKeyColumns());
+            List<string> keyColumns = new List<string>(this.record.GetRecordState().GetFilters().ToFlatList());
             string condition = this.BuildKeyCondition(row, keyColumns, false);
-            script.Append(EmbeddedStringTable.GetString(1324721004) + CqlText.QuoteString(this.record.GetTableName()) + EmbeddedStringTable.GetString(1324720961) + condition + EmbeddedStringTable.GetString(1324676363));
+            script.Append(EmbeddedStringTable.GetString(1324721004) + CqlText.QuoteString(this.record.GetName()) + EmbeddedStringTable.GetString(1324720961) + condition + EmbeddedStringTable.GetString(1324676363));
         }
 
         return script.ToString();
