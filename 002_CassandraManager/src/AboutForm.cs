@@ -25,8 +25,8 @@ internal class AboutForm : BaseDialog, IDocumentSource, IEntityBase
     private LabelControl lblWebsiteCaption;
     private LabelControl lblCopyright;
     private LabelControl lblCopyrightCaption;
-    private LabelControl lblVersion;
-    private LabelControl lblProductName;
+    protected LabelControl lblVersion;
+    protected LabelControl lblProductName;
     public PictureBox logoPictureBox;
     private LabelControl lblNotes;
     private HyperlinkLabelControl linkWebsite;

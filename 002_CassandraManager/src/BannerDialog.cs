@@ -33,33 +33,33 @@ internal sealed class BannerDialog : AboutForm
     {
         var resources = new ComponentResourceManager(typeof(BannerDialog));
         ((ISupportInitialize)logoPictureBox).BeginInit();
-        ((ISupportInitialize)bottomPanel).BeginInit();
-        bottomPanel.SuspendLayout();
-        ((ISupportInitialize)topPanel).BeginInit();
-        topPanel.SuspendLayout();
+        ((ISupportInitialize)ButtonPanel).BeginInit();
+        ButtonPanel.SuspendLayout();
+        ((ISupportInitialize)ContentPanel).BeginInit();
+        ContentPanel.SuspendLayout();
         SuspendLayout();
         // 
         // logoPictureBox
         // 
         logoPictureBox.Image = (Image)resources.GetObject(EmbeddedStringTable.GetString(1324648650));
         // 
-        // bottomPanel
+        // ButtonPanel
         // 
-        bottomPanel.Location = new Point(0, 226);
+        ButtonPanel.Location = new Point(0, 226);
         // 
-        // topPanel
+        // ContentPanel
         // 
-        topPanel.Size = new Size(603, 226);
+        ContentPanel.Size = new Size(603, 226);
         // 
-        // productLabel
+        // lblProductName
         // 
-        productLabel.Appearance.Font = new Font(EmbeddedStringTable.GetString(1324671654), 10f);
-        productLabel.Appearance.Options.UseFont = true;
+        lblProductName.Appearance.Font = new Font(EmbeddedStringTable.GetString(1324671654), 10f);
+        lblProductName.Appearance.Options.UseFont = true;
         // 
-        // versionLabel
+        // lblVersion
         // 
-        versionLabel.Appearance.Font = new Font(EmbeddedStringTable.GetString(1324671654), 10f);
-        versionLabel.Appearance.Options.UseFont = true;
+        lblVersion.Appearance.Font = new Font(EmbeddedStringTable.GetString(1324671654), 10f);
+        lblVersion.Appearance.Options.UseFont = true;
         // 
         // BannerDialog
         // 
@@ -69,12 +69,12 @@ internal sealed class BannerDialog : AboutForm
         Name = EmbeddedStringTable.GetString(1324710769);
         Text = string.Empty;
         ((ISupportInitialize)logoPictureBox).EndInit();
-        ((ISupportInitialize)bottomPanel).EndInit();
-        bottomPanel.ResumeLayout(false);
-        bottomPanel.PerformLayout();
-        ((ISupportInitialize)topPanel).EndInit();
-        topPanel.ResumeLayout(false);
-        topPanel.PerformLayout();
+        ((ISupportInitialize)ButtonPanel).EndInit();
+        ButtonPanel.ResumeLayout(false);
+        ButtonPanel.PerformLayout();
+        ((ISupportInitialize)ContentPanel).EndInit();
+        ContentPanel.ResumeLayout(false);
+        ContentPanel.PerformLayout();
         ResumeLayout(false);
     }
 }
