@@ -540,6 +540,20 @@ internal sealed class ServiceBinding2 : IItemSink
                 break;
         }
     }
+
+    /// <summary>
+    /// Drops the keyspaces the notice collected, or the one above the node, after one
+    /// confirmation.
+    /// </summary>
+    public void Accept(IDocumentNode node, MenuItem item)
+    {
+        ResultCountNotice notice = item as ResultCountNotice;
+        IDocumentModel[] models = notice != null && notice.Items().Length > 0 ? notice.Items() : new IDocumentModel[] { NodeHelpers.FindLicenseAncestor(node) };
+        if (models[0] == null || !this.config.Resolve<IKeyedLookup>().Confirm(item.GetDisplayName() + "?"))
+            return;
+        foreach (IDocumentModel model in models)
+            this.documentController.RenameNode(model.GetCluster(), model.GetName(), false);
+    }
 }
 
 internal sealed class DefaultRegexRule : RegexTokenizer

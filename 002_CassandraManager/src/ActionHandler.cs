@@ -11,4 +11,12 @@ internal sealed class ActionHandler : IItemSink
       throw new System.ArgumentNullException(EmbeddedStringTable.GetString(1324729666));
     this.config = config;
   }
+
+  /// <summary>
+  /// Opens the keyspace dialog on the model above the node; AttachModel shows it.
+  /// </summary>
+  public void Accept(IDocumentNode node, MenuItem item)
+  {
+    this.config.Resolve<IFileSink>().AttachModel(NodeHelpers.FindLicenseAncestor(node));
+  }
 }

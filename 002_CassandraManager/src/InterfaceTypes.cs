@@ -167,7 +167,7 @@ internal delegate void ConfigHandler(SessionContext p0);
 internal delegate void KeyHandler(IDocumentNode p0);
 internal delegate void TickHandler2();
 internal interface IKeyedLookup {
-PromptResult Lookup(string p0);bool Contains(string p0);}
+PromptResult Ask(string p0);bool Confirm(string p0);}
 internal interface ITextParser {
 /// <summary>
 /// Begin, Commit and Rollback describe a unit of work. Callers are expected to call Begin first and
