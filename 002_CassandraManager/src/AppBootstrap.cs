@@ -42,9 +42,9 @@ internal sealed partial class AppBootstrap
             if ((DateTime.Now - creationTime).TotalDays <= 3)
             {
                 string logFile = File.ReadAllText(logFileName);
-                if (agentForm.GetSearchOptions().GetText() == string.Empty || agentForm.GetSearchOptions().GetText() != logFile)
+                if (agentForm.GetSearchOptions().GetErrorLog() == string.Empty || agentForm.GetSearchOptions().GetErrorLog() != logFile)
                 {
-                    agentForm.GetSearchOptions().SetText(logFile);
+                    agentForm.GetSearchOptions().SetErrorLog(logFile);
                 }
             }
             File.Delete(logFileName);
@@ -74,7 +74,7 @@ internal sealed partial class AppBootstrap
 
         if (createCassendraSchemaDate == DateTime.MinValue)
         {
-            createCassendraSchemaDate = agentForm.GetSearchOptions().GetFlagFive() ? new DateTime(2014, 01, 01) : DateTime.Now.Date;
+            createCassendraSchemaDate = agentForm.GetSearchOptions().GetCollection().GetEnabled() ? new DateTime(2014, 01, 01) : DateTime.Now.Date;
         }
 
         agentForm.GetSearchOptions().SetDateOne(createCassendraSchemaDate);

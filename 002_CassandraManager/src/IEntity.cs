@@ -14,6 +14,7 @@ internal abstract class IEntity : IPageSink
     private readonly IntegerSetting2 target;
     private readonly SettingsStore collection;
     private string text;
+    private string errorLog;
     private DateTime dateOne;
     private bool flagFour;
     private bool flagFive;
@@ -42,6 +43,7 @@ internal abstract class IEntity : IPageSink
         collection = new SettingsStore();
         SetDateOne(DateTime.MinValue);
         SetText(string.Empty);
+        SetErrorLog(string.Empty);
         SetDateTwo(DateTime.MinValue);
         SetFlagFive(true);
         SetIntOne(5);
@@ -68,6 +70,7 @@ internal abstract class IEntity : IPageSink
         bag.SetBool(EmbeddedStringTable.GetString(1324669798), GetFlagThree());
         bag.SetObject(EmbeddedStringTable.GetString(1324669763), GetCollection());
         bag.SetText(EmbeddedStringTable.GetString(1324669751), GetText(), false);
+        bag.SetText("ErrorLog", GetErrorLog(), false);
         bag.SetTimestamp(EmbeddedStringTable.GetString(1324669734), GetDateOne());
         if (GetDateTwo() != DateTime.MinValue)
         {
@@ -98,6 +101,7 @@ internal abstract class IEntity : IPageSink
         SetFlagThree(parser.GetFlag(EmbeddedStringTable.GetString(1324669798), true));
         parser.SaveRow(GetCollection(), EmbeddedStringTable.GetString(1324669763), false);
         SetText(parser.GetText(EmbeddedStringTable.GetString(1324669751), string.Empty, false));
+        SetErrorLog(parser.GetText("ErrorLog", string.Empty, false));
         if (formatVersion >= 3)
         {
             // Only the date part is kept; the time of day is dropped.
@@ -194,6 +198,19 @@ internal abstract class IEntity : IPageSink
     public void SetText(string value)
     {
         text = value;
+    }
+
+    /// <summary>
+    /// The last agent log file that AppBootstrap copied in; kept apart from the key text.
+    /// </summary>
+    public string GetErrorLog()
+    {
+        return errorLog;
+    }
+
+    public void SetErrorLog(string value)
+    {
+        errorLog = value;
     }
 
     public DateTime GetDateOne()
