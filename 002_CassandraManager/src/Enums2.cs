@@ -141,7 +141,7 @@ internal enum ModelMode : int
     RichTextBoxSql,
 }
 
-internal enum DisplayMode : int
+public enum DisplayMode : int
 {
     None,
     Inherit,
@@ -359,6 +359,17 @@ internal enum BatchStage : int
 }
 
 /// <summary>
+/// The export form's pages, one per BatchStage in the same order.
+/// </summary>
+internal enum PageIndex : int
+{
+    Import,
+    Export,
+    ToCsv,
+    Task,
+}
+
+/// <summary>
 /// JSON output modes of exported documents; Default is the first mode.
 /// </summary>
 internal enum ExcelFormat : int
@@ -374,7 +385,7 @@ internal enum ExcelFormat : int
 /// Licence feature bits; each named feature is one of the ten bits.
 /// </summary>
 [System.Flags]
-internal enum FeatureFlags : int
+public enum FeatureFlags : int
 {
     None = 0,
     Flag1 = 1,

@@ -96,8 +96,25 @@ internal sealed partial class ImportViewModel : CommandBase2, IWorkspace2, IView
     public event ConfigHandler ColumnChanged;
     public event Closer TargetTableChanged;
     public event Completion ImportStarted;
-    public event LogHandler LogMessage;
+    public event StatusChangedHandler LogMessage;
     public event DetailHandler ErrorOccurred;
+
+    public void AddStarted(Signal handler) => StepChanged += handler;
+    public void RemoveStarted(Signal handler) => StepChanged -= handler;
+    public void AddConfigChanged(ConfigHandler handler) => ColumnChanged += handler;
+    public void RemoveConfigChanged(ConfigHandler handler) => ColumnChanged -= handler;
+    public void AddClosed(Closer handler) => TargetTableChanged += handler;
+    public void RemoveClosed(Closer handler) => TargetTableChanged -= handler;
+    public void AddCompleted(Completion handler) => ImportStarted += handler;
+    public void RemoveCompleted(Completion handler) => ImportStarted -= handler;
+    public void AddDetail(DetailHandler handler) => ErrorOccurred += handler;
+    public void RemoveDetail(DetailHandler handler) => ErrorOccurred -= handler;
+    public void AddStatus(StatusChangedHandler handler) => LogMessage += handler;
+    public void RemoveStatus(StatusChangedHandler handler) => LogMessage -= handler;
+    public void AddColumnsChanged(ColumnsHandler handler) => ColumnsReset += handler;
+    public void RemoveColumnsChanged(ColumnsHandler handler) => ColumnsReset -= handler;
+    public void AddPreviewChanged(PreviewHandler handler) => PreviewChanged += handler;
+    public void RemovePreviewChanged(PreviewHandler handler) => PreviewChanged -= handler;
 
     public ImportViewModel(IDocumentController documentController, IErrorReporter errorReporter, INavigator navigator, IKeyedLookup keyedLookup)
     {
@@ -157,10 +174,10 @@ internal sealed partial class ImportViewModel : CommandBase2, IWorkspace2, IView
         GetSourceTable().Subscribe(new Callback<string>(OnSourceTableChanged));
 
         excelSkipRows = new SingleValueBase(0);
-        GetExcelSkipRows().Subscribe(new Callback<int>(OnExcelSkipRowsChanged));
+        GetSkipRows().Subscribe(new Callback<int>(OnExcelSkipRowsChanged));
 
         excelHasHeaderRow = new BooleanItem(false);
-        GetExcelHasHeaderRow().Subscribe(new Callback<bool>(OnExcelHasHeaderRowChanged));
+        GetTrimValues().Subscribe(new Callback<bool>(OnExcelHasHeaderRowChanged));
 
         excelNullText = new ObservableText(EmbeddedStringTable.GetString(1324663758));
         // The Excel null-text field is exposed as GetTableName and the target table as
@@ -199,7 +216,7 @@ internal sealed partial class ImportViewModel : CommandBase2, IWorkspace2, IView
             // own spelling of the name.
             string target = record == null
                 ? null
-                : record.GetRecordState().GetColumns().Find(column.GetName(), true)?.GetName();
+                : record.GetRecordState().GetHandlers().Find(column.GetName(), true)?.GetName();
             if (target == null)
                 target = string.Empty;
 
@@ -272,7 +289,7 @@ internal sealed partial class ImportViewModel : CommandBase2, IWorkspace2, IView
                     index => $"{EmbeddedStringTable.GetString(1324727218)}{index + 1}",
                     value => CqlType.Varchar);
             case ExportFormat.Excel:
-                return PrepareColumns(CreateExcelReader(null, false), GetExcelHasHeaderRow().GetValue(),
+                return PrepareColumns(CreateExcelReader(null, false), GetTrimValues().GetValue(),
                     SqlValueConverter.ToColumnName, SqlValueConverter.GetSqlType);
             default:
                 throw new ArgumentOutOfRangeException();
@@ -283,7 +300,7 @@ internal sealed partial class ImportViewModel : CommandBase2, IWorkspace2, IView
     {
         // Throws when no target table is selected; the continue button needs at least one mapped
         // column, which needs a table.
-        List<string> missing = new List<string>(GetTargetRecord().GetRecordState().GetPrimaryKey().GetColumnNames());
+        List<string> missing = new List<string>(GetTargetRecord().GetRecordState().GetFilters().ToFlatList());
         foreach (SessionContext column in columns)
         {
             if (column.GetDescription() != string.Empty)
@@ -354,7 +371,7 @@ internal sealed partial class ImportViewModel : CommandBase2, IWorkspace2, IView
 
         // The header guess only switches the flag on: it is tested only while the flag is off and
         // keeps a user's explicit choice.
-        if (previewRows.Count != 0 && !GetExcelHasHeaderRow().GetValue())
+        if (previewRows.Count != 0 && !GetTrimValues().GetValue())
         {
             bool looksLikeHeader = true;
             foreach (string cell in previewRows[0])
@@ -367,7 +384,7 @@ internal sealed partial class ImportViewModel : CommandBase2, IWorkspace2, IView
                     break;
                 }
             }
-            GetExcelHasHeaderRow().SetValue(looksLikeHeader);
+            GetTrimValues().SetValue(looksLikeHeader);
         }
     }
 
@@ -422,7 +439,7 @@ internal sealed partial class ImportViewModel : CommandBase2, IWorkspace2, IView
         isImporting = true;
         lastProgressTime = DateTime.Now;
         errorsSuppressed = false;
-        continueOnErrorsFlag = GetContinueOnErrors().GetValue();
+        continueOnErrorsFlag = GetCreateTable().GetValue();
         UpdateCommandStates();
         ImportStarted?.Invoke();
         LogMessage?.Invoke($"{DateTime.Now}{EmbeddedStringTable.GetString(1324727200)}", true);
@@ -475,6 +492,13 @@ internal sealed partial class ImportViewModel : CommandBase2, IWorkspace2, IView
         cancellation?.Cancel();
     }
 
+    /// <summary>
+    /// The progress command is hidden in every step (UpdateCommandStates), so it has nothing to run.
+    /// </summary>
+    private void RunProgressAction()
+    {
+    }
+
     public bool Begin(IDocumentModel documentModel, IGridRecord record)
     {
         model = documentModel ?? throw new ArgumentNullException(EmbeddedStringTable.GetString(1324727803));
@@ -484,8 +508,8 @@ internal sealed partial class ImportViewModel : CommandBase2, IWorkspace2, IView
         RefreshTables();
         // Preselects the table the wizard was opened from, or the placeholder entry when there is
         // none.
-        GetSheetName().SetValue(initialRecord != null ? initialRecord.GetDisplayName() : EmbeddedStringTable.GetString(1324727780));
-        SetTag(model.GetDisplayName() + EmbeddedStringTable.GetString(1324727771));
+        GetSheetName().SetValue(initialRecord != null ? initialRecord.GetName() : EmbeddedStringTable.GetString(1324727780));
+        SetTag(model.GetName() + EmbeddedStringTable.GetString(1324727771));
         UpdateCommandStates();
         // Reset runs after the table and tag are set so the base sees the initial state.
         base.Reset();
@@ -538,12 +562,12 @@ internal sealed partial class ImportViewModel : CommandBase2, IWorkspace2, IView
 
             if (message == string.Empty)
             {
-                ItemValue target = GetTargetRecord()?.GetRecordState().GetColumns().Find(targetName);
+                ItemValue target = GetTargetRecord()?.GetRecordState().GetHandlers().Find(targetName);
                 // A type mismatch is only a warning: the mapping is still applied after the
                 // message.
                 if (target != null && !CqlTypeMapper.IsCompatible(CqlTypes.ToDriverType(column.GetContext()), CqlTypes.ToDriverType(target.GetItems().GetKind())))
                 {
-                    message = $"{EmbeddedStringTable.GetString(1324673351)}{CqlTypes.ToCqlName(column.GetContext())}{EmbeddedStringTable.GetString(1324727709)}{EmbeddedStringTable.GetString(1324673351)}{target.GetItems().GetTypeName()}{EmbeddedStringTable.GetString(1324727662)}";
+                    message = $"{EmbeddedStringTable.GetString(1324673351)}{CqlTypes.ToCqlName(column.GetContext())}{EmbeddedStringTable.GetString(1324727709)}{EmbeddedStringTable.GetString(1324673351)}{target.GetItems().Render()}{EmbeddedStringTable.GetString(1324727662)}";
                 }
             }
         }
@@ -572,7 +596,7 @@ internal sealed partial class ImportViewModel : CommandBase2, IWorkspace2, IView
         return true;
     }
 
-    protected override void OnClosed()
+    protected override void ExecuteCore()
     {
         if (isImporting)
             CancelImport();
@@ -589,7 +613,7 @@ internal sealed partial class ImportViewModel : CommandBase2, IWorkspace2, IView
         ErrorOccurred = null;
     }
 
-    protected override string GetCaption()
+    protected override string GetSubtitleCore()
     {
         return NodeHelpers.BuildDescription(GetRowBase());
     }
@@ -629,7 +653,7 @@ internal sealed partial class ImportViewModel : CommandBase2, IWorkspace2, IView
         }
 
         GetStepBackState().SetEnabled(canStepBack);
-        GetStartState().SetEnabled(canStart);
+        GetCloseState().SetEnabled(canStart);
         GetCancelState().SetEnabled(canCancel);
         GetProgressSource().SetVisible(false);
     }
@@ -873,9 +897,9 @@ internal sealed partial class ImportViewModel : CommandBase2, IWorkspace2, IView
     {
         ExcelSource source = new ExcelSource(GetFilePath().GetValue());
         source.SetDescription(GetSourceTable().GetValue());
-        int skip = GetExcelSkipRows().GetValue();
+        int skip = GetSkipRows().GetValue();
         // The header is skipped only for import; preview and column preparation read it as a row.
-        int header = forImport && GetExcelHasHeaderRow().GetValue() ? 1 : 0;
+        int header = forImport && GetTrimValues().GetValue() ? 1 : 0;
         source.SetOrdinal(skip + header);
         source.SetLabel(GetTableName().GetValue());
         source.SetAllowedValues(definitions);
@@ -946,7 +970,7 @@ internal sealed partial class ImportViewModel : CommandBase2, IWorkspace2, IView
 
     public override Color? GetAccentColor()
     {
-        return model?.GetCluster()?.GetModel()?.GetColor();
+        return model?.GetCluster()?.GetBook()?.BackgroundColor();
     }
 
     public override DocumentSource GetRowBase()
@@ -954,7 +978,7 @@ internal sealed partial class ImportViewModel : CommandBase2, IWorkspace2, IView
         return model;
     }
 
-    public IOptionsSet GetStartState()
+    public IOptionsSet GetCloseState()
     {
         return startState;
     }
@@ -1053,12 +1077,12 @@ internal sealed partial class ImportViewModel : CommandBase2, IWorkspace2, IView
         return excelSheet;
     }
 
-    public SingleValueBase GetExcelSkipRows()
+    public SingleValueBase GetSkipRows()
     {
         return excelSkipRows;
     }
 
-    public BooleanItem GetExcelHasHeaderRow()
+    public BooleanItem GetTrimValues()
     {
         return excelHasHeaderRow;
     }
@@ -1083,7 +1107,7 @@ internal sealed partial class ImportViewModel : CommandBase2, IWorkspace2, IView
         return columnTypeChoices;
     }
 
-    public BooleanItem GetContinueOnErrors()
+    public BooleanItem GetCreateTable()
     {
         return continueOnErrors;
     }
@@ -1094,7 +1118,7 @@ internal sealed partial class ImportViewModel : CommandBase2, IWorkspace2, IView
         List<string> names = new List<string> { string.Empty };
         IGridRecord record = GetTargetRecord();
         if (record != null)
-            names.AddRange(record.GetRecordState().GetColumns().Select(c => c.GetName()));
+            names.AddRange(record.GetRecordState().GetHandlers().Select(c => c.GetName()));
         return names;
     }
 

@@ -125,7 +125,7 @@ bool Insert(IDocumentModel p0,bool p1);bool Remove(IDocumentModel p0,
 bool p1);bool IsDirty();bool IsValid();ObservableText GetMessageText();ObservableText GetLabelText();
 System.Collections.Generic.IEnumerable<string> GetNames();}
 internal interface IArrayBinder {
-void LoadItems(System.Collections.Generic.List<object> p0);void Clear();void Refresh();string[] GetItems();void SetItems(string[] p0);
+void LoadItems(System.Collections.Generic.List<object> p0);void Close();void Open();string[] GetItems();void SetItems(string[] p0);
 CqlType[] GetOptionsArray();void SetOptionsArray(CqlType[] p0);}
 internal delegate void ExportHandler(DisplayOptions p0);
 internal interface IRecordSink {
@@ -315,5 +315,5 @@ INodeSource GetBodyPage();INodeSource GetFooterPage();ControlBinding GetCursor()
 /// delegate for how the ref flag is shared between visitors.
 /// </summary>
 internal interface INodeSource : IObservableSource {
-void Refresh();string GetPath();void SetPath(string p0);void AddVisitor(VisitHandler p0);
+void Execute();string GetPath();void SetPath(string p0);void AddVisitor(VisitHandler p0);
 void RemoveVisitor(VisitHandler p0);void AddSubscriber(ItemNotifier p0);void RemoveSubscriber(ItemNotifier p0);}

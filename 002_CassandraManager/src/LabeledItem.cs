@@ -3,6 +3,8 @@
 /// </summary>
 internal sealed class LabeledItem : NamedItem
 {
+    private bool flag;
+
     internal LabeledItem(string name, bool flagged = false)
         : base(name)
     {
@@ -32,7 +34,7 @@ internal sealed class LabeledItem : NamedItem
     /// Casts to LabeledItem, so comparing against any other NamedItem subtype throws
     /// InvalidCastException.
     /// </summary>
-    internal override bool HasSameValue(NamedItem other)
+    internal override bool IsEquivalentTo(NamedItem other)
     {
         return HasSameValue((LabeledItem)other);
     }

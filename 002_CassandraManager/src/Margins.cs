@@ -1,5 +1,5 @@
 /// <summary>
-/// The four 32-bit MD5 chaining words.
+/// The four 32-bit words A, B, C and D of an MD5 state.
 /// </summary>
 internal struct Margins {
 	public uint A;

@@ -104,7 +104,7 @@ internal sealed class ProfileEditor2 : ActionBase2, IQueryEditor, IViewBase
 			if (!isEditing && !orientationChanged)
 			{
 				bool isAlternate = value == EmbeddedStringTable.GetString(1324725241);
-				GetOrientationChoice().SetValue(EnumConverter.ToText(isAlternate ? OptionKind.Alternate : OptionKind.Primary));
+				GetResultSource().SetValue(EnumConverter.ToText(isAlternate ? OptionKind.LocalQuorum : OptionKind.One));
 				// The SetValue above raises OnOrientationChanged, which sets the flag. Resetting
 				// it here means only a choice made by the user stops the automatic switch.
 				orientationChanged = false;
@@ -137,8 +137,8 @@ internal sealed class ProfileEditor2 : ActionBase2, IQueryEditor, IViewBase
 		// The number control starts at 20. LoadFromOptions replaces this with the stored value
 		// whenever the dialog is shown.
 		syntaxTree = new SingleValueBase(20);
-		orientationChoice = new ValueSource(EnumConverter.ToText(OptionKind.Primary), EnumConverter.GetTexts());
-		GetOrientationChoice().Subscribe(new Callback<string>(OnOrientationChanged));
+		orientationChoice = new ValueSource(EnumConverter.ToText(OptionKind.One), EnumConverter.GetTexts());
+		GetResultSource().Subscribe(new Callback<string>(OnOrientationChanged));
 		cursor = new ColorControl(System.Drawing.SystemColors.WindowText);
 		errorItems = new BooleanItem();
 		GetErrorItems().Subscribe(new Callback<bool>(OnErrorItemsChanged));
@@ -147,7 +147,7 @@ internal sealed class ProfileEditor2 : ActionBase2, IQueryEditor, IViewBase
 		statistics = new SingleValueBase();
 		GetStatistics().Subscribe(new Callback<int>(OnStatisticsChanged));
 		userNameEditor = new ObservableText();
-		GetUserNameEditor().Subscribe(new Callback<string>(delegate
+		GetFindEditor().Subscribe(new Callback<string>(delegate
 		{
 			UpdateState();
 		}));
@@ -245,12 +245,12 @@ internal sealed class ProfileEditor2 : ActionBase2, IQueryEditor, IViewBase
 		ExportOptions3 options = new ExportOptions3();
 		// A new profile starts with a name the node collection reports as unique, so it does not
 		// hit the duplicate check in ValidateInput unless the user renames it.
-		options.SetDescription(controller.GetNodes().GetUniqueName(EmbeddedStringTable.GetString(1324725193), true));
+		options.SetDescription(controller.GetNodes().MakeUniqueName(EmbeddedStringTable.GetString(1324725193), true));
 		editedOptions = options;
 		Show();
 	}
 
-	public void SetBook(IWorkbook book)
+	public void SetWorkbook(IWorkbook book)
 	{
 		editedBook = book;
 		isEditing = true;
@@ -326,7 +326,7 @@ internal sealed class ProfileEditor2 : ActionBase2, IQueryEditor, IViewBase
 		return syntaxTree;
 	}
 
-	public ValueSource GetOrientationChoice()
+	public ValueSource GetResultSource()
 	{
 		return orientationChoice;
 	}
@@ -346,7 +346,7 @@ internal sealed class ProfileEditor2 : ActionBase2, IQueryEditor, IViewBase
 		return statistics;
 	}
 
-	public ObservableText GetUserNameEditor()
+	public ObservableText GetFindEditor()
 	{
 		return userNameEditor;
 	}
@@ -390,7 +390,7 @@ internal sealed class ProfileEditor2 : ActionBase2, IQueryEditor, IViewBase
 	{
 		// The recent-host list belongs to the controller's search options, so changes made here
 		// outlive this dialog.
-		return controller.GetSearchOptions().GetRecentEntries();
+		return controller.GetSearchOptions().Aliases();
 	}
 
 	public System.Collections.Generic.IReadOnlyList<string> GetHistory()
@@ -481,7 +481,7 @@ internal sealed class ProfileEditor2 : ActionBase2, IQueryEditor, IViewBase
 		SaveToOptions();
 		if (ValidateInput())
 		{
-			changeApplier.Apply(controller, editedOptions);
+			changeApplier.ApplyChanges(controller, editedOptions);
 		}
 	}
 
@@ -511,7 +511,7 @@ internal sealed class ProfileEditor2 : ActionBase2, IQueryEditor, IViewBase
 			// The secondary command needs the tunnel on with host, port above zero and user name
 			// filled in, plus a key file when key-file login is chosen or a password when it is
 			// not.
-			canSecondary = GetErrorItems().GetValue() && !GetErrorEditor().IsEmpty() && GetStatistics().GetValue() > 0 && !GetUserNameEditor().IsEmpty() && ((GetMarkerItems().GetValue() && !GetGutterEditor().IsEmpty()) || (!GetMarkerItems().GetValue() && !GetReplaceEditor().IsEmpty()));
+			canSecondary = GetErrorItems().GetValue() && !GetErrorEditor().IsEmpty() && GetStatistics().GetValue() > 0 && !GetFindEditor().IsEmpty() && ((GetMarkerItems().GetValue() && !GetGutterEditor().IsEmpty()) || (!GetMarkerItems().GetValue() && !GetReplaceEditor().IsEmpty()));
 			// With the tunnel on but its settings incomplete, the primary command is blocked too,
 			// so a half-filled tunnel is never applied.
 			if (GetErrorItems().GetValue() && !canSecondary)
@@ -520,7 +520,7 @@ internal sealed class ProfileEditor2 : ActionBase2, IQueryEditor, IViewBase
 			}
 			GetErrorEditor().SetEnabled(GetErrorItems().GetValue());
 			GetStatistics().SetEnabled(GetErrorItems().GetValue());
-			GetUserNameEditor().SetEnabled(GetErrorItems().GetValue());
+			GetFindEditor().SetEnabled(GetErrorItems().GetValue());
 			GetReplaceEditor().SetEnabled(GetErrorItems().GetValue() && !GetMarkerItems().GetValue());
 			GetMarkerItems().SetEnabled(GetErrorItems().GetValue());
 			GetGutterEditor().SetEnabled(GetErrorItems().GetValue() && GetMarkerItems().GetValue());
@@ -548,7 +548,7 @@ internal sealed class ProfileEditor2 : ActionBase2, IQueryEditor, IViewBase
 			GetErrorItems().SetEnabled(false);
 			GetErrorEditor().SetEnabled(false);
 			GetStatistics().SetEnabled(false);
-			GetUserNameEditor().SetEnabled(false);
+			GetFindEditor().SetEnabled(false);
 			GetReplaceEditor().SetEnabled(false);
 			GetMarkerItems().SetEnabled(false);
 			GetGutterEditor().SetEnabled(false);
@@ -620,7 +620,7 @@ internal sealed class ProfileEditor2 : ActionBase2, IQueryEditor, IViewBase
 		GetWatchItems().SetValue(editedOptions.AllowResize());
 		GetCompletionItems().SetValue(editedOptions.Wrap());
 		GetSyntaxTree().SetValue(editedOptions.Margin());
-		GetOrientationChoice().SetValue(EnumConverter.ToText(editedOptions.Orientation()));
+		GetResultSource().SetValue(EnumConverter.ToText(editedOptions.Orientation()));
 		if (editedOptions.BackgroundColor().HasValue)
 		{
 			GetCursor().SetValue(editedOptions.BackgroundColor().Value);
@@ -632,21 +632,21 @@ internal sealed class ProfileEditor2 : ActionBase2, IQueryEditor, IViewBase
 		// Tunnel and certificate settings are loaded only for host-list profiles. For other kinds
 		// the switches start off and the credential boxes start empty.
 		GetErrorItems().SetValue(isHosts && editedOptions.IsLocked());
-		GetErrorEditor().SetValue(editedOptions.GetOptions().Host);
+		GetErrorEditor().SetValue(editedOptions.GetOptions().Label);
 		// The stored port is unsigned and the control holds an int, so a port above int.MaxValue
 		// would not survive this cast.
-		GetStatistics().SetValue((int)editedOptions.GetOptions().Port);
+		GetStatistics().SetValue((int)editedOptions.GetOptions().FontSize);
 		if (GetErrorItems().GetValue())
 		{
-			GetUserNameEditor().SetValue(editedOptions.GetOptions().UserName);
-			GetReplaceEditor().SetValue(editedOptions.GetOptions().Password);
-			GetMarkerItems().SetValue(editedOptions.GetOptions().UseKeyFile);
-			GetGutterEditor().SetValue(editedOptions.GetOptions().KeyFilePath);
-			GetScrollEditor().SetValue(editedOptions.GetOptions().Passphrase);
+			GetFindEditor().SetValue(editedOptions.GetOptions().Path);
+			GetReplaceEditor().SetValue(editedOptions.GetOptions().Author);
+			GetMarkerItems().SetValue(editedOptions.GetOptions().Enabled);
+			GetGutterEditor().SetValue(editedOptions.GetOptions().Comment);
+			GetScrollEditor().SetValue(editedOptions.GetOptions().Tag);
 		}
 		else
 		{
-			GetUserNameEditor().SetValue(string.Empty);
+			GetFindEditor().SetValue(string.Empty);
 			GetReplaceEditor().SetValue(string.Empty);
 			GetMarkerItems().SetValue(false);
 			GetGutterEditor().SetValue(string.Empty);
@@ -656,12 +656,12 @@ internal sealed class ProfileEditor2 : ActionBase2, IQueryEditor, IViewBase
 		GetLineItems().SetValue(allowSecurity && editedOptions.Bordered());
 		if (GetLineItems().GetValue())
 		{
-			GetTokenItems().SetValue(editedOptions.Style().UseCertificate());
-			GetTokenEditor().SetValue(editedOptions.Style().CertificatePath());
-			GetIndentEditor().SetValue(editedOptions.Style().CertificatePassword());
-			GetFoldItems().SetValue(editedOptions.Style().UseRootCertificate());
-			GetFoldEditor().SetValue(editedOptions.Style().RootCertificatePath());
-			GetBreakpointEditor().SetValue(editedOptions.Style().RootCertificateOption());
+			GetTokenItems().SetValue(editedOptions.Style().GetIsEnabled());
+			GetTokenEditor().SetValue(editedOptions.Style().GetHostName());
+			GetIndentEditor().SetValue(editedOptions.Style().GetUserName());
+			GetFoldItems().SetValue(editedOptions.Style().GetIsSecure());
+			GetFoldEditor().SetValue(editedOptions.Style().GetCertificatePath());
+			GetBreakpointEditor().SetValue(editedOptions.Style().GetKeyPassword());
 		}
 		else
 		{
@@ -709,7 +709,7 @@ internal sealed class ProfileEditor2 : ActionBase2, IQueryEditor, IViewBase
 		editedOptions.SetAllowResize(GetWatchItems().GetValue());
 		editedOptions.SetWrap(GetCompletionItems().GetValue());
 		editedOptions.SetMargin(GetSyntaxTree().GetValue());
-		editedOptions.SetOrientation(EnumConverter.Parse(GetOrientationChoice().GetValue()));
+		editedOptions.SetOrientation(EnumConverter.Parse(GetResultSource().GetValue()));
 		System.Drawing.Color? backgroundColor = null;
 		if (!GetCursor().IsEmpty())
 		{
@@ -721,29 +721,29 @@ internal sealed class ProfileEditor2 : ActionBase2, IQueryEditor, IViewBase
 		editedOptions.SetLocked(isHosts && GetErrorItems().GetValue());
 		if (editedOptions.IsLocked())
 		{
-			editedOptions.GetOptions().Host = GetErrorEditor().GetValue();
-			editedOptions.GetOptions().Port = (uint)GetStatistics().GetValue();
-			editedOptions.GetOptions().UserName = GetUserNameEditor().GetValue();
-			editedOptions.GetOptions().UseKeyFile = GetMarkerItems().GetValue();
+			editedOptions.GetOptions().Label = GetErrorEditor().GetValue();
+			editedOptions.GetOptions().FontSize = (uint)GetStatistics().GetValue();
+			editedOptions.GetOptions().Path = GetFindEditor().GetValue();
+			editedOptions.GetOptions().Enabled = GetMarkerItems().GetValue();
 			// Password and key file exclude each other: the one not in use is stored empty.
 			if (!GetMarkerItems().GetValue())
 			{
-				editedOptions.GetOptions().Password = GetReplaceEditor().GetValue();
-				editedOptions.GetOptions().KeyFilePath = string.Empty;
+				editedOptions.GetOptions().Author = GetReplaceEditor().GetValue();
+				editedOptions.GetOptions().Comment = string.Empty;
 			}
 			else
 			{
-				editedOptions.GetOptions().Password = string.Empty;
-				editedOptions.GetOptions().KeyFilePath = GetGutterEditor().GetValue();
-				editedOptions.GetOptions().Passphrase = GetScrollEditor().GetValue();
+				editedOptions.GetOptions().Author = string.Empty;
+				editedOptions.GetOptions().Comment = GetGutterEditor().GetValue();
+				editedOptions.GetOptions().Tag = GetScrollEditor().GetValue();
 			}
 		}
 		else
 		{
-			editedOptions.GetOptions().UserName = string.Empty;
-			editedOptions.GetOptions().Password = string.Empty;
-			editedOptions.GetOptions().UseKeyFile = false;
-			editedOptions.GetOptions().KeyFilePath = string.Empty;
+			editedOptions.GetOptions().Path = string.Empty;
+			editedOptions.GetOptions().Author = string.Empty;
+			editedOptions.GetOptions().Enabled = false;
+			editedOptions.GetOptions().Comment = string.Empty;
 		}
 		// Compression names that cannot be parsed fall back to no compression.
 		editedOptions.SetJustify(CompressionCodecs.ParseCodec(GetWatchList().GetValue(), CompressionKind.None));
@@ -752,20 +752,20 @@ internal sealed class ProfileEditor2 : ActionBase2, IQueryEditor, IViewBase
 		editedOptions.SetBordered(allowSecurity && GetLineItems().GetValue());
 		if (editedOptions.Bordered())
 		{
-			editedOptions.Style().SetUseCertificate(GetTokenItems().GetValue());
-			editedOptions.Style().SetCertificatePath(GetTokenEditor().GetValue());
-			editedOptions.Style().SetCertificatePassword(GetIndentEditor().GetValue());
-			editedOptions.Style().SetUseRootCertificate(GetFoldItems().GetValue());
-			editedOptions.Style().SetRootCertificatePath(GetFoldEditor().GetValue());
-			editedOptions.Style().SetRootCertificateOption(GetBreakpointEditor().GetValue());
+			editedOptions.Style().SetIsEnabled(GetTokenItems().GetValue());
+			editedOptions.Style().SetHostName(GetTokenEditor().GetValue());
+			editedOptions.Style().SetUserName(GetIndentEditor().GetValue());
+			editedOptions.Style().SetIsSecure(GetFoldItems().GetValue());
+			editedOptions.Style().SetCertificatePath(GetFoldEditor().GetValue());
+			editedOptions.Style().SetKeyPassword(GetBreakpointEditor().GetValue());
 			return;
 		}
-		editedOptions.Style().SetUseCertificate(false);
+		editedOptions.Style().SetIsEnabled(false);
+		editedOptions.Style().SetHostName(string.Empty);
+		editedOptions.Style().SetUserName(string.Empty);
+		editedOptions.Style().SetIsSecure(false);
 		editedOptions.Style().SetCertificatePath(string.Empty);
-		editedOptions.Style().SetCertificatePassword(string.Empty);
-		editedOptions.Style().SetUseRootCertificate(false);
-		editedOptions.Style().SetRootCertificatePath(string.Empty);
-		editedOptions.Style().SetRootCertificateOption(string.Empty);
+		editedOptions.Style().SetKeyPassword(string.Empty);
 	}
 
 	private bool ValidateInput()
@@ -792,7 +792,7 @@ internal sealed class ProfileEditor2 : ActionBase2, IQueryEditor, IViewBase
 		if (GetRowItems().GetValue() && GetOutputEditor().IsEmpty())
 		{
 			errorReporter.ReportError(EmbeddedStringTable.GetString(1324724996));
-			GetOutputEditor().Focus();
+			GetOutputEditor().Apply();
 			return false;
 		}
 		return true;

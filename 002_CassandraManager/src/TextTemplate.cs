@@ -7,7 +7,7 @@ internal sealed class TextTemplate : LocalStorageBase, IStorageInfo, IValueForma
 	{
 	}
 
-	protected override string GetProductName()
+	public override string GetProductName()
 	{
 		return "w.k.k";
 	}
@@ -42,7 +42,7 @@ internal sealed class TextTemplate : LocalStorageBase, IStorageInfo, IValueForma
 		return "Cassandra_Manager.Images";
 	}
 
-	public override string GetImageResourceName()
+	public override string GetTrademark()
 	{
 		return "Cassandra_Manager.Images.Resources";
 	}
@@ -57,9 +57,14 @@ internal sealed class TextTemplate : LocalStorageBase, IStorageInfo, IValueForma
 		return "alderen.Resource1";
 	}
 
-	public override string GetIconResourceName()
+	public override string GetDisplayName()
 	{
 		return "Cassandra_Manager.Images.04.png";
+	}
+
+	public override string GetShortName()
+	{
+		return "Cassandra_Manager";
 	}
 
 	public override string GetCopyright()

@@ -141,7 +141,7 @@ internal sealed class TreeEditorForm : ShortcutHostControl, IPageEditor2, IPanel
         barManager.SetPopupContextMenu(treeListConnections, popupMenu);
     }
 
-    protected override global::System.Drawing.Image Icon()
+    protected override global::System.Drawing.Image GetSessionImage()
     {
         return ImageResources4.GetBitmap21();
     }
@@ -159,14 +159,14 @@ internal sealed class TreeEditorForm : ShortcutHostControl, IPageEditor2, IPanel
         addConnectionOutlineNodeToTreeList(connectionOutlineNode, null);
     }
 
-    public void AddConnectionWithParentNode(NamePair connectionOutlineNode, string parentConnectionOutlineNodeName)
+    public void InsertNode(NamePair connectionOutlineNode, string parentConnectionOutlineNodeName)
     {
         TreeListNode treeListNodeOfParentConnectionOutlineNode = treeListNodeForConnectionOutlineNode(parentConnectionOutlineNodeName);
 
         addConnectionOutlineNodeToTreeList(connectionOutlineNode, treeListNodeOfParentConnectionOutlineNode);
     }
 
-    public void RemoveConnection(string name)
+    public void SetTextA(string name)
     {
         // Removing a node can move focus to another node. The counter keeps that move from being
         // reported as a user focus change.
@@ -184,7 +184,7 @@ internal sealed class TreeEditorForm : ShortcutHostControl, IPageEditor2, IPanel
         }
     }
 
-    public void FocusConnection(string name)
+    public void SetTextB(string name)
     {
         _ignoreFocusedNodeChanged++;
 
@@ -205,7 +205,7 @@ internal sealed class TreeEditorForm : ShortcutHostControl, IPageEditor2, IPanel
 
     public void SetKeys(System.Collections.Generic.ICollection<string> searchPhrases)
     {
-        richTextBoxSql.SetAutoCompleteMainSearchPhrases(searchPhrases);
+        richTextBoxSql.SetKeywords(searchPhrases);
     }
 
     /// <summary>
@@ -852,7 +852,7 @@ internal sealed class TreeEditorForm : ShortcutHostControl, IPageEditor2, IPanel
         //
         richTextBoxSql.Dock = System.Windows.Forms.DockStyle.Fill;
         richTextBoxSql.Font = new System.Drawing.Font("Segoe UI", 10F);
-        richTextBoxSql.SetWordWrap(false);
+        richTextBoxSql.SetLineNumbersVisible(false);
         richTextBoxSql.Location = new System.Drawing.Point(0, 0);
         richTextBoxSql.Margin = new System.Windows.Forms.Padding(4);
         richTextBoxSql.Name = "richTextBoxSql";

@@ -508,7 +508,7 @@ internal partial class WorkspaceForm : ShortcutHostControl, IDocumentHost, IPane
         }
     }
 
-    public int GetSplitterPosition()
+    public int GetSelectedIndex()
     {
         return splitContainer.SplitterPosition;
     }
@@ -1094,6 +1094,18 @@ internal partial class WorkspaceForm : ShortcutHostControl, IDocumentHost, IPane
         {
             int id = ((TabEntry)((Control)tabControl.SelectedTabPage).Tag).GetPageId();
             clickedHandler(id);
+        }
+    }
+
+    /// <summary>
+    /// Makes the clicked tab current, then runs the close command on it.
+    /// </summary>
+    private void OnTabCloseButtonClick(object sender, EventArgs e)
+    {
+        tabControl.SelectedTabPage = (DevExpress.XtraTab.XtraTabPage)((DevExpress.XtraTab.ViewInfo.ClosePageButtonEventArgs)e).Page;
+        if (GetMenuJ().IsEnabled())
+        {
+            GetMenuJ().Execute();
         }
     }
 
