@@ -347,7 +347,7 @@ internal sealed class BulkImporter
     this.columnTypes.Clear();
     this.insertSuffix = string.Empty;
     this.insertPrefix = string.Empty;
-    System.Text.StringBuilder insertBuilder = new System.Text.StringBuilder(EmbeddedStringTable.GetString(1324722415) + CqlText.QuoteString(options.GetText()) + EmbeddedStringTable.GetString(1324678341));
+    System.Text.StringBuilder insertBuilder = new System.Text.StringBuilder(EmbeddedStringTable.GetString(1324722415) + CqlText.QuoteString(options.GetName()) + EmbeddedStringTable.GetString(1324678341));
     this.preparedQuery = string.Empty;
     System.Text.StringBuilder placeholders = new System.Text.StringBuilder();
     bool allSimple = true;
