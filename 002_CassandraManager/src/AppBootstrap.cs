@@ -59,7 +59,7 @@ internal sealed partial class AppBootstrap
     /// </summary>
     static private DateTime LoadCreateCassendraSchemaDate(IProjectExplorer agentForm, IValueFormatter ii)
     {
-        DateTime createCassendraSchemaDate = agentForm.GetSearchOptions().GetDateOne();
+        DateTime createCassendraSchemaDate = agentForm.GetSearchOptions().GetDateTwo();
         ReferenceArgsInvoker sih = new ReferenceArgsInvoker(ii.GetDataFolderName());
 
         DateTime lastCassandraSchemaCreateDateTime = sih.ReadDate();
@@ -77,7 +77,7 @@ internal sealed partial class AppBootstrap
             createCassendraSchemaDate = agentForm.GetSearchOptions().GetCollection().GetEnabled() ? new DateTime(2014, 01, 01) : DateTime.Now.Date;
         }
 
-        agentForm.GetSearchOptions().SetDateOne(createCassendraSchemaDate);
+        agentForm.GetSearchOptions().SetDateTwo(createCassendraSchemaDate);
 
         if (lastCassandraSchemaCreateDateTime != createCassendraSchemaDate)
         {
