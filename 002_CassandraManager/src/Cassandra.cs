@@ -82,7 +82,7 @@ internal sealed class ProjectNode : DescriptorBase, IGridRowRecord, IDocumentNod
         tab.SetExpanded(true);
         tab.SetSelected(true);
         colset.Add(tab);
-        result.Add(new NameItem(GetName()));
+        result.Add(new CollectionReport(GetName()));
 
         result.Add(new ChildObjectNode());
 

@@ -14,7 +14,7 @@ internal sealed class EditorState : IEntity
     private readonly List<ConnectionOptions3> _notes;
     private readonly List<string> _aliases;
 
-    public EditorState() : base(new PersistedFlag(), new EntityDescriptor())
+    public EditorState() : base(new PersistedFlag(), new DefaultIntegerSetting())
     {
         _entries = new List<ExportOptions>();
         _metadata = new SyncSettings();

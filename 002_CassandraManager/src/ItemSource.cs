@@ -1,0 +1,6 @@
+/// <summary>
+/// First member of an ItemPair.
+/// </summary>
+internal sealed class ItemSource
+{
+}

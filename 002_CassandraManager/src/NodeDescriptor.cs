@@ -1,0 +1,6 @@
+/// <summary>
+/// Descriptor handed out by an IDescriptorSource.
+/// </summary>
+internal sealed class NodeDescriptor
+{
+}
