@@ -184,6 +184,8 @@ internal enum SortDirection : int
     count,
     DateTimeOffset,
     ts_id,
+    // ProjectState's name for the order its version 1 data implies; an alias, so ToText knows it.
+    Descending = ascii,
 }
 
 internal enum PageKind : int

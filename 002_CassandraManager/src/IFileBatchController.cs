@@ -2,6 +2,7 @@
 /// The file batch page as its presenter sees it: option rows, flags, cells and the row events.
 /// </summary>
 internal interface IFileBatchController : IViewItem {
+	void BindWithBag(IDocumentModel model, IGridRecord record);
 	void SetFilter(string a);
 	void SetSort(string a);
 	IOptionsSet GetRowA();

@@ -1,6 +1,10 @@
 using System.IO;
 
 internal sealed class ReferenceArgsInvoker : RegistryDateStore {
+	// Keeps the first schema date under the program's data folder key in the current user's registry.
+	public ReferenceArgsInvoker(string folderName) : base(@"HKEY_CURRENT_USER\Software\" + folderName, nameof(ReferenceArgsInvoker)) {
+	}
+
 	private static void InvokeWithReferences(ref string first, ref string second, string third) {
 		object[] args = new object[3];
 		args[0] = first;

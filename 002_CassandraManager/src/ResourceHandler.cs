@@ -11,4 +11,10 @@ internal sealed class ResourceHandler : IItemSink
       throw new System.ArgumentNullException(EmbeddedStringTable.GetString(1324692631));
     this.config = config;
   }
+
+  // Opens the licence key dialog.
+  public void Accept(IDocumentNode node, MenuItem item)
+  {
+    ((IProviderPair<INamedConnection, IListEditor>)config.Resolve<IBindable3>()).GetView().Show();
+  }
 }

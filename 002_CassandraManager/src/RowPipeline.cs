@@ -227,7 +227,7 @@ internal sealed class RowPipeline
             }
             stringBuilder.Append(CqlText.QuoteString(item.GetName()));
         }
-        string cql = $"{EmbeddedStringTable.GetString(1324723865)}{stringBuilder}{EmbeddedStringTable.GetString(1324723847)}{CqlText.QuoteString(options.GetQualifiedName())}";
+        string cql = $"{EmbeddedStringTable.GetString(1324723865)}{stringBuilder}{EmbeddedStringTable.GetString(1324723847)}{CqlText.QuoteString(options.GetName())}";
         return sourceNode.GetSessionHandle().Execute(cql);
     }
 

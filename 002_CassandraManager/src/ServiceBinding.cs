@@ -25,4 +25,10 @@ internal sealed class ServiceBinding : IWorkbookLoader
         appConfig = boatSettings;
         designSurface = boatExplorerSettings;
     }
+
+    // Opens the workbook's view for the model.
+    public void Load(IWorkbook workbook, IDocumentModel model)
+    {
+        ((IResultPair<ConnectionOptions2, IViewModel>)appConfig.Resolve<IPresenterBinding>()).GetFirst().Attach(workbook, model);
+    }
 }

@@ -13,6 +13,12 @@ internal sealed class ServiceHostBinding : IItemSink
 
         this.config = config;
     }
+
+    // Checks for updates now, at the user's request.
+    public void Accept(IDocumentNode node, MenuItem item)
+    {
+        ((IProviderPair<IEditorModel, IEditorView>)config.Resolve<IViewBinding>()).GetView().Stop();
+    }
 }
 
 /// <summary>
@@ -27,6 +33,12 @@ internal sealed class ServiceWithSink : IBagHandler
     {
         this.config = config ?? throw new ArgumentNullException(EmbeddedStringTable.GetString(1324736160));
         this.designSurface = designSurface ?? throw new ArgumentNullException(EmbeddedStringTable.GetString(1324736173));
+    }
+
+    // Opens the table copy job for the record.
+    public void Handle(IGridRecord record)
+    {
+        ((IResultPair<IRecordView2, ILogView>)config.Resolve<IBindingHost>()).GetFirst().AttachRecord(record);
     }
 }
 

@@ -24,7 +24,13 @@ internal sealed class ServiceCommand : ActionBase
         this.designSurface = boatExplorerSettings;
     }
 
-    public new void Bind(IDocumentModel invokedBy)
+    // Opens the batch page for the model, with the record's table preselected when given.
+    public void BindWithBag(IDocumentModel invokedBy, IGridRecord record)
+    {
+        ((IResultPair<IFileBatchController, IExportView>)this.appConfig.Resolve<IWorkspacePresenter>()).GetFirst().BindWithBag(invokedBy, record);
+    }
+
+    public void Bind(IDocumentModel invokedBy)
     {
         // Hides the base Bind rather than overriding it and passes no bag.
         this.BindWithBag(invokedBy, null);

@@ -15,4 +15,10 @@ internal sealed partial class ServiceHandler : IItemSink
 		}
 		config = owner;
 	}
+
+	// Opens the options dialog.
+	public void Accept(IDocumentNode node, MenuItem item)
+	{
+		((IProviderPair<EditorSettings, IReportDesigner>)config.Resolve<IBindingMarker>()).GetView().Show();
+	}
 }

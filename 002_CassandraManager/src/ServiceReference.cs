@@ -12,4 +12,9 @@ sealed class ServiceReference : Logger {
         }
         config = appConfig;
     }
+
+    // Nothing shows where the text goes; it is written to the trace log.
+    public void Write(string text) {
+        System.Diagnostics.Trace.WriteLine(text);
+    }
 }

@@ -12,7 +12,7 @@ using System.Windows.Forms;
 /// ControlBinder; the parameterless constructor builds the layout only and leaves every binding
 /// null.
 /// </summary>
-class SettingsDialog : TabbedDialog, IPageEditor, IEntityBase
+class SettingsDialog : NavigationDialog, IPageEditor, IEntityBase
 {
     private INodeSource primaryView;
 

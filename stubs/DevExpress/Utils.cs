@@ -116,6 +116,7 @@ namespace DevExpress.Utils
 		{
 			readonly Dictionary<int, string> keys = new Dictionary<int, string>();
 			public void SetKeyName(int index, string name) => keys[index] = name;
+			public new int Add(Image image) { base.Add(image); return Count - 1; }
 			public Image this[string key] { get { foreach (var k in keys) if (k.Value == key && k.Key < Count) return this[k.Key]; return null; } }
 		}
 	}

@@ -512,7 +512,7 @@ namespace DevExpress.XtraEditors
 	}
 
 	// Hosts a SplitContainer; Panel1 and Panel2 fill its halves.
-	public class SplitContainerControl : BaseStyleControl
+	public class SplitContainerControl : XtraScrollableControl
 	{
 		readonly SplitContainer split = new SplitContainer { Dock = DockStyle.Fill };
 		SplitFixedPanel fixedPanel;
