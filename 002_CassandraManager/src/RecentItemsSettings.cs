@@ -24,7 +24,7 @@ sealed class RecentItemsSettings : ConnectionSettingsBase {
     public override void Notify(IValueParser parser, int version) {
         base.Notify(parser, version);
         parser.SaveNames(recentItems, EmbeddedStringTable.GetString(1324728340));
-        SetSelectedItem(parser.GetString(EmbeddedStringTable.GetString(1324728328), string.Empty, false));
+        SetSelectedItem(parser.GetText(EmbeddedStringTable.GetString(1324728328), string.Empty, false));
     }
 
     /// <summary>

@@ -45,7 +45,7 @@ internal sealed class RecentItemsSettings2 : IPageSink
     {
         parser.SaveRow(Store(), EmbeddedStringTable.GetString(1324729516), false);
         SetMaxRecentCount(parser.GetInt(EmbeddedStringTable.GetString(1324729472), MaxRecentCount()));
-        string modeName = parser.GetString(EmbeddedStringTable.GetString(1324729484), string.Empty, false);
+        string modeName = parser.GetText(EmbeddedStringTable.GetString(1324729484), string.Empty, false);
         // An empty or unrecognised mode name is ignored, so RecentMode stays at its previous value
         // instead of failing.
         if (modeName != string.Empty && SectionNames.TryParseSection(modeName, out ObjectSection mode))

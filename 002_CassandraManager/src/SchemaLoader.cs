@@ -146,7 +146,7 @@ internal sealed class SchemaLoader
                 int labelIndex = labelsByPosition.IndexOfKey(position);
 
                 LabeledItem item = new LabeledItem(columnName, StorageRouter.IsAllowedName(storageName));
-                node.GetOptions().GetLabels().InsertAt(labelIndex, item);
+                node.GetOptions().GetEntries().Insert(labelIndex, item);
             }
             else if (kind == EmbeddedStringTable.GetString(1324725848))
             {

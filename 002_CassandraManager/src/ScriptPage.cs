@@ -49,7 +49,7 @@ internal sealed class ScriptPage : DescriptorBase, IQueryProvider, IDocumentNode
     if (kind == EmbeddedStringTable.GetString(1324707092))
       return formatter.BuildPartitionKeyClause(this.GetQueryBuilder());
     if (kind == EmbeddedStringTable.GetString(1324707078))
-      return formatter.BuildTableScript(this.GetQueryBuilder()).ToScript();
+      return formatter.BuildTableScript(this.GetQueryBuilder()).Build();
     if (kind == EmbeddedStringTable.GetString(1324707576))
       return formatter.BuildTypeScript(this);
     return string.Empty;
@@ -89,7 +89,7 @@ internal sealed class ScriptPage : DescriptorBase, IQueryProvider, IDocumentNode
     if (!this.documentModel.IsActive())
       return base.ComputeText();
     CqlScriptFormatter formatter = new CqlScriptFormatter();
-    return formatter.BuildTableScript(this.GetQueryBuilder()).ToScript();
+    return formatter.BuildTableScript(this.GetQueryBuilder()).Build();
   }
 
   /// <summary>
@@ -101,7 +101,7 @@ internal sealed class ScriptPage : DescriptorBase, IQueryProvider, IDocumentNode
     System.Collections.Generic.List<NamedValueDescriptor> descriptors = new System.Collections.Generic.List<NamedValueDescriptor>();
     foreach (ItemValue entry in this.node.GetEntries())
     {
-      string kind = this.node.GetOptions().GetKeyNames().IndexOf(entry.GetName()) != -1 ? EmbeddedStringTable.GetString(1324649191) : EmbeddedStringTable.GetString(1324648724);
+      string kind = this.node.GetOptions().GetNames().IndexOf(entry.GetName()) != -1 ? EmbeddedStringTable.GetString(1324649191) : EmbeddedStringTable.GetString(1324648724);
       descriptors.Add(new NamedValueDescriptor(entry.GetName(), entry.GetText(), kind));
     }
     return (System.Collections.Generic.IEnumerable<NamedValueDescriptor>) descriptors;

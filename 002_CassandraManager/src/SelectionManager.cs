@@ -44,7 +44,7 @@ internal sealed class SelectionManager : IBlockStore
 					roots.Add (node);
 
 					int index;
-					if (explorer.GetSearchOptions().GetSettings().GetMode () == SettingMode.Sorted)
+					if (explorer.GetSearchOptions().GetSource().GetMode () == SettingMode.Sorted)
 					{
 						roots.Sort (new TreeItemComparer());
 						index = roots.IndexOf (node);
