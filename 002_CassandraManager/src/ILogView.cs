@@ -4,6 +4,7 @@
 internal interface ILogView : IPanelHost
 {
 	void Open();
+	void Activate();
 	void SetTextA(string text, bool enabled);
 	void SetTextB(string text);
 	void Close();

@@ -1,14 +1,14 @@
 internal sealed class ScreenBinding : PresenterBase<IRecordView2, ILogView>, IBindingHost, IResultPair<IRecordView2, ILogView> {
    public ScreenBinding(IRecordView2 search, ILogView dialog, IAcceptor parent)
       : base(search, dialog, parent) {
-      BindingExtensions2.BindTo(GetFirst().GetListSource(), GetSecond().GetMenuA());
+      BindingExtensions2.BindTo(GetFirst().GetStartCommand(), GetSecond().GetMenuA());
       BindingExtensions2.BindTo(GetFirst().GetRowSource(), GetSecond().GetMenuB());
       BindingExtensions.Bind(GetFirst().GetRowEditor(), GetSecond().GetButtonA());
       BindingExtensions.Bind(GetFirst().GetRowCollection(), GetSecond().GetLabelA());
       BindingExtensions.Bind(GetFirst().GetCellEditor(), GetSecond().GetStatusBar());
       BindingExtensions.Bind(GetFirst().GetCellCollection(), GetSecond().GetLabelB());
       BindingExtensions.Bind(GetFirst().GetHeaderEditor(), GetSecond().GetButtonB());
-      BindingExtensions.Bind(GetFirst().GetFlagEditor(), GetSecond().GetFlag());
+      BindingExtensions.Bind(GetFirst().GetReplaceExisting(), GetSecond().GetFlag());
       BindingExtensions.Bind(GetFirst().GetColumnCollection(), GetSecond().GetLabelC());
       BindingExtensions.Bind(GetFirst().GetFooterEditor(), GetSecond().GetStatusBarB());
       BindingExtensions.Bind(GetFirst().GetGroupEditor(), GetSecond().GetStatusBarC());
@@ -40,7 +40,7 @@ internal sealed class ScreenBinding : PresenterBase<IRecordView2, ILogView>, IBi
       GetFirst().GetCellEditor().ResetState();
       GetFirst().GetCellCollection().ResetState();
       GetFirst().GetHeaderEditor().ResetState();
-      GetFirst().GetFlagEditor().ResetState();
+      GetFirst().GetReplaceExisting().ResetState();
       GetFirst().GetColumnCollection().ResetState();
       GetFirst().GetFooterEditor().ResetState();
       GetFirst().GetGroupEditor().ResetState();

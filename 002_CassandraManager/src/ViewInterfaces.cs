@@ -292,14 +292,14 @@ internal interface IObjectExplorer : IPanelHost
 internal interface IRecordView2 : IViewItem
 {
     void AttachRecord(IGridRecord record);
-    StateModel GetPrimarySource();
+    StateModel GetStartCommand();
     StateModel GetRowSource();
     ObservableText GetRowEditor();
     ValueSource GetRowCollection();
     ObservableText GetCellEditor();
     ValueSource GetCellCollection();
     ObservableText GetHeaderEditor();
-    BooleanItem GetMainPane();
+    BooleanItem GetReplaceExisting();
     ValueSource GetColumnCollection();
     ObservableText GetFooterEditor();
     ObservableText GetGroupEditor();
