@@ -3,6 +3,7 @@
 /// </summary>
 internal interface IFileBatchController : IViewItem {
 	void BindWithKey(IDocumentModel a, IScriptHost host);
+	void BindWithBag(IDocumentModel model, IGridRecord record);
 	void SetFilter(string a);
 	void SetSort(string a);
 	IOptionsSet GetRowA();
