@@ -412,10 +412,6 @@ public enum FeatureFlags : int
     Expiracao = Flag512,
 }
 
-internal enum ReportMode : int
-{
-}
-
 internal enum Dialog : int
 {
     Opened,

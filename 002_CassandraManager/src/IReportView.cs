@@ -8,7 +8,7 @@ internal interface IReportView
 	void Show();
 	void Refresh();
 	void SetReadOnly(bool isok);
-	void SetSource(IReportSource source);
+	void SetSource(ExportSection source);
 	void SetTextA(string text);
 	/// <summary>
 	/// SetTextB takes an extra flag alongside the text.
@@ -21,10 +21,10 @@ internal interface IReportView
 	void SetOptions(IEnumerable<string> options);
 	void SetCaption(string caption);
 	/// <summary>
-	/// GetMode and SetMode read and write the same ReportMode.
+	/// GetMode and SetMode read and write the same ExportFormat.
 	/// </summary>
-	ReportMode GetMode();
-	void SetMode(ReportMode mode);
+	ExportFormat GetMode();
+	void SetMode(ExportFormat mode);
 	INodeSource GetHeaderA();
 	INodeSource GetHeaderB();
 	INodeSource GetHeaderC();

@@ -1,12 +1,12 @@
 using System;
 
 /// <summary>
-/// Links the project editor (first) to the main view (second): every view control is bound to its
-/// editor source, and some captions are enabled only when the matching editor flag allows.
+/// Links the project editor (first) to the report view (second): every view control is bound to its
+/// editor source, and some captions get their item lists from the editor.
 /// </summary>
-internal sealed class MainPresenter2 : PairBase<IProjectEditor, IMainView>, IPresenter, IResultPair<IProjectEditor, IMainView>
+internal sealed class MainPresenter2 : PairBase<IProjectEditor, IReportView>, IPresenter, IResultPair<IProjectEditor, IReportView>
 {
-	public MainPresenter2(IProjectEditor editor, IMainView view) : base(editor, view)
+	public MainPresenter2(IProjectEditor editor, IReportView view) : base(editor, view)
 	{
 		// Both checks run after the base constructor has already received the arguments, so a null
 		// still reaches the base first.
@@ -20,65 +20,64 @@ internal sealed class MainPresenter2 : PairBase<IProjectEditor, IMainView>, IPre
 		}
 		// These three handlers are the ones removed when the dialog closes; the other
 		// subscriptions below stay attached.
-		GetFirst().AddDialogHandler(new ConfirmHandler(OnDialog));
+		GetFirst().AddConfirm(new ConfirmHandler(OnDialog));
 		GetFirst().AddFlagChanged(new FlagChangedHandler(OnFlagChanged));
 		GetFirst().AddTextChanged(new TextChangedHandler(OnTextChanged));
-		BindingExtensions2.BindTo(GetFirst().GetHeaderSourceA(), GetSecond().GetHeaderA());
-		BindingExtensions2.BindTo(GetFirst().GetHeaderSourceB(), GetSecond().GetHeaderB());
-		BindingExtensions2.BindTo(GetFirst().GetHeaderSourceD(), GetSecond().GetHeaderD());
-		BindingExtensions2.BindTo(GetFirst().GetHeaderSourceC(), GetSecond().GetHeaderC());
-		BindingExtensions.Bind(GetFirst().GetStyleSource(), (ControlBinding)GetSecond().GetStyle());
-		BindingExtensions.Bind(GetFirst().GetFlagSourceA(), GetSecond().GetFlagA());
-		BindingExtensions.Bind(GetFirst().GetFlagSourceB(), GetSecond().GetFlagB());
-		BindingExtensions.Bind(GetFirst().GetCaptionSourceA(), (ControlBinding)GetSecond().GetCaptionA());
-		BindingExtensions.Bind(GetFirst().GetCaptionB(), (ControlBinding)GetSecond().GetCaptionB());
-		// Enabled state is copied once here, not bound, so it only changes again when the view is
-		// refreshed on open.
-		GetSecond().GetCaptionB().SetEnabled(GetFirst().GetEnabledA());
-		BindingExtensions.Bind(GetFirst().GetCaptionC(), (ControlBinding)GetSecond().GetCaptionC());
-		GetSecond().GetCaptionC().SetEnabled(GetFirst().GetEnabledB());
-		BindingExtensions.Bind(GetFirst().GetFlagSourceC(), GetSecond().GetFlagC());
-		BindingExtensions.Bind(GetFirst().GetCaptionSourceD(), (ControlBinding)GetSecond().GetCaptionD());
-		BindingExtensions.Bind(GetFirst().GetCaptionE(), (ControlBinding)GetSecond().GetCaptionE());
-		GetSecond().GetCaptionE().SetEnabled(GetFirst().GetEnabledA());
-		BindingExtensions.Bind(GetFirst().GetCaptionF(), (ControlBinding)GetSecond().GetCaptionF());
-		GetSecond().GetCaptionF().SetEnabled(GetFirst().GetEnabledB());
-		BindingExtensions.Bind(GetFirst().GetFlagSourceD(), GetSecond().GetFlagD());
-		BindingExtensions.Bind(GetFirst().GetFlagSourceE(), GetSecond().GetFlagE());
-		BindingExtensions.Bind(GetFirst().GetCaptionSourceG(), (ControlBinding)GetSecond().GetCaptionG());
-		BindingExtensions.Bind(GetFirst().GetCaptionSourceH(), (ControlBinding)GetSecond().GetCaptionH());
-		GetSecond().GetCaptionH().SetEnabled(GetFirst().GetEnabledC());
-		BindingExtensions.Bind(GetFirst().GetCaptionSourceI(), (ControlBinding)GetSecond().GetCaptionI());
-		GetSecond().GetCaptionI().SetEnabled(GetFirst().GetEnabledD());
-		BindingExtensions.Bind(GetFirst().GetFlagSourceF(), GetSecond().GetFlagF());
-		BindingExtensions.Bind(GetFirst().GetCaptionJ(), (ControlBinding)GetSecond().GetCaptionJ());
-		GetSecond().GetCaptionJ().SetEnabled(GetFirst().GetEnabledA());
-		BindingExtensions.Bind(GetFirst().GetCaptionK(), (ControlBinding)GetSecond().GetCaptionK());
-		GetSecond().GetCaptionK().SetEnabled(GetFirst().GetEnabledB());
-		BindingExtensions.Bind(GetFirst().GetFlagG(), GetSecond().GetFlagG());
-		BindingExtensions.Bind(GetFirst().GetFlagH(), GetSecond().GetFlagH());
-		BindingExtensions.Bind(GetFirst().GetFlagI(), GetSecond().GetFlagI());
-		BindingExtensions.Bind(GetFirst().GetFlagSourceJ(), GetSecond().GetFlagJ());
-		BindingExtensions.Bind(GetFirst().GetCaptionL(), (ControlBinding)GetSecond().GetCaptionL());
-		GetSecond().GetCaptionL().SetEnabled(GetFirst().GetEnabledA());
-		BindingExtensions.Bind(GetFirst().GetCaptionM(), (ControlBinding)GetSecond().GetCaptionM());
-		GetSecond().GetCaptionM().SetEnabled(GetFirst().GetEnabledB());
-		BindingExtensions.Bind(GetFirst().GetComboA(), GetSecond().GetComboA());
-		BindingExtensions2.BindTo(GetFirst().GetHeaderSourceE(), GetSecond().GetHeaderE());
+		BindingExtensions2.BindTo(GetFirst().GetCloseOptions(), GetSecond().GetHeaderA());
+		BindingExtensions2.BindTo(GetFirst().GetNextOptions(), GetSecond().GetHeaderB());
+		BindingExtensions2.BindTo(GetFirst().GetBackOptions(), GetSecond().GetHeaderD());
+		BindingExtensions2.BindTo(GetFirst().GetColumnOptions(), GetSecond().GetHeaderC());
+		BindingExtensions.Bind(GetFirst().GetFilePath(), (ControlBinding)GetSecond().GetStyle());
+		BindingExtensions.Bind(GetFirst().GetHasHeader(), GetSecond().GetFlagA());
+		BindingExtensions.Bind(GetFirst().GetTrimValues(), GetSecond().GetFlagB());
+		BindingExtensions.Bind(GetFirst().GetDelimiter(), (ControlBinding)GetSecond().GetCaptionA());
+		BindingExtensions.Bind(GetFirst().GetQuote(), (ControlBinding)GetSecond().GetCaptionB());
+		// Item lists are copied once here, not bound; some are loaded again when the view opens.
+		GetSecond().GetCaptionB().LoadItems(GetFirst().ConsistencyLevels());
+		BindingExtensions.Bind(GetFirst().GetEscape(), (ControlBinding)GetSecond().GetCaptionC());
+		GetSecond().GetCaptionC().LoadItems(GetFirst().Sheets());
+		BindingExtensions.Bind(GetFirst().GetSkipEmpty(), GetSecond().GetFlagC());
+		BindingExtensions.Bind(GetFirst().GetEncoding(), (ControlBinding)GetSecond().GetCaptionD());
+		BindingExtensions.Bind(GetFirst().GetDateFormat(), (ControlBinding)GetSecond().GetCaptionE());
+		GetSecond().GetCaptionE().LoadItems(GetFirst().ConsistencyLevels());
+		BindingExtensions.Bind(GetFirst().GetNullText(), (ControlBinding)GetSecond().GetCaptionF());
+		GetSecond().GetCaptionF().LoadItems(GetFirst().Sheets());
+		BindingExtensions.Bind(GetFirst().GetIgnoreErrors(), GetSecond().GetFlagD());
+		BindingExtensions.Bind(GetFirst().GetTruncate(), GetSecond().GetFlagE());
+		BindingExtensions.Bind(GetFirst().GetBatchSize(), (ControlBinding)GetSecond().GetCaptionG());
+		BindingExtensions.Bind(GetFirst().GetKeyspace(), (ControlBinding)GetSecond().GetCaptionH());
+		GetSecond().GetCaptionH().LoadItems(GetFirst().Keyspaces());
+		BindingExtensions.Bind(GetFirst().GetTable(), (ControlBinding)GetSecond().GetCaptionI());
+		GetSecond().GetCaptionI().LoadItems(GetFirst().Tables());
+		BindingExtensions.Bind(GetFirst().GetCreateTable(), GetSecond().GetFlagF());
+		BindingExtensions.Bind(GetFirst().GetConsistency(), (ControlBinding)GetSecond().GetCaptionJ());
+		GetSecond().GetCaptionJ().LoadItems(GetFirst().ConsistencyLevels());
+		BindingExtensions.Bind(GetFirst().GetTtl(), (ControlBinding)GetSecond().GetCaptionK());
+		GetSecond().GetCaptionK().LoadItems(GetFirst().Sheets());
+		BindingExtensions.Bind(GetFirst().GetUseTimestamp(), GetSecond().GetFlagG());
+		BindingExtensions.Bind(GetFirst().GetUseBatch(), GetSecond().GetFlagH());
+		BindingExtensions.Bind(GetFirst().GetUnlogged(), GetSecond().GetFlagI());
+		BindingExtensions.Bind(GetFirst().GetAsync(), GetSecond().GetFlagJ());
+		BindingExtensions.Bind(GetFirst().GetConcurrency(), (ControlBinding)GetSecond().GetCaptionL());
+		GetSecond().GetCaptionL().LoadItems(GetFirst().ConsistencyLevels());
+		BindingExtensions.Bind(GetFirst().GetSheet(), (ControlBinding)GetSecond().GetCaptionM());
+		GetSecond().GetCaptionM().LoadItems(GetFirst().Sheets());
+		BindingExtensions.Bind(GetFirst().GetProgressText(), GetSecond().GetComboA());
+		BindingExtensions2.BindTo(GetFirst().GetProgressOptions(), GetSecond().GetHeaderE());
 		GetFirst().AddPathChanged(new PathNotifier(OnPathChanged));
 		// Text edited in the view is pushed straight back into the editor.
 		GetSecond().AddEdited(new TextNotifier((string text) =>
 		{
-			GetFirst().SetEditedText(text);
+			GetFirst().SetFileName(text);
 		}));
-		GetSecond().AddCancelled(new CancelHandler(OnCancelled));
-		GetFirst().AddCleared(new DoneHandler(OnCleared));
-		GetFirst().AddLoaded(new DoneHandler(OnLoaded));
+		GetSecond().AddCancelled(new PrintHandler(OnCancelled));
+		GetFirst().AddFinished(new DoneHandler(OnCleared));
+		GetFirst().AddCancelled(new DoneHandler(OnLoaded));
 		GetSecond().AddChanged(new NodeSelectedHandler(OnNodeSelected));
-		// Any edit to a style item makes the editor refresh its style, whatever the item or index.
+		// Any edit to the path item resets the editor, whatever the item or index.
 		GetSecond().GetStyle().AddEditedHandler(new IndexedHandler((IEditedItem item, int index) =>
 		{
-			GetFirst().RefreshStyle();
+			GetFirst().Reset();
 		}));
 		GetSecond().GetHeaderC().AddSubscriber(new ItemNotifier(OnItemChanged));
 	}
@@ -91,8 +90,8 @@ internal sealed class MainPresenter2 : PairBase<IProjectEditor, IMainView>, IPre
 	private void OnLoaded()
 	{
 		GetSecond().ClearB();
-		GetSecond().SetItems(GetFirst().GetItems());
-		GetSecond().SetOptions(GetFirst().GetOptions());
+		GetSecond().SetItems(GetFirst().SelectedColumns());
+		GetSecond().SetOptions(GetFirst().ExcludedColumns());
 	}
 
 	/// <summary>
@@ -102,7 +101,7 @@ internal sealed class MainPresenter2 : PairBase<IProjectEditor, IMainView>, IPre
 	{
 		if (kind == SelectionKind.Mode)
 		{
-			GetFirst().SetMode(GetSecond().GetMode());
+			GetFirst().SetFileKind(GetSecond().GetMode());
 			return;
 		}
 		throw new ArgumentOutOfRangeException(EmbeddedStringTable.GetString(1324660094));
@@ -121,19 +120,19 @@ internal sealed class MainPresenter2 : PairBase<IProjectEditor, IMainView>, IPre
 			GetSecond().Show();
 			return;
 		case Dialog.Refreshed:
-			GetSecond().SetStatus(GetFirst().GetStatus());
+			GetSecond().SetSource(GetFirst().GetCurrentStep());
 			return;
 		case Dialog.Updated:
-			GetSecond().SetStatus(GetFirst().GetStatus());
+			GetSecond().SetSource(GetFirst().GetCurrentStep());
 			return;
 		case Dialog.Closed:
 			// A new delegate over the same method and target compares equal, so removal matches
 			// the one added in the constructor.
-			GetFirst().RemoveDialogHandler(new ConfirmHandler(OnDialog));
+			GetFirst().RemoveConfirm(new ConfirmHandler(OnDialog));
 			GetFirst().RemoveFlagChanged(new FlagChangedHandler(OnFlagChanged));
 			GetFirst().RemoveTextChanged(new TextChangedHandler(OnTextChanged));
 			GetSecond().RemoveChanged(new NodeSelectedHandler(OnNodeSelected));
-			GetSecond().Close();
+			GetSecond().Refresh();
 			return;
 		// Any value not listed throws; Ignored is accepted and does nothing.
 		default:
@@ -150,33 +149,33 @@ internal sealed class MainPresenter2 : PairBase<IProjectEditor, IMainView>, IPre
 
 	private void OnFlagChanged(string text, bool flag)
 	{
-		GetSecond().ShowMessage(text, flag);
+		GetSecond().SetTextB(text, flag);
 	}
 
 	/// <summary>
-	/// Pulls read-only, mode, status and caption enabled states from the editor; only these
-	/// captions are refreshed here.
+	/// Pulls read-only, mode, status and caption item lists from the editor; only these captions
+	/// are refreshed here.
 	/// </summary>
 	private void UpdateView()
 	{
-		GetSecond().SetReadOnly(GetFirst().IsReadOnly());
-		GetSecond().SetMode(GetFirst().GetMode());
-		GetSecond().SetStatus(GetFirst().GetStatus());
-		GetSecond().GetCaptionD().SetEnabled(GetFirst().GetEnabledE());
-		GetSecond().GetCaptionA().SetEnabled(GetFirst().GetEnabledE());
-		GetSecond().GetCaptionH().SetEnabled(GetFirst().GetEnabledC());
-		GetSecond().GetCaptionI().SetEnabled(GetFirst().GetEnabledD());
-		GetSecond().GetCaptionG().SetEnabled(GetFirst().GetEnabledE());
+		GetSecond().SetReadOnly(GetFirst().IsFinished());
+		GetSecond().SetMode(GetFirst().GetFileKind());
+		GetSecond().SetSource(GetFirst().GetCurrentStep());
+		GetSecond().GetCaptionD().LoadItems(GetFirst().Encodings());
+		GetSecond().GetCaptionA().LoadItems(GetFirst().Encodings());
+		GetSecond().GetCaptionH().LoadItems(GetFirst().Keyspaces());
+		GetSecond().GetCaptionI().LoadItems(GetFirst().Tables());
+		GetSecond().GetCaptionG().LoadItems(GetFirst().Encodings());
 	}
 
 	private void ApplyMode()
 	{
-		GetFirst().SetMode(GetSecond().GetMode());
+		GetFirst().SetFileKind(GetSecond().GetMode());
 	}
 
 	private void OnCancelled(string text)
 	{
-		GetFirst().HandleCancel(text);
+		GetFirst().SetSheetName(text);
 	}
 
 	private void OnPathChanged(string path)
