@@ -416,10 +416,6 @@ public enum FeatureFlags : int
     Expiracao = Flag512,
 }
 
-internal enum ReportMode : int
-{
-}
-
 internal enum Dialog : int
 {
     Opened,
