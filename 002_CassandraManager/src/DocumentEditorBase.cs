@@ -266,7 +266,7 @@ internal abstract class DocumentEditorBase : CommandBase2, IWorkspaceView, IView
     /// A saved item opens under its own id, so the document and the item share an index. If it is
     /// already open, that document is selected instead of a second copy being added.
     /// </summary>
-    public void OpenItem(int id)
+    public void SetOffset(int id)
     {
         ItemRecord item = FindItem(id);
         DocumentEntry document = FindDocument(item.GetId());
@@ -291,7 +291,7 @@ internal abstract class DocumentEditorBase : CommandBase2, IWorkspaceView, IView
         UpdateCommandStates();
     }
 
-    public void SetTitle(string text)
+    public void SetDescription(string text)
     {
         AddDocument(new DocumentEntry(NextId(), text, string.Empty), true);
     }
@@ -370,7 +370,7 @@ internal abstract class DocumentEditorBase : CommandBase2, IWorkspaceView, IView
         // The file-mode entry uses index int.MaxValue and is never persisted.
         SaveEntries(documents.FindAll(document => document.GetIndex() != int.MaxValue));
         Stop();
-        GetExecuteCommand().Refresh();
+        GetHeaderBar().Refresh();
         GetFooterBar().Refresh();
         GetToolStrip().Refresh();
         GetSideMenu().Refresh();
@@ -412,7 +412,7 @@ internal abstract class DocumentEditorBase : CommandBase2, IWorkspaceView, IView
     protected virtual void UpdateCommandStates()
     {
         bool isFileMode = selectedIndex == int.MaxValue;
-        GetExecuteCommand().SetEnabled((isFileMode && !GetLeftDock().IsEmpty() || !isFileMode && GetTitle2() != string.Empty) && CanStart());
+        GetHeaderBar().SetEnabled((isFileMode && !GetLeftDock().IsEmpty() || !isFileMode && GetTitle2() != string.Empty) && CanStart());
         GetFooterBar().SetEnabled(!isFileMode && selectedText != string.Empty && CanStart());
         GetToolStrip().SetEnabled(!isFileMode && !GetVisibleRange().IsEmpty() && CanStart());
         GetStatusStrip().SetEnabled(!isFileMode);
@@ -428,15 +428,15 @@ internal abstract class DocumentEditorBase : CommandBase2, IWorkspaceView, IView
         GetScrollBar().SetEnabled(!isFileMode & isItem);
         if (isFileMode)
         {
-            GetExecuteCommand().SetTitle(EmbeddedStringTable.GetString(1324668855));
+            GetHeaderBar().SetTitle(EmbeddedStringTable.GetString(1324668855));
         }
         else if (IsDirty())
         {
-            GetExecuteCommand().SetTitle(EmbeddedStringTable.GetString(1324668820));
+            GetHeaderBar().SetTitle(EmbeddedStringTable.GetString(1324668820));
         }
         else
         {
-            GetExecuteCommand().SetTitle(EmbeddedStringTable.GetString(1324668775));
+            GetHeaderBar().SetTitle(EmbeddedStringTable.GetString(1324668775));
         }
         GetRightDock().SetEnabled(GetLeftPanel().Current());
     }
@@ -624,7 +624,7 @@ internal abstract class DocumentEditorBase : CommandBase2, IWorkspaceView, IView
     private void OpenFile()
     {
         string path = GetCurrentDocument().GetFilePath();
-        if (!openPathSetting.__n08beaee66fe16c7fdd331d37(ref path))
+        if (!openPathSetting.TryValidate(ref path))
         {
             return;
         }
@@ -653,7 +653,7 @@ internal abstract class DocumentEditorBase : CommandBase2, IWorkspaceView, IView
     private void SaveDocument(DocumentEntry document, bool askPath)
     {
         string path = document.GetFilePath();
-        if ((path == string.Empty || askPath) && !savePathStore.__n08beaee66fe16c7fdd331d37(ref path))
+        if ((path == string.Empty || askPath) && !savePathStore.TryValidate(ref path))
         {
             return;
         }
@@ -904,7 +904,7 @@ internal abstract class DocumentEditorBase : CommandBase2, IWorkspaceView, IView
     /// The title event fires only when the display text actually changes and the document is not
     /// linked to an item.
     /// </summary>
-    public void SetTitle2(string text)
+    public void SetTitle(string text)
     {
         string previousTitle = GetCurrentDocument().GetDisplayText();
         GetCurrentDocument().SetDisplayName(text);
@@ -943,7 +943,7 @@ internal abstract class DocumentEditorBase : CommandBase2, IWorkspaceView, IView
         return elapsed;
     }
 
-    public IOptionsSet GetExecuteCommand()
+    public IOptionsSet GetHeaderBar()
     {
         return executeCommand;
     }
@@ -1033,14 +1033,14 @@ internal abstract class DocumentEditorBase : CommandBase2, IWorkspaceView, IView
         return refreshCommand;
     }
 
-    public int GetSearchOptionIndex()
+    public int GetItemCount()
     {
-        return projectExplorer.GetSearchOptions().hpt().oda();
+        return projectExplorer.GetSearchOptions().GetTarget().GetValue();
     }
 
     public void SetSelectedIndex(int value)
     {
-        projectExplorer.GetSearchOptions().hpt().odb(value);
+        projectExplorer.GetSearchOptions().GetTarget().SetValue(value);
     }
 
     protected Position GetSelection()
@@ -1153,12 +1153,12 @@ internal abstract class DocumentEditorBase : CommandBase2, IWorkspaceView, IView
         RemoveHandler(ref errorRaised, handler);
     }
 
-    public void AddLineHandler(ProgressHandler2 handler)
+    public void AddProgress(ProgressHandler2 handler)
     {
         AddHandler(ref lineRaised, handler);
     }
 
-    public void RemoveLineHandler(ProgressHandler2 handler)
+    public void RemoveProgress(ProgressHandler2 handler)
     {
         RemoveHandler(ref lineRaised, handler);
     }

@@ -228,14 +228,14 @@ internal sealed class ErrorNavigationPage : WorkspaceForm, IPageHost, IDocumentH
         errorCount = count;
     }
 
-    protected override System.Drawing.Image OnGetIconFile()
+    protected override System.Drawing.Image GetSessionImage()
     {
         return ImageResources4.GetBitmap06();
     }
 
     private void OnRefreshSchemaClick(object sender, System.EventArgs e)
     {
-        GetMenuD().Cancel();
+        GetMenuD().Execute();
     }
 
     private void OnRunQuery(CodeEditor editor, string word)

@@ -70,7 +70,7 @@ internal sealed class ExcelSource : ParameterDescriptor
         var array = new object[GetAllowedValues().Length];
         for (var i = 0; i < GetAllowedValues().Length; i++)
         {
-            array[i] = GetAllowedValues()[i].IsEnabled() ? ConvertValue(i) : null;
+            array[i] = GetAllowedValues()[i].HasFlag() ? ConvertValue(i) : null;
         }
         return array;
     }
@@ -140,7 +140,7 @@ internal sealed class ExcelSource : ParameterDescriptor
         }
         try
         {
-            switch (GetAllowedValues()[a].GetCqlType())
+            switch (GetAllowedValues()[a].GetSource())
             {
                 case CqlType.Ascii:
                 case CqlType.Text:
@@ -316,7 +316,7 @@ internal sealed class ExcelSource : ParameterDescriptor
         catch (System.Exception ex)
         {
             var text =
-                $"{EmbeddedStringTable.GetString(1324731332)}{value}{EmbeddedStringTable.GetString(1324720699)}{CqlTypeMapper.ToTypeName(GetAllowedValues()[a].GetCqlType())}{EmbeddedStringTable.GetString(1324726523)}{rowIndex + 1}{EmbeddedStringTable.GetString(1324726485)}{a + 1}{EmbeddedStringTable.GetString(1324720643)}";
+                $"{EmbeddedStringTable.GetString(1324731332)}{value}{EmbeddedStringTable.GetString(1324720699)}{CqlTypeMapper.ToTypeName(GetAllowedValues()[a].GetSource())}{EmbeddedStringTable.GetString(1324726523)}{rowIndex + 1}{EmbeddedStringTable.GetString(1324726485)}{a + 1}{EmbeddedStringTable.GetString(1324720643)}";
             // The inner message is appended only when it has text. Branches that throw with an
             // empty message therefore yield only the location text.
             if (ex.Message != string.Empty)

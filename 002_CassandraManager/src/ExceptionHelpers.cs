@@ -18,6 +18,17 @@ internal sealed class GroupNode : NamedItemBase
     {
     } 
 
+    public override TextKey GetRange()
+    {
+        // A group stands for no single item.
+        return null;
+    }
+
+    public override string GetDisplayText()
+    {
+        return GetName();
+    }
+
     protected override ItemList2 GetDataSource()
     {
         ItemList2 items = new ItemList2();

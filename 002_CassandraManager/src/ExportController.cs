@@ -75,7 +75,7 @@ internal sealed class ExportController : ActionBase2, IFileSource, IViewBase
 		Open(req, false, createNew, closeCallback);
 	}
 
-	public void Edit(IGridRecord req, bool createNew, CanRunHandler closeCallback)
+	public void Remove(IGridRecord req, bool createNew, CanRunHandler closeCallback)
 	{
 		Open(req, true, createNew, closeCallback);
 	}
@@ -130,7 +130,7 @@ internal sealed class ExportController : ActionBase2, IFileSource, IViewBase
 	/// </summary>
 	private void Open(IGridRecord req, bool editMode, bool createNew, CanRunHandler callback)
 	{
-		model = req.__ne04347ed1e8d8edebb73c301();
+		model = req.GetModel();
 		record = req;
 		editing = editMode;
 		isNew = createNew;
@@ -153,7 +153,7 @@ internal sealed class ExportController : ActionBase2, IFileSource, IViewBase
 			// Any failure is passed to the error reporter as its message alone, and then nothing
 			// is written.
 			ItemValue item = new ItemValue(GetCaption().Current());
-			item.SetValues(GetError().Current(), model.GetTableNodes().kqy());
+			item.SetValues(GetError().Current(), model.GetTableNodes().GetNames());
 			item.SetActive(GetFirstColumn().Current());
 			SqlScriptBuilder builder = new SqlScriptBuilder(model.GetOptions());
 			// Uses the same condition as the caption's editability: new or not editing gives

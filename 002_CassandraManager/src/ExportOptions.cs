@@ -90,7 +90,7 @@ internal sealed class ExportOptions : IPageSink
 		{
 			bag.SetText(EmbeddedStringTable.GetString(1324729021), options[0], false);
 		}
-		bag.SetList(EmbeddedStringTable.GetString(1324728998), options);
+		bag.SetStringList(EmbeddedStringTable.GetString(1324728998), options);
 		bag.SetText(EmbeddedStringTable.GetString(1324728978), GetHeader(), false);
 		bag.SetNumber(EmbeddedStringTable.GetString(1324728990), GetPriority(), false);
 		bag.SetBool(EmbeddedStringTable.GetString(1324728971), IsRequired());
@@ -167,13 +167,13 @@ internal sealed class ExportOptions : IPageSink
 		// appended to the existing list, so calling this twice duplicates them.
 		if (version <= 2)
 		{
-			options.Add(parser.GetText(EmbeddedStringTable.GetString(1324729021), false));
+			options.Add(parser.GetString(EmbeddedStringTable.GetString(1324729021), false));
 		}
 		else
 		{
 			parser.SaveNames(options, EmbeddedStringTable.GetString(1324728998));
 		}
-		SetHeader(parser.GetText(EmbeddedStringTable.GetString(1324728978), false));
+		SetHeader(parser.GetString(EmbeddedStringTable.GetString(1324728978), false));
 		SetPriority(parser.GetInt(EmbeddedStringTable.GetString(1324728990)));
 		SetIsRequired(parser.GetFlag(EmbeddedStringTable.GetString(1324728971)));
 		// Nullable is read before the required branch because the suffix read inside it depends on
@@ -181,10 +181,10 @@ internal sealed class ExportOptions : IPageSink
 		SetIsNullable(parser.GetFlag(EmbeddedStringTable.GetString(1324728933)));
 		if (IsRequired())
 		{
-			SetDefaultValue(parser.GetText(EmbeddedStringTable.GetString(1324728953), false));
+			SetDefaultValue(parser.GetString(EmbeddedStringTable.GetString(1324728953), false));
 			if (IsNullable())
 			{
-				SetSuffix(parser.GetText(EmbeddedStringTable.GetString(1324665053), true));
+				SetSuffix(parser.GetString(EmbeddedStringTable.GetString(1324665053), true));
 			}
 		}
 		SetSize(parser.GetInt(EmbeddedStringTable.GetString(1324728921), GetSize()));
@@ -232,7 +232,7 @@ internal sealed class ExportOptions : IPageSink
 		// The footer exists only from version 7; older files keep the empty default.
 		if (version >= 7)
 		{
-			SetFooter(parser.GetText(EmbeddedStringTable.GetString(1324677353), false));
+			SetFooter(parser.GetString(EmbeddedStringTable.GetString(1324677353), false));
 		}
 	}
 

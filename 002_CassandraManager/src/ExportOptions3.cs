@@ -51,7 +51,7 @@ internal sealed class ExportOptions3 : IConfigSection, ICloneable
         // Nested option objects start as fresh instances so each option set owns its own.
         SetOptions(new ExportOptions2());
         SetJustify(CompressionKind.None);
-        SetOrientation(OptionKind.Vertical);
+        SetOrientation(OptionKind.One);
         SetBordered(false);
         SetStyle(new SessionOptions());
     }

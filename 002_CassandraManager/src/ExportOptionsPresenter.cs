@@ -33,7 +33,7 @@ internal sealed class ExportOptionsPresenter : ActionBase2, IFileSink, IViewBase
         this.errorReporter = errorReporter ?? throw new ArgumentNullException(EmbeddedStringTable.GetString(1324720625));
         this.writer = writer ?? throw new ArgumentNullException(EmbeddedStringTable.GetString(1324720634));
         SetNameText(new ObservableText());
-        GetNameText().Subscribe(new Callback<string>((string text) =>
+        GetStatusText().Subscribe(new Callback<string>((string text) =>
         {
             UpdateState();
         }));
@@ -89,7 +89,7 @@ internal sealed class ExportOptionsPresenter : ActionBase2, IFileSink, IViewBase
         this.workbook = workbook ?? throw new ArgumentNullException(EmbeddedStringTable.GetString(1324720615));
         // A generated default name is used; the second argument is passed as true to the name
         // generator.
-        options = new ExportOptions4(this.workbook.GetNameGenerator().CreateName(EmbeddedStringTable.GetString(1324677000), true));
+        options = new ExportOptions4(this.workbook.GetModels().MakeUniqueName(EmbeddedStringTable.GetString(1324677000), true));
         Show();
     }
 
@@ -112,7 +112,7 @@ internal sealed class ExportOptionsPresenter : ActionBase2, IFileSink, IViewBase
     /// </summary>
     protected override bool CanRun()
     {
-        GetNameText().Assign(options.GetName());
+        GetStatusText().Assign(options.GetName());
         ItemKind kind = options.GetKind();
         switch (kind)
         {
@@ -177,9 +177,9 @@ internal sealed class ExportOptionsPresenter : ActionBase2, IFileSink, IViewBase
     /// </summary>
     private void UpdateState()
     {
-        GetNameText().SetEditable(!boundToModel);
+        GetStatusText().SetEditable(!boundToModel);
         GetRange().SetEditable(GetPrimaryColumn().Current());
-        GetAcceptCommand().SetEnabled(!GetNameText().IsEmpty() && (GetPrimaryColumn().Current() || tags.Count != 0));
+        GetAcceptCommand().SetEnabled(!GetStatusText().IsEmpty() && (GetPrimaryColumn().Current() || tags.Count != 0));
         GetCell().SetEnabled(GetAcceptCommand().IsEnabled());
         // The fifth option is editable only if the workbook's connection supports locking.
         // Visibility follows its enabled state.
@@ -193,7 +193,7 @@ internal sealed class ExportOptionsPresenter : ActionBase2, IFileSink, IViewBase
     /// </summary>
     private void ReadOptions()
     {
-        options = new ExportOptions4(GetNameText().Current());
+        options = new ExportOptions4(GetStatusText().Current());
         if (GetPrimaryColumn().Current())
         {
             options.SetKind(ItemKind.Primary);
@@ -227,7 +227,7 @@ internal sealed class ExportOptionsPresenter : ActionBase2, IFileSink, IViewBase
         return boundToModel;
     }
 
-    public ObservableText GetNameText()
+    public ObservableText GetStatusText()
     {
         return nameText;
     }

@@ -27,10 +27,10 @@ internal sealed class ExportSettings : IPageSink
 
 	public void Notify(IValueParser processor, int version)
 	{
-		SetProfileName(processor.__nbdc6fecd133ba0b256c2b9b7(EmbeddedStringTable.GetString(1324729794), false));
+		SetProfileName(processor.GetString(EmbeddedStringTable.GetString(1324729794), false));
 		// The current limit is the fallback when no stored number is read.
 		SetLimit(processor.GetInt(EmbeddedStringTable.GetString(1324729472), GetLimit()));
-		string value = processor.__nbdc6fecd133ba0b256c2b9b7(EmbeddedStringTable.GetString(1324729778), string.Empty, false);
+		string value = processor.GetText(EmbeddedStringTable.GetString(1324729778), string.Empty, false);
 		// Mode changes only when stored text is present and parses; otherwise the current mode
 		// stays.
 		if (value != string.Empty && SectionNames.TryParseSection(value, out var result))

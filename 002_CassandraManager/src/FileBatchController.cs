@@ -202,10 +202,9 @@ internal sealed partial class FileBatchController : CommandBase2, IFileBatchCont
     /// export to a folder, one file per table.
     /// </summary>
     private void UpdateTargetVisibility() {
+        // The bound editors' labels follow their visibility.
         this.GetCellG().SetVisible(this.selectedTables.Count != 1);
-        this.GetCellG().SetLabelVisible(this.selectedTables.Count != 1);
         this.GetComboB().SetVisible(this.selectedTables.Count == 1);
-        this.GetComboB().SetLabelVisible(this.selectedTables.Count == 1);
     }
     /// <summary>
     /// While an export is running, closing asks for confirmation. Declining keeps the view open,
@@ -572,7 +571,7 @@ internal sealed partial class FileBatchController : CommandBase2, IFileBatchCont
         return this.excelSheetName;
     }
     private RecentItemsSettings GetRecentSettings() {
-        return this.controller.GetSearchOptions().GetSettings().GetExportSettings().GetFolderHistory(this.document.GetCluster().GetName(), this.document.GetName());
+        return this.controller.GetSearchOptions().Bookmarks().GetFolderHistory(this.document.GetCluster().GetName(), this.document.GetName());
     }
     /// <summary>
     /// This is a lock-free add. If another thread changes the delegate between the read and the

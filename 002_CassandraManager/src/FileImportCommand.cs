@@ -32,7 +32,7 @@ internal sealed class FileImportCommand : IDisposable2
         string path = EmbeddedStringTable.GetString(1324678608);
 
         // If the user cancels the edit nothing is reported and nothing is created.
-        if (!setting.TryEdit(ref path)) return;
+        if (!setting.TryValidate(ref path)) return;
 
         // A missing file is reported with its path, and the explorer is never called.
         if (!System.IO.File.Exists(path))

@@ -59,7 +59,7 @@ internal abstract class FileWriterBase : IArrayBinder
     }
 
     [SpecialName]
-    public string[] GetItems()
+    public string[] GetColumnNames()
     {
         return items;
     }

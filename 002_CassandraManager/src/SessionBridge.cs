@@ -1,10 +1,10 @@
 /// <summary>
-/// Saved bookmark entries of the editor state; renames are handed to every entry.
+/// Export folder histories of the editor state, one per keyspace; renames are handed to every entry.
 /// </summary>
 [Priority(1)]
 internal sealed class SessionBridge : IPageSink
 {
-	private readonly ItemCollection2<RecentHistory> items = new ItemCollection2<RecentHistory>();
+	private readonly ItemCollection2<RecentItemsSettings> items = new ItemCollection2<RecentItemsSettings>();
 
 	public void Accept(IPropertyBag bag)
 	{
@@ -19,5 +19,10 @@ internal sealed class SessionBridge : IPageSink
 	internal void ForwardMessage(string oldName, string newName)
 	{
 		items.RenameAll(oldName, newName);
+	}
+
+	internal RecentItemsSettings GetFolderHistory(string cluster, string name)
+	{
+		return items.GetOrAdd(cluster, name);
 	}
 }
