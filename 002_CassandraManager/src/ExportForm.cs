@@ -164,7 +164,7 @@ internal sealed class ExportForm : ShortcutHostControl, ISheetEditor, IPanelHost
         _FooterPage = binder.BindBarItem(_FooterPageItem);
         _BodyPage = binder.BindBarItem(_BodyPageItem);
         _SidePage = binder.BindBarItem(_SidePageItem);
-        _PathBinding = binder.BindButton(_OutputPath.GetEditor(), null);
+        _PathBinding = binder.BindText(_OutputPath.GetPathEditor(), null);
         _LeftNames = binder.BindCombo(_CsvLeftCombo, null);
         _RightNames = binder.BindCombo(_CsvRightCombo, null);
         _TopNames = binder.BindCombo(_CsvTopCombo, null);
@@ -258,11 +258,11 @@ internal sealed class ExportForm : ShortcutHostControl, ISheetEditor, IPanelHost
     /// Marshals to the UI thread with BeginInvoke and does not wait. Calls from one thread keep
     /// their order, but the caller may carry on before the text is shown.
     /// </summary>
-    public void AppendLog(string text, bool secondary)
+    public void SetFlag(string text, bool secondary)
     {
         if (InvokeRequired)
         {
-            BeginInvoke(new AppendLogDelegate(AppendLog), text, secondary);
+            BeginInvoke(new AppendLogDelegate(SetFlag), text, secondary);
             return;
         }
 
@@ -407,7 +407,7 @@ internal sealed class ExportForm : ShortcutHostControl, ISheetEditor, IPanelHost
             _HashComboRepository.Items.Add(name);
     }
 
-    protected override Image GetIcon()
+    protected override Image GetSessionImage()
     {
         return ImageResources4.GetBitmap13();
     }
@@ -645,22 +645,22 @@ internal sealed class ExportForm : ShortcutHostControl, ISheetEditor, IPanelHost
         {
             case ExportFormat2.Json:
                 _OutputPath.SetFilter(EmbeddedStringTable.GetString(1324670402));
-                _OutputPath.SetDefaultExtension(EmbeddedStringTable.GetString(1324701389));
+                _OutputPath.SetDefaultExt(EmbeddedStringTable.GetString(1324701389));
                 break;
 
             case ExportFormat2.Csv:
                 _OutputPath.SetFilter(EmbeddedStringTable.GetString(1324670301));
-                _OutputPath.SetDefaultExtension(EmbeddedStringTable.GetString(1324701312));
+                _OutputPath.SetDefaultExt(EmbeddedStringTable.GetString(1324701312));
                 break;
 
             case ExportFormat2.Excel:
                 _OutputPath.SetFilter(EmbeddedStringTable.GetString(1324670234));
-                _OutputPath.SetDefaultExtension(EmbeddedStringTable.GetString(1324701266));
+                _OutputPath.SetDefaultExt(EmbeddedStringTable.GetString(1324701266));
                 break;
         }
     }
 
-    public ControlBinding GetPathBinding()
+    public ControlBinding GetFirstReader()
     {
         return _PathBinding;
     }
@@ -690,7 +690,7 @@ internal sealed class ExportForm : ShortcutHostControl, ISheetEditor, IPanelHost
         return _FirstColumnDef;
     }
 
-    public ControlBinding GetDelimiterBinding()
+    public ControlBinding GetSecondReader()
     {
         return _DelimiterBinding;
     }
@@ -735,7 +735,7 @@ internal sealed class ExportForm : ShortcutHostControl, ISheetEditor, IPanelHost
         return _ExtraNames;
     }
 
-    public CheckBinding GetOptionCheck()
+    public CheckBinding GetThirdColumnDef()
     {
         return _OptionCheck;
     }
@@ -1133,12 +1133,12 @@ internal sealed class ExportForm : ShortcutHostControl, ISheetEditor, IPanelHost
         this._OutputPath.BackColor = SystemColors.ControlLightLight;
         this._OutputPath.SetFilter(string.Empty);
         this._OutputPath.SetPath(string.Empty);
-        this._OutputPath.SetDefaultExtension(EmbeddedStringTable.GetString(1324701524));
+        this._OutputPath.SetDefaultExt(EmbeddedStringTable.GetString(1324701524));
         this._OutputPath.SetInitialDirectory(string.Empty);
         this._OutputPath.Location = new Point(101, 240);
         this._OutputPath.Margin = new Padding(4);
         this._OutputPath.Name = EmbeddedStringTable.GetString(1324646871);
-        this._OutputPath.SetSelectFolder(false);
+        this._OutputPath.SetSaveMode(false);
         this._OutputPath.Size = new Size(397, 25);
         this._OutputPath.TabIndex = 37;
         // 

@@ -199,7 +199,7 @@ internal sealed class ExportForm2 : ShortcutHostControl, IExportView, IPanelHost
         }
     }
 
-    public void ChangePageInfo(PageIndex page)
+    public void SetPageIndex(PageIndex page)
     {
         switch (page)
         {
@@ -432,7 +432,7 @@ internal sealed class ExportForm2 : ShortcutHostControl, IExportView, IPanelHost
         e.Handled = true;
     }
 
-    protected override Image GetImgFormIcon()
+    protected override Image GetSessionImage()
     {
         return ImageResources4.GetBitmap11();
     }
@@ -513,7 +513,7 @@ internal sealed class ExportForm2 : ShortcutHostControl, IExportView, IPanelHost
         return _fileNameBinding;
     }
 
-    public CheckBinding GetOutputCheck()
+    public CheckBinding GetLabelJ()
     {
         return _outputOptionBinding;
     }
