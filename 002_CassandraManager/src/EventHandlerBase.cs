@@ -20,7 +20,6 @@ internal sealed class EventHandlerBase : IChangeApplier
   {
     ExecutionResult state = new QueryTab(options.Copy(), controller, false, false).GetState();
     IFormController form = config.Resolve<IPropertyProvider>().GetSource();
-    form.SetDirty(true);
     form.AttachForm(delegate (IStatusReporter reporter)
     {
       try

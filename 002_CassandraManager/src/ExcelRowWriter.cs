@@ -87,9 +87,9 @@ internal sealed class ExcelRowWriter : FileWriterBase
 
     private void WriteColumnNames()
     {
-        for (int i = 0; i < GetColumnNames().Length; i++)
+        for (int i = 0; i < GetItems().Length; i++)
         {
-            worksheet.Cells[rowIndex + 1, i + 1].Value = GetColumnNames()[i];
+            worksheet.Cells[rowIndex + 1, i + 1].Value = GetItems()[i];
         }
         rowIndex++;
     }

@@ -19,4 +19,10 @@ internal sealed class ExportSourceAdapter : IItemSink
 
         this.config = config;
     }
+
+    // Opens the dialog for a new entry of the node's connection.
+    public void Accept(IDocumentNode node, MenuItem item)
+    {
+        ((IProviderPair<IPanelHostSink, IDataSource>)config.Resolve<IProfileBinding>()).GetView().Attach(NodeHelpers.FindProductAncestor(node));
+    }
 }

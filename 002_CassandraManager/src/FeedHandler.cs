@@ -11,4 +11,10 @@ internal sealed class FeedHandler : IItemSink
       throw new System.ArgumentNullException(EmbeddedStringTable.GetString(1324729867));
     this.config = config;
   }
+
+  // Registered under the help group's label: a group only lists its items, so picking it does
+  // nothing.
+  public void Accept(IDocumentNode node, MenuItem item)
+  {
+  }
 }

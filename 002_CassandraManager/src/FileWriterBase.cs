@@ -59,7 +59,7 @@ internal abstract class FileWriterBase : IArrayBinder
     }
 
     [SpecialName]
-    public string[] GetColumnNames()
+    public string[] GetItems()
     {
         return items;
     }

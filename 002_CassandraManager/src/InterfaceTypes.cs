@@ -125,7 +125,7 @@ bool Insert(IDocumentModel p0,bool p1);bool Remove(IDocumentModel p0,
 bool p1);bool IsDirty();bool IsValid();ObservableText GetMessageText();ObservableText GetLabelText();
 System.Collections.Generic.IEnumerable<string> GetNames();}
 internal interface IArrayBinder {
-void LoadItems(System.Collections.Generic.List<object> p0);void Close();void Open();string[] GetColumnNames();void SetItems(string[] p0);
+void LoadItems(System.Collections.Generic.List<object> p0);void Close();void Open();string[] GetItems();void SetItems(string[] p0);
 CqlType[] GetOptionsArray();void SetOptionsArray(CqlType[] p0);}
 internal delegate void ExportHandler(DisplayOptions p0);
 internal interface IRecordSink {
