@@ -13,6 +13,6 @@ internal sealed class BaseWrapper : IItemSink {
 
 	// Opens the connection dialog for a new connection, placed in the picked folder.
 	public void Accept(IDocumentNode node, MenuItem item) {
-		this.config.Resolve<IQueryEditor>().SetQueryText(node is IProjectItem ? node.GetCaption() : string.Empty);
+		this.config.Resolve<IQueryEditor>().SetQueryText(node is IProjectItem ? node.GetDisplayText() : string.Empty);
 	}
 }

@@ -20,8 +20,8 @@ internal abstract class BindableModel<TModel, TView> : BindingBase<TModel, TView
 
     protected override void LoadFromModel()
     {
-        GetSecond().GetFirstColumnDef().SetChecked(GetFirst().GetTheme().GetFlagOne());
-        GetSecond().GetSecondColumnDef().SetChecked(GetFirst().GetTheme().GetFlagTwo());
+        GetSecond().GetFirstColumnDef().Assign(GetFirst().GetTheme().GetFlagOne());
+        GetSecond().GetSecondColumnDef().Assign(GetFirst().GetTheme().GetFlagTwo());
         GetSecond().SetPaged(GetFirst().IsVisible2());
     }
 
@@ -39,8 +39,8 @@ internal abstract class BindableModel<TModel, TView> : BindingBase<TModel, TView
     /// </summary>
     protected virtual void OnModelChanged()
     {
-        GetFirst().GetTheme().SetFlagOne(GetSecond().GetFirstColumnDef().IsChecked());
-        GetFirst().GetTheme().SetFlagTwo(GetSecond().GetSecondColumnDef().IsChecked());
+        GetFirst().GetTheme().SetFlagOne(GetSecond().GetFirstColumnDef().Current());
+        GetFirst().GetTheme().SetFlagTwo(GetSecond().GetSecondColumnDef().Current());
         GetFirst().SetVisible(GetSecond().IsPaged());
     }
 }

@@ -80,7 +80,7 @@ internal sealed class ProjectNode : DescriptorBase, IGridRowRecord, IDocumentNod
     }
 
     // Builds the menu entries of the node.
-    protected override ItemList2 BuildItems() {
+    protected override ItemList2 GetDataSource() {
         ItemList2 result = new();
         // The tab is added to the same list as the other entries; both names refer to one object.
         ItemList2 colset = result;
@@ -108,7 +108,7 @@ internal sealed class ProjectNode : DescriptorBase, IGridRowRecord, IDocumentNod
         // The key compared here is the same one the first layer source uses, so that choice
         // renders the full report.
         if (val == EmbeddedStringTable.GetString(1324706974)) {
-            return gen.BuildReport(GetRowState()).Render();
+            return gen.BuildReport(GetRowState()).Build();
         }
         // Any key other than the two layer sources yields an empty string rather than an error.
         if (val == EmbeddedStringTable.GetString(1324706929)) {
@@ -123,7 +123,7 @@ internal sealed class ProjectNode : DescriptorBase, IGridRowRecord, IDocumentNod
     });
 
     // Represents the name of the element to display in the tree.
-    public override string GetCaption() {
+    public override string GetDisplayText() {
         return _keyspace.GetName();
     }
 
@@ -145,5 +145,5 @@ internal sealed class ProjectNode : DescriptorBase, IGridRowRecord, IDocumentNod
     protected override string ComputeText() =>
         !_param.IsActive()
             ? base.ComputeText()
-            : new ReportBuilder().BuildReport(GetRowState()).Render();
+            : new ReportBuilder().BuildReport(GetRowState()).Build();
 }

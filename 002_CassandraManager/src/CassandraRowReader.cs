@@ -54,7 +54,7 @@ internal sealed class CassandraRowReader : IScriptHost {
             columnNames.Add(column.GetName());
         }
         Cassandra.ISession session = sessionNode.GetSessionHandle();
-        string cql = EmbeddedStringTable.GetString(1324723865) + stringBuilder + EmbeddedStringTable.GetString(1324723847) + CqlText.QuoteString(tableInfo.GetText());
+        string cql = EmbeddedStringTable.GetString(1324723865) + stringBuilder + EmbeddedStringTable.GetString(1324723847) + CqlText.QuoteString(tableInfo.GetName());
         rowSet = session.Execute(cql);
         rowEnumerator = rowSet.GetEnumerator();
         SetColumns(System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Select<Cassandra.CqlColumn, CqlType>(rowSet.Columns, column => CqlTypeMapper.ToDataType(column))));

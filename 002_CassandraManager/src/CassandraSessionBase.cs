@@ -151,17 +151,17 @@ internal abstract class CassandraSessionBase
 	{
 		switch (iCLvl)
 		{
-			case OptionKind.Option0: return ConsistencyLevel.Any;
-			case OptionKind.Option1: return ConsistencyLevel.One;
-			case OptionKind.Option2: return ConsistencyLevel.Two;
-			case OptionKind.Option3: return ConsistencyLevel.Three;
-			case OptionKind.Option4: return ConsistencyLevel.Quorum;
-			case OptionKind.Option5: return ConsistencyLevel.All;
-			case OptionKind.Option6: return ConsistencyLevel.LocalQuorum;
-			case OptionKind.Option7: return ConsistencyLevel.EachQuorum;
-			case OptionKind.Option8: return ConsistencyLevel.Serial;
-			case OptionKind.Option9: return ConsistencyLevel.LocalSerial;
-			case OptionKind.Option10: return ConsistencyLevel.LocalOne;
+			case OptionKind.Any: return ConsistencyLevel.Any;
+			case OptionKind.One: return ConsistencyLevel.One;
+			case OptionKind.Two: return ConsistencyLevel.Two;
+			case OptionKind.Three: return ConsistencyLevel.Three;
+			case OptionKind.Quorum: return ConsistencyLevel.Quorum;
+			case OptionKind.All: return ConsistencyLevel.All;
+			case OptionKind.LocalQuorum: return ConsistencyLevel.LocalQuorum;
+			case OptionKind.EachQuorum: return ConsistencyLevel.EachQuorum;
+			case OptionKind.Serial: return ConsistencyLevel.Serial;
+			case OptionKind.LocalSerial: return ConsistencyLevel.LocalSerial;
+			case OptionKind.LocalOne: return ConsistencyLevel.LocalOne;
 			// Unknown values fall back to One.
 			default: return ConsistencyLevel.One;
 		}

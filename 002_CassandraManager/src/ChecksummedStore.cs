@@ -64,7 +64,7 @@ internal sealed class ChecksummedStore<T> : IItemRepository<T> where T : IEntity
         }
         else
         {
-            item.InitializeDefaults();
+            item.Prepare();
         }
 
         return item;

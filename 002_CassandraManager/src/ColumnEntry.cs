@@ -37,7 +37,7 @@ internal sealed class ColumnEntry : IPageSink
     {
         // Missing values fall back to size 0 and an empty label.
         this.SetSize(parser.GetInt(EmbeddedStringTable.GetString(1324732334), 0));
-        this.SetLabel(parser.GetString(EmbeddedStringTable.GetString(1324676228), string.Empty, false));
+        this.SetLabel(parser.GetText(EmbeddedStringTable.GetString(1324676228), string.Empty, false));
     }
 
     public int GetSize()

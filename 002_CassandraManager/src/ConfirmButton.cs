@@ -23,7 +23,7 @@ internal sealed class ConfirmButton : ControlAdapter, INodeSource, IObservableSo
 	/// <summary>
 	/// Also callable directly, so a click can be raised without the user pressing the button.
 	/// </summary>
-	public void PerformClick()
+	public void Execute()
 	{
 		if (visitors != null)
 		{
@@ -56,7 +56,7 @@ internal sealed class ConfirmButton : ControlAdapter, INodeSource, IObservableSo
 
 	private void OnButtonClick(object sender, EventArgs e)
 	{
-		PerformClick();
+		Execute();
 	}
 
 	/// <summary>

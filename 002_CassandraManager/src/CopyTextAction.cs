@@ -12,7 +12,7 @@ internal sealed class CopyTextAction : ActionBase2, IStatusHost, IViewBase
     {
         // The clipboard call reads the text when it runs, so it copies whatever SetMessage stored
         // last.
-        _state = new StateModel(new StopHandler(() => Clipboard.SetText(GetText())));
+        _state = new StateModel(new StopHandler(() => Clipboard.SetText(GetMessage())));
     }
 
     public void SetMessage(string text)
@@ -34,7 +34,7 @@ internal sealed class CopyTextAction : ActionBase2, IStatusHost, IViewBase
         return true;
     }
 
-    public string GetText()
+    public string GetMessage()
     {
         return _text;
     }

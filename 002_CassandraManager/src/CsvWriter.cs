@@ -96,12 +96,12 @@ internal sealed class CsvWriter : FileWriterBase
     /// </summary>
     private void WriteColumnHeaders()
     {
-        for (int ii = 0; ii < GetColumnNames().Length; ii++)
+        for (int ii = 0; ii < GetItems().Length; ii++)
         {
             if (ii != 0)
                 m_writer.Write(Delimiter());
 
-            string sValue = GetColumnNames()[ii];
+            string sValue = GetItems()[ii];
             if (sValue.IndexOfAny(m_delimeterArray) != -1)
                 sValue = TextUtil.QuoteWith(sValue, QuoteChar());
 

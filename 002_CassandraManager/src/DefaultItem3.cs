@@ -2,7 +2,7 @@ using System.Drawing;
 using System.Runtime.CompilerServices;
 
 /// <summary>
-/// Menu item that accepts every node and is never checkable.
+/// Menu item that accepts every node and is never shown.
 /// </summary>
 internal sealed class DefaultItem3 : MenuItem
 {
@@ -23,7 +23,7 @@ internal sealed class DefaultItem3 : MenuItem
     }
 
     [SpecialName]
-    public override bool IsCheckable()
+    public override bool IsVisible()
     {
         return false;
     }

@@ -53,7 +53,7 @@ internal sealed class DefaultSourcePage : DescriptorBase, IContextProvider, IBlo
         // One descriptor per child, with the caption as name and an empty second value. The query
         // is lazy, so each enumeration rereads the children.
         return from node in this.GetChildren()
-               select new NamedValueDescriptor(node.GetCaption(), string.Empty, EmbeddedStringTable.GetString(1324649157));
+               select new NamedValueDescriptor(node.GetDisplayText(), string.Empty, EmbeddedStringTable.GetString(1324649157));
     }
 
     [System.Runtime.CompilerServices.SpecialName]

@@ -13,6 +13,8 @@ internal sealed class EditorState : IEntity
     private readonly List<ExportOptions> _entries;
     private readonly List<ConnectionOptions3> _notes;
     private readonly List<string> _aliases;
+    // Host and user that the import target keeps for the session.
+    private readonly GridSettingEntry _importSettings = new GridSettingEntry();
 
     public EditorState() : base(new PersistedFlag(), new DefaultIntegerSetting())
     {
@@ -174,6 +176,11 @@ internal sealed class EditorState : IEntity
     private void SetRevision(int revision)
     {
         _revision = revision;
+    }
+
+    public GridSettingEntry GetImportSettings()
+    {
+        return _importSettings;
     }
 
     /// <summary>

@@ -272,7 +272,7 @@ public interface IDocumentNode
     string GetAttribute(string name);
     ItemList2 GetFormat();
     MenuItem GetOwner();
-    string GetCaption();
+    string GetDisplayText();
     string GetLabel();
     global::System.Drawing.Image GetIcon();
     /// <summary>

@@ -98,13 +98,13 @@ internal abstract class RemoteConfigLoader : CommandBase2, IListView, IViewItem
 		this.SetFieldCaption(new ObservableText());
 		// The two toggles start as opposites, chosen from whichever label the view settings
 		// currently hold.
-		bool flag = this.projectExplorer.GetSearchOptions().GetViewSettings().GetLabel() == LabelCatalog.GetSecondLabel();
+		bool flag = this.projectExplorer.GetSearchOptions().GetCollection().GetName() == LabelCatalog.GetSecondLabel();
 		this.SetFieldColumn(new BooleanItem(!flag));
 		// Both toggles share one handler, which writes the first label when the column toggle is
 		// set and the second label otherwise.
-		this.GetFieldColumn().AddValueChangedHandler(this.OnLabelChoiceChanged);
+		this.GetFieldColumn().Subscribe(this.OnLabelChoiceChanged);
 		this.SetFieldKey(new BooleanItem(flag));
-		this.GetFieldKey().AddValueChangedHandler(this.OnLabelChoiceChanged);
+		this.GetFieldKey().Subscribe(this.OnLabelChoiceChanged);
 		this.SetFieldSettings(new StateModel(() => 
 			this.RefreshState()));
 		this.UpdateLicenseInfo();
@@ -117,7 +117,7 @@ internal abstract class RemoteConfigLoader : CommandBase2, IListView, IViewItem
 
 	private void OnLabelChoiceChanged(bool value)
 	{
-		this.projectExplorer.GetSearchOptions().GetViewSettings().SetLabel(this.GetFieldColumn().GetValue() ? LabelCatalog.GetFirstLabel() : LabelCatalog.GetSecondLabel());
+		this.projectExplorer.GetSearchOptions().GetCollection().SetName(this.GetFieldColumn().GetValue() ? LabelCatalog.GetFirstLabel() : LabelCatalog.GetSecondLabel());
 	}
 
 	public override void Reset()
@@ -208,7 +208,7 @@ internal abstract class RemoteConfigLoader : CommandBase2, IListView, IViewItem
 		{
 			bool update = !this.formatter.IsPortable();
 			bool stable = this.licenseState.IsLicensed() && !this.licenseState.IsTrialExpired();
-			string updateFileUrl = this.formatter.BuildAboutText(update, stable, this.projectExplorer.GetSearchOptions().GetUpdateChannel());
+			string updateFileUrl = this.formatter.BuildAboutText(update, stable, this.projectExplorer.GetSearchOptions().GetIntTwo());
 			stream = webClient.OpenRead(updateFileUrl);
 		}
 		catch
@@ -274,7 +274,7 @@ internal abstract class RemoteConfigLoader : CommandBase2, IListView, IViewItem
 
 	private void OpenHomePage()
 	{
-		AppEnvironment.OpenFile(this.formatter.GetHomeUrl());
+		AppEnvironment.OpenFile(this.formatter.GetBaseUrl());
 	}
 
 	private void OpenHelp()
@@ -296,20 +296,20 @@ internal abstract class RemoteConfigLoader : CommandBase2, IListView, IViewItem
 	{
 		if (this.formatter.IsPortable())
 		{
-			this.GetFieldLabel().SetText(this.identityInfo.GetOwner());
-			this.GetFieldCaption().SetText(string.Empty);
-			this.GetStyleOptions().SetVisible(this.formatter.HasUpdates());
+			this.GetFieldLabel().SetValue(this.identityInfo.GetOwner());
+			this.GetFieldCaption().SetValue(string.Empty);
+			this.GetStyleOptions().SetVisible(this.formatter.IsPreview());
 		}
 		else if (this.licenseState.IsLicensed())
 		{
-			this.GetFieldLabel().SetText("Preview Project");
-			this.GetFieldCaption().SetText(this.licenseState.GetSubscription().GetName());
+			this.GetFieldLabel().SetValue("Preview Project");
+			this.GetFieldCaption().SetValue(this.licenseState.GetSubscription().GetDisplayName());
 			this.GetStyleOptions().SetVisible(false);
 		}
 		else
 		{
-			this.GetFieldLabel().SetText($"Release Package v{this.licenseState.GetRemainingDays()}");
-			this.GetFieldCaption().SetText(string.Empty);
+			this.GetFieldLabel().SetValue($"Release Package v{this.licenseState.GetRemainingDays()}");
+			this.GetFieldCaption().SetValue(string.Empty);
 			this.GetStyleOptions().SetVisible(true);
 		}
 	}
@@ -396,7 +396,7 @@ internal abstract class RemoteConfigLoader : CommandBase2, IListView, IViewItem
 
 	private void SetStyleOptions(IOptionsSet value) => this.styleOptions = value;
 
-	public ObservableText GetVersionText() => this.versionText;
+	public ObservableText GetFieldText() => this.versionText;
 
 	private void SetVersionText(ObservableText value) => this.versionText = value;
 
@@ -413,7 +413,7 @@ internal abstract class RemoteConfigLoader : CommandBase2, IListView, IViewItem
 	private void SetFieldName(string value) => this.fieldName = value;
 
 	public virtual bool IsFieldRequired() =>
-		this.projectExplorer.GetSearchOptions().GetRequireFields();
+		this.projectExplorer.GetSearchOptions().GetFlagTwo();
 
 	public BooleanItem GetFieldColumn() => this.fieldColumn;
 

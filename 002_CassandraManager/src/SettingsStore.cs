@@ -31,7 +31,7 @@ internal sealed class SettingsStore : IPageSink
     {
         // Loading keeps the current name and count as fallbacks, but the flag falls back to false
         // rather than its current value.
-        name = parser.GetString(EmbeddedStringTable.GetString(1324662206), name, false);
+        name = parser.GetText(EmbeddedStringTable.GetString(1324662206), name, false);
         count = parser.GetInt(EmbeddedStringTable.GetString(1324662160), count);
         enabled = parser.GetFlag(EmbeddedStringTable.GetString(1324662145), false);
     }

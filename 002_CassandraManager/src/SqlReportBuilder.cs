@@ -19,7 +19,7 @@ internal sealed class SqlReportBuilder : ComponentBase
     {
         System.Text.StringBuilder sb = new System.Text.StringBuilder();
 
-        sb.AppendLine(EmbeddedStringTable.GetString(1324727834) + CqlText.QuoteString(options.GetText()));
+        sb.AppendLine(EmbeddedStringTable.GetString(1324727834) + CqlText.QuoteString(options.GetName()));
         sb.AppendLine(EmbeddedStringTable.GetString(1324728307) + FormatKind(options) + EmbeddedStringTable.GetString(1324665663));
         // Append, not AppendLine: the locked clause, if present, continues from here, and
         // GetSuffix's AppendLine ends the last line either way.

@@ -136,7 +136,7 @@ internal sealed partial class TableEditor : CommandBase2, ISessionContext, IView
 		_openInQueryCommand = new StateModel(new StopHandler(OpenInQuery));
 		_deleteRowsCommand = new StateModel(new StopHandler(() =>
 		{
-			if (!_prompts.Contains(EmbeddedStringTable.GetString(1324719875) + _record.GetName() + EmbeddedStringTable.GetString(1324716242)))
+			if (!_prompts.Confirm(EmbeddedStringTable.GetString(1324719875) + _record.GetName() + EmbeddedStringTable.GetString(1324716242)))
 			{
 				return;
 			}
@@ -171,7 +171,7 @@ internal sealed partial class TableEditor : CommandBase2, ISessionContext, IView
 		_nameBox = new ObservableText();
 		// Name edits apply only to a table not yet created; an existing table's name box is
 		// read-only.
-		SearchBox().AddChangedHandler(new Callback<string>((string text) =>
+		SearchBox().Subscribe(new Callback<string>((string text) =>
 		{
 			if (_isEditing)
 			{
@@ -246,7 +246,7 @@ internal sealed partial class TableEditor : CommandBase2, ISessionContext, IView
 			return true;
 		}
 		bool result = true;
-		switch (_prompts.Lookup(EmbeddedStringTable.GetString(1324719632)))
+		switch (_prompts.Ask(EmbeddedStringTable.GetString(1324719632)))
 		{
 			case PromptResult.Yes:
 				result = Create();
@@ -916,7 +916,7 @@ internal sealed partial class TableEditor : CommandBase2, ISessionContext, IView
 
 	private void DeleteColumn()
 	{
-		if (_prompts.Lookup(EmbeddedStringTable.GetString(1324735191) + _selectedColumn + EmbeddedStringTable.GetString(1324719923)) != PromptResult.Yes)
+		if (_prompts.Ask(EmbeddedStringTable.GetString(1324735191) + _selectedColumn + EmbeddedStringTable.GetString(1324719923)) != PromptResult.Yes)
 		{
 			return;
 		}
@@ -969,7 +969,7 @@ internal sealed partial class TableEditor : CommandBase2, ISessionContext, IView
 
 	private void DeleteIndex()
 	{
-		if (_prompts.Lookup(EmbeddedStringTable.GetString(1324735191) + _selectedIndex + EmbeddedStringTable.GetString(1324719907)) != PromptResult.Yes)
+		if (_prompts.Ask(EmbeddedStringTable.GetString(1324735191) + _selectedIndex + EmbeddedStringTable.GetString(1324719907)) != PromptResult.Yes)
 		{
 			return;
 		}
@@ -1002,7 +1002,7 @@ internal sealed partial class TableEditor : CommandBase2, ISessionContext, IView
 
 	private void DeleteTrigger()
 	{
-		if (_prompts.Lookup(EmbeddedStringTable.GetString(1324735191) + _selectedTrigger + EmbeddedStringTable.GetString(1324719888)) != PromptResult.Yes)
+		if (_prompts.Ask(EmbeddedStringTable.GetString(1324735191) + _selectedTrigger + EmbeddedStringTable.GetString(1324719888)) != PromptResult.Yes)
 		{
 			return;
 		}

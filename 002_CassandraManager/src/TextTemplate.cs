@@ -62,7 +62,7 @@ internal sealed class TextTemplate : LocalStorageBase, IStorageInfo, IValueForma
 		return "Cassandra_Manager.Images.04.png";
 	}
 
-	public override string GetShortName()
+	public override string GetDescription()
 	{
 		return "Cassandra_Manager";
 	}

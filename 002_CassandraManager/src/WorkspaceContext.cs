@@ -22,4 +22,12 @@ internal sealed class WorkspaceContext : IItemSink
         this.controller = controller;
         this.config = config;
     }
+
+    // Removes the connection that holds the node, once the user confirms.
+    public void Accept(IDocumentNode node, MenuItem item) {
+        IWorkbook workbook = NodeHelpers.FindProductAncestor(node);
+        if (workbook != null && config.Resolve<IKeyedLookup>().Confirm(item.GetDisplayName() + "?")) {
+            controller.CloseNode(workbook);
+        }
+    }
 }
