@@ -32,7 +32,7 @@ internal abstract class BarEditItemBinding<T0> : IValueStore<T0>, IObservableSou
         }
     }
 
-    public virtual void Initialize() {
+    public virtual void ClearValue() {
     }
 
     public void Apply() {

@@ -21,7 +21,7 @@ internal static class BindingExtensions
         binder.source.AddVisibleHandler(new EnabledHandler(binder.SetReadOnly));
         binder.source.AddLockedHandler(new ToggleHandler(binder.SetVisible));
         binder.source.AddApplyHandler(new Pulse(binder.target.Apply));
-        binder.source.AddChangedHandler(new ValidationHandler(binder.target.Validate));
+        binder.source.AddChangedHandler(new ValidationHandler(binder.target.ClearValue));
         // The reverse subscription is registered last, so the Assign calls above run before any
         // pull handler exists and cannot be echoed back into the source.
         binder.target.Subscribe(new QueryCallback<string>(binder.PullText));
@@ -43,10 +43,10 @@ internal static class BindingExtensions
         binder.source.AddVisibleHandler(new EnabledHandler(binder.SetReadOnly));
         binder.source.AddLockedHandler(new ToggleHandler(binder.SetVisible));
         binder.source.AddApplyHandler(new Pulse(binder.target.Apply));
-        // RefreshList is registered ahead of Validate, so both run on the same change
+        // RefreshList is registered ahead of ClearValue, so both run on the same change
         // notification.
         binder.source.AddChangedHandler(new PingHandler2(binder.RefreshList));
-        binder.source.AddChangedHandler(new ValidationHandler(binder.target.Validate));
+        binder.source.AddChangedHandler(new ValidationHandler(binder.target.ClearValue));
         binder.target.Subscribe(new QueryCallback<string>(binder.PullText));
     }
     /// <summary>

@@ -38,9 +38,9 @@ internal sealed class BsonFieldExporter : ExporterBase
     /// Runs before any document is written: it checks the configuration and builds the value
     /// formatter once, so every line uses the same settings.
     /// </summary>
-    protected override void __nedf835b5b5b3496720d1230c()
+    protected override void OnOpen()
     {
-        base.__nedf835b5b5b3496720d1230c();
+        base.OnOpen();
         // An empty path list would produce lines with no columns, so it is refused before any
         // output.
         if (GetFieldPaths().Length == 0)
@@ -49,10 +49,10 @@ internal sealed class BsonFieldExporter : ExporterBase
         }
 
         formatter = new BsonValueFormatter(GetFormat(), GetTimeKind());
-        formatter.lkt(false);
-        formatter.lkx(GetTrimValues());
-        formatter.lkz(GetAllowNulls());
-        formatter.llb(GetSortKeys());
+        formatter.SetUseIndentation(false);
+        formatter.SetIsStrict(GetTrimValues());
+        formatter.SetEmitHeader(GetAllowNulls());
+        formatter.SetEmitIndex(GetSortKeys());
         if (IsRawOutput())
         {
             // The header line of path names is written only when raw output is on.
@@ -75,7 +75,7 @@ internal sealed class BsonFieldExporter : ExporterBase
             // stay aligned: with three paths and only the middle one present, the line is ",v,".
             if (TryGetValueAtPath(document, paths[i], out value))
             {
-                GetStreamWriter().Write(formatter.liu(value, true));
+                GetStreamWriter().Write(formatter.Format(value));
                 isEmpty = false;
             }
 

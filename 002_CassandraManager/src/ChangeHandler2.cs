@@ -12,5 +12,5 @@ internal sealed class ChangeHandler2 : IItemSink
     this.shellView = shellView;
   }
 
-  public void Accept(IDocumentNode node, MenuItem item) => this.shellView.Refresh();
+  public void Accept(IDocumentNode node, MenuItem item) => this.shellView.Activate();
 }

@@ -25,7 +25,7 @@ internal sealed class ClusterInfoPage : DescriptorBase, IEditorHost, IDocumentNo
 		return GetEditorState();
 	}
 
-	protected override ItemList2 BuildItems()
+	protected override ItemList2 GetDataSource()
 	{
 		ItemList2 items = new ItemList2();
 		LabelledPairItem nameItem = new LabelledPairItem(GetName(), EmbeddedStringTable.GetString(1324648717));
@@ -53,7 +53,7 @@ internal sealed class ClusterInfoPage : DescriptorBase, IEditorHost, IDocumentNo
 		yield return new NamedValueDescriptor(EmbeddedStringTable.GetString(1324706415), GetEditorState().GetIsRequired(), EmbeddedStringTable.GetString(1324649172));
 	}
 
-	public override string GetCaption()
+	public override string GetDisplayText()
 	{
 		return GetEditorState().GetName();
 	}

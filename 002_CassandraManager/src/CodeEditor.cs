@@ -591,7 +591,7 @@ internal class CodeEditor : StatusPanel, IInitializable
 				System.Drawing.Point client = PointToClient(point);
 				int position = editor.PointToPosition(client);
 				editor.SelectionStart = position;
-				string text = ActiveSession.GetActive().GetName() + EmbeddedStringTable.GetString(1324675284);
+				string text = ActiveSession.GetActive().GetTitle() + EmbeddedStringTable.GetString(1324675284);
 				if (position != 0)
 				{
 					text = EmbeddedStringTable.GetString(1324675284) + text;

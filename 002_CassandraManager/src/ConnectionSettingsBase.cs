@@ -27,7 +27,7 @@ internal abstract class ConnectionSettingsBase : IPageSink
 	{
 		SetName(parser.GetString(EmbeddedStringTable.GetString(1324664675), false));
 		// A stored entry without a description reads back as an empty string.
-		SetDescription(parser.GetString(EmbeddedStringTable.GetString(1324664686), string.Empty, false));
+		SetDescription(parser.GetText(EmbeddedStringTable.GetString(1324664686), string.Empty, false));
 	}
 
 	public string GetName()

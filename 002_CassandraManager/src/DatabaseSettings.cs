@@ -48,7 +48,7 @@ internal sealed class DatabaseSettings : IDatabaseSource
     /// Raises the start handlers first, then resets every value, then drops both handler lists, so
     /// no handler hears later changes.
     /// </summary>
-    public void __n98cebca4c2f697b5d7da8f8c()
+    public void Disconnect()
     {
         StartHandler handlers = this.startHandlers;
         if (handlers != null)

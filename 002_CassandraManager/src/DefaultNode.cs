@@ -18,11 +18,11 @@ internal sealed class DefaultNode : MenuItem
 
 	#region Public Methods
 	/// <summary>
-	/// Accepts any node, and the node reports no children and no icon.
+	/// Accepts any node; the item is hidden and has no icon.
 	/// </summary>
 	public override bool CanAccept(IDocumentNode node) => true;
 	[System.Runtime.CompilerServices.SpecialName]
-	public override bool GetHasChildren() => false;
+	public override bool IsVisible() => false;
 
 	[System.Runtime.CompilerServices.SpecialName]
 	public override Image GetIcon() => null;

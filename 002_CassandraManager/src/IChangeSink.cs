@@ -1,7 +1,7 @@
 /// <summary>
-/// Pairs Attach and Detach for a query provider; Attach also takes a grid controller.
+/// Execute opens a query provider's view; Attach registers the grid controller that shows it.
 /// </summary>
 internal interface IChangeSink {
-	void Detach(IQueryProvider p0);
+	void Execute(IQueryProvider p0);
 	void Attach(IQueryProvider p0, IDataGridController p1);
 }

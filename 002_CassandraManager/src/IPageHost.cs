@@ -1,7 +1,7 @@
 /// <summary>
 /// Search page: keyword lists, progress, error count and the loader that finds references.
 /// </summary>
-internal interface IPageHost
+internal interface IPageHost : IDocumentHost
 {
 	IGridView FilterProvider();
 	void SetDropdownKeywords(System.Collections.Generic.IEnumerable<string> values);

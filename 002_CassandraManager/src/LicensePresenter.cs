@@ -75,7 +75,7 @@ internal sealed class LicensePresenter : ActionBase2, INamedConnection, IViewBas
 
         // The handler is attached before UpdateAcceptState runs, so every later edit re-evaluates
         // whether Accept is enabled.
-        GetNameEditor().AddChangedHandler(new Callback<string>(delegate(string s) { UpdateAcceptState(); }));
+        GetNameEditor().Subscribe(new Callback<string>(delegate(string s) { UpdateAcceptState(); }));
         SetOpenLicenseCommand(new StateModel(new StopHandler(OpenLicenseFile)));
 
         UpdateAcceptState();

@@ -8,7 +8,7 @@ internal sealed class PropertyBinder2 : BindingBase<IFileSink, IEntryEditor>, IB
     /// </summary>
     public PropertyBinder2(IFileSink boatExplorer, IEntryEditor jsonTableSettings) : base(boatExplorer, jsonTableSettings)
     {
-        BindingExtensions.Bind(this.GetFirst().GetHeaderColumn(), this.GetSecond().GetNameBinding());
+        BindingExtensions.Bind(this.GetFirst().GetStatusText(), this.GetSecond().GetNameBinding());
         BindingExtensions.Bind(this.GetFirst().GetPrimaryColumn(), this.GetSecond().GetLocked());
         BindingExtensions.Bind(this.GetFirst().GetRange(), this.GetSecond().GetNumberSetting());
         BindingExtensions.Bind(this.GetFirst().GetSecondaryColumn(), this.GetSecond().GetUnlocked());
@@ -39,13 +39,13 @@ internal sealed class PropertyBinder2 : BindingBase<IFileSink, IEntryEditor>, IB
     protected override void Detach()
     {
         base.Detach();
-        this.GetFirst().GetHeaderColumn().Unbind();
+        this.GetFirst().GetStatusText().Unbind();
         this.GetFirst().GetPrimaryColumn().Unbind();
         this.GetFirst().GetRange().Unbind();
         this.GetFirst().GetSecondaryColumn().Unbind();
         this.GetFirst().GetFourthColumn().Unbind();
         this.GetFirst().GetFifthColumn().Unbind();
-        this.GetFirst().GetCell().Unbind();
+        this.GetFirst().GetCell().Refresh();
         // Removal uses a new delegate over the same method and target, which compares equal to the
         // one added in the constructor.
         this.GetSecond().RemoveChanged(new ChangeHandler3(this.OnPropertyGridSizeChanged));

@@ -74,15 +74,15 @@ internal sealed class SchemaSyncJob : CommandBase2, IRecordView2, IViewItem
 		// The cluster list is taken once, here, from the controller's current nodes, so clusters
 		// added later do not appear.
 		clusterChoice = new ValueSource(string.Empty, controller.GetSelectedNodes().Select((ChoiceValue choice) => choice.GetName()));
-		GetRowCollection().AddValueChanged(OnClusterChanged);
+		GetRowCollection().Subscribe(OnClusterChanged);
 		keyspaceChoice = new ValueSource(string.Empty);
 		// A keyspace change only re-evaluates whether Start may be enabled.
-		GetCellCollection().AddValueChanged(delegate
+		GetCellCollection().Subscribe(delegate
 		{
 			UpdateState();
 		});
 		targetTableText = new ObservableText();
-		GetHeaderEditor().AddValueChanged(OnTargetTableChanged);
+		GetHeaderEditor().Subscribe(OnTargetTableChanged);
 		statusText = new ObservableText(string.Empty);
 		replaceExisting = new BooleanItem(false);
 		// The worker count is picked from a fixed list and later passed to int.Parse, so every
@@ -129,7 +129,7 @@ internal sealed class SchemaSyncJob : CommandBase2, IRecordView2, IViewItem
 			else
 			{
 				GetCellEditor().SetValue(string.Empty);
-				GetCellCollection().SetValues(targetWorkbook.GetChildren().GetNames().ToArray());
+				GetCellCollection().SetValues(targetWorkbook.GetModels().GetNames().ToArray());
 				// Clearing the keyspace after refilling the list forces the user to pick one in
 				// the new cluster.
 				GetCellCollection().SetValue(string.Empty);
@@ -169,7 +169,7 @@ internal sealed class SchemaSyncJob : CommandBase2, IRecordView2, IViewItem
 		}
 		// The record must carry a document; every later lookup of the source cluster and keyspace
 		// depends on it.
-		document = record.GetDocument() ?? throw new ArgumentNullException();
+		document = record.GetModel() ?? throw new ArgumentNullException();
 		sourceTable = new ClientOptions(record.GetRecordState());
 		SetTag(sourceTable.GetName() + EmbeddedStringTable.GetString(1324721697));
 		GetRowEditor().SetValue(sourceTable.GetName());
@@ -195,13 +195,13 @@ internal sealed class SchemaSyncJob : CommandBase2, IRecordView2, IViewItem
 		return true;
 	}
 
-	protected override void OnClosed()
+	protected override void ExecuteCore()
 	{
 		controller.RemoveDropHandler(OnDocumentChanged);
 		CloseTarget();
 	}
 
-	protected override string GetDescription()
+	protected override string GetSubtitleCore()
 	{
 		return NodeHelpers.BuildDescription(GetRowBase());
 	}
@@ -226,7 +226,7 @@ internal sealed class SchemaSyncJob : CommandBase2, IRecordView2, IViewItem
 			{
 				throw new Exception(EmbeddedStringTable.GetString(1324721900));
 			}
-			target = targetWorkbook.GetChildren().FindByName(GetCellCollection().GetValue()) as SessionNode;
+			target = targetWorkbook.GetModels().FindByName(GetCellCollection().GetValue()) as SessionNode;
 			if (target == null)
 			{
 				throw new Exception(EmbeddedStringTable.GetString(1324721843) + GetCellCollection().GetValue() + EmbeddedStringTable.GetString(1324659728));
@@ -271,7 +271,7 @@ internal sealed class SchemaSyncJob : CommandBase2, IRecordView2, IViewItem
 		{
 			return;
 		}
-		IDocumentModel model = workbook.GetChildren().FindByName(GetCellCollection().GetValue());
+		IDocumentModel model = workbook.GetModels().FindByName(GetCellCollection().GetValue());
 		if (model != null && model.IsActive())
 		{
 			controller.CreateCursor(model, table);

@@ -95,12 +95,12 @@ internal sealed class SearchPanel : CommandBase2, IDataGridController, IViewItem
             }
         }
 
-    protected override void OnClose()
+    protected override void ExecuteCore()
         {
         m_documentController.RemoveDropHandler( new DropHandler( OnDocumentChanged ) );
         }
 
-    protected override string TabName()
+    protected override string GetSubtitleCore()
         {
         return NodeHelpers.BuildDescription( GetRowBase() );
         }
@@ -115,7 +115,7 @@ internal sealed class SearchPanel : CommandBase2, IDataGridController, IViewItem
         m_isEnabled = enabled;
         m_session = (SessionNode)model;
         UpdateText();
-        GetSortOrder().SetValue( m_documentController.GetSearchOptions().GetGridSettings().GetRowLimit() );
+        GetSortOrder().SetValue( m_documentController.GetSearchOptions().Histories().MaxRecentCount() );
         updateActionStates();
         base.Reset();
         }
@@ -135,14 +135,14 @@ internal sealed class SearchPanel : CommandBase2, IDataGridController, IViewItem
 
             // The name must be free in the session; an existing entry with this name blocks
             // creating a new one.
-            if ( m_session.GetFunctions().Find( name ) != null )
+            if ( m_session.GetFunctionNodes().FindByName( name ) != null )
                 {
                 throw new AppException3( EmbeddedStringTable.GetString( 1324717857 ) + name + EmbeddedStringTable.GetString( 1324670666 ) );
                 }
 
             m_session.SelectKeyspace( GetEditor().GetValue() );
             ConfigurableNode node = m_session.LookupFunction( name );
-            m_provider = m_documentController.CreateQueryProvider( m_session, node );
+            m_provider = m_documentController.CreateView( m_session, node );
             }
         catch ( Exception ex )
             {
@@ -155,7 +155,7 @@ internal sealed class SearchPanel : CommandBase2, IDataGridController, IViewItem
         setEnabled( true );
         UpdateText();
         updateActionStates();
-        m_changeSink.OpenEditor( m_provider, this );
+        m_changeSink.Attach( m_provider, this );
         return true;
         }
 
@@ -219,7 +219,7 @@ internal sealed class SearchPanel : CommandBase2, IDataGridController, IViewItem
         task.ContinueWith( OnQueryCompleted, scheduler );
         updateActionStates();
         m_sortHandler?.Invoke();
-        GetMenu().BeginLoading();
+        GetMenu().ClearRows();
         task.Start();
         }
 
@@ -244,7 +244,7 @@ internal sealed class SearchPanel : CommandBase2, IDataGridController, IViewItem
 
     private void updateScript()
         {
-        GetEditor().SetValue( m_scriptFormatter.BuildTableScript( m_provider.GetQueryBuilder() ).ToText() );
+        GetEditor().SetValue( m_scriptFormatter.BuildTableScript( m_provider.GetQueryBuilder() ).Build() );
         }
 
     private void updateActionStates()
@@ -252,15 +252,15 @@ internal sealed class SearchPanel : CommandBase2, IDataGridController, IViewItem
         // Refresh and Run are hidden or disabled while a query runs. Cancel is enabled only during
         // one, and only in Data mode.
         GetCellSource().SetVisible( IsEnabled() && m_executor == null );
-        GetConnectState().SetVisible( !IsEnabled() );
+        GetHeaderSource().SetVisible( !IsEnabled() );
         GetColumnSource().SetVisible( false );
-        GetEditor().SetReadOnly( IsEnabled() );
-        GetConnectState().SetEnabled( !IsEnabled() && !GetEditor().IsEmpty() );
+        GetEditor().SetLocked( IsEnabled() );
+        GetHeaderSource().SetEnabled( !IsEnabled() && !GetEditor().IsEmpty() );
         bool isDataMode = m_selection == ModeOld.Data;
         GetFilterSource().SetVisible( isDataMode );
         GetFilterSource().SetEnabled( isDataMode && m_executor == null );
-        GetCancelState().SetVisible( isDataMode );
-        GetCancelState().SetEnabled( isDataMode && m_executor != null );
+        GetGroupSource().SetVisible( isDataMode );
+        GetGroupSource().SetEnabled( isDataMode && m_executor != null );
         GetSortOrder().SetVisible( isDataMode );
         GetSortOrder().SetEditable( isDataMode );
         }
@@ -303,7 +303,7 @@ internal sealed class SearchPanel : CommandBase2, IDataGridController, IViewItem
         return m_session;
         }
 
-    public StateModel GetConnectState()
+    public StateModel GetHeaderSource()
         {
         return m_actionStatusDisconnected;
         }
@@ -328,7 +328,7 @@ internal sealed class SearchPanel : CommandBase2, IDataGridController, IViewItem
         return m_rowLimit;
         }
 
-    public StateModel GetCancelState()
+    public StateModel GetGroupSource()
         {
         return m_actionStatusCancel;
         }
@@ -433,17 +433,17 @@ internal sealed class SearchPanel : CommandBase2, IDataGridController, IViewItem
 
     public string GetCaption()
         {
-        return m_documentController.GetSearchOptions().GetQuerySettings().GetQueryText();
+        return m_documentController.GetSearchOptions().Metadata().GetPath();
         }
 
     public int GetRowCount()
         {
-        return m_documentController.GetSearchOptions().GetQuerySettings().GetQueryLimit();
+        return m_documentController.GetSearchOptions().Metadata().GetPageSize();
         }
 
     public override Color? GetAccentColor()
         {
-        return m_session.GetCluster().GetBook().GetColor();
+        return m_session.GetCluster().GetBook().BackgroundColor();
         }
 
     /// <summary>

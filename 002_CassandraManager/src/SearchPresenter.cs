@@ -40,7 +40,7 @@ internal sealed class SearchPresenter : BindingHostBase<IDatabaseExplorer, IPage
 		base.Detach();
 		GetFirst().RemoveRefreshHandler(OnTablesChanged);
 		GetFirst().RemoveClosedHandler(OnClosed);
-		GetFirst().__n621ff114235bebca69aa4103(OnOpened);
+		GetFirst().RemoveOpenedHandler(OnOpened);
 		GetFirst().RemoveErrorHandler(OnError);
 		GetSecond().RemoveContentChangedHandler(FindReferences);
 	}

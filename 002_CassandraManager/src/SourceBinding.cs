@@ -28,4 +28,13 @@ internal sealed partial class SourceBinding : IItemSink
 	}
 
 	#endregion
+
+	// Opens an editor for a new view in the node's keyspace, starting from a blank view record.
+	public void Accept(IDocumentNode node, MenuItem item)
+	{
+		IDocumentModel model = NodeHelpers.FindLicenseAncestor(node);
+		IBatchProcessor editor = config.Resolve<IBatchProcessor>();
+		surface.AddControl(editor);
+		editor.SelectSheet(new ProjectNode(new OptionSetRecord(string.Empty), model), model);
+	}
 }

@@ -28,15 +28,15 @@ internal sealed class StatusTab : DescriptorBase, IScriptEditor, IDocumentNode, 
     /// <summary>
     /// The title item and the secondary filter start expanded, and the title starts selected.
     /// </summary>
-    protected override ItemList2 BuildItems()
+    protected override ItemList2 GetDataSource()
     {
         ItemList2 items = new ItemList2();
         ItemList2 target = items;
-        LabelledPairItem titleItem = new LabelledPairItem(GetCaption(), EmbeddedStringTable.GetString(1324665277));
+        LabelledPairItem titleItem = new LabelledPairItem(GetDisplayText(), EmbeddedStringTable.GetString(1324665277));
         titleItem.SetExpanded(true);
         titleItem.SetSelected(true);
         target.Add(titleItem);
-        items.Add(new ItemCountView(GetCaption()));
+        items.Add(new ItemCountView(GetDisplayText()));
         items.Add(new FormatHandler());
         ItemList2 filterTarget = items;
         SecondaryFilter filter = new SecondaryFilter();
@@ -46,7 +46,7 @@ internal sealed class StatusTab : DescriptorBase, IScriptEditor, IDocumentNode, 
     }
 
     [SpecialName]
-    public override string GetCaption()
+    public override string GetDisplayText()
     {
         return GetScript().GetName();
     }
