@@ -33,8 +33,8 @@ internal sealed partial class SourceBinding : IItemSink
 	public void Accept(IDocumentNode node, MenuItem item)
 	{
 		IDocumentModel model = NodeHelpers.FindLicenseAncestor(node);
-		IBatchProcessor editor = config.Resolve<IBatchProcessor>();
-		surface.AddControl(editor);
+		// The presenter pairs the editor with its panel; selecting the record shows both.
+		IBatchProcessor editor = ((IResultPair<IBatchProcessor, IFieldGroup>)config.Resolve<IConnectable>()).GetFirst();
 		editor.SelectSheet(new ProjectNode(new OptionSetRecord(string.Empty), model), model);
 	}
 }
