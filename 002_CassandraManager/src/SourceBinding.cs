@@ -28,4 +28,13 @@ internal sealed partial class SourceBinding : IItemSink
 	}
 
 	#endregion
+
+	// Opens an editor for a new view in the node's keyspace, starting from a blank view record.
+	public void Accept(IDocumentNode node, MenuItem item)
+	{
+		IDocumentModel model = NodeHelpers.FindLicenseAncestor(node);
+		// The presenter pairs the editor with its panel; selecting the record shows both.
+		IBatchProcessor editor = ((IResultPair<IBatchProcessor, IFieldGroup>)config.Resolve<IConnectable>()).GetFirst();
+		editor.SelectSheet(new ProjectNode(new OptionSetRecord(string.Empty), model), model);
+	}
 }
