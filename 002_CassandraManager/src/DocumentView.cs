@@ -143,7 +143,7 @@ internal sealed class DocumentView : CommandBase2, IDocumentView, IViewItem
 
 	protected override string GetSubtitleCore()
 	{
-		return node == null ? string.Empty : node.GetCaption();
+		return node == null ? string.Empty : node.GetDisplayText();
 	}
 
 	public override System.Drawing.Color? GetAccentColor()
