@@ -172,7 +172,7 @@ internal sealed class BatchRecordWriter : BatchWriterBase
             markers.Append('?');
         }
 
-        return $"{EmbeddedStringTable.GetString(1324722415)}{CqlText.QuoteString(Target().GetText())}{EmbeddedStringTable.GetString(1324678341)}{columns}{EmbeddedStringTable.GetString(1324722368)}{markers}{EmbeddedStringTable.GetString(1324673698)}";
+        return $"{EmbeddedStringTable.GetString(1324722415)}{CqlText.QuoteString(Target().GetName())}{EmbeddedStringTable.GetString(1324678341)}{columns}{EmbeddedStringTable.GetString(1324722368)}{markers}{EmbeddedStringTable.GetString(1324673698)}";
     }
 
     /// <summary>

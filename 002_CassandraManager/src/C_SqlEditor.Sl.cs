@@ -34,10 +34,10 @@ internal sealed class PathSettings : IPageSink
     {
         // Only the data folder is read without the current value as a fallback, unlike the other
         // three folders.
-        SetDataFolder(parser.__nbdc6fecd133ba0b256c2b9b7(EmbeddedStringTable.GetString(1324728801), false));
-        SetCacheFolder(parser.__nbdc6fecd133ba0b256c2b9b7(EmbeddedStringTable.GetString(1324728789), GetCacheFolder(), false));
-        SetLogFolder(parser.__nbdc6fecd133ba0b256c2b9b7(EmbeddedStringTable.GetString(1324728778), GetLogFolder(), false));
-        SetTempFolder(parser.__nbdc6fecd133ba0b256c2b9b7(EmbeddedStringTable.GetString(1324728742), GetTempFolder(), false));
+        SetDataFolder(parser.GetString(EmbeddedStringTable.GetString(1324728801), false));
+        SetCacheFolder(parser.GetText(EmbeddedStringTable.GetString(1324728789), GetCacheFolder(), false));
+        SetLogFolder(parser.GetText(EmbeddedStringTable.GetString(1324728778), GetLogFolder(), false));
+        SetTempFolder(parser.GetText(EmbeddedStringTable.GetString(1324728742), GetTempFolder(), false));
     }
 
     public string GetDataFolder()

@@ -67,7 +67,7 @@ internal sealed class ChangePasswordForm : BaseDialog, IDataSource, IEntityBase
         buttonBinding = binder.BindSimpleButton(actionButton);
         // The dialog refuses to close while ValidatePasswords sets cancel; it runs as the primary
         // view's visit handler, so the mismatch check fires before the dialog accepts.
-        GetPrimaryView().__n0da266dec001dc1b79d098c1(new VisitHandler(ValidatePasswords));
+        GetPrimaryView().AddVisitor(new VisitHandler(ValidatePasswords));
     }
 
     /// <summary>

@@ -30,7 +30,7 @@ internal sealed class CollectionReport : ItemListBase<IGridRowRecord>
         return IconCatalog.GetDeleteIcon();
     }
     [SpecialName]
-    public override ActionMode GetKind()
+    public override ActionMode GetDisplayMode()
     {
         return ActionMode.Del;
     }

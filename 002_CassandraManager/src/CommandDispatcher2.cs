@@ -18,6 +18,6 @@ internal sealed class CommandDispatcher2 : IItemSink
 
     public void Accept(IDocumentNode node, MenuItem item)
     {
-        AppEnvironment.OpenFile(formatter.GetPath());
+        AppEnvironment.OpenFile(formatter.GetLogPath());
     }
 }

@@ -89,12 +89,12 @@ internal sealed class ConnectionOptions3 : IPageSink
     /// </summary>
     public void Notify(IValueParser parser, int version)
     {
-        SetServer(parser.GetString(EmbeddedStringTable.GetString(1324728668), string.Empty, false));
-        SetDatabase(parser.GetString(EmbeddedStringTable.GetString(1324728648), string.Empty, false));
-        SetUser(parser.GetString(EmbeddedStringTable.GetString(1324728634), string.Empty, false));
-        SetPassword(parser.GetString(EmbeddedStringTable.GetString(1324728621), string.Empty, false));
-        SetKeyspace(parser.GetString(EmbeddedStringTable.GetString(1324728607), string.Empty, false));
-        SetRegion(parser.GetString(EmbeddedStringTable.GetString(1324729072), string.Empty, false));
+        SetServer(parser.GetText(EmbeddedStringTable.GetString(1324728668), string.Empty, false));
+        SetDatabase(parser.GetText(EmbeddedStringTable.GetString(1324728648), string.Empty, false));
+        SetUser(parser.GetText(EmbeddedStringTable.GetString(1324728634), string.Empty, false));
+        SetPassword(parser.GetText(EmbeddedStringTable.GetString(1324728621), string.Empty, false));
+        SetKeyspace(parser.GetText(EmbeddedStringTable.GetString(1324728607), string.Empty, false));
+        SetRegion(parser.GetText(EmbeddedStringTable.GetString(1324729072), string.Empty, false));
         SetSecure(parser.GetFlag(EmbeddedStringTable.GetString(1324729057), false));
     }
 

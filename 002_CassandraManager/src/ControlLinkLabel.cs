@@ -32,13 +32,13 @@ internal sealed class GenericNode : MenuItem
     {
     }
     /// <summary>
-    /// This entry accepts every node and shows no check mark and no icon.
+    /// This entry accepts every node and is hidden from menus and has no icon.
     /// </summary>
     public override bool CanAccept(IDocumentNode pValue)
     {
         return true;
     }
-    public override bool IsCheckable()
+    public override bool IsVisible()
     {
         return false;
     }

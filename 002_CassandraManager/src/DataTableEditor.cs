@@ -117,8 +117,8 @@ internal sealed class DataTableEditor : UserControl, IGridView, IInitializable
         UpdateEnable();
         SetConnector();
         // Clears the grid and status text and sets the button states for the empty control. The
-        // view mode is set to Grid after this, so SetTable takes the grid-only path here.
-        SetTable(null);
+        // view mode is set to Grid after this, so SetDataTable takes the grid-only path here.
+        SetDataTable(null);
         viewMode = ViewMode.Grid;
         UpdateEditMode();
     }
@@ -155,7 +155,7 @@ internal sealed class DataTableEditor : UserControl, IGridView, IInitializable
     /// Replaces the shown table and drops any pending line edit. Null is accepted and leaves an
     /// empty grid with Add disabled.
     /// </summary>
-    public void SetTable(DataTable? a)
+    public void SetDataTable(DataTable? a)
     {
         table = a;
         // Forces the line editors to be rebuilt for the new column set the next time lines are
@@ -246,7 +246,7 @@ internal sealed class DataTableEditor : UserControl, IGridView, IInitializable
     }
 
     /// <summary>
-    /// Builds the lines view at most once per table. SetTable resets the flag.
+    /// Builds the lines view at most once per table. SetDataTable resets the flag.
     /// </summary>
     private void UpdateLines()
     {
@@ -315,7 +315,7 @@ internal sealed class DataTableEditor : UserControl, IGridView, IInitializable
         {
             --updateCounter;
             // Set in finally, so a null table also counts as built. No rebuild is tried until
-            // SetTable resets the flag.
+            // SetDataTable resets the flag.
             linesCreated = true;
         }
     }
@@ -1203,7 +1203,7 @@ internal sealed class DataTableEditor : UserControl, IGridView, IInitializable
 
     /// <summary>
     /// Runs before the context menu opens. It enables and shows items for what lies under the mouse
-    /// and the current selection. Paste and the row submenu need SetEnableAdd(true). Paste also
+    /// and the current selection. Paste and the row submenu need SetReadOnly(true). Paste also
     /// needs rows in the shared copy buffer.
     /// </summary>
     private void OnChangeRecord(object a, CancelEventArgs @as)
@@ -1378,7 +1378,7 @@ internal sealed class DataTableEditor : UserControl, IGridView, IInitializable
     /// <summary>
     /// Turns on the paste and row submenu items. It is checked only when the context menu opens.
     /// </summary>
-    public void SetEnableAdd(bool a)
+    public void SetReadOnly(bool a)
     {
         enableAdd = a;
     }
@@ -1393,7 +1393,7 @@ internal sealed class DataTableEditor : UserControl, IGridView, IInitializable
         gridView.Appearance.EvenRow.BackColor2 = c;
     }
 
-    public bool GetMultiSelect() => editable;
+    public bool IsReadOnly() => editable;
 
     /// <summary>
     /// Switches all editing on or off, in the grid, in existing line editors and in the toolbar.

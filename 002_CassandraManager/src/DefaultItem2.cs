@@ -1,5 +1,5 @@
 /// <summary>
-/// Menu item that accepts every node and reports itself as the default item.
+/// Menu item that accepts every node and is listed in menus.
 /// </summary>
 internal sealed class DefaultItem2 : MenuItem
 {
@@ -20,10 +20,10 @@ internal sealed class DefaultItem2 : MenuItem
     }
 
     /// <summary>
-    /// Marked as the default so hosts can treat it as the preferred action for a node.
+    /// Listed in menus, as every item is by default.
     /// </summary>
     [System.Runtime.CompilerServices.SpecialName]
-    public override bool IsDefault()
+    public override bool IsVisible()
     {
         return true;
     }

@@ -36,7 +36,7 @@ internal sealed class DefaultSourcePage : DescriptorBase, IContextProvider, IBlo
         return new DropResult(item.GetDisplayName(), true);
     }
 
-    protected override ItemList2 BuildItems()
+    protected override ItemList2 GetDataSource()
     {
         ItemList2 items = new ItemList2
         {
@@ -57,7 +57,7 @@ internal sealed class DefaultSourcePage : DescriptorBase, IContextProvider, IBlo
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public override string GetCaption()
+    public override string GetDisplayText()
     {
         return EmbeddedStringTable.GetString(1324706833);
     }

@@ -29,7 +29,7 @@ internal sealed class DefaultToolInfo : MenuItem
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public override bool IsSeparator()
+    public override bool IsVisible()
     {
         return false;
     }

@@ -14,7 +14,7 @@ sealed class RemovableItemCommand : MenuItem {
         }
 
         IWorkbook workbook = NodeHelpers.FindProductAncestor(node);
-        return workbook != null && workbook.IsActive() && workbook.GetSchema().mjs().dzq();
+        return workbook != null && workbook.IsActive() && workbook.GetSchema().GetPolicy().SupportsV3Extras();
     }
 
     public override Image GetIcon() => IconCatalog.fwl();

@@ -50,7 +50,7 @@ internal sealed class RowChangeHandler
             case BlockPosition.Added:
                 // An add is a no-op if a node with that name already exists or the session cannot
                 // be looked up, so repeated notices are harmless.
-                if (this.model.GetSessionNodes().Find(info.GetName()) != null)
+                if (this.model.GetSessionNodes().FindByName(info.GetName()) != null)
                 {
                     return;
                 }
@@ -62,7 +62,7 @@ internal sealed class RowChangeHandler
                 this.controller.CreateCursor(this.model, options);
                 return;
             case BlockPosition.Removed:
-                IGridRecord record = this.model.GetSessionNodes().Find(info.GetName());
+                IGridRecord record = this.model.GetSessionNodes().FindByName(info.GetName());
                 if (record == null)
                 {
                     return;
@@ -85,7 +85,7 @@ internal sealed class RowChangeHandler
             switch (info.GetOptions())
             {
                 case BlockPosition.Added:
-                    if (this.workbook.GetWorksheets().Find(info.GetName()) != null)
+                    if (this.workbook.GetWorksheets().FindByName(info.GetName()) != null)
                     {
                         return;
                     }
@@ -97,7 +97,7 @@ internal sealed class RowChangeHandler
                     this.controller.CreateRange(this.workbook, state, false);
                     break;
                 case BlockPosition.Removed:
-                    IScriptEditor editor = this.workbook.GetWorksheets().Find(info.GetName());
+                    IScriptEditor editor = this.workbook.GetWorksheets().FindByName(info.GetName());
                     if (editor == null)
                     {
                         return;
@@ -110,7 +110,7 @@ internal sealed class RowChangeHandler
                     break;
             }
         }
-        if (this.workbook.GetSchema().GetSettings().SyncRanges() && this.workbook.GetSchema().GetSettings().RangesEnabled())
+        if (this.workbook.GetSchema().GetPolicy().SupportsV2020Features() && this.workbook.GetSchema().GetPolicy().SupportsV3Storage())
         {
             this.HandleRange(info);
         }
@@ -119,14 +119,14 @@ internal sealed class RowChangeHandler
     private void HandleRange(ConnectionInfo info)
     {
         // Range notices are dropped entirely while ranges are disabled.
-        if (!this.workbook.GetSchema().GetSettings().RangesEnabled())
+        if (!this.workbook.GetSchema().GetPolicy().SupportsV3Storage())
         {
             return;
         }
         switch (info.GetOptions())
         {
             case BlockPosition.Added:
-                if (this.workbook.GetRanges().Find(info.GetName()) != null)
+                if (this.workbook.GetRanges().FindByName(info.GetName()) != null)
                 {
                     return;
                 }
@@ -135,21 +135,21 @@ internal sealed class RowChangeHandler
                 {
                     return;
                 }
-                this.controller.CreateEditor(this.workbook, entry, false);
+                this.controller.CreateBinding(this.workbook, entry, false);
                 break;
             case BlockPosition.Removed:
-                IEditorHost host = this.workbook.GetRanges().Find(info.GetName());
+                IEditorHost host = this.workbook.GetRanges().FindByName(info.GetName());
                 if (host == null)
                 {
                     return;
                 }
                 if (this.workbook.GetColumnRef(info.GetName()) == null)
                 {
-                    this.controller.SetEditorVisible(host, false);
+                    this.controller.SetBindingVisible(host, false);
                 }
                 break;
         }
-        if (this.workbook.IsSaved() && this.workbook.GetSchema().GetSettings().SyncRanges())
+        if (this.workbook.IsSaved() && this.workbook.GetSchema().GetPolicy().SupportsV2020Features())
         {
             this.HandleWorksheet(info);
         }

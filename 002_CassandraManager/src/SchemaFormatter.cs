@@ -28,35 +28,35 @@ internal sealed class SchemaFormatter : ComponentBase
 		}
 		stringBuilder.Append(EmbeddedStringTable.GetString(1324717188));
 		CqlStatement statement = new CqlStatement();
-		statement.hxf(stringBuilder.ToString());
+		statement.Add(stringBuilder.ToString());
 		return statement;
 	}
 
 	internal string DescribeRelation(FileItem at)
 	{
-		return EmbeddedStringTable.GetString(1324717169) + CqlText.QuoteIdentifier(at.__ne04347ed1e8d8edebb73c301().__ncb5df6775cebc0d971eea337()) + EmbeddedStringTable.GetString(1324673714) + CqlText.QuoteIdentifier(at.__ncb5df6775cebc0d971eea337()) + EmbeddedStringTable.GetString(1324676363);
+		return EmbeddedStringTable.GetString(1324717169) + CqlText.QuoteIdentifier(at.GetModel().GetName()) + EmbeddedStringTable.GetString(1324673714) + CqlText.QuoteIdentifier(at.GetName()) + EmbeddedStringTable.GetString(1324676363);
 	}
 
 	internal CqlStatement DescribeColumnAdd(FileItem at, ClusterKey to)
 	{
-		return new CqlStatement(EmbeddedStringTable.GetString(1324717152) + CqlText.QuoteIdentifier(at.__ncb5df6775cebc0d971eea337()) + EmbeddedStringTable.GetString(1324719270) + FormatColumn(to));
+		return new CqlStatement(EmbeddedStringTable.GetString(1324717152) + CqlText.QuoteIdentifier(at.GetName()) + EmbeddedStringTable.GetString(1324719270) + FormatColumn(to));
 	}
 
 	internal CqlStatement DescribeColumnChange(FileItem at, ClusterKey t1, ClusterKey t2)
 	{
 		CqlStatement statement = new CqlStatement();
-		string str = EmbeddedStringTable.GetString(1324717152) + CqlText.QuoteIdentifier(at.__ncb5df6775cebc0d971eea337());
+		string str = EmbeddedStringTable.GetString(1324717152) + CqlText.QuoteIdentifier(at.GetName());
 		// The type change and the rename are checked separately. If neither differs, no text is
 		// added to the statement.
 		if (t1.GetKeyText() != t2.GetKeyText())
 		{
 			// The type change is added before the rename and names the column by t1's kii(), the
 			// name before any rename. The type text is inserted unquoted.
-			statement.hxf($"{str}{EmbeddedStringTable.GetString(1324717138)}{CqlText.QuoteIdentifier(t1.kii())}{EmbeddedStringTable.GetString(1324717120)}{t2.GetKeyText()}");
+			statement.Add($"{str}{EmbeddedStringTable.GetString(1324717138)}{CqlText.QuoteIdentifier(t1.GetName())}{EmbeddedStringTable.GetString(1324717120)}{t2.GetKeyText()}");
 		}
-		if (t1.kii() != t2.kii())
+		if (t1.GetName() != t2.GetName())
 		{
-			statement.hxf($"{str}{EmbeddedStringTable.GetString(1324717135)}{CqlText.QuoteIdentifier(t1.kii())}{EmbeddedStringTable.GetString(1324717116)}{CqlText.QuoteIdentifier(t2.kii())}");
+			statement.Add($"{str}{EmbeddedStringTable.GetString(1324717135)}{CqlText.QuoteIdentifier(t1.GetName())}{EmbeddedStringTable.GetString(1324717116)}{CqlText.QuoteIdentifier(t2.GetName())}");
 		}
 		return statement;
 	}
@@ -65,6 +65,6 @@ internal sealed class SchemaFormatter : ComponentBase
 	{
 		// A column is the leading text, then the quoted name, then the unquoted type text, with
 		// the same separator before the name and before the type.
-		return EmbeddedStringTable.GetString(1324666225) + EmbeddedStringTable.GetString(1324675284) + CqlText.QuoteIdentifier(key.kii()) + EmbeddedStringTable.GetString(1324675284) + key.GetKeyText();
+		return EmbeddedStringTable.GetString(1324666225) + EmbeddedStringTable.GetString(1324675284) + CqlText.QuoteIdentifier(key.GetName()) + EmbeddedStringTable.GetString(1324675284) + key.GetKeyText();
 	}
 }

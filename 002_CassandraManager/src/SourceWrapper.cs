@@ -13,4 +13,10 @@ internal sealed class SourceWrapper : ItemWriter
         }
         config = appConfig;
     }
+
+    // Shows the text in the copyable message dialog.
+    public void Log(string message)
+    {
+        ((IProviderPair<IStatusHost, INamedSource2>)config.Resolve<IRecordRoot>()).GetView().SetMessage(message);
+    }
 }

@@ -37,7 +37,7 @@ internal sealed class SqlScriptBuilder : ComponentBase
 			sb.AppendLine (EmbeddedStringTable.GetString(1324718917) + options.GetName() + EmbeddedStringTable.GetString(1324718905));
 		}
 
-		sb.AppendFormat (EmbeddedStringTable.GetString(1324719344), CqlText.QuoteIdentifier (options.GetText ()));
+		sb.AppendFormat (EmbeddedStringTable.GetString(1324719344), CqlText.QuoteIdentifier (options.GetName ()));
 
 		// The separator goes after every handler except the last, so two handlers give one
 		// separator between them and none at the end.
@@ -80,7 +80,7 @@ internal sealed class SqlScriptBuilder : ComponentBase
 
 		foreach (FilterRule filter in options.GetRules())
 		{
-			commands.Add (FormatReference (options.GetText (), filter));
+			commands.Add (FormatReference (options.GetName (), filter));
 		}
 
 		foreach (StringToken rawFilter in options.GetBindings())

@@ -333,6 +333,19 @@ internal sealed class ServiceWrapper : IItemSink
     {
         config = a ?? throw new ArgumentNullException(EmbeddedStringTable.GetString(1324736150));
     }
+
+    // Opens each connection directly under the picked folder.
+    public void Accept(IDocumentNode node, MenuItem item)
+    {
+        IDocumentController controller = config.Resolve<IDocumentController>();
+        foreach (IDocumentNode child in node.GetChildren())
+        {
+            if (child is IWorkbook workbook)
+            {
+                controller.Open(workbook);
+            }
+        }
+    }
 }
 
 internal sealed class DocumentCommandHandler : IUndoable
@@ -356,7 +369,7 @@ internal sealed class DocumentCommandHandler : IUndoable
     {
         // The item is removed only after the user confirms. Failures are shown to the user and not
         // rethrown.
-        if (!lookup.Contains(EmbeddedStringTable.GetString(1324735191) + a.GetName() + EmbeddedStringTable.GetString(1324691950)))
+        if (!lookup.Confirm(EmbeddedStringTable.GetString(1324735191) + a.GetName() + EmbeddedStringTable.GetString(1324691950)))
         {
             return;
         }

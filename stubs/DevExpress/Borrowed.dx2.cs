@@ -16,15 +16,3 @@ namespace DevExpress.Utils.Drawing
 		public void Dispose() { }
 	}
 }
-
-namespace DevExpress.XtraEditors.Controls
-{
-	using DevExpress.XtraEditors;
-	public class ExceptionEventArgs : EventArgs
-	{
-		public ExceptionEventArgs(string errorText, Exception exception) { ErrorText = errorText; Exception = exception; }
-		public string ErrorText { get; set; }
-		public Exception Exception { get; }
-		public ExceptionMode ExceptionMode { get; set; } = ExceptionMode.DisplayError;
-	}
-}

@@ -43,6 +43,8 @@ namespace DevExpress.Utils
 		public Font Font { get => font ?? DefaultFont; set { font = value; Options.UseFont = value != null; OnChanged(); } }
 		public Color BackColor { get => backColor; set { backColor = value; Options.UseBackColor = !value.IsEmpty; OnChanged(); } }
 		public Color ForeColor { get => foreColor; set { foreColor = value; Options.UseForeColor = !value.IsEmpty; OnChanged(); } }
+		// Kept only; gradients are not drawn.
+		public Color BackColor2 { get; set; }
 		internal bool HasFont => font != null;
 		protected void OnChanged() => Changed?.Invoke(this, EventArgs.Empty);
 		public void Assign(AppearanceObject source)

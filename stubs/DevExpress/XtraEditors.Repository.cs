@@ -238,12 +238,18 @@ namespace DevExpress.XtraEditors.Controls
 	}
 	public delegate void ClosedEventHandler(object sender, ClosedEventArgs e);
 
-	public class InvalidValueExceptionEventArgs : EventArgs
+	public class ExceptionEventArgs : EventArgs
 	{
-		public InvalidValueExceptionEventArgs(string errorText, object value) { ErrorText = errorText; Value = value; }
+		public ExceptionEventArgs(string errorText, Exception exception) { ErrorText = errorText; Exception = exception; }
 		public string ErrorText { get; set; }
+		public Exception Exception { get; }
+		public ExceptionMode ExceptionMode { get; set; } = ExceptionMode.DisplayError;
+	}
+
+	public class InvalidValueExceptionEventArgs : ExceptionEventArgs
+	{
+		public InvalidValueExceptionEventArgs(string errorText, object value) : base(errorText, null) { Value = value; }
 		public object Value { get; }
-		public ExceptionMode ExceptionMode { get; set; }
 	}
 	public delegate void InvalidValueExceptionEventHandler(object sender, InvalidValueExceptionEventArgs e);
 

@@ -147,7 +147,7 @@ internal sealed class CodeHighlighter : SyntaxHighlighter
       this.keywordStyle = new TextStyle((Brush) new SolidBrush(this.GetColorTheme().GetSelection()), (Brush) null, FontStyle.Regular);
       this.itemNameStyle = new TextStyle((Brush) new SolidBrush(this.GetColorTheme().GetHighlight()), (Brush) null, FontStyle.Regular);
       this.columnNameStyle = new TextStyle((Brush) new SolidBrush(this.GetColorTheme().GetAccent()), (Brush) null, FontStyle.Regular);
-      this.stringStyle = new TextStyle((Brush) new SolidBrush(this.GetColorTheme().GetSpecial()), (Brush) null, FontStyle.Regular);
+      this.stringStyle = new TextStyle((Brush) new SolidBrush(this.GetColorTheme().GetDisabled()), (Brush) null, FontStyle.Regular);
     }
     else
     {
@@ -160,7 +160,7 @@ internal sealed class CodeHighlighter : SyntaxHighlighter
       this.keywordStyle.ForeBrush = (Brush) new SolidBrush(this.GetColorTheme().GetSelection());
       this.itemNameStyle.ForeBrush = (Brush) new SolidBrush(this.GetColorTheme().GetHighlight());
       this.columnNameStyle.ForeBrush = (Brush) new SolidBrush(this.GetColorTheme().GetAccent());
-      this.stringStyle.ForeBrush = (Brush) new SolidBrush(this.GetColorTheme().GetSpecial());
+      this.stringStyle.ForeBrush = (Brush) new SolidBrush(this.GetColorTheme().GetDisabled());
     }
   }
 
