@@ -39,6 +39,9 @@ internal sealed partial class AppBootstrap
         AppDomain.CurrentDomain.AssemblyResolve += new ResolveEventHandler(CurrentDomain_AssemblyResolve);
 
         IProjectExplorer explorer = fApplication.Resolve<IProjectExplorer>();
+        // The shell observes the block store, which raises a change for each node that loading adds.
+        fApplication.Resolve<IShellView>();
+        explorer.Load();
         LoadAgentLogFile(explorer);
         DateTime firstDate = LoadCreateCassendraSchemaDate(explorer, formatter);
         DateTime secondDate = GetConfigLoadDate(formatter);

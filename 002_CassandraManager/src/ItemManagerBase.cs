@@ -72,6 +72,13 @@ internal abstract partial class ItemManagerBase<TEntity> : IProjectExplorer, IIt
     // True once CreateFolder has found an entity.
     public bool HasSelection() => _dataAdapter != null;
 
+    // Reads the saved entity from the repository and rebuilds the item list from it; the program
+    // calls this once at start, before anything reads GetSearchOptions.
+    public void Load() {
+        _dataColumns = _datasetAdapter.Find(string.Empty);
+        LoadItems(_dataColumns);
+    }
+
     public void CreateFolder(string sendMsg) {
         _dataAdapter = _datasetAdapter.Find(sendMsg);
     }
@@ -92,8 +99,7 @@ internal abstract partial class ItemManagerBase<TEntity> : IProjectExplorer, IIt
     }
 
     public virtual void RefreshTree() {
-        // This dereferences the search entity, which nothing in this class assigns, so it must be
-        // set before the call.
+        // This dereferences the search entity, so Load must have run first.
         if (_dataColumns.GetFlagTwo()) {
             AddItem(new IconProvider());
         }

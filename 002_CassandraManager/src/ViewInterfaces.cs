@@ -57,6 +57,7 @@ internal interface IEditorView2 : IPanelHost
 /// </summary>
 internal interface IProjectExplorer : IItemProvider
 {
+    void Load();
     void AddItem(MenuItem item);
     void AddFiles(IEnumerable<DocumentContext> files);
     void AddFile(DocumentContext file);
