@@ -265,7 +265,7 @@ internal sealed class ConnectionForm : StatusPanel, IDataProvider
 		this.PortEdit.Size = new System.Drawing.Size(83, 25);
 		this.PortEdit.TabIndex = 3;
 		this.openFileDialog.FileName = EmbeddedStringTable.GetString(1324643650);
-		this.openFileDialog.Filter = EmbeddedStringTable.GetString(1324677847);
+		this.openFileDialog.Filter = HiddenText.ToFilter(EmbeddedStringTable.GetString(1324677847));
 		this.DatabaseEdit.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
 		this.DatabaseEdit.EditValue = string.Empty;
 		this.DatabaseEdit.Location = new System.Drawing.Point(85, 165);

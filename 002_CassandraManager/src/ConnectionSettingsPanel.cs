@@ -346,7 +346,7 @@ internal sealed class ConnectionSettingsPanel : StatusPanel
         ((Control)UseKeyFileCheck).TabIndex = 10;
         UseKeyFileCheck.EditValueChanged += OnUseKeyFileChanged;
         keyFileDialog.FileName = EmbeddedStringTable.GetString(1324643650);
-        keyFileDialog.Filter = EmbeddedStringTable.GetString(1324677847);
+        keyFileDialog.Filter = HiddenText.ToFilter(EmbeddedStringTable.GetString(1324677847));
         ((DevExpress.Utils.AppearanceObject)KeyPasswordLabel.Appearance).Font = new System.Drawing.Font(EmbeddedStringTable.GetString(1324671654), 10f);
         ((Control)KeyPasswordLabel).Location = new System.Drawing.Point(0, 185);
         ((Control)KeyPasswordLabel).Margin = new Padding(4);

@@ -1546,9 +1546,9 @@ internal sealed class DataTableEditor : UserControl, IGridView, IInitializable
         this.barTools,
         this.barStatus});
         this.barManager.Categories.AddRange(new DevExpress.XtraBars.BarManagerCategory[] {
-        new DevExpress.XtraBars.BarManagerCategory(EmbeddedStringTable.GetString(1324697173), GuidText.Parse(EmbeddedStringTable.GetString(1324697157))),
-        new DevExpress.XtraBars.BarManagerCategory(EmbeddedStringTable.GetString(1324638480), GuidText.Parse(EmbeddedStringTable.GetString(1324697134))),
-        new DevExpress.XtraBars.BarManagerCategory(EmbeddedStringTable.GetString(1324697595), GuidText.Parse(EmbeddedStringTable.GetString(1324697575)))});
+        new DevExpress.XtraBars.BarManagerCategory(EmbeddedStringTable.GetString(1324697173), HiddenText.ToGuid(EmbeddedStringTable.GetString(1324697157))),
+        new DevExpress.XtraBars.BarManagerCategory(EmbeddedStringTable.GetString(1324638480), HiddenText.ToGuid(EmbeddedStringTable.GetString(1324697134))),
+        new DevExpress.XtraBars.BarManagerCategory(EmbeddedStringTable.GetString(1324697595), HiddenText.ToGuid(EmbeddedStringTable.GetString(1324697575)))});
         this.barManager.DockControls.Add(this.barDockControlTop);
         this.barManager.DockControls.Add(this.barDockControlBottom);
         this.barManager.DockControls.Add(this.barDockControlLeft);
@@ -1611,7 +1611,7 @@ internal sealed class DataTableEditor : UserControl, IGridView, IInitializable
         // buttonFirst
         // 
         this.buttonFirst.Caption = EmbeddedStringTable.GetString(1324697506);
-        this.buttonFirst.CategoryGuid = GuidText.Parse(EmbeddedStringTable.GetString(1324697157));
+        this.buttonFirst.CategoryGuid = HiddenText.ToGuid(EmbeddedStringTable.GetString(1324697157));
         this.buttonFirst.Id = 3;
         this.buttonFirst.ImageIndex = 0;
         this.buttonFirst.Name = EmbeddedStringTable.GetString(1324697496);
@@ -1620,7 +1620,7 @@ internal sealed class DataTableEditor : UserControl, IGridView, IInitializable
         // buttonPrev
         // 
         this.buttonPrev.Caption = EmbeddedStringTable.GetString(1324697478);
-        this.buttonPrev.CategoryGuid = GuidText.Parse(EmbeddedStringTable.GetString(1324697157));
+        this.buttonPrev.CategoryGuid = HiddenText.ToGuid(EmbeddedStringTable.GetString(1324697157));
         this.buttonPrev.Id = 2;
         this.buttonPrev.ImageIndex = 1;
         this.buttonPrev.Name = EmbeddedStringTable.GetString(1324653487);
@@ -1629,7 +1629,7 @@ internal sealed class DataTableEditor : UserControl, IGridView, IInitializable
         // buttonNext
         // 
         this.buttonNext.Caption = EmbeddedStringTable.GetString(1324697441);
-        this.buttonNext.CategoryGuid = GuidText.Parse(EmbeddedStringTable.GetString(1324697157));
+        this.buttonNext.CategoryGuid = HiddenText.ToGuid(EmbeddedStringTable.GetString(1324697157));
         this.buttonNext.Id = 0;
         this.buttonNext.ImageIndex = 2;
         this.buttonNext.Name = EmbeddedStringTable.GetString(1324653450);
@@ -1638,7 +1638,7 @@ internal sealed class DataTableEditor : UserControl, IGridView, IInitializable
         // buttonLast
         // 
         this.buttonLast.Caption = EmbeddedStringTable.GetString(1324697428);
-        this.buttonLast.CategoryGuid = GuidText.Parse(EmbeddedStringTable.GetString(1324697157));
+        this.buttonLast.CategoryGuid = HiddenText.ToGuid(EmbeddedStringTable.GetString(1324697157));
         this.buttonLast.Id = 1;
         this.buttonLast.ImageIndex = 3;
         this.buttonLast.Name = EmbeddedStringTable.GetString(1324697419);
@@ -1647,7 +1647,7 @@ internal sealed class DataTableEditor : UserControl, IGridView, IInitializable
         // buttonAdd
         // 
         this.buttonAdd.Caption = EmbeddedStringTable.GetString(1324697398);
-        this.buttonAdd.CategoryGuid = GuidText.Parse(EmbeddedStringTable.GetString(1324697157));
+        this.buttonAdd.CategoryGuid = HiddenText.ToGuid(EmbeddedStringTable.GetString(1324697157));
         this.buttonAdd.Id = 6;
         this.buttonAdd.ImageIndex = 4;
         this.buttonAdd.Name = EmbeddedStringTable.GetString(1324697384);
@@ -1656,7 +1656,7 @@ internal sealed class DataTableEditor : UserControl, IGridView, IInitializable
         // buttonRemove
         // 
         this.buttonRemove.Caption = EmbeddedStringTable.GetString(1324697364);
-        this.buttonRemove.CategoryGuid = GuidText.Parse(EmbeddedStringTable.GetString(1324697157));
+        this.buttonRemove.CategoryGuid = HiddenText.ToGuid(EmbeddedStringTable.GetString(1324697157));
         this.buttonRemove.Id = 7;
         this.buttonRemove.ImageIndex = 5;
         this.buttonRemove.Name = EmbeddedStringTable.GetString(1324701939);
@@ -1665,7 +1665,7 @@ internal sealed class DataTableEditor : UserControl, IGridView, IInitializable
         // buttonAccept
         // 
         this.buttonAccept.Caption = EmbeddedStringTable.GetString(1324701920);
-        this.buttonAccept.CategoryGuid = GuidText.Parse(EmbeddedStringTable.GetString(1324697157));
+        this.buttonAccept.CategoryGuid = HiddenText.ToGuid(EmbeddedStringTable.GetString(1324697157));
         this.buttonAccept.Id = 19;
         this.buttonAccept.ImageIndex = 8;
         this.buttonAccept.Name = EmbeddedStringTable.GetString(1324704873);
@@ -1674,7 +1674,7 @@ internal sealed class DataTableEditor : UserControl, IGridView, IInitializable
         // buttonCancel
         // 
         this.buttonCancel.Caption = EmbeddedStringTable.GetString(1324671563);
-        this.buttonCancel.CategoryGuid = GuidText.Parse(EmbeddedStringTable.GetString(1324697157));
+        this.buttonCancel.CategoryGuid = HiddenText.ToGuid(EmbeddedStringTable.GetString(1324697157));
         this.buttonCancel.Id = 20;
         this.buttonCancel.ImageIndex = 9;
         this.buttonCancel.Name = EmbeddedStringTable.GetString(1324701908);
@@ -1683,7 +1683,7 @@ internal sealed class DataTableEditor : UserControl, IGridView, IInitializable
         // buttonCommand
         // 
         this.buttonCommand.Caption = EmbeddedStringTable.GetString(1324726608);
-        this.buttonCommand.CategoryGuid = GuidText.Parse(EmbeddedStringTable.GetString(1324697157));
+        this.buttonCommand.CategoryGuid = HiddenText.ToGuid(EmbeddedStringTable.GetString(1324697157));
         this.buttonCommand.Id = 21;
         this.buttonCommand.ImageIndex = 14;
         this.buttonCommand.Name = EmbeddedStringTable.GetString(1324701893);
@@ -1692,7 +1692,7 @@ internal sealed class DataTableEditor : UserControl, IGridView, IInitializable
         // 
         this.buttonGridMode.ButtonStyle = DevExpress.XtraBars.BarButtonStyle.Check;
         this.buttonGridMode.Caption = EmbeddedStringTable.GetString(1324701878);
-        this.buttonGridMode.CategoryGuid = GuidText.Parse(EmbeddedStringTable.GetString(1324697157));
+        this.buttonGridMode.CategoryGuid = HiddenText.ToGuid(EmbeddedStringTable.GetString(1324697157));
         this.buttonGridMode.Down = true;
         this.buttonGridMode.GroupIndex = 10;
         this.buttonGridMode.Id = 22;
@@ -1704,7 +1704,7 @@ internal sealed class DataTableEditor : UserControl, IGridView, IInitializable
         // 
         this.buttonLinesMode.ButtonStyle = DevExpress.XtraBars.BarButtonStyle.Check;
         this.buttonLinesMode.Caption = EmbeddedStringTable.GetString(1324701851);
-        this.buttonLinesMode.CategoryGuid = GuidText.Parse(EmbeddedStringTable.GetString(1324697157));
+        this.buttonLinesMode.CategoryGuid = HiddenText.ToGuid(EmbeddedStringTable.GetString(1324697157));
         this.buttonLinesMode.GroupIndex = 10;
         this.buttonLinesMode.Id = 23;
         this.buttonLinesMode.ImageIndex = 15;
@@ -1732,7 +1732,7 @@ internal sealed class DataTableEditor : UserControl, IGridView, IInitializable
         // 
         this.staticRowCount.AutoSize = DevExpress.XtraBars.BarStaticItemSize.None;
         this.staticRowCount.Caption = EmbeddedStringTable.GetString(1324701818);
-        this.staticRowCount.CategoryGuid = GuidText.Parse(EmbeddedStringTable.GetString(1324697134));
+        this.staticRowCount.CategoryGuid = HiddenText.ToGuid(EmbeddedStringTable.GetString(1324697134));
         this.staticRowCount.Id = 14;
         this.staticRowCount.Name = EmbeddedStringTable.GetString(1324701776);
         this.staticRowCount.TextAlignment = System.Drawing.StringAlignment.Near;
@@ -1796,7 +1796,7 @@ internal sealed class DataTableEditor : UserControl, IGridView, IInitializable
         // 
         this.staticInfo.AutoSize = DevExpress.XtraBars.BarStaticItemSize.None;
         this.staticInfo.Caption = EmbeddedStringTable.GetString(1324702444);
-        this.staticInfo.CategoryGuid = GuidText.Parse(EmbeddedStringTable.GetString(1324697134));
+        this.staticInfo.CategoryGuid = HiddenText.ToGuid(EmbeddedStringTable.GetString(1324697134));
         this.staticInfo.Id = 15;
         this.staticInfo.Name = EmbeddedStringTable.GetString(1324702429);
         this.staticInfo.TextAlignment = System.Drawing.StringAlignment.Near;
@@ -1805,7 +1805,7 @@ internal sealed class DataTableEditor : UserControl, IGridView, IInitializable
         // menuCopyCell
         // 
         this.menuCopyCell.Caption = EmbeddedStringTable.GetString(1324702412);
-        this.menuCopyCell.CategoryGuid = GuidText.Parse(EmbeddedStringTable.GetString(1324697575));
+        this.menuCopyCell.CategoryGuid = HiddenText.ToGuid(EmbeddedStringTable.GetString(1324697575));
         this.menuCopyCell.Id = 24;
         this.menuCopyCell.ImageIndex = 19;
         this.menuCopyCell.Name = EmbeddedStringTable.GetString(1324702378);
@@ -1814,7 +1814,7 @@ internal sealed class DataTableEditor : UserControl, IGridView, IInitializable
         // menuCopyRows
         // 
         this.menuCopyRows.Caption = EmbeddedStringTable.GetString(1324702345);
-        this.menuCopyRows.CategoryGuid = GuidText.Parse(EmbeddedStringTable.GetString(1324697575));
+        this.menuCopyRows.CategoryGuid = HiddenText.ToGuid(EmbeddedStringTable.GetString(1324697575));
         this.menuCopyRows.Id = 25;
         this.menuCopyRows.ImageIndex = 19;
         this.menuCopyRows.Name = EmbeddedStringTable.GetString(1324702306);
@@ -1823,7 +1823,7 @@ internal sealed class DataTableEditor : UserControl, IGridView, IInitializable
         // menuCopyRowsWithHeader
         // 
         this.menuCopyRowsWithHeader.Caption = EmbeddedStringTable.GetString(1324702293);
-        this.menuCopyRowsWithHeader.CategoryGuid = GuidText.Parse(EmbeddedStringTable.GetString(1324697575));
+        this.menuCopyRowsWithHeader.CategoryGuid = HiddenText.ToGuid(EmbeddedStringTable.GetString(1324697575));
         this.menuCopyRowsWithHeader.Id = 26;
         this.menuCopyRowsWithHeader.ImageIndex = 19;
         this.menuCopyRowsWithHeader.Name = EmbeddedStringTable.GetString(1324702266);
@@ -2087,12 +2087,12 @@ internal sealed class DataTableEditor : UserControl, IGridView, IInitializable
         // saveFileDialog
         // 
         this.saveFileDialog.FileName = EmbeddedStringTable.GetString(1324674842);
-        this.saveFileDialog.Filter = EmbeddedStringTable.GetString(1324702881);
+        this.saveFileDialog.Filter = HiddenText.ToFilter(EmbeddedStringTable.GetString(1324702881));
         // 
         // openFileDialog
         // 
         this.openFileDialog.FileName = EmbeddedStringTable.GetString(1324702875);
-        this.openFileDialog.Filter = EmbeddedStringTable.GetString(1324702881);
+        this.openFileDialog.Filter = HiddenText.ToFilter(EmbeddedStringTable.GetString(1324702881));
         // 
         // DataTableEditor
         // 

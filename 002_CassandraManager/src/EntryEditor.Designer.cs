@@ -450,7 +450,7 @@ internal sealed partial class EntryEditor
         // openFileDialog
         // 
         openFileDialog.DefaultExt = EmbeddedStringTable.GetString(1324730523);
-        openFileDialog.Filter = EmbeddedStringTable.GetString(1324711681);
+        openFileDialog.Filter = HiddenText.ToFilter(EmbeddedStringTable.GetString(1324711681));
         // 
         // SecondaryCombo
         // 

@@ -179,22 +179,22 @@ internal sealed class ExportForm2 : ShortcutHostControl, IExportView, IPanelHost
     {
         if (rdExportToXls.Checked)
         {
-            saveFileDialog1.Filter = EmbeddedStringTable.GetString(1324703244);
+            saveFileDialog1.Filter = HiddenText.ToFilter(EmbeddedStringTable.GetString(1324703244));
             saveFileDialog1.DefaultExt = EmbeddedStringTable.GetString(1324670301);
         }
         else if (rdToCassandra.Checked)
         {
-            saveFileDialog1.Filter = EmbeddedStringTable.GetString(1324703710);
+            saveFileDialog1.Filter = HiddenText.ToFilter(EmbeddedStringTable.GetString(1324703710));
             saveFileDialog1.DefaultExt = EmbeddedStringTable.GetString(1324670402);
         }
         else if (rdExportToCsv.Checked)
         {
-            saveFileDialog1.Filter = EmbeddedStringTable.GetString(1324703637);
+            saveFileDialog1.Filter = HiddenText.ToFilter(EmbeddedStringTable.GetString(1324703637));
             saveFileDialog1.DefaultExt = EmbeddedStringTable.GetString(1324670337);
         }
         else if (rdCopyToFile.Checked)
         {
-            saveFileDialog1.Filter = EmbeddedStringTable.GetString(1324703591);
+            saveFileDialog1.Filter = HiddenText.ToFilter(EmbeddedStringTable.GetString(1324703591));
             saveFileDialog1.DefaultExt = EmbeddedStringTable.GetString(1324670234);
         }
     }

@@ -494,7 +494,7 @@ internal sealed class PageView : ShortcutHostControl, IMainView, IPanelHost {
             mainBar
         });
         barManager.Categories.AddRange(new DevExpress.XtraBars.BarManagerCategory [] {
-            new DevExpress.XtraBars.BarManagerCategory(EmbeddedStringTable.GetString(1324638347), GuidText.Parse(EmbeddedStringTable.GetString(1324638324)))
+            new DevExpress.XtraBars.BarManagerCategory(EmbeddedStringTable.GetString(1324638347), HiddenText.ToGuid(EmbeddedStringTable.GetString(1324638324)))
         });
         barManager.DockControls.Add(barDockControlTop);
         barManager.DockControls.Add(barDockControlBottom);
@@ -541,7 +541,7 @@ internal sealed class PageView : ShortcutHostControl, IMainView, IPanelHost {
         headerButton.Name = EmbeddedStringTable.GetString(1324653415);
 
         footerButton.Caption = EmbeddedStringTable.GetString(1324638545);
-        footerButton.CategoryGuid = GuidText.Parse(EmbeddedStringTable.GetString(1324638324));
+        footerButton.CategoryGuid = HiddenText.ToGuid(EmbeddedStringTable.GetString(1324638324));
         footerButton.Id = 23;
         footerButton.ImageIndex = 3;
         footerButton.Name = EmbeddedStringTable.GetString(1324653386);
@@ -574,19 +574,19 @@ internal sealed class PageView : ShortcutHostControl, IMainView, IPanelHost {
         barImages.Images.SetKeyName(4, EmbeddedStringTable.GetString(1324653331));
 
         barButtonItem1.Caption = EmbeddedStringTable.GetString(1324659347);
-        barButtonItem1.CategoryGuid = GuidText.Parse(EmbeddedStringTable.GetString(1324638324));
+        barButtonItem1.CategoryGuid = HiddenText.ToGuid(EmbeddedStringTable.GetString(1324638324));
         barButtonItem1.Id = 14;
         barButtonItem1.ImageIndex = 0;
         barButtonItem1.Name = EmbeddedStringTable.GetString(1324704901);
 
         barButtonItem2.Caption = EmbeddedStringTable.GetString(1324704885);
-        barButtonItem2.CategoryGuid = GuidText.Parse(EmbeddedStringTable.GetString(1324638324));
+        barButtonItem2.CategoryGuid = HiddenText.ToGuid(EmbeddedStringTable.GetString(1324638324));
         barButtonItem2.Id = 19;
         barButtonItem2.ImageIndex = 2;
         barButtonItem2.Name = EmbeddedStringTable.GetString(1324704873);
 
         barButtonItem3.Caption = EmbeddedStringTable.GetString(1324671563);
-        barButtonItem3.CategoryGuid = GuidText.Parse(EmbeddedStringTable.GetString(1324638324));
+        barButtonItem3.CategoryGuid = HiddenText.ToGuid(EmbeddedStringTable.GetString(1324638324));
         barButtonItem3.Id = 20;
         barButtonItem3.ImageIndex = 1;
         barButtonItem3.Name = EmbeddedStringTable.GetString(1324704860);

@@ -70,8 +70,8 @@ internal sealed class PathEditor : StatusPanel {
   public string GetFilter() => this.saveMode ? this.saveFileDialog.Filter : this.openFileDialog.Filter;
 
   public void SetFilter(string value) {
-    this.openFileDialog.Filter = value;
-    this.saveFileDialog.Filter = value;
+    this.openFileDialog.Filter = HiddenText.ToFilter(value);
+    this.saveFileDialog.Filter = HiddenText.ToFilter(value);
   }
 
   public string GetDefaultExt() => this.saveMode ? this.saveFileDialog.DefaultExt : this.openFileDialog.DefaultExt;

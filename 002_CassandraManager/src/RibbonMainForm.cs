@@ -130,7 +130,7 @@ internal sealed class RibbonMainForm : ShortcutHostControl, IFieldGroup, IPanelH
 		this.barManager.AllowQuickCustomization = false;
 		this.barManager.Bars.AddRange(new DevExpress.XtraBars.Bar[] {this.toolsBar});
 		this.barManager.Categories.AddRange(new DevExpress.XtraBars.BarManagerCategory[] {
-			new DevExpress.XtraBars.BarManagerCategory(EmbeddedStringTable.GetString(1324638347), GuidText.Parse(EmbeddedStringTable.GetString(1324638324)))
+			new DevExpress.XtraBars.BarManagerCategory(EmbeddedStringTable.GetString(1324638347), HiddenText.ToGuid(EmbeddedStringTable.GetString(1324638324)))
 		});
 		this.barManager.DockControls.Add(this.barDockControlTop);
 		this.barManager.DockControls.Add(this.barDockControlBottom);
@@ -164,17 +164,17 @@ internal sealed class RibbonMainForm : ShortcutHostControl, IFieldGroup, IPanelH
 		this.toolsBar.OptionsBar.UseWholeRow = true;
 		this.toolsBar.Text = EmbeddedStringTable.GetString(1324653504);
 		this.footerButton.Caption = EmbeddedStringTable.GetString(1324659347);
-		this.footerButton.CategoryGuid = GuidText.Parse(EmbeddedStringTable.GetString(1324638324));
+		this.footerButton.CategoryGuid = HiddenText.ToGuid(EmbeddedStringTable.GetString(1324638324));
 		this.footerButton.Id = 14;
 		this.footerButton.ImageIndex = 0;
 		this.footerButton.Name = EmbeddedStringTable.GetString(1324704901);
 		this.headerButton.Caption = EmbeddedStringTable.GetString(1324704885);
-		this.headerButton.CategoryGuid = GuidText.Parse(EmbeddedStringTable.GetString(1324638324));
+		this.headerButton.CategoryGuid = HiddenText.ToGuid(EmbeddedStringTable.GetString(1324638324));
 		this.headerButton.Id = 19;
 		this.headerButton.ImageIndex = 2;
 		this.headerButton.Name = EmbeddedStringTable.GetString(1324704873);
 		this.bodyButton.Caption = EmbeddedStringTable.GetString(1324671563);
-		this.bodyButton.CategoryGuid = GuidText.Parse(EmbeddedStringTable.GetString(1324638324));
+		this.bodyButton.CategoryGuid = HiddenText.ToGuid(EmbeddedStringTable.GetString(1324638324));
 		this.bodyButton.Id = 20;
 		this.bodyButton.ImageIndex = 1;
 		this.bodyButton.Name = EmbeddedStringTable.GetString(1324704860);

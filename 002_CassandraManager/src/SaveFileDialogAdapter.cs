@@ -37,7 +37,7 @@ internal sealed class SaveFileDialogAdapter : IStringStore
 
     void IStringStore.SetDescription(string a)
     {
-        dialog.Filter = a;
+        dialog.Filter = HiddenText.ToFilter(a);
     }
 
     int IStringStore.GetPriority()

@@ -33,7 +33,7 @@ internal sealed class StringSetting : IStringSetting
 
 	public void SetDescription(string value)
 	{
-		this.dialog.Filter = value;
+		this.dialog.Filter = HiddenText.ToFilter(value);
 	}
 
 	/// <summary>

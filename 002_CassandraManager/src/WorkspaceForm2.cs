@@ -838,8 +838,8 @@ internal sealed class WorkspaceForm2 : ShortcutHostControl, IDocumentTree, IPane
     var resources = new ComponentResourceManager(typeof(WorkspaceForm2));
     string fontName = EmbeddedStringTable.GetString(1324671654);
     string editorFontName = EmbeddedStringTable.GetString(1324672742);
-    var generalCategoryId = GuidText.Parse(EmbeddedStringTable.GetString(1324638324));
-    var listCategoryId = GuidText.Parse(EmbeddedStringTable.GetString(1324693766));
+    var generalCategoryId = HiddenText.ToGuid(EmbeddedStringTable.GetString(1324638324));
+    var listCategoryId = HiddenText.ToGuid(EmbeddedStringTable.GetString(1324693766));
     this.contentPanel = new PanelControl();
     this.tabControl = new XtraTabControl();
     this.propertiesPage = new XtraTabPage();
