@@ -544,9 +544,11 @@ namespace DevExpress.XtraBars
 		public PopupMenu(BarManager manager) { Manager = manager; }
 	}
 
-	public class PopupMenuBase : Component
+	public class PopupMenuBase : Component, ISupportInitialize
 	{
 		ContextMenuStrip menu;
+		public void BeginInit() { }
+		public void EndInit() { }
 		public PopupMenuBase() { LinksPersistInfo = new LinkCollection(); ItemLinks = new BarItemLinkCollection(LinksPersistInfo); }
 		public BarManager Manager { get; set; }
 		public string Name { get; set; }
