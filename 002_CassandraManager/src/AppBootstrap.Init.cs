@@ -53,9 +53,14 @@ internal sealed partial class AppBootstrap
         host.Launch();
         CloseWaitForm();
 
-        // The activation page shows the licence or trial state; it closes itself once the
-        // product is usable.
-        fApplication.Resolve<ITextOptions>().Show();
+        // The activation page shows the licence or trial state through its bound form. Only when
+        // the page is dismissed as usable (its border shown) does the main window run.
+        ITextOptions activation = ((IProviderPair<ITextOptions, IFormEditor>)fApplication.Resolve<IViewModelBinder>()).GetView();
+        activation.Show();
+        if (!activation.IsBorderVisible())
+        {
+            return;
+        }
         Application.Run((Form)host.GetConfig());
     }
 

@@ -37,7 +37,9 @@ namespace DevExpress.XtraEditors
 	{
 		BorderStyles borderStyle;
 		public BaseStyleControl() { Appearance.Changed += (s, e) => Appearance.ApplyTo(this); }
-		public AppearanceObject Appearance { get; } = new AppearanceObject();
+		AppearanceObject appearance;
+		public AppearanceObject Appearance => appearance ?? (appearance = CreateAppearance());
+		protected virtual AppearanceObject CreateAppearance() => new AppearanceObject();
 		public new BorderStyles BorderStyle { get => borderStyle; set { borderStyle = value; base.BorderStyle = value == BorderStyles.NoBorder ? System.Windows.Forms.BorderStyle.None : System.Windows.Forms.BorderStyle.FixedSingle; } }
 	}
 
@@ -96,6 +98,7 @@ namespace DevExpress.XtraEditors
 		bool visited;
 		public HyperlinkLabelControl() { Cursor = Cursors.Hand; Appearance.Changed += (s, e) => Invalidate(); }
 		public new LinkAppearance Appearance => (LinkAppearance)base.Appearance;
+		protected override AppearanceObject CreateAppearance() => new LinkAppearance();
 		public event HyperlinkClickEventHandler HyperlinkClick;
 		protected override Color TextColor => !Enabled ? SystemColors.GrayText : visited && !Appearance.VisitedColor.IsEmpty ? Appearance.VisitedColor : Appearance.LinkColor.IsEmpty ? Color.Blue : Appearance.LinkColor;
 		protected override void OnMouseClick(MouseEventArgs e)
