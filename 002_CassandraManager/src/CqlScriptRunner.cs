@@ -339,7 +339,7 @@ internal sealed class CqlScriptRunner : DocumentEditorBase, IDatabaseExplorer, I
 		{
 			foreach (Token item in parsedStatements)
 			{
-				item.Advance(GetSelection().Line());
+				item.Advance(GetSelection().Column());
 			}
 		}
 		return true;
