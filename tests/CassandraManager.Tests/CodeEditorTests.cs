@@ -8,8 +8,7 @@ public class CodeEditorTests
 	public void SelectingAStatementInTheCqlEditorReportsExactlyThatStatementToRun()
 	{
 		// The CQL runner's page as d.cs registers it; its editors are ContentPanelControls.
-		UnityServiceLocator container = new UnityServiceLocator();
-		typeof(Program).GetMethod("RegisterServices", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { container });
+		var container = ProgramContainer.Create();
 		using (ErrorNavigationPage page = (ErrorNavigationPage)container.Resolve<IPageHost>())
 		{
 			string selected = null;

@@ -5,17 +5,12 @@ using Xunit;
 
 public class QueryTests
 {
-	private sealed class NoItems : IItemProvider
-	{
-		public IEnumerable<IProjectItem> GetItems() { return new IProjectItem[0]; }
-	}
-
 	// A connection node on this machine, connected as EventHandlerBase.ApplyChanges does.
 	private static QueryTab Connect()
 	{
 		var book = new ExportOptions3();
 		book.SetTags(new List<string> { "127.0.0.1" });
-		var tab = new QueryTab(book.Copy(), new NoItems(), false, false);
+		var tab = new QueryTab(book.Copy(), (IItemProvider)ProgramContainer.Create().Resolve<IDocumentController>(), false, false);
 		tab.GetState().Begin();
 		return tab;
 	}

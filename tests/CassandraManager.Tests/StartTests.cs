@@ -8,8 +8,7 @@ public class StartTests
 	[Fact]
 	public void StartStopsAtTheActivationPageWithNoLicenceAndNoTrialDays()
 	{
-		var container = new UnityServiceLocator();
-		typeof(Program).GetMethod("RegisterServices", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { container });
+		var container = ProgramContainer.Create();
 		bool? acceptEnabled = null;
 		using (var timer = new Timer { Interval = 50 })
 		{
