@@ -59,6 +59,7 @@ internal sealed partial class AppBootstrap
         activation.Show();
         if (!activation.IsBorderVisible())
         {
+            ((Form)host.GetConfig()).Dispose();
             return;
         }
         Application.Run((Form)host.GetConfig());
