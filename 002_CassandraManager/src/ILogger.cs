@@ -4,7 +4,6 @@ internal interface ILogger
 	/// Takes three strings in a fixed order, and a swapped call still compiles.
 	/// </summary>
 	void ShowMessage(string address, string server, string sessionstate);
-	void Clear();
 	void Close();
 	string GetResult();
 	void SetTitle(string title);

@@ -1,6 +1,6 @@
 using System.Windows.Forms;
 
-internal sealed class MessageDialogService : IMessageDisplay
+internal sealed class MessageDialogService : ILogger
 {
     private MessageDialog dialog;
 

@@ -459,6 +459,7 @@ internal static class Program
 		container.ConvertA<ISettingsStore, AboutDialog>();
 		container.ConvertA<IConfigPresenter, ConfigurationPresenter>();
 		container.ConvertA<Logger, ServiceReference>();
+		container.ConvertA<ILogger, MessageDialogService>();
 		container.ConvertA<IItemSink, CachedSession>(EmbeddedStringTable.GetString(1324659309));
 		container.ConvertA<IListView, ViewModel>();
 		container.ConvertA<IFormContext, AppearanceView>();

@@ -1,5 +1,0 @@
-/// <summary>
-/// Shows a message in a dialog.
-/// </summary>
-internal interface IMessageDisplay {
-}
