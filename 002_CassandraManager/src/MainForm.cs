@@ -3,13 +3,14 @@ using System.Drawing;
 using System.Windows.Forms;
 
 /// <summary>
-/// The main window: the shell's main menu, the object tree on the left and one document tab per
-/// marked node. Closing asks the shell first; the window closes once the shell has closed.
+/// The main window: the shell's main menu, the object tree on the left and the strip of open
+/// views, which also holds one document tab per marked node. Closing asks the shell first; the
+/// window closes once the shell has closed.
 /// </summary>
 internal sealed class MainForm : ThemedForm, IViewHandler
 {
 	private readonly MenuStrip menu = new MenuStrip();
-	private readonly TabControl tabs = new TabControl();
+	private readonly TabControl tabs;
 	private readonly StatusStrip status = new StatusStrip();
 	private readonly ToolStripStatusLabel statusText = new ToolStripStatusLabel();
 	private readonly ToolStripProgressBar progress = new ToolStripProgressBar();
@@ -20,10 +21,11 @@ internal sealed class MainForm : ThemedForm, IViewHandler
 	private bool deactivated;
 	private bool inClosing;
 
-	public MainForm(IDocumentTree tree)
+	public MainForm(IDocumentTree tree, IToolbarModel documents)
 	{
 		base.Size = new Size(1024, 700);
 		base.StartPosition = FormStartPosition.CenterScreen;
+		this.tabs = (TabControl)documents;
 		this.tabs.Dock = DockStyle.Fill;
 		this.statusText.Spring = true;
 		this.statusText.TextAlign = ContentAlignment.MiddleLeft;

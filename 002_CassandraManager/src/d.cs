@@ -334,6 +334,7 @@ internal static class Program
 		container.ConvertA<IPropertyProvider, SessionBridge2>();
 		container.ConvertB<IHostedServiceBinding, HostedServiceBinding>();
 		container.ConvertB<IDesignSurface, RecentItemsManager>();
+		container.ConvertB<IToolbarModel, DocumentTabs>();
 		container.ConvertB<IAcceptor, ViewPresenter>();
 		container.ConvertB<IColorProvider, CommandDispatcher>();
 		container.ConvertB<IBlockStore, SelectionManager>();
