@@ -291,6 +291,12 @@ internal abstract class BaseEditView : UserControl, IFormContext
 	/// </summary>
 	protected sealed class ItemsView : ListBox
 	{
+		// The page colours may carry an alpha below 255.
+		public ItemsView()
+		{
+			SetStyle(ControlStyles.SupportsTransparentBackColor, true);
+		}
+
 		public void SetBackColor(Color value)
 		{
 			BackColor = value;
