@@ -117,26 +117,6 @@ internal sealed class DocumentTabs : TabControl, IToolbarModel
 	}
 
 	/// <summary>
-	/// A middle click on a tab hands its view to the group handlers.
-	/// </summary>
-	protected override void OnMouseUp(MouseEventArgs e)
-	{
-		base.OnMouseUp(e);
-		if (e.Button != MouseButtons.Middle)
-		{
-			return;
-		}
-		for (int i = 0; i < base.TabCount; i++)
-		{
-			if (base.GetTabRect(i).Contains(e.Location) && base.TabPages[i].Tag is IPanelHost host)
-			{
-				this.groupHandlers?.Invoke(host);
-				return;
-			}
-		}
-	}
-
-	/// <summary>
 	/// Ctrl+Tab and Ctrl+Shift+Tab run the next and previous commands.
 	/// </summary>
 	protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
