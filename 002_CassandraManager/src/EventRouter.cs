@@ -36,7 +36,7 @@ internal sealed class EventRouter : LinkCommandSink
         IBatchProcessor open = (IBatchProcessor)registeredViews[record];
         if (open != null)
         {
-            designSurface.Highlight(open);
+            designSurface.SetActiveControl(open);
             return;
         }
         IBatchProcessor presenter = appConfig.Resolve<IBatchProcessor>();

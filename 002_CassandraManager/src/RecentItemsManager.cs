@@ -115,12 +115,12 @@ internal sealed class RecentItemsManager : IDesignSurface
         // Runs backwards because closing an item can remove it from the list during the loop.
         for (int i = controls.Count - 1; i >= 0; i--)
         {
-            controls[i].Reset();
+            controls[i].IsActive();
         }
     }
     public void Highlight(IViewItem item)
     {
-        item.Reset();
+        item.IsActive();
     }
     /// <summary>
     /// Removes the matching recent entry.
@@ -198,7 +198,7 @@ internal sealed class RecentItemsManager : IDesignSurface
         {
             if (!ReferenceEquals(controls[i], activeControl))
             {
-                controls[i].Reset();
+                controls[i].IsActive();
             }
         }
     }
