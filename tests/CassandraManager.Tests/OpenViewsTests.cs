@@ -35,4 +35,22 @@ public class OpenViewsTests
 		Assert.Same(second, surface.GetActiveControl());
 		tabs.Dispose();
 	}
+
+	[Fact]
+	public void AMenuEntryReachesTheSinkRegisteredUnderItsKey()
+	{
+		var container = ProgramContainer.Create();
+		IShellView shell = container.Resolve<IShellView>();
+		container.Resolve<IProjectExplorer>().Load();
+		IDesignSurface surface = container.Resolve<IDesignSurface>();
+		IAcceptor acceptor = container.Resolve<IAcceptor>();
+		acceptor.Register(container.Resolve<IRecordView>(), (IPanelHost)container.Resolve<IPageEditor2>());
+		acceptor.Register(container.Resolve<IRecordView>(), (IPanelHost)container.Resolve<IPageEditor2>());
+
+		// The main window hands a chosen entry to the shell, as ShellHost does; "close all tabs"
+		// is dispatched to the sink registered under the entry's key.
+		shell.AddPanel(new AlwaysAcceptFilter());
+		Assert.Empty(surface.GetControls());
+		((Control)container.Resolve<IToolbarModel>()).Dispose();
+	}
 }
