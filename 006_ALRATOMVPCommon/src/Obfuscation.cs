@@ -528,6 +528,11 @@ internal static partial class StringResolver
 					chunk = k1 ^ 1594515820 ^ k2;
 					builder.Append((char)chunk).Append((char)(chunk >> 16));
 					Stream stream = executing.GetManifestResourceStream(builder.ToString());
+					// The resource is not in the sources: the id stands as its token, as 002's table does.
+					if (stream == null)
+					{
+						return "s" + id.ToString(System.Globalization.CultureInfo.InvariantCulture);
+					}
 					reader = new ResourceReader(stream);
 					short sharedLength = (short)(reader.ReadInt16() ^ (short)(-~-~~-(-~~(-2140402829 - k1 - k2))));
 					// A nonzero length means one key shared by all entries. Zero means a fixed
