@@ -9,8 +9,8 @@ using DevExpress.Utils.Menu;
 using DevExpress.XtraBars;
 
 /// <summary>
-/// Base tree node holding its children in a linked list. When IsCacheEnabled is true, GetName
-/// serves display text from a cache refreshed on a background task.
+/// Base tree node holding its children in a linked list. When IsCacheEnabled is true, GetSummary
+/// serves its text from a cache refreshed on a background task.
 /// </summary>
 internal abstract class DescriptorBase : IDocumentNode
 {
@@ -243,11 +243,18 @@ internal abstract class DescriptorBase : IDocumentNode
 		return result;
 	}
     /// <summary>
-    /// lastRefresh starts at MinValue, so the first call always starts a refresh. With the
-    /// 30-second interval, calls at 0 s, 10 s and 35 s start refreshes only at 0 s and 35 s. Each
-    /// call returns the current cache without waiting for the refresh.
+    /// The node's name: its display text.
     /// </summary>
     public string GetName()
+    {
+        return this.GetDisplayText();
+    }
+    /// <summary>
+    /// The tooltip summary. lastRefresh starts at MinValue, so the first call always starts a
+    /// refresh. With the 30-second interval, calls at 0 s, 10 s and 35 s start refreshes only at
+    /// 0 s and 35 s. Each call returns the current cache without waiting for the refresh.
+    /// </summary>
+    public string GetSummary()
     {
         if (this.IsCacheEnabled())
         {
@@ -304,7 +311,7 @@ internal abstract class DescriptorBase : IDocumentNode
     private readonly object syncRoot = new object();
     private System.DateTime lastRefresh;
     /// <summary>
-    /// Minimum time between background refreshes started by GetName.
+    /// Minimum time between background refreshes started by GetSummary.
     /// </summary>
     private readonly TimeSpan refreshInterval = new TimeSpan(0, 0, 30);
 	#endregion

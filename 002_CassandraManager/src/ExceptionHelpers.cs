@@ -24,11 +24,6 @@ internal sealed class GroupNode : NamedItemBase
         return null;
     }
 
-    public override string GetDisplayText()
-    {
-        return GetName();
-    }
-
     protected override ItemList2 GetDataSource()
     {
         ItemList2 items = new ItemList2();

@@ -21,7 +21,7 @@ internal sealed class MainForm : ThemedForm, IViewHandler
 	private bool deactivated;
 	private bool inClosing;
 
-	public MainForm(IDocumentTree tree, IToolbarModel documents)
+	public MainForm(IBlockStore store, IToolbarModel documents)
 	{
 		base.Size = new Size(1024, 700);
 		base.StartPosition = FormStartPosition.CenterScreen;
@@ -31,14 +31,25 @@ internal sealed class MainForm : ThemedForm, IViewHandler
 		this.statusText.TextAlign = ContentAlignment.MiddleLeft;
 		this.status.Items.AddRange(new ToolStripItem[] { this.statusText, this.progress });
 		base.Controls.Add(this.tabs);
-		Control treeControl = tree as Control;
-		if (treeControl != null)
+		// The object explorer follows the block store through its binder; the nodes loaded before
+		// this window was made are added to it first, in the store's order.
+		SearchableTreePanel explorer = new SearchableTreePanel();
+		IEditorCommands commands = explorer;
+		commands.Undo();
+		IDocumentNode previous = null;
+		foreach (IDocumentNode root in store.GetRecords())
 		{
-			treeControl.Dock = DockStyle.Left;
-			treeControl.Width = 280;
-			base.Controls.Add(new Splitter { Dock = DockStyle.Left });
-			base.Controls.Add(treeControl);
+			commands.SwapItems(root, previous);
+			previous = root;
 		}
+		commands.Select(store.GetFirstRecord());
+		commands.ApplyFormat(store.GetFirstRecord()?.GetFormat());
+		commands.Redo();
+		new ModelBinder(store, explorer);
+		explorer.Dock = DockStyle.Left;
+		explorer.Width = 280;
+		base.Controls.Add(new Splitter { Dock = DockStyle.Left });
+		base.Controls.Add(explorer);
 		base.Controls.Add(this.status);
 		base.Controls.Add(this.menu);
 		base.MainMenuStrip = this.menu;

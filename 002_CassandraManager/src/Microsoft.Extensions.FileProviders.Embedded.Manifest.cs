@@ -268,6 +268,7 @@ public interface IDocumentNode
     DropResult GetStyle(MenuItem item);
     TextKey GetRange();
     string GetName();
+    string GetSummary();
     string GetKind();
     string GetAttribute(string name);
     ItemList2 GetFormat();

@@ -456,7 +456,7 @@ internal sealed partial class SearchableTreePanel : StatusPanel, IEditorCommands
         string toolTipText;
         try
         {
-            toolTipText = item.GetName();
+            toolTipText = item.GetSummary();
         }
         catch (Exception ex)
         {
