@@ -16,13 +16,16 @@ namespace Cassandra
 		private static readonly CultureInfo Inv = CultureInfo.InvariantCulture;
 		private static readonly IComparer<object> Order = Comparer<object>.Create(Compare);
 		private readonly Dictionary<string, Keyspace> keyspaces = new Dictionary<string, Keyspace>();
+		private readonly Dictionary<string, Dictionary<string, string>> roles = new Dictionary<string, Dictionary<string, string>>();
 
 		private sealed class Keyspace
 		{
 			public string Name;
 			public Dictionary<string, string> Replication;
 			public bool DurableWrites = true;
-			public readonly Dictionary<string, Table> Tables = new Dictionary<string, Table>();
+			public readonly Dictionary<string, Table> Tables = new Dictionary<string, Table>(), Views = new Dictionary<string, Table>();
+			// User types by name; functions and aggregates by name(argument types).
+			public readonly Dictionary<string, Stmt> Types = new Dictionary<string, Stmt>(), Functions = new Dictionary<string, Stmt>();
 		}
 
 		private sealed class Table
@@ -32,6 +35,8 @@ namespace Cassandra
 			public List<string> Names = new List<string>();
 			public List<DataType> Types = new List<DataType>();
 			public readonly List<object[]> Rows = new List<object[]>();
+			public Table Base; // a materialized view's base table, whose rows it shows where NotNull columns are set
+			public List<int> NotNull;
 
 			public int Index(string column)
 			{
@@ -106,7 +111,9 @@ namespace Cassandra
 		internal sealed class Stmt
 		{
 			public string Verb, Ks, Name, OrderBy;
-			public bool IfExists, IfNotExists, Count, Desc;
+			public bool IfExists, IfNotExists, Count, Desc, Replace;
+			public DataType Returns;
+			public Dictionary<string, string> Props = new Dictionary<string, string>();
 			public List<string> Cols = new List<string>(), Aliases = new List<string>(), Pk = new List<string>(), Ck = new List<string>();
 			public List<Term> Values = new List<Term>();
 			public List<string> Ops = new List<string>();
@@ -143,7 +150,7 @@ namespace Cassandra
 		private static readonly Regex Lexer = new Regex(
 			@"\G(?:(?<w>\s+|--[^\n]*|//[^\n]*|/\*.*?\*/)|(?<u>[0-9a-fA-F]{8}-[0-9a-fA-F]{4}-[0-9a-fA-F]{4}-[0-9a-fA-F]{4}-[0-9a-fA-F]{12})(?![\w-])" +
 			@"|(?<b>0[xX][0-9a-fA-F]*)|(?<d>-?(?:\d+(?:mo|ms|us|µs|ns|[ywdhms]))+)(?![\w.])|(?<n>-?\d+(?:\.\d+)?(?:[eE][+-]?\d+)?)(?![\w.])" +
-			@"|(?<i>[A-Za-z_][A-Za-z0-9_]*)|""(?<q>(?:[^""]|"""")*)""|'(?<s>(?:[^']|'')*)'|(?<p><=|>=|!=|[(),;=<>*?.\[\]{}:+-]))",
+			@"|(?<i>[A-Za-z_][A-Za-z0-9_]*)|""(?<q>(?:[^""]|"""")*)""|\$\$(?<s>.*?)\$\$|'(?<s>(?:[^']|'')*)'|(?<p><=|>=|!=|[(),;=<>*?.\[\]{}:+-]))",
 			RegexOptions.Singleline);
 
 		private static List<Tok> Tokenize(string cql)
@@ -207,14 +214,29 @@ namespace Cassandra
 				return t.K == 'i' ? t.T.ToLowerInvariant() : t.T;
 			}
 
-			private void QName(Stmt s)
+			private void QName(Stmt s) { s.Name = QName(out s.Ks); }
+			private string QName(out string ks)
 			{
-				s.Name = Ident();
-				if (Accept("."))
-				{
-					s.Ks = s.Name;
-					s.Name = Ident();
-				}
+				string name = Ident();
+				ks = Accept(".") ? name : null;
+				return ks == null ? name : Ident();
+			}
+
+			private string Str()
+			{
+				if (Peek().K != 's')
+					throw Error();
+				return Toks[Pos++].T;
+			}
+
+			// The first of the words that comes next, upper case.
+			private string Word(params string[] words)
+			{
+				string word = words.FirstOrDefault(w => Is(w));
+				if (word == null)
+					throw Error();
+				Pos++;
+				return word == "MATERIALIZED" && Expect2("VIEW") ? "VIEW" : word;
 			}
 
 			private bool IfNot() { return Accept("IF") && Expect2("NOT") && Expect2("EXISTS"); }
@@ -342,21 +364,43 @@ namespace Cassandra
 				}
 				else if (Accept("CREATE"))
 				{
-					if (Accept("KEYSPACE"))
+					s.Replace = Accept("OR") && Expect2("REPLACE");
+					string what = s.Replace ? Word("FUNCTION", "AGGREGATE") : Word("KEYSPACE", "TABLE", "TYPE", "FUNCTION", "AGGREGATE", "MATERIALIZED", "USER", "ROLE");
+					s.Verb = "CREATE " + what;
+					if (what == "KEYSPACE")
 						CreateKeyspace(s);
-					else if (Accept("TABLE"))
-						CreateTable(s);
+					else if (what == "USER" || what == "ROLE")
+						Role(s, what, true);
 					else
-						throw Error();
+					{
+						s.IfNotExists = IfNot();
+						QName(s);
+						if (what == "TABLE")
+							CreateTable(s);
+						else if (what == "VIEW")
+							CreateView(s);
+						else
+							Routine(s, what);
+					}
+				}
+				else if (Accept("ALTER"))
+				{
+					s.Verb = "ALTER " + Word("USER", "ROLE");
+					Role(s, s.Verb.Substring(6), false);
 				}
 				else if (Accept("DROP"))
 				{
-					s.Verb = Accept("KEYSPACE") ? "DROP KEYSPACE" : Expect2("TABLE") ? "DROP TABLE" : null;
+					string what = Word("KEYSPACE", "TABLE", "TYPE", "FUNCTION", "AGGREGATE", "MATERIALIZED", "USER", "ROLE");
+					s.Verb = "DROP " + what;
 					s.IfExists = If();
-					if (s.Verb == "DROP KEYSPACE")
+					if (what == "KEYSPACE")
 						s.Ks = Ident();
+					else if (what == "USER" || what == "ROLE")
+						s.Name = Peek().K == 's' ? Str() : Ident();
 					else
 						QName(s);
+					// A function or aggregate named without argument types has no Types.
+					s.Types = (what == "FUNCTION" || what == "AGGREGATE") && Accept("(") ? List(Type, ")") : null;
 				}
 				else if (Accept("TRUNCATE"))
 				{
@@ -425,7 +469,6 @@ namespace Cassandra
 
 			private void CreateKeyspace(Stmt s)
 			{
-				s.Verb = "CREATE KEYSPACE";
 				s.IfNotExists = IfNot();
 				s.Ks = Ident();
 				Expect("WITH");
@@ -448,23 +491,12 @@ namespace Cassandra
 
 			private void CreateTable(Stmt s)
 			{
-				s.Verb = "CREATE TABLE";
-				s.IfNotExists = IfNot();
-				QName(s);
 				Expect("(");
 				do
 				{
 					if (Is("PRIMARY") && Is("KEY", 1))
 					{
-						Pos += 2;
-						Expect("(");
-						if (Accept("("))
-							s.Pk.AddRange(List(Ident, ")"));
-						else
-							s.Pk.Add(Ident());
-						while (Accept(","))
-							s.Ck.Add(Ident());
-						Expect(")");
+						PrimaryKey(s);
 						continue;
 					}
 					s.Cols.Add(Ident());
@@ -478,7 +510,26 @@ namespace Cassandra
 				}
 				while (Accept(","));
 				Expect(")");
-				// Table options are accepted and not kept.
+				Options();
+			}
+
+			private void PrimaryKey(Stmt s)
+			{
+				Expect("PRIMARY");
+				Expect("KEY");
+				Expect("(");
+				if (Accept("("))
+					s.Pk.AddRange(List(Ident, ")"));
+				else
+					s.Pk.Add(Ident());
+				while (Accept(","))
+					s.Ck.Add(Ident());
+				Expect(")");
+			}
+
+			// Table options are accepted and not kept.
+			private void Options()
+			{
 				if (Accept("WITH"))
 					do
 					{
@@ -499,6 +550,97 @@ namespace Cassandra
 						}
 					}
 					while (Accept("AND"));
+			}
+
+			// AS SELECT columns|* FROM base WHERE column IS NOT NULL [AND ...] PRIMARY KEY (...) [WITH ...]
+			private void CreateView(Stmt s)
+			{
+				Expect("AS");
+				Expect("SELECT");
+				s.Cols = Accept("*") ? null : List(Ident, "FROM");
+				if (s.Cols == null)
+					Expect("FROM");
+				s.Props["base"] = QName(out string ks);
+				s.Props["baseks"] = ks;
+				Expect("WHERE");
+				do
+				{
+					s.Where.Add(new Cond { Col = Ident(), Op = "IS NOT NULL" });
+					Expect("IS");
+					Expect("NOT");
+					Expect("NULL");
+				}
+				while (Accept("AND"));
+				PrimaryKey(s);
+				Options();
+			}
+
+			// TYPE (field type, ...); FUNCTION (arg type, ...) CALLED|RETURNS NULL ON NULL INPUT RETURNS type LANGUAGE l AS 'body';
+			// AGGREGATE (type, ...) SFUNC f STYPE type [FINALFUNC f] [INITCOND value].
+			private void Routine(Stmt s, string what)
+			{
+				Expect("(");
+				if (what == "AGGREGATE")
+				{
+					s.Types = List(Type, ")");
+					Expect("SFUNC");
+					s.Props["sfunc"] = Ident();
+					Expect("STYPE");
+					s.Returns = Type();
+					if (Accept("FINALFUNC"))
+						s.Props["finalfunc"] = Ident();
+					if (Accept("INITCOND"))
+						s.Values.Add(Term());
+					return;
+				}
+				List(() => { s.Cols.Add(Ident()); s.Types.Add(Type()); return 0; }, ")");
+				if (what == "TYPE")
+					return;
+				if (!Accept("CALLED"))
+				{
+					Expect("RETURNS");
+					Expect("NULL");
+				}
+				Expect("ON");
+				Expect("NULL");
+				Expect("INPUT");
+				Expect("RETURNS");
+				s.Returns = Type();
+				Expect("LANGUAGE");
+				s.Props["language"] = Ident();
+				Expect("AS");
+				s.Props["body"] = Str();
+			}
+
+			// USER name [WITH PASSWORD 'p'] [SUPERUSER|NOSUPERUSER]; ROLE name [WITH PASSWORD = 'p' AND LOGIN = b AND SUPERUSER = b].
+			private void Role(Stmt s, string what, bool create)
+			{
+				s.IfNotExists = create && IfNot();
+				s.Name = Peek().K == 's' ? Str() : Ident();
+				if (what == "ROLE")
+				{
+					if (Accept("WITH") || (!create && Expect2("WITH")))
+						do
+						{
+							string option = Ident();
+							Expect("=");
+							Term value = Term();
+							if (value.K != (option == "password" ? 's' : option == "login" || option == "superuser" ? 'k' : '-'))
+								throw new SyntaxError("Invalid role option " + option);
+							s.Props[option] = value.T;
+						}
+						while (Accept("AND"));
+					return;
+				}
+				if (create)
+					s.Props["login"] = "true";
+				if (Accept("WITH"))
+				{
+					Expect("PASSWORD");
+					s.Props["password"] = Str();
+				}
+				if (Accept("SUPERUSER") || Is("NOSUPERUSER"))
+					s.Props["superuser"] = Accept("NOSUPERUSER") ? "false" : "true";
 			}
 
 			private void Select(Stmt s)
@@ -572,9 +714,24 @@ namespace Cassandra
 					case "CREATE TABLE":
 						return CreateTable(s, session);
 					case "DROP TABLE":
-						if (!Ks(s, session).Tables.Remove(s.Name) && !s.IfExists)
+						Keyspace k = Ks(s, session);
+						foreach (Table v in k.Views.Values.Where(v => v.Base.Name == s.Name))
+							throw new InvalidQueryException($"Cannot drop table when materialized views still depend on it ({k.Name}.{v.Name})");
+						if (!k.Tables.Remove(s.Name) && !s.IfExists)
 							throw new InvalidQueryException($"unconfigured table {s.Name}");
 						return Empty;
+					case "CREATE VIEW":
+						return CreateView(s, session);
+					case "DROP VIEW":
+						if (!Ks(s, session).Views.Remove(s.Name) && !s.IfExists)
+							throw new InvalidQueryException($"Materialized view {s.Name} doesn't exist");
+						return Empty;
+					case "CREATE TYPE": case "CREATE FUNCTION": case "CREATE AGGREGATE":
+						return Define(s, binds, session);
+					case "DROP TYPE": case "DROP FUNCTION": case "DROP AGGREGATE":
+						return Undefine(s, session);
+					case "CREATE USER": case "CREATE ROLE": case "ALTER USER": case "ALTER ROLE": case "DROP USER": case "DROP ROLE":
+						return Role(s);
 					case "TRUNCATE":
 						Find(s, session, true).Rows.Clear();
 						return Empty;
@@ -615,6 +772,14 @@ namespace Cassandra
 		private Table Find(Stmt s, Session session, bool write)
 		{
 			Table t = !write && IsSystem(s.Ks ?? session.Keyspace) ? SchemaTable(s.Ks ?? session.Keyspace, s.Name) : null;
+			if (t == null && Ks(s, session).Views.TryGetValue(s.Name, out t))
+			{
+				if (write)
+					throw new InvalidQueryException("Cannot directly modify a materialized view");
+				var at = t.Names.Select(t.Base.Index).ToList();
+				t.Rows.Clear();
+				t.Rows.AddRange(t.Base.Rows.Where(r => t.NotNull.All(i => r[i] != null)).Select(r => at.Select(i => r[i]).ToArray()));
+			}
 			if (t == null && !Ks(s, session).Tables.TryGetValue(s.Name, out t))
 				throw new InvalidQueryException($"unconfigured table {s.Name}");
 			return t;
@@ -623,13 +788,119 @@ namespace Cassandra
 		private RowSet CreateTable(Stmt s, Session session)
 		{
 			Keyspace k = Ks(s, session);
-			if (k.Tables.ContainsKey(s.Name))
+			if (k.Tables.ContainsKey(s.Name) || k.Views.ContainsKey(s.Name))
 			{
 				if (s.IfNotExists)
 					return Empty;
 				throw new InvalidQueryException($"Table {k.Name}.{s.Name} already exists");
 			}
 			k.Tables[s.Name] = NewTable(k.Name, s);
+			return Empty;
+		}
+
+		// A view keeps its base table's types; its rows are the base rows that have every column of its WHERE.
+		private RowSet CreateView(Stmt s, Session session)
+		{
+			Keyspace k = Ks(s, session);
+			if (k.Tables.ContainsKey(s.Name) || k.Views.ContainsKey(s.Name))
+			{
+				if (s.IfNotExists)
+					return Empty;
+				throw new InvalidQueryException($"Cannot add already existing table or view '{k.Name}.{s.Name}'");
+			}
+			if ((s.Props["baseks"] ?? k.Name) != k.Name)
+				throw new InvalidQueryException("Cannot create a materialized view on a table in a separate keyspace");
+			if (!k.Tables.TryGetValue(s.Props["base"], out Table b))
+				throw new InvalidQueryException($"unconfigured table {s.Props["base"]}");
+			var cols = s.Cols ?? b.Names;
+			var key = s.Pk.Concat(s.Ck).ToList();
+			foreach (string c in cols.Concat(key).Concat(s.Where.Select(w => w.Col)))
+				b.Index(c);
+			foreach (string c in key.Where(c => !s.Where.Any(w => w.Col == c)))
+				throw new InvalidQueryException($"Primary key column '{c}' is required to be filtered by 'IS NOT NULL'");
+			var missing = b.Names.Take(b.Pk + b.Ck).Except(key).ToList();
+			if (missing.Count != 0)
+				throw new InvalidQueryException($"Cannot create Materialized View {s.Name} without primary key columns from base {b.Name} ({string.Join(", ", missing)})");
+			if (key.Count(c => b.Index(c) >= b.Pk + b.Ck) > 1)
+				throw new InvalidQueryException("Cannot include more than one non-primary key column in materialized view primary key");
+			Table v = NewTable(k.Name, new Stmt { Name = s.Name, Cols = cols.ToList(), Types = cols.Select(c => b.Types[b.Index(c)]).ToList(), Pk = s.Pk, Ck = s.Ck });
+			v.Base = b;
+			v.NotNull = s.Where.Select(w => b.Index(w.Col)).ToList();
+			k.Views[s.Name] = v;
+			return Empty;
+		}
+
+		private static string Signature(string name, IEnumerable<DataType> types) { return name + "(" + string.Join(", ", types) + ")"; }
+
+		// Types by name; functions and aggregates by signature, where OR REPLACE replaces one of the same kind.
+		private RowSet Define(Stmt s, object[] binds, Session session)
+		{
+			Keyspace k = Ks(s, session);
+			bool type = s.Verb == "CREATE TYPE";
+			string key = type ? s.Name : Signature(s.Name, s.Types), what = s.Verb.Substring(7).ToLowerInvariant();
+			if ((type ? k.Types : k.Functions).TryGetValue(key, out Stmt old) && !(s.Replace && old.Verb == s.Verb))
+			{
+				if (s.IfNotExists)
+					return Empty;
+				throw new InvalidQueryException($"Cannot add already existing {what} '{k.Name}.{key}'");
+			}
+			if (type && s.Cols.Distinct().Count() != s.Cols.Count)
+				throw new InvalidQueryException("Duplicate field name in type " + s.Name);
+			if (s.Verb == "CREATE FUNCTION" && s.Props["language"] != "java" && s.Props["language"] != "javascript")
+				throw new InvalidQueryException($"Invalid language '{s.Props["language"]}' for function {s.Name}");
+			if (s.Verb == "CREATE AGGREGATE")
+			{
+				Uses(k, "State", s.Props["sfunc"], new[] { s.Returns }.Concat(s.Types));
+				if (s.Props.TryGetValue("finalfunc", out string final))
+					Uses(k, "Final", final, new[] { s.Returns });
+				s.Values.ForEach(x => Value(x, s.Returns, binds));
+			}
+			(type ? k.Types : k.Functions)[key] = s;
+			return Empty;
+		}
+
+		private static void Uses(Keyspace k, string role, string name, IEnumerable<DataType> types)
+		{
+			string key = Signature(name, types);
+			if (!k.Functions.TryGetValue(key, out Stmt f) || f.Verb != "CREATE FUNCTION")
+				throw new InvalidQueryException($"{role} function {k.Name}.{key} does not exist");
+		}
+
+		private RowSet Undefine(Stmt s, Session session)
+		{
+			Keyspace k = Ks(s, session);
+			string what = s.Verb.Substring(5).ToLowerInvariant();
+			var keys = what == "type" ? k.Types.Keys.Where(n => n == s.Name).ToList()
+				: k.Functions.Where(f => f.Value.Verb == "CREATE " + s.Verb.Substring(5) && (s.Types == null ? f.Value.Name == s.Name : f.Key == Signature(s.Name, s.Types))).Select(f => f.Key).ToList();
+			if (keys.Count > 1)
+				throw new InvalidQueryException($"'{k.Name}.{s.Name}' matches multiple function definitions; specify the argument types");
+			if (keys.Count == 0 && !s.IfExists)
+				throw new InvalidQueryException($"Cannot drop non existing {what} '{k.Name}.{(s.Types == null ? s.Name : Signature(s.Name, s.Types))}'");
+			foreach (string key in keys)
+				(what == "type" ? k.Types : k.Functions).Remove(key);
+			return Empty;
+		}
+
+		// Users and roles share one set of names; a user is a role that can log in.
+		private RowSet Role(Stmt s)
+		{
+			string who = (s.Verb.EndsWith("USER") ? "User " : "Role ") + s.Name;
+			bool create = s.Verb.StartsWith("CREATE");
+			if (roles.TryGetValue(s.Name, out var role) == create)
+			{
+				if (create ? s.IfNotExists : s.IfExists)
+					return Empty;
+				throw new InvalidQueryException(who + (create ? " already exists" : " doesn't exist"));
+			}
+			if (s.Verb.StartsWith("DROP"))
+				roles.Remove(s.Name);
+			else
+			{
+				if (create)
+					roles[s.Name] = role = new Dictionary<string, string> { ["login"] = "false", ["superuser"] = "false" };
+				foreach (var option in s.Props)
+					role[option.Key] = option.Value;
+			}
 			return Empty;
 		}
 
