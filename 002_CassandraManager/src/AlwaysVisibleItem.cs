@@ -28,7 +28,7 @@ internal sealed class AlwaysVisibleItem : MenuItem
 	}
 
 	[System.Runtime.CompilerServices.SpecialName]
-	public override bool IsVisible()
+	public override bool IsCheckable()
 	{
 		return false;
 	}

@@ -24,7 +24,7 @@ internal sealed class AnyNodeMenuItem : MenuItem
         return EmbeddedStringTable.GetString(1324659639);
     }
 
-    public override bool IsVisible()
+    public override bool IsCheckable()
     {
         return false;
     }

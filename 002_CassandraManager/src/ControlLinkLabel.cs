@@ -38,7 +38,7 @@ internal sealed class GenericNode : MenuItem
     {
         return true;
     }
-    public override bool IsVisible()
+    public override bool IsCheckable()
     {
         return false;
     }

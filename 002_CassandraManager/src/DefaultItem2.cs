@@ -23,7 +23,7 @@ internal sealed class DefaultItem2 : MenuItem
     /// Listed in menus, as every item is by default.
     /// </summary>
     [System.Runtime.CompilerServices.SpecialName]
-    public override bool IsVisible()
+    public override bool IsCheckable()
     {
         return true;
     }

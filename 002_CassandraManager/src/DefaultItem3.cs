@@ -23,7 +23,7 @@ internal sealed class DefaultItem3 : MenuItem
     }
 
     [SpecialName]
-    public override bool IsVisible()
+    public override bool IsCheckable()
     {
         return false;
     }

@@ -22,7 +22,7 @@ internal sealed class DefaultNode : MenuItem
 	/// </summary>
 	public override bool CanAccept(IDocumentNode node) => true;
 	[System.Runtime.CompilerServices.SpecialName]
-	public override bool IsVisible() => false;
+	public override bool IsCheckable() => false;
 
 	[System.Runtime.CompilerServices.SpecialName]
 	public override Image GetIcon() => null;

@@ -29,7 +29,7 @@ internal sealed class DefaultToolInfo : MenuItem
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public override bool IsVisible()
+    public override bool IsCheckable()
     {
         return false;
     }

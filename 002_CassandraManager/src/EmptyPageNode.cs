@@ -24,7 +24,7 @@ internal sealed class EmptyPageNode : MenuItem
         return EmbeddedStringTable.GetString(1324659606);
     }
 
-    public override bool IsVisible()
+    public override bool IsCheckable()
     {
         return false;
     }

@@ -69,7 +69,7 @@ internal sealed class ClassicNode : MenuItem
     {
         return Images.GetImage08();
     }
-    public override bool IsVisible()
+    public override bool IsCheckable()
     {
         return false;
     }

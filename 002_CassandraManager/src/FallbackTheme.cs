@@ -14,7 +14,7 @@ internal sealed class FallbackTheme : MenuItem
         return true;
     }
 
-    public override bool IsVisible()
+    public override bool IsCheckable()
     {
         return false;
     }

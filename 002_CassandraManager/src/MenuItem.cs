@@ -86,6 +86,14 @@ public abstract class MenuItem
 		return true;
 	}
 
+	/// <summary>
+	/// A check entry; the main menu shows none as such.
+	/// </summary>
+	public virtual bool IsCheckable()
+	{
+		return false;
+	}
+
 	public ItemList2 GetChildren()
 	{
 		return children;

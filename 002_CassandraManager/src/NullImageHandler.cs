@@ -21,9 +21,8 @@ internal sealed class NullImageHandler : MenuItem
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public override bool IsVisible()
+    public override bool IsCheckable()
     {
-        // The item is never shown.
         return false;
     }
 

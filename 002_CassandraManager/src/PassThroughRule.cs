@@ -12,7 +12,7 @@ sealed class PassThroughRule : MenuItem
 	}
 
 	[System.Runtime.CompilerServices.SpecialName]
-	public override bool IsVisible()
+	public override bool IsCheckable()
 	{
 		return false;
 	}

@@ -27,7 +27,7 @@ internal sealed class PlaceholderNode2 : MenuItem
         return Images.GetImage22();
     }
 
-    public override bool IsVisible()
+    public override bool IsCheckable()
     {
         return false;
     }
