@@ -1,6 +1,6 @@
 /// <summary>
 /// What happened to a document node. The aliases are the same four changes under the names that
-/// some raisers use.
+/// some raisers and listeners use.
 /// </summary>
 internal enum ChangeKind : int
 {
@@ -8,8 +8,9 @@ internal enum ChangeKind : int
     Removed,
     Modified,
     Renamed,
-    Selected,
-    Expanded,
+    // ConnectionBase's names for the two changes that leave the saved document as it is.
+    Selected = Modified,
+    Expanded = Renamed,
     Changed = Modified,
     Reloaded = Modified,
     UpLayer = Added,

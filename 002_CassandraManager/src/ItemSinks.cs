@@ -145,10 +145,33 @@ internal sealed class ShellPresenter : IItemSink
 	}
 	private readonly AppConfig config;
 
-	// Connects the node: the document controller attaches it to its source.
+	// Connects the nearest source of the node (a connection or a keyspace) on the progress form's
+	// worker and loads it, as the connection test does; a failed load disconnects again and the
+	// form shows the error. The tree then reloads the node.
 	public void Accept(IDocumentNode node, MenuItem item)
 	{
-		config.Resolve<IDocumentController>().Open(node);
+		while (node != null && !(node is DocumentSource))
+			node = node.GetParent();
+		if (!(node is DocumentSource source) || source.IsActive())
+			return;
+		ExecutionResult state = source.GetState();
+		config.Resolve<IPropertyProvider>().GetSource().AttachForm(delegate (IStatusReporter reporter)
+		{
+			state.Begin();
+			try
+			{
+				state.End();
+			}
+			catch
+			{
+				state.Reset();
+				throw;
+			}
+		});
+		source.SetState(state);
+		IDocumentController controller = config.Resolve<IDocumentController>();
+		controller.AddFile(new DocumentContext(node, DocumentSettings.Reload));
+		controller.AddFile(new DocumentContext(node, DocumentSettings.Refresh));
 	}
 }
 
