@@ -1,10 +1,13 @@
 // Example: 008's App and MainForm, with a menu whose commands show 008's dialogs and a child window.
+using System;
+using System.Collections.Generic;
 using System.Threading;
 using System.Threading.Tasks;
 using Avalonia;
 using Avalonia.Controls;
 using ALRATO.DI;
 using ALRATO.MVP.Views;
+using ALRATO.MVP.Views.WindowManager;
 using ALRATO.MVPCommon.Workarea;
 using ALRATO.Views.AvaloniaUI;
 using ALRATO.Views.AvaloniaUI.Dialogs;
@@ -28,6 +31,20 @@ static class Program
 		var openWindow = new MenuCommandGroup("Open window");
 		form.SetMainMenuCommands(new MenuCommandList(new MenuCommandGroup("Demo", greet, openWindow)));
 		int windows = 0;
+		var open = new List<IWindowView>();
+		IWindowView active = null;
+		void Activate(IWindowView window) => form.SetActiveWindow(active = window);
+		void Step(int by) { if (open.Count > 0) Activate(open[(open.IndexOf(active) + by + open.Count) % open.Count]); }
+		void Close(IWindowView window)
+		{
+			int index = open.IndexOf(window);
+			open.Remove(window);
+			form.RemoveWindow(window);
+			window.CloseWindow();
+			// The form leaves activating a remaining window to its host.
+			if (window == active)
+				Activate(open.Count > 0 ? open[Math.Min(index, open.Count - 1)] : null);
+		}
 		form.OnMenuCommand += async command =>
 		{
 			if (command == greet)
@@ -36,12 +53,17 @@ static class Program
 			{
 				var window = new ChildFormBase { Caption = "Window " + ++windows, Content = new TextBlock { Text = "A child window" } };
 				form.AddWindow(window);
-				form.SetActiveWindow(window);
+				open.Add(window);
+				Activate(window);
 				window.ShowWindow();
 			}
 		};
-		form.OnActiveWindowChanging += window => form.SetActiveWindow(window);
-		form.OnCloseWindowClick += window => { form.RemoveWindow(window); window.CloseWindow(); };
+		form.OnActiveWindowChanging += Activate;
+		form.OnCloseWindowClick += Close;
+		form.NextWindow.OnClick += _ => Step(1);
+		form.PrevWindow.OnClick += _ => Step(-1);
+		form.CloseAllWindow.OnClick += _ => { foreach (var window in open.ToArray()) Close(window); };
+		form.CloseAllButThisWindow.OnClick += _ => { foreach (var window in open.ToArray()) if (window != active) Close(window); };
 		form.OnViewClose += () => form.CloseView();
 		form.SetCaption("ALRATO Avalonia views");
 
