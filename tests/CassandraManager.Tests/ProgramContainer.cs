@@ -1,4 +1,7 @@
+using System;
+using System.Collections.Generic;
 using System.Reflection;
+using CassandraManager;
 
 // Windows Forms under Mono is not thread-safe (its file dialogs share static state), so the tests
 // run one at a time.
@@ -12,5 +15,35 @@ internal static class ProgramContainer
 		var container = new UnityServiceLocator();
 		typeof(Program).GetMethod("RegisterServices", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { container });
 		return container;
+	}
+
+	// A connection to this machine registered with the program's explorer and opened. A real
+	// connect stops at the hidden settings query, so its settings are those that the settings row
+	// would give: the release version.
+	internal static QueryTab Connection(UnityServiceLocator container, string name, string version = "3.11.4")
+	{
+		var options = new ExportOptions3();
+		options.SetDescription(name);
+		options.SetTags(new List<string> { "127.0.0.1" });
+		var tab = (QueryTab)container.Resolve<IDocumentController>().CreateNode(options, string.Empty);
+		ExecutionResult state = tab.GetState();
+		state.Begin();
+		var settings = new ConnectionSettings();
+		settings.SetPolicy(new VersionChecks(new VersionNumber(Version.Parse(version)), VersionNumber.Empty()));
+		typeof(SchemaLoader2).GetField("_settings", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(state, settings);
+		tab.SetState(state);
+		return tab;
+	}
+
+	// A keyspace (made on the server if new) and its node under the connection, opened as the
+	// loader's row would add it.
+	internal static SessionNode Keyspace(QueryTab tab, string name)
+	{
+		tab.GetCassandraSession().Execute("CREATE KEYSPACE IF NOT EXISTS " + name + " WITH replication = {'class': 'SimpleStrategy', 'replication_factor': 1}");
+		var node = (SessionNode)tab.RunQuery(new ExportOptions4(name));
+		ExecutionResult state = node.GetState();
+		state.Begin();
+		node.SetState(state);
+		return node;
 	}
 }
