@@ -663,7 +663,7 @@ internal abstract partial class ConnectionBase : IShellView
     switch (plan.GetMapping())
     {
       case ChangeKind2.Changed:
-        this.showHandlers(ReportInfo.Modified);
+        this.showHandlers?.Invoke(ReportInfo.Modified);
         break;
       case ChangeKind2.Added:
       case ChangeKind2.Removed:
@@ -689,7 +689,7 @@ internal abstract partial class ConnectionBase : IShellView
         break;
       case ChangeKind.Added:
       case ChangeKind.Removed:
-        this.showHandlers(ReportInfo.Modified);
+        this.showHandlers?.Invoke(ReportInfo.Modified);
         break;
       default:
         throw new System.ArgumentOutOfRangeException(EmbeddedStringTable.GetString(1324667289));

@@ -439,7 +439,7 @@ internal sealed partial class ConfigReader : IValueParser
     /// <returns>The result value.</returns>
     public bool TryGetDate(string address, ref DateTime @default)
     {
-        return this.TryGetDate(address, EmbeddedStringTable.GetString(1324663497), ref
+        return this.TryGetDate(address, HiddenText.ToDateFormat(EmbeddedStringTable.GetString(1324663497)), ref
             @default);
     }
 
@@ -454,7 +454,7 @@ internal sealed partial class ConfigReader : IValueParser
         DateTime result = new DateTime();
         // This overload uses a different format string from TryGetDate(address, ref), so the two
         // may accept different stored texts.
-        if (!this.TryGetDate(address, EmbeddedStringTable.GetString(1324666167)
+        if (!this.TryGetDate(address, HiddenText.ToDateFormat(EmbeddedStringTable.GetString(1324666167))
             , ref result))
         {
             return @default;

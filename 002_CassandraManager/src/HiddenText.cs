@@ -27,6 +27,15 @@ internal static class HiddenText
 	}
 
 	/// <summary>
+	/// A date format without the letters of a date (the stand-in's token) reads dates as the
+	/// settings writer writes them.
+	/// </summary>
+	internal static string ToDateFormat(string text)
+	{
+		return text.IndexOfAny(new[] { 'd', 'y' }) >= 0 ? text : SerializingWriter.TimestampFormat;
+	}
+
+	/// <summary>
 	/// A file dialog's filter is "description|pattern"; a text without the bar gets the all-files
 	/// pattern.
 	/// </summary>

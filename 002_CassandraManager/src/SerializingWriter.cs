@@ -7,6 +7,8 @@ using System.Globalization;
 /// </summary>
 internal sealed class SerializingWriter : IPropertyBag
 {
+    internal const string TimestampFormat = "dd.MM.yyyy";
+
     /// <summary>
     /// Element writer that receives every key and value; the constructor guarantees it is never
     /// null.
@@ -177,7 +179,7 @@ internal sealed class SerializingWriter : IPropertyBag
     /// <inheritdoc />
     public void SetTimestamp(string key, DateTime value)
     {
-        SetText(key, value.ToString("dd.MM.yyyy", CultureInfo.InvariantCulture));
+        SetText(key, value.ToString(TimestampFormat, CultureInfo.InvariantCulture));
     }
 
     /// <inheritdoc />

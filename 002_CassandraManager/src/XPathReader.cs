@@ -25,18 +25,16 @@ internal sealed class XPathReader : ITextParser
 	}
 
 	/// <summary>
-	/// Loads the whole document; reading starts at its root.
+	/// Loads the document's root element, which is what XmlReportWriter wrote; the settings store's
+	/// checksum trailer after it is not read. Reading starts at the root.
 	/// </summary>
 	public void Begin()
 	{
 		XmlDocument document = new XmlDocument { XmlResolver = null };
-		if (stream != null)
+		using (XmlReader reader = stream != null ? XmlReader.Create(stream) : XmlReader.Create(path))
 		{
-			document.Load(stream);
-		}
-		else
-		{
-			document.Load(path);
+			reader.MoveToContent();
+			document.Load(reader.ReadSubtree());
 		}
 		parents.Clear();
 		current = document;
