@@ -84,8 +84,9 @@ internal enum Tree : int
 {
     Design,
     Script,
-    DefaultPoint2Table,
-    Point2Point,
+    // ItemPresenter's names for the same two pages.
+    DefaultPoint2Table = Design,
+    Point2Point = Script,
 }
 
 internal enum TableViewMode : int
@@ -139,8 +140,9 @@ internal enum ModelMode : int
 {
     DefaultPoint2Table,
     Point2Point,
-    ConnectionFilter,
-    RichTextBoxSql,
+    // TreeEditorForm's names for the same two pages: the design page and the script page.
+    ConnectionFilter = DefaultPoint2Table,
+    RichTextBoxSql = Point2Point,
 }
 
 public enum DisplayMode : int

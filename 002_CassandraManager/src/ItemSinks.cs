@@ -126,12 +126,10 @@ internal sealed class EventForwarder2 : IItemSink
 	}
 	private readonly AppConfig config;
 
-	// Closes every open view.
+	// Closes every open view as its own close does; each presenter then takes its tab away.
 	public void Accept(IDocumentNode node, MenuItem item)
 	{
-		IDesignSurface surface = config.Resolve<IDesignSurface>();
-		foreach (IViewItem view in surface.GetControls())
-			surface.RemoveControl(view);
+		config.Resolve<IDesignSurface>().EndEdit();
 	}
 }
 

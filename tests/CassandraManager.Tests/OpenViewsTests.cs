@@ -43,14 +43,18 @@ public class OpenViewsTests
 		IShellView shell = container.Resolve<IShellView>();
 		container.Resolve<IProjectExplorer>().Load();
 		IDesignSurface surface = container.Resolve<IDesignSurface>();
-		IAcceptor acceptor = container.Resolve<IAcceptor>();
-		acceptor.Register(container.Resolve<IRecordView>(), (IPanelHost)container.Resolve<IPageEditor2>());
-		acceptor.Register(container.Resolve<IRecordView>(), (IPanelHost)container.Resolve<IPageEditor2>());
+		var tabs = (TabControl)container.Resolve<IToolbarModel>();
+		// Two type designers opened as the type entry opens them, each with its tab.
+		SessionNode keyspace = ProgramContainer.Keyspace(ProgramContainer.Connection(container, "views"), "open_views");
+		foreach (string name in new[] { "address", "phone" })
+			container.Resolve<FolderCommandSink>().Execute(keyspace.AddTableNode(new ItemNode(name)));
+		Assert.Equal(2, tabs.TabCount);
 
 		// The main window hands a chosen entry to the shell, as ShellHost does; "close all tabs"
 		// is dispatched to the sink registered under the entry's key.
 		shell.AddPanel(new AlwaysAcceptFilter());
 		Assert.Empty(surface.GetControls());
-		((Control)container.Resolve<IToolbarModel>()).Dispose();
+		Assert.Equal(0, tabs.TabCount);
+		tabs.Dispose();
 	}
 }
