@@ -29,7 +29,7 @@ internal sealed partial class ConfigBinding : IItemSink
 
 	#endregion
 
-	// Opens the model that the picked node belongs to in its document view.
+	// Opens a new type on the picked node's keyspace.
 	public void Accept(IDocumentNode node, MenuItem item)
 	{
 		config.Resolve<IDocumentHandler>().Open(NodeHelpers.FindLicenseAncestor(node));

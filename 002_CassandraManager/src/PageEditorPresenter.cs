@@ -31,7 +31,8 @@ internal sealed class PageEditorPresenter : CommandBase2, ResultModel, IViewItem
         m_actionStatusDisconnected = new StateModel( new StopHandler( () => performConnectEngine() ) );
         m_actionStatusConnected = new StateModel( new StopHandler( performRefresh ) );
         m_actionStatusNone = new StateModel();
-        m_text = new ObservableText();
+        // Typed text recomputes the actions, so connect is enabled once there is text.
+        m_text = new ObservableText( string.Empty, new Callback<string>( text => updateActionStates() ) );
         m_documentController.AddDropHandler( new DropHandler( OnDocumentChanged ) );
         m_reportBuilder = new ReportBuilder2();
         }
@@ -190,6 +191,9 @@ internal sealed class PageEditorPresenter : CommandBase2, ResultModel, IViewItem
 
     private void updateScript()
         {
+        // An unlinked panel has no item: its text is the user's own.
+        if ( m_item == null )
+            return;
         GetDataTable().SetValue( m_reportBuilder.CreateReport( m_item.GetItem() ).Build() );
         }
 

@@ -14,8 +14,9 @@ sealed class PairedService : IDocumentHandler
         _surface = surface ?? throw new ArgumentNullException(nameof(surface));
     }
 
+    // Opens the type designer unlinked on the keyspace, for a new type.
     public void Open(IDocumentModel model)
     {
-        _config.Resolve<IWorkspaceOps>().OpenDocument(model);
+        ((IResultPair<ResultModel, IStatsSource>)_config.Resolve<IView>()).GetFirst().BindQueryWith(null, model);
     }
 }
