@@ -21,10 +21,9 @@ internal sealed class ExportContext : IItemSink
         this.designSurface = designSurface;
     }
 
-    // Opens an empty function editor for the node's keyspace as a document of its own.
+    // Opens an empty function editor for the node's keyspace; its presenter shows it.
     public void Accept(IDocumentNode node, MenuItem item) {
         IDataGridController view = ((IResultPair<IDataGridController, IEditorView2>)config.Resolve<IPresenter3>()).GetFirst();
-        designSurface.AddControl(view);
         view.Attach(null, NodeHelpers.FindLicenseAncestor(node));
     }
 }

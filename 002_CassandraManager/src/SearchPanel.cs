@@ -54,7 +54,8 @@ internal sealed class SearchPanel : CommandBase2, IDataGridController, IViewItem
         m_actionStatusCancel = new StateModel( new StopHandler( performCancelExecution ) );
         // This is the default row limit. Attach overwrites it with the configured grid row limit.
         m_rowLimit = new SingleValueBase( 1000 );
-        m_text = new ObservableText();
+        // Typed text recomputes the actions, so connect is enabled once there is text.
+        m_text = new ObservableText( string.Empty, new Callback<string>( text => updateActionStates() ) );
         m_documentController.AddDropHandler( new DropHandler( OnDocumentChanged ) );
         m_scriptFormatter = new CqlScriptFormatter();
         m_selection = ModeOld.Script;
@@ -244,6 +245,9 @@ internal sealed class SearchPanel : CommandBase2, IDataGridController, IViewItem
 
     private void updateScript()
         {
+        // An unlinked panel has no provider: its text is the user's own.
+        if ( m_provider == null )
+            return;
         GetEditor().SetValue( m_scriptFormatter.BuildTableScript( m_provider.GetQueryBuilder() ).Build() );
         }
 
