@@ -110,9 +110,10 @@ internal sealed class ElementHandler : IItemSink
 	}
 	private readonly AppConfig config;
 
+	// Opens the user dialog for a new user of the node's connection.
 	public void Accept(IDocumentNode node, MenuItem item)
 	{
-		config.Resolve<IWorkspaceOps>().OpenDocument(NodeHelpers.FindLicenseAncestor(node));
+		((IProviderPair<IPanelHost2, IBasicSource>)config.Resolve<IListBinding>()).GetView().Attach(NodeHelpers.FindProductAncestor(node));
 	}
 }
 

@@ -649,10 +649,18 @@ internal sealed class RecordAdapter : IItemSink
         config = panel;
     }
 
-    // The header item opens its node, as a double-click does.
+    // The header item edits its node, as a double-click does: a type in its designer, a user or a
+    // role in its dialog; other nodes are opened.
     public void Accept(IDocumentNode node, MenuItem item)
     {
-        config.Resolve<IDocumentController>().Open(node);
+        if (node is IContextItem type)
+            config.Resolve<AttributeCommandSink>().Execute(type);
+        else if (node is IScriptEditor user)
+            ((IProviderPair<IPanelHost2, IBasicSource>)config.Resolve<IListBinding>()).GetView().AttachEditor(user);
+        else if (node is IEditorHost role)
+            ((IProviderPair<IPanelHostSink, IDataSource>)config.Resolve<IProfileBinding>()).GetView().AttachEditor(role);
+        else
+            config.Resolve<IDocumentController>().Open(node);
     }
 }
 
