@@ -1,0 +1,127 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using CassandraManager;
+using Xunit;
+
+// Types, functions, views, users and roles: each window opens from its tree entry through the sink
+// registered under the entry's key.
+public class SchemaObjectTests
+{
+	// The container with its main window, which follows the tree's changes.
+	static Form Start(out UnityServiceLocator container)
+	{
+		container = ProgramContainer.Create();
+		container.Resolve<IShellView>();
+		container.Resolve<IProjectExplorer>().Load();
+		return (Form)container.Resolve<IHost>().GetConfig();
+	}
+
+	// The node's entry of type T, as its context menu lists it.
+	static T Entry<T>(IDocumentNode node) where T : MenuItem
+	{
+		IEnumerable<MenuItem> all(IEnumerable<MenuItem> items) => items.SelectMany(i => new[] { i }.Concat(all(i.GetChildren())));
+		return all(node.GetFormat()).OfType<T>().Single();
+	}
+
+	static void Click(UnityServiceLocator container, IDocumentNode node, MenuItem item) => container.Resolve<IProjectExplorer>().AddItemTo(node, item);
+
+	static IEnumerable<Control> All(Control root) => root.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
+
+	static TextBox Box(Control edit) => edit.Controls.OfType<TextBox>().Single();
+
+	[Fact]
+	public void TheTypesEntryOpensAnUnlinkedDesignerAndATypeNodeItsLinkedOne()
+	{
+		using (Start(out UnityServiceLocator container))
+		{
+			SessionNode ks = ProgramContainer.Keyspace(ProgramContainer.Connection(container, "types"), "schema_types");
+			IDesignSurface surface = container.Resolve<IDesignSurface>();
+
+			Click(container, ks.GetChildren().OfType<ExpiredPageDefinition>().Single(), new RemovableItemCommand());
+			var designer = (ResultModel)surface.GetControls().Single();
+			Assert.Equal("", designer.GetDataTable().GetValue());
+			Assert.False(designer.GetTextA().IsEnabled());
+			designer.GetDataTable().SetValue("CREATE TYPE schema_types.point (x int, y int)");
+			Assert.True(designer.GetTextA().IsEnabled());
+
+			IContextItem type = container.Resolve<IDocumentController>().CreateFilter(ks, new ConnectionOptions("addr"));
+			Click(container, type, Entry<LabelledPairItem>(type));
+			var linked = (ResultModel)surface.GetControls().Last();
+			Assert.NotSame(designer, linked);
+			Assert.True(linked.GetTextC().IsVisible());
+			Assert.False(linked.GetTextA().IsVisible());
+		}
+	}
+
+	[Fact]
+	public void TheFunctionsAndViewsEntriesOpenTheirEditors()
+	{
+		using (Start(out UnityServiceLocator container))
+		{
+			SessionNode ks = ProgramContainer.Keyspace(ProgramContainer.Connection(container, "functions"), "schema_functions");
+			IDesignSurface surface = container.Resolve<IDesignSurface>();
+
+			Click(container, ks.GetChildren().OfType<PlaceholderPage>().Single(), new ImageFilter());
+			var function = (IDataGridController)surface.GetControls().Single();
+			function.GetEditor().SetValue("CREATE FUNCTION schema_functions.plus (a int, b int) RETURNS NULL ON NULL INPUT RETURNS int LANGUAGE java AS 'return a + b;'");
+			Assert.True(function.GetHeaderSource().IsEnabled());
+
+			Click(container, ks.GetChildren().OfType<DefaultSourcePage>().Single(), new ChildObjectNode());
+			Assert.Equal(2, surface.GetControls().Count());
+			Assert.IsAssignableFrom<IBatchProcessor>(surface.GetControls().Last());
+		}
+	}
+
+	[Fact]
+	public void TheUserDialogCreatesAndAltersAUserAndARoleNodeOpensItsDialog()
+	{
+		using (Start(out UnityServiceLocator container))
+		{
+			QueryTab tab = ProgramContainer.Connection(container, "users", "2.1.9");
+			IDocumentNode users = tab.GetChildren().OfType<DescriptorProvider>().Single();
+			string roleName = null;
+			// The dialogs are modal: the timer ticks inside their loops, fills them and presses OK.
+			using (var timer = new Timer { Interval = 50 })
+			{
+				timer.Tick += (s, e) =>
+				{
+					Form form = Application.OpenForms.OfType<Form>().LastOrDefault(f => f.Visible && (f is PasswordChangeForm || f is ChangePasswordForm));
+					if (form is PasswordChangeForm user)
+					{
+						// First a new user by name and password, then the same user made superuser.
+						if (!users.GetChildren().Any())
+							Box(user.NameEdit).Text = "bob";
+						else
+							All(user).OfType<CheckBox>().First().Checked = true;
+						Box(user.NewPasswordEdit).Text = "pw";
+						Box(user.ConfirmPasswordEdit).Text = "pw";
+						All(user).OfType<Button>().First(b => b.Text == "OK").PerformClick();
+					}
+					else if (form is ChangePasswordForm role)
+					{
+						roleName = Box(role.UserNameEdit).Text;
+						form.Close();
+					}
+				};
+				timer.Start();
+				Click(container, users, Entry<FormatHandler>(users));
+				var bob = (IScriptEditor)users.GetChildren().Single();
+				Assert.Equal("bob", bob.GetDisplayText());
+				Assert.False(bob.GetScript().IsActive());
+
+				Click(container, bob, Entry<LabelledPairItem>(bob));
+				Assert.True(bob.GetScript().IsActive());
+
+				QueryTab roles = ProgramContainer.Connection(container, "roles");
+				IEditorHost writer = container.Resolve<IDocumentController>().CreateBinding(roles, new ConfigEntry("writer"), false);
+				Click(container, writer, Entry<LabelledPairItem>(writer));
+			}
+			Assert.Equal("writer", roleName);
+			// The store holds the user: dropping it succeeds once.
+			tab.GetCassandraSession().Execute("DROP USER bob");
+			Assert.ThrowsAny<Exception>(() => tab.GetCassandraSession().Execute("DROP USER bob"));
+		}
+	}
+}
