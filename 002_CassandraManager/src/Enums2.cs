@@ -88,6 +88,7 @@ internal enum Tree : int
     Point2Point,
 }
 
+// The table editor's CQL tab is Cql to the editor and Script to its presenter.
 internal enum TableViewMode : int
 {
     Data,
@@ -96,7 +97,7 @@ internal enum TableViewMode : int
     Triggers,
     Properties,
     Script,
-    Cql,
+    Cql = Script,
 }
 
 internal enum TabSelection : int
@@ -111,6 +112,8 @@ internal enum TabSelection : int
     Page,
 }
 
+// The table editor's tabs under the presenter's names and the form's: its columns are the
+// form's projects, indexes its labels, triggers its members, the script its source page.
 internal enum TabKind : int
 {
     Data,
@@ -119,10 +122,10 @@ internal enum TabKind : int
     Triggers,
     Properties,
     Script,
-    Labels,
-    Members,
-    Projects,
-    Source,
+    Labels = Indexes,
+    Members = Triggers,
+    Projects = Columns,
+    Source = Script,
 }
 
 internal enum PanelKind : int
@@ -239,6 +242,9 @@ internal enum MessageLevel : int
     Error = 3,
 }
 
+// A keyspace's replication kind under the loader's names (SchemaLoader2), a new keyspace's
+// (ExportOptions4), the dialog's (ExportOptionsPresenter: Primary and Secondary are the two it
+// edits) and the script builder's (SqlReportBuilder: a factor, per-data-centre counts, none).
 internal enum ItemKind : int
 {
     None,
@@ -247,15 +253,15 @@ internal enum ItemKind : int
     Local,
     Everywhere,
     Custom,
-    Standard,
-    Primary,
-    Secondary,
-    Third,
-    Fourth,
-    Fifth,
-    Constrained,
-    Multiple,
-    ValuesInList,
+    Standard = Simple,
+    Primary = Simple,
+    Secondary = NetworkTopology,
+    Third = Local,
+    Fourth = Everywhere,
+    Fifth = Custom,
+    Constrained = Simple,
+    Multiple = NetworkTopology,
+    ValuesInList = Everywhere,
 }
 
 // Two kinds under several callers' names: contact points (hosts) and a cloud bundle.
