@@ -17,6 +17,6 @@ internal sealed class ActionHandler : IItemSink
   /// </summary>
   public void Accept(IDocumentNode node, MenuItem item)
   {
-    this.config.Resolve<IFileSink>().AttachModel(NodeHelpers.FindLicenseAncestor(node));
+    ((IProviderPair<IFileSink, IEntryEditor>)this.config.Resolve<IBoundView>()).GetView().AttachModel(NodeHelpers.FindLicenseAncestor(node));
   }
 }

@@ -19,10 +19,10 @@ internal sealed class ProviderWrapper : IItemSink
         config = appConfig;
     }
 
-    // Opens the workbook above the node.
+    // Opens the keyspace dialog for a new keyspace on the workbook above the node.
     public void Accept(IDocumentNode node, MenuItem item)
     {
-        config.Resolve<IDocumentController>().Open(NodeHelpers.FindProductAncestor(node));
+        ((IProviderPair<IFileSink, IEntryEditor>)config.Resolve<IBoundView>()).GetView().Attach(NodeHelpers.FindProductAncestor(node));
     }
 }
 
