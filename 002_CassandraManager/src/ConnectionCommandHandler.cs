@@ -22,9 +22,13 @@ internal sealed class ConnectionCommandHandler : IItemSink
         _designSurface = designSurface;
     }
 
-    // Opens a document for the model that the picked node belongs to.
+    // Opens the table editor for a new table in the node's keyspace, starting from a blank table
+    // record. The presenter pairs the editor with its form; loading the record shows both.
     public void Accept(IDocumentNode node, MenuItem item)
     {
-        _config.Resolve<FileCommandSink>().Execute(NodeHelpers.FindLicenseAncestor(node));
+        IDocumentModel model = NodeHelpers.FindLicenseAncestor(node);
+        ISessionContext editor = ((IResultPair<ISessionContext, IDocumentTree>)_config.Resolve<IViewPresenter>()).GetFirst();
+        editor.Load(new KeyspaceNode(new ClientOptions(string.Empty), model), model);
+        _designSurface.SetActiveControl(editor);
     }
 }

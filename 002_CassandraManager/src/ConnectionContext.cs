@@ -19,9 +19,9 @@ internal sealed class ConnectionContext : IWorkspaceOps {
     }
 
     public void OpenSession(IGridRecord record) {
-        ISessionContext view = config.Resolve<ISessionContext>();
+        ISessionContext view = ((IResultPair<ISessionContext, IDocumentTree>)config.Resolve<IViewPresenter>()).GetFirst();
         view.Load(record);
-        Show(view);
+        designSurface.SetActiveControl(view);
     }
 
     public void RunScript(IDocumentModel model, IScriptHost host) {

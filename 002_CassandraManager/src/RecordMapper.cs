@@ -45,7 +45,7 @@ internal sealed class RecordMapper : IRowExporter
     /// Shows the view for a new column; the callback checks the edited options when accepted.
     /// </summary>
     public void ApplyRecord(IGridRecord record, DisplayOptions options, bool isNew, ColumnDialogCallback callback) {
-        IFileSource view = config.Resolve<IFileSource>();
+        IFileSource view = ((IProviderPair<IFileSource, IColumnEditor>)config.Resolve<IMappable>()).GetView();
         ApplyOptions(options, view);
         view.Insert(record, isNew, () => callback(ReadOptions(view)));
     }
@@ -54,7 +54,7 @@ internal sealed class RecordMapper : IRowExporter
     /// Shows the view for an existing column; the callback checks the edited options when accepted.
     /// </summary>
     public void RevertRecord(IGridRecord record, DisplayOptions options, bool isNew, ColumnDialogCallback callback) {
-        IFileSource view = config.Resolve<IFileSource>();
+        IFileSource view = ((IProviderPair<IFileSource, IColumnEditor>)config.Resolve<IMappable>()).GetView();
         ApplyOptions(options, view);
         view.Remove(record, isNew, () => callback(ReadOptions(view)));
     }

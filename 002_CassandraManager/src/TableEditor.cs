@@ -1569,19 +1569,19 @@ internal sealed partial class TableEditor : CommandBase2, ISessionContext, IView
 
 	private void AddIndex()
 	{
-		IPipeline dialog = _config.Resolve<IPipeline>();
+		IPipeline dialog = ((IProviderPair<IPipeline, IOptionsSource>)_config.Resolve<IViewModelMapper>()).GetView();
 		dialog.AddAgeChangeHandler(new AgeChangeHandler(InsertIndex));
 		dialog.Execute(_record.GetName(), _session, _columns.Select(column => column.GetTitle()), string.Empty);
 	}
 
 	private void EditIndex()
 	{
-		_config.Resolve<IPipeline>().Map(_record, _selectedIndex);
+		((IProviderPair<IPipeline, IOptionsSource>)_config.Resolve<IViewModelMapper>()).GetView().Map(_record, _selectedIndex);
 	}
 
 	private void AddTrigger()
 	{
-		IReportSource2 dialog = _config.Resolve<IReportSource2>();
+		IReportSource2 dialog = ((IProviderPair<IReportSource2, ISortableSource>)_config.Resolve<IPairBinder>()).GetView();
 		dialog.AddFilter(new ModelHandler(InsertTrigger));
 		dialog.Open(_record.GetName());
 	}

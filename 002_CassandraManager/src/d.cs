@@ -401,6 +401,7 @@ internal static class Program
 		container.ConvertA<IRecordSink, ChangeRegistry>();
 		container.ConvertA<ISessionContext, TableEditor>();
 		container.ConvertA<IDocumentTree, WorkspaceForm2>();
+		container.ConvertA<IViewPresenter, MainPresenter>();
 		container.ConvertA<IMainView, PageView>();
 		container.ConvertA<IItemSink, ConnectionCommandHandler>(EmbeddedStringTable.GetString(1324734547));
 		container.ConvertA<IFileSource, ExportController>();
@@ -446,7 +447,8 @@ internal static class Program
 		container.ConvertA<IExportView, ExportForm2>();
 		container.ConvertA<IWorkspacePresenter, WorkspacePresenter>();
 		container.ConvertA<IWorkspaceOps, ConnectionContext>();
-		container.ConvertA<IItemSink, ItemDispatcher>(EmbeddedStringTable.GetString(1324736424));
+		// The same literal is used by FileCheckItem.
+		container.ConvertA<IItemSink, ItemDispatcher>("AsOf");
 		container.ConvertA<IItemSink, SettingsHandler>(EmbeddedStringTable.GetString(1324662107));
 		container.ConvertA<IConnectionSettings, LicenseStatus>();
 		container.ConvertA<IDocumentSource, BannerDialog>();

@@ -336,7 +336,9 @@ namespace DevExpress.XtraTreeList
 		public int TreeLevelWidth { get => Indent; set => Indent = Math.Max(value, 1); }
 		public LineStyle TreeLineStyle { get => OptionsView.TreeLineStyle; set => OptionsView.TreeLineStyle = value; }
 		public object SelectImageList { get => selectImages; set { selectImages = value; ImageList = ToImageList(value); } }
-		public new object StateImageList { get => stateImages; set { stateImages = value; base.StateImageList = ToImageList(value); } }
+		// A collection without images (its art is missing) gives no list: Mono's TreeView throws on a
+		// node's state image index into an empty list.
+		public new object StateImageList { get => stateImages; set { stateImages = value; base.StateImageList = ToImageList(value) is ImageList l && l.Images.Count != 0 ? l : null; } }
 		public TreeListColumn FocusedColumn { get; set; }
 		public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
 		public TreeListViewInfo ViewInfo => new TreeListViewInfo(this);
