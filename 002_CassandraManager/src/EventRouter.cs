@@ -39,8 +39,9 @@ internal sealed class EventRouter : LinkCommandSink
             designSurface.SetActiveControl(open);
             return;
         }
-        IBatchProcessor presenter = appConfig.Resolve<IBatchProcessor>();
-        designSurface.AddControl(presenter);
+        // The presenter pairs the new view with its panel; selecting the record shows both.
+        IBatchProcessor presenter = ((IResultPair<IBatchProcessor, IFieldGroup>)appConfig.Resolve<IConnectable>()).GetFirst();
+        ExecuteWith(record, presenter);
         presenter.Select(record);
     }
 
