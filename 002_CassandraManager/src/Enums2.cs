@@ -128,11 +128,12 @@ internal enum TabKind : int
 internal enum PanelKind : int
 {
     List,
-    Internal,
-    External,
-    Earlier,
     Parameters,
     Progress,
+    // The export stages (RequestKind) name the panels that show them.
+    Internal = List,
+    External = Parameters,
+    Earlier = Progress,
 }
 
 internal enum ModelMode : int

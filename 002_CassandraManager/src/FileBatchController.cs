@@ -38,7 +38,7 @@ internal sealed partial class FileBatchController : CommandBase2, IFileBatchCont
     private readonly System.Collections.Generic.List<string> selectedTables;
     private readonly System.Collections.Generic.List<string> availableTables;
     /// <summary>
-    /// Keyed by display name. CreateWriter turns the chosen name back into an Encoding through this
+    /// Keyed by encoding name. CreateWriter turns the chosen name back into an Encoding through this
     /// list.
     /// </summary>
     private readonly System.Collections.Generic.SortedList<string, System.Text.EncodingInfo> encodings;
@@ -50,7 +50,7 @@ internal sealed partial class FileBatchController : CommandBase2, IFileBatchCont
     private readonly System.Collections.Generic.List<SelectionInfo> pendingLog;
     private System.DateTime lastFlush;
     /// <summary>
-    /// This is the initial value of all three encoding pickers. It has to be a DisplayName present
+    /// This is the initial value of all three encoding pickers. It has to be an EncodingName present
     /// in the encodings list, or the first export with the default throws on lookup.
     /// </summary>
     private readonly string defaultEncodingName = System.Text.Encoding.UTF8.EncodingName;
@@ -80,10 +80,11 @@ internal sealed partial class FileBatchController : CommandBase2, IFileBatchCont
         this.identity = identity ?? throw new System.ArgumentNullException(EmbeddedStringTable.GetString(1324726675));
         this.logger = logger ?? throw new System.ArgumentNullException(EmbeddedStringTable.GetString(1324726684));
         this.encodings = new System.Collections.Generic.SortedList<string, System.Text.EncodingInfo>();
-        // The encoding indexer overwrites, so when two encodings share a DisplayName the last one
-        // enumerated wins and only one entry is offered.
+        // The encoding indexer overwrites, so when two encodings share an EncodingName the last one
+        // enumerated wins and only one entry is offered. (EncodingInfo.DisplayName differs from
+        // EncodingName under Mono.)
         foreach (System.Text.EncodingInfo encoding in System.Text.Encoding.GetEncodings()) {
-            this.encodings[encoding.DisplayName] = encoding;
+            this.encodings[encoding.GetEncoding().EncodingName] = encoding;
         }
         this.startCommand = new StateModel(new StopHandler(this.StartExport));
         this.stopCommand = new StateModel(new StopHandler(this.StopExport));

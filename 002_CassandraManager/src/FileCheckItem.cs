@@ -2,6 +2,9 @@ using System.Drawing;
 
 internal sealed class FileCheckItem : MenuItem
 {
+	/// <summary>
+	/// "AsOf" matches the key of the ActionDispatcher registration (the export wizard) in Program.
+	/// </summary>
 	public FileCheckItem()
 		: base("AsOf")
 	{

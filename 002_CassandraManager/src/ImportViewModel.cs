@@ -129,10 +129,10 @@ internal sealed partial class ImportViewModel : CommandBase2, IWorkspace2, IView
         // Null entry stands for automatic detection; ResolveEncoding checks this key before
         // indexing, so the null EncodingInfo is never dereferenced.
         encodings[EmbeddedStringTable.GetString(1324727069)] = null;
-        // Keyed by display name, so encodings sharing a display name collapse to the last one
-        // enumerated.
+        // Keyed by encoding name (as FileBatchController), so encodings sharing a name collapse to
+        // the last one enumerated.
         foreach (EncodingInfo info in Encoding.GetEncodings())
-            encodings[info.DisplayName] = info;
+            encodings[info.GetEncoding().EncodingName] = info;
 
         columns = new List<SessionContext>();
         previewRows = new List<List<string>>();

@@ -327,7 +327,9 @@ internal static class Program
 		container.ConvertB<IItemRepository<EditorState>, ChecksummedStore<EditorState>>();
 		container.ConvertA<IReloadable, PageOpenCommand>();
 		container.ConvertA<IDisposable2, FileImportCommand>();
-		container.ConvertA<IItemSink, ActionDispatcher>(EmbeddedStringTable.GetString(1324658897));
+		// The export wizard's sink is keyed by FileCheckItem's literal (the entry beside import and
+		// export on the tables folder, a table and the tools menu); no entry carries 1324658897.
+		container.ConvertA<IItemSink, ActionDispatcher>("AsOf");
 		container.ConvertA<IItemSink, ServiceHandler>(EmbeddedStringTable.GetString(1324658822));
 		container.ConvertA<IFormController, BackgroundRunner>();
 		container.ConvertA<IProgressReporter, ProgressDialog>();
