@@ -4,14 +4,15 @@ using System.Linq;
 
 /// <summary>
 /// Model of the SQL source page (WorkspacePresenter2): it lists the tables of the chosen source,
-/// SQL Server (DatabaseSettings) or MySQL (MySqlDataSource), and keeps the table selection.
+/// SQL Server (DatabaseSettings) or MySQL (MySqlDataSource), keeps the table selection and imports
+/// the selected MySQL tables into the node's keyspace.
 /// </summary>
 internal sealed class DocumentView : CommandBase2, IDocumentView, IViewItem
 {
 	private readonly StateModel loadCommand;
 	private readonly StateModel selectAllCommand;
 	private readonly StateModel clearCommand;
-	private readonly StateModel closeCommand;
+	private readonly StateModel importCommand;
 	private readonly BooleanItem sqlServer = new BooleanItem(true);
 	private readonly BooleanItem mySql = new BooleanItem(false);
 	private readonly BooleanItem thirdColumn = new BooleanItem(false);
@@ -22,6 +23,7 @@ internal sealed class DocumentView : CommandBase2, IDocumentView, IViewItem
 	private readonly MySqlDataSource catalog = new MySqlDataSource();
 	private readonly List<string> tables = new List<string>();
 	private readonly List<string> selected = new List<string>();
+	private readonly IImportTarget target;
 	private List<string> added = new List<string>();
 	private List<string> removed = new List<string>();
 	private IDocumentNode node;
@@ -32,12 +34,13 @@ internal sealed class DocumentView : CommandBase2, IDocumentView, IViewItem
 	private Binder binders;
 	private EntriesHandler headers;
 
-	public DocumentView()
+	public DocumentView(IImportTarget target)
 	{
+		this.target = target ?? throw new ArgumentNullException(nameof(target));
 		loadCommand = new StateModel(new StopHandler(LoadTables));
 		selectAllCommand = new StateModel(new StopHandler(() => SetSelection(tables)));
 		clearCommand = new StateModel(new StopHandler(() => SetSelection(new string[0])));
-		closeCommand = new StateModel(new StopHandler(Validate));
+		importCommand = new StateModel(new StopHandler(Import));
 		// The two sources act as a radio pair.
 		sqlServer.Subscribe(new Callback<bool>(on => { if (on) mySql.Assign(false); }));
 		mySql.Subscribe(new Callback<bool>(on => { if (on) sqlServer.Assign(false); }));
@@ -46,6 +49,7 @@ internal sealed class DocumentView : CommandBase2, IDocumentView, IViewItem
 	public void Bind(IDocumentNode p0)
 	{
 		node = p0 ?? throw new ArgumentNullException(nameof(p0));
+		target.Register(node);
 		SetTag(node.GetName());
 		base.Reset();
 	}
@@ -82,6 +86,33 @@ internal sealed class DocumentView : CommandBase2, IDocumentView, IViewItem
 		{
 			label = ex.Message;
 			SetReport(Report.Failed);
+		}
+	}
+
+	/// <summary>
+	/// One BatchImporter per selected table, each on the page's MySQL connection, into the node's
+	/// keyspace; the importers report from their tasks, so their messages reach the page on the
+	/// caller's context. Only MySQL has a DatabaseAccess.
+	/// </summary>
+	private void Import()
+	{
+		System.Threading.SynchronizationContext context = System.Threading.SynchronizationContext.Current ?? new System.Threading.SynchronizationContext();
+		try
+		{
+			catalog.Close2();
+		}
+		catch (Exception ex)
+		{
+			label = ex.Message;
+			SetReport(Report.Failed);
+			return;
+		}
+		foreach (string table in selected.ToList())
+		{
+			BatchImporter importer = new BatchImporter(new MySqlDatabase(catalog.GetConnection()), target, thirdColumn.Current(), firstRange.GetValue());
+			importer.AddMessageHandler(new ReportHandler(entry => context.Post(_ => headers?.Invoke(new[] { entry }), null)));
+			importer.AddResultReadyHandler(new ResultHandler(writer => context.Post(_ => target.SaveLoader(writer), null)));
+			importer.Start(table, target.GetValue(table));
 		}
 	}
 
@@ -159,7 +190,7 @@ internal sealed class DocumentView : CommandBase2, IDocumentView, IViewItem
 	public IOptionsSet GetFirstOptions() { return loadCommand; }
 	public IOptionsSet GetSecondOptions() { return selectAllCommand; }
 	public IOptionsSet GetThirdOptions() { return clearCommand; }
-	public IOptionsSet GetFourthOptions() { return closeCommand; }
+	public IOptionsSet GetFourthOptions() { return importCommand; }
 	public BooleanItem GetFirstColumn() { return sqlServer; }
 	public BooleanItem GetSecondColumn() { return mySql; }
 	public BooleanItem GetThirdColumn() { return thirdColumn; }

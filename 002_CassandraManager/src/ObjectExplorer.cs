@@ -16,7 +16,7 @@ internal sealed class ObjectExplorer : ShortcutHostControl, IObjectExplorer, IFi
 	private readonly SimpleButton loadButton = new SimpleButton();
 	private readonly SimpleButton selectAllButton = new SimpleButton();
 	private readonly SimpleButton clearButton = new SimpleButton();
-	private readonly SimpleButton closeButton = new SimpleButton();
+	private readonly SimpleButton importButton = new SimpleButton();
 	private readonly CheckEdit sqlServerCheck = new CheckEdit();
 	private readonly CheckEdit mySqlCheck = new CheckEdit();
 	private readonly CheckEdit functionsCheck = new CheckEdit();
@@ -41,7 +41,7 @@ internal sealed class ObjectExplorer : ShortcutHostControl, IObjectExplorer, IFi
 	private readonly INodeSource loadCommand;
 	private readonly INodeSource selectAllCommand;
 	private readonly INodeSource clearCommand;
-	private readonly INodeSource closeCommand;
+	private readonly INodeSource importCommand;
 	private readonly CheckBinding views;
 	private readonly CheckBinding procedures;
 	private readonly CheckBinding functions;
@@ -65,7 +65,7 @@ internal sealed class ObjectExplorer : ShortcutHostControl, IObjectExplorer, IFi
 	public ObjectExplorer(ControlBinder binder)
 	{
 		int x = 12;
-		foreach (SimpleButton button in new[] { loadButton, selectAllButton, clearButton, closeButton })
+		foreach (SimpleButton button in new[] { loadButton, selectAllButton, clearButton, importButton })
 		{
 			button.SetBounds(x, 8, 90, 24);
 			settingsPanel.Controls.Add(button);
@@ -74,7 +74,7 @@ internal sealed class ObjectExplorer : ShortcutHostControl, IObjectExplorer, IFi
 		loadButton.Text = "Load";
 		selectAllButton.Text = "All";
 		clearButton.Text = "None";
-		closeButton.Text = "Close";
+		importButton.Text = "Import";
 		sqlServerCheck.Text = "SQL Server";
 		mySqlCheck.Text = "MySQL";
 		integratedCheck.Text = "Integrated security";
@@ -115,7 +115,7 @@ internal sealed class ObjectExplorer : ShortcutHostControl, IObjectExplorer, IFi
 		loadCommand = binder.BindSimpleButton(loadButton);
 		selectAllCommand = binder.BindSimpleButton(selectAllButton);
 		clearCommand = binder.BindSimpleButton(clearButton);
-		closeCommand = binder.BindSimpleButton(closeButton);
+		importCommand = binder.BindSimpleButton(importButton);
 		views = binder.BindCheck(sqlServerCheck, null);
 		procedures = binder.BindCheck(mySqlCheck, null);
 		functions = binder.BindCheck(functionsCheck, null);
@@ -226,7 +226,7 @@ internal sealed class ObjectExplorer : ShortcutHostControl, IObjectExplorer, IFi
 		filterLabel.Text = filter;
 	}
 
-	public INodeSource GetNodes() { return closeCommand; }
+	public INodeSource GetNodes() { return importCommand; }
 	public INodeSource GetColumns() { return clearCommand; }
 	public INodeSource GetIndexes() { return loadCommand; }
 	public INodeSource GetTriggers() { return selectAllCommand; }
