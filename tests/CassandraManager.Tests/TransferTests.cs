@@ -1,0 +1,98 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using Xunit;
+
+public class TransferTests
+{
+	// The program's container with an open connection, a keyspace and its table "items" (key "id"),
+	// added as the loader adds them from its rows.
+	static SessionNode Open(UnityServiceLocator container, string name)
+	{
+		container.Resolve<IShellView>();
+		IProjectExplorer explorer = container.Resolve<IProjectExplorer>();
+		explorer.Load();
+		// The licence state as the start computes it, then the main window's host, which follows the
+		// shell's changes.
+		IValueFormatter formatter = container.Resolve<IValueFormatter>();
+		var flags = BindingFlags.NonPublic | BindingFlags.Static;
+		var first = (DateTime)typeof(AppBootstrap).GetMethod("LoadCreateCassendraSchemaDate", flags).Invoke(null, new object[] { explorer, formatter });
+		var second = (DateTime)typeof(AppBootstrap).GetMethod("GetConfigLoadDate", flags).Invoke(null, new object[] { formatter });
+		container.Write<LicenseState>(LicenseState.Create(formatter.GetRetentionDays(), first, second));
+		container.Resolve<IHost>();
+		SessionNode keyspace = ProgramContainer.Keyspace(ProgramContainer.Connection(container, name), name);
+		var table = new ClientOptions("items");
+		table.GetHandlers().AddItem(new ItemValue("id"));
+		table.GetHandlers().AddItem(new ItemValue("name"));
+		table.GetFilters().GetNames().Add("id");
+		container.Resolve<IDocumentController>().CreateCursor(keyspace, table);
+		return keyspace;
+	}
+
+	static T OpenView<T>(UnityServiceLocator container) => container.Resolve<IDesignSurface>().GetControls().OfType<T>().Single();
+
+	[Fact]
+	public void TheExportEntryOpensTheWizardThatStartsWithItsDefaultEncoding()
+	{
+		var container = ProgramContainer.Create();
+		IGridRecord items = Open(container, "transfer_export").GetSessionNodes().FindByName("items");
+		container.Resolve<IProjectExplorer>().AddItemTo(items, new FileCheckItem());
+		var wizard = OpenView<IFileBatchController>(container);
+		wizard.SetFilter("items");
+		wizard.GetRowD().Clear();
+		wizard.GetComboB().SetValue(Path.Combine(Path.GetTempPath(), "transfer_export_items"));
+		wizard.GetRowD().Clear();
+		Assert.Equal(BatchStage.Options, wizard.GetSummary());
+		// Start makes the CSV writer with the encoding picker's default.
+		wizard.GetRowA().Clear();
+		Assert.Equal(BatchStage.Running, wizard.GetSummary());
+	}
+
+	[Fact]
+	public void TheImportWizardMapsTheFileColumnsByNameAndGoesOnOnceTheKeyIsMapped()
+	{
+		var container = ProgramContainer.Create();
+		SessionNode keyspace = Open(container, "transfer_import");
+		string file = Path.Combine(Path.GetTempPath(), "transfer_import.csv");
+		File.WriteAllText(file, "name,id\r\npen,1\r\ncup,2\r\n");
+		container.Resolve<IProjectExplorer>().AddItemTo(keyspace, new SourceMatcher());
+		var wizard = OpenView<IWorkspace2>(container);
+		wizard.SetFileKind(ExportFormat.Csv);
+		wizard.GetFilePath().SetValue(file);
+		wizard.GetHasHeaderRow().SetValue(true);
+		wizard.GetContinueState().Clear();
+		wizard.GetSheetName().SetValue("items");
+		wizard.GetContinueState().Clear();
+		Assert.Equal(new[] { "name", "id" }, wizard.GetColumns().Select(c => c.GetDescription()));
+		wizard.GetContinueState().Clear();
+		Assert.Equal(ExportSection.ImportOptions4, wizard.GetCurrentStep());
+		File.Delete(file);
+	}
+
+	[Fact]
+	public void TheMySqlImportRefusesASourceWithoutADatabase()
+	{
+		var container = ProgramContainer.Create();
+		SessionNode keyspace = Open(container, "transfer_mysql");
+		var page = ((IResultPair<IDocumentView, IObjectExplorer>)container.Resolve<IActivatable>()).GetFirst();
+		page.Bind(keyspace);
+		page.GetSecondColumn().SetValue(true);
+		page.SetHint("products");
+		page.GetFourthOptions().Clear();
+		Assert.Equal(Report.Failed, page.GetReport());
+		Assert.Equal(EmbeddedStringTable.GetString(1324667507), page.GetSummary());
+	}
+
+	[Fact]
+	public void TheTableCopyPageOpensOnTheTableWithItsClusterAndKeyspace()
+	{
+		var container = ProgramContainer.Create();
+		IGridRecord items = Open(container, "transfer_copy").GetSessionNodes().FindByName("items");
+		container.Resolve<IBagHandler>().Handle(items);
+		var page = OpenView<IRecordView2>(container);
+		Assert.Equal("items", page.GetRowEditor().GetValue());
+		Assert.Contains("transfer_copy", page.GetRowCollection().GetValues());
+		Assert.Equal("transfer_copy", page.GetCellCollection().GetValue());
+	}
+}
