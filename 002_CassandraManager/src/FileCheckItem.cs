@@ -3,7 +3,7 @@ using System.Drawing;
 internal sealed class FileCheckItem : MenuItem
 {
 	/// <summary>
-	/// "AsOf" matches the key of the ActionDispatcher registration (the export wizard) in Program.
+	/// "AsOf" matches the key of the ItemDispatcher registration (it opens the table editor) in Program.
 	/// </summary>
 	public FileCheckItem()
 		: base("AsOf")

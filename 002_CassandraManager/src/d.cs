@@ -329,7 +329,7 @@ internal static class Program
 		container.ConvertA<IDisposable2, FileImportCommand>();
 		// The export wizard's sink is keyed by FileCheckItem's literal (the entry beside import and
 		// export on the tables folder, a table and the tools menu); no entry carries 1324658897.
-		container.ConvertA<IItemSink, ActionDispatcher>("AsOf");
+		container.ConvertA<IItemSink, ActionDispatcher>(EmbeddedStringTable.GetString(1324658897));
 		container.ConvertA<IItemSink, ServiceHandler>(EmbeddedStringTable.GetString(1324658822));
 		container.ConvertA<IFormController, BackgroundRunner>();
 		container.ConvertA<IProgressReporter, ProgressDialog>();

@@ -33,11 +33,13 @@ public class TransferTests
 	static T OpenView<T>(UnityServiceLocator container) => container.Resolve<IDesignSurface>().GetControls().OfType<T>().Single();
 
 	[Fact]
-	public void TheExportEntryOpensTheWizardThatStartsWithItsDefaultEncoding()
+	public void TheTableEditorsExportOpensTheWizardThatStartsWithItsDefaultEncoding()
 	{
 		var container = ProgramContainer.Create();
 		IGridRecord items = Open(container, "transfer_export").GetSessionNodes().FindByName("items");
+		// The table's editor exports its table through the wizard.
 		container.Resolve<IProjectExplorer>().AddItemTo(items, new FileCheckItem());
+		OpenView<ISessionContext>(container).OpenInQueryCommand().Clear();
 		var wizard = OpenView<IFileBatchController>(container);
 		wizard.SetFilter("items");
 		wizard.GetRowD().Clear();
