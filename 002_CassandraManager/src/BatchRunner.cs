@@ -1,71 +1,84 @@
 using System.Collections.Generic;
+using System.Linq;
 
 /// <summary>
-/// Writes the chosen tables of a keyspace into a folder, one file per table, in three stages:
-/// table list, parameters (folder, format, overwrite), then progress.
+/// Copies the chosen keyspaces of a connection into another registered connection through
+/// ProfileSyncer, in three stages: keyspace list, parameters (target connection, replace existing,
+/// worker count), then progress.
 /// </summary>
 internal sealed class BatchRunner : CommandBase2, ConnectionOptions2, IViewItem
 {
-    // The format choices are the file extensions that FileBatchController also uses.
-    private static readonly string Csv = EmbeddedStringTable.GetString(1324670550);
-    private static readonly string Json = EmbeddedStringTable.GetString(1324670561);
-    private static readonly string Xml = EmbeddedStringTable.GetString(1324670573);
-    private static readonly string Excel = EmbeddedStringTable.GetString(1324670531);
-
     private readonly StateModel startCommand;
     private readonly StateModel stopCommand;
     private readonly StateModel backCommand;
     private readonly StateModel nextCommand;
-    private readonly ValueSource folder;
-    private readonly BooleanItem overwrite;
-    private readonly ValueSource format;
-    private readonly List<string> tables = new List<string>();
+    private readonly ValueSource target;
+    private readonly BooleanItem reuseExisting;
+    private readonly ValueSource workerCount;
+    private readonly List<string> keyspaces = new List<string>();
     private readonly List<string> selected = new List<string>();
-    private readonly Queue<string> pending = new Queue<string>();
+    private readonly IDocumentController controller;
     private readonly IIdentityInfo identity;
     private readonly Logger logger;
     private RefreshHandler stageChanged;
     private RefreshHandler selectionChanged;
     private ChangesHandler progress;
-    private IDocumentModel document;
+    private IWorkbook source;
+    private ProfileSyncer syncer;
     private RequestKind stage;
     private System.Threading.CancellationTokenSource cancellation;
-    private System.Threading.SynchronizationContext syncContext;
     private volatile bool running;
 
-    public BatchRunner(IIdentityInfo identity, Logger logger)
+    public BatchRunner(IDocumentController controller, IIdentityInfo identity, Logger logger)
     {
+        this.controller = controller ?? throw new System.ArgumentNullException(nameof(controller));
         this.identity = identity ?? throw new System.ArgumentNullException(nameof(identity));
         this.logger = logger ?? throw new System.ArgumentNullException(nameof(logger));
         startCommand = new StateModel(new StopHandler(Start));
         stopCommand = new StateModel(new StopHandler(Stop));
         backCommand = new StateModel(new StopHandler(Back));
         nextCommand = new StateModel(new StopHandler(Next));
-        folder = new ValueSource(string.Empty);
-        folder.Subscribe(new Callback<string>(_ => UpdateCommands()));
-        overwrite = new BooleanItem(false);
-        format = new ValueSource(Csv, new[] { Csv, Json, Xml, Excel });
+        target = new ValueSource(string.Empty);
+        target.Subscribe(new Callback<string>(_ => UpdateCommands()));
+        reuseExisting = new BooleanItem(false);
+        // The worker counts of the table copy (SchemaSyncJob), parsed as integers at the run.
+        workerCount = new ValueSource(EmbeddedStringTable.GetString(1324723655), new[]
+        {
+            EmbeddedStringTable.GetString(1324677476),
+            EmbeddedStringTable.GetString(1324672478),
+            EmbeddedStringTable.GetString(1324677378),
+            EmbeddedStringTable.GetString(1324723655),
+            EmbeddedStringTable.GetString(1324734141),
+            EmbeddedStringTable.GetString(1324667706),
+            EmbeddedStringTable.GetString(1324734100)
+        });
         stage = RequestKind.interna;
         UpdateCommands();
     }
 
     /// <summary>
-    /// Lists the keyspace's tables and shows the view; the book is the cluster the keyspace is in.
+    /// Lists the connection's keyspaces, the given one (if any) selected, and the other registered
+    /// connections as targets, then shows the view.
     /// </summary>
     public void Attach(IWorkbook book, IDocumentModel model)
     {
-        document = model ?? throw new System.ArgumentNullException(nameof(model));
-        SetTag(document.GetName());
-        tables.Clear();
-        tables.AddRange(document.GetSessionNodes().GetNames());
+        source = book ?? throw new System.ArgumentNullException(nameof(book));
+        SetTag(source.GetName());
+        keyspaces.Clear();
+        keyspaces.AddRange(source.GetModels().GetNames());
         selected.Clear();
+        if (model != null)
+        {
+            selected.Add(model.GetName());
+        }
+        target.SetValues(controller.GetSelectedNodes().Select(c => c.GetName()).Where(n => n != source.GetName()).ToArray());
         selectionChanged?.Invoke();
         SetStage(RequestKind.interna);
         base.Reset();
     }
 
     /// <summary>
-    /// Selects a table (a checked list item).
+    /// Selects a keyspace (a checked list item).
     /// </summary>
     public void SetFilter(string value)
     {
@@ -78,7 +91,7 @@ internal sealed class BatchRunner : CommandBase2, ConnectionOptions2, IViewItem
     }
 
     /// <summary>
-    /// Deselects a table (an unchecked list item).
+    /// Deselects a keyspace (an unchecked list item).
     /// </summary>
     public void SetSearch(string value)
     {
@@ -98,7 +111,7 @@ internal sealed class BatchRunner : CommandBase2, ConnectionOptions2, IViewItem
 
     private void UpdateCommands()
     {
-        startCommand.SetEnabled(!running && stage == RequestKind.externa && !folder.IsEmpty());
+        startCommand.SetEnabled(!running && stage == RequestKind.externa && !target.IsEmpty());
         stopCommand.SetEnabled(running);
         backCommand.SetEnabled(!running && stage != RequestKind.interna);
         nextCommand.SetEnabled(stage == RequestKind.interna && selected.Count != 0);
@@ -129,8 +142,7 @@ internal sealed class BatchRunner : CommandBase2, ConnectionOptions2, IViewItem
     }
 
     /// <summary>
-    /// The same licence gate as FileBatchController.StartExport. Tables run one after another on
-    /// one background runner.
+    /// The same licence gate as FileBatchController.StartExport.
     /// </summary>
     private void Start()
     {
@@ -139,23 +151,48 @@ internal sealed class BatchRunner : CommandBase2, ConnectionOptions2, IViewItem
             logger.Write(EmbeddedStringTable.GetString(1324726608));
             return;
         }
-        if (running || selected.Count == 0 || folder.IsEmpty())
+        if (running || selected.Count == 0 || target.IsEmpty())
         {
             return;
         }
-        pending.Clear();
-        foreach (string table in selected)
-        {
-            pending.Enqueue(table);
-        }
         cancellation = new System.Threading.CancellationTokenSource();
-        syncContext = System.Threading.SynchronizationContext.Current;
         running = true;
         SetStage(RequestKind.tidigare);
         Report(ItemDescriptor.FromFolder(System.DateTime.Now.ToString()));
-        BackgroundQueueRunner runner = new BackgroundQueueRunner();
-        runner.AddItemRequested(new ResolveHandler(OnItemRequested));
-        runner.Start(CreateProcessor(pending.Dequeue()), cancellation.Token);
+        Copy(controller.FindNode(target.Current()), selected.ToArray());
+    }
+
+    /// <summary>
+    /// Async void: the keyspaces are copied one after another on ProfileSyncer's task; a failure
+    /// goes to the keyspace's status and the log, and the next keyspace goes on.
+    /// </summary>
+    private async void Copy(IWorkbook targetBook, string[] names)
+    {
+        syncer = new ProfileSyncer(controller, source, targetBook);
+        syncer.SetReuseExisting(reuseExisting.Current());
+        syncer.AddStatusHandler(text => Report(ItemDescriptor.FromName(text)));
+        syncer.AddErrorHandler(OnError);
+        syncer.AddItemHandler(OnTableProgress);
+        syncer.AddByteProgressHandler(OnTableProgress);
+        foreach (string name in names)
+        {
+            Report(ItemDescriptor.FromLinkTarget(name, EmbeddedStringTable.GetString(1324723223)));
+            try
+            {
+                syncer.SetBufferSize(int.Parse(workerCount.Current()));
+                await syncer.ExecuteAsync(name, cancellation.Token, null, null);
+                Report(ItemDescriptor.FromLinkTarget(name, EmbeddedStringTable.GetString(1324671570)));
+            }
+            catch (System.Exception ex)
+            {
+                Report(ItemDescriptor.FromLinkTarget(name, ex.Message));
+                Report(ItemDescriptor.FromLink(name + ": " + ex.Message));
+            }
+        }
+        syncer.Reset();
+        running = false;
+        Report(ItemDescriptor.FromFolder(System.DateTime.Now.ToString()));
+        UpdateCommands();
     }
 
     private void Stop()
@@ -166,56 +203,21 @@ internal sealed class BatchRunner : CommandBase2, ConnectionOptions2, IViewItem
         }
     }
 
-    private BatchProcessor CreateProcessor(string table)
+    /// <summary>
+    /// A failed statement is logged and the copy goes on with the next object.
+    /// </summary>
+    private void OnError(string message, out bool cancel)
     {
-        string path = System.IO.Path.Combine(folder.Current(), PathUtil.SanitizeFileName(table)) + format.Current();
-        FileWriterBase writer;
-        if (format.Current() == Json)
-            writer = new JsonRowWriter(path);
-        else if (format.Current() == Xml)
-            writer = new XmlRecordWriter(path);
-        else if (format.Current() == Excel)
-            writer = new ExcelRowWriter(path);
-        else
-            writer = new CsvWriter(path);
-        writer.SetOverwrite(overwrite.Current());
-        BatchProcessor processor = new BatchProcessor(new CassandraRowReader(document, table), writer);
-        processor.AddProgress(new RowHandler2(OnProgress));
-        Report(ItemDescriptor.FromLinkTarget(table, EmbeddedStringTable.GetString(1324723223)));
-        return processor;
+        cancel = false;
+        Report(ItemDescriptor.FromLink(message));
     }
 
     /// <summary>
-    /// Runs on the runner's thread when a table ends: a failure goes to the table's status and the
-    /// log, then the next table starts, or the run ends.
+    /// The keyspace's row shows its copied tables of all and the table's rows so far.
     /// </summary>
-    private void OnItemRequested(BackgroundQueueRunner runner, out BatchProcessor next)
+    private void OnTableProgress(string table, long rows)
     {
-        next = null;
-        string title = runner.CurrentItem().GetTitle();
-        runner.CurrentItem().RemoveProgress(new RowHandler2(OnProgress));
-        if (runner.Failure() != null)
-        {
-            Report(ItemDescriptor.FromLinkTarget(title, runner.Failure().Message));
-            Report(ItemDescriptor.FromLink(title + ": " + runner.Failure().Message));
-        }
-        if (!cancellation.IsCancellationRequested && pending.Count != 0)
-        {
-            next = CreateProcessor(pending.Dequeue());
-            return;
-        }
-        runner.RemoveItemRequested(new ResolveHandler(OnItemRequested));
-        running = false;
-        Report(ItemDescriptor.FromFolder(System.DateTime.Now.ToString()));
-        if (syncContext != null)
-            syncContext.Post(_ => UpdateCommands(), null);
-        else
-            UpdateCommands();
-    }
-
-    private void OnProgress(BatchProcessor processor)
-    {
-        Report(ItemDescriptor.FromDetails(processor.GetTitle(), processor.GetDone(), processor.GetTotal(), processor.GetDone() + " / " + processor.GetTotal()));
+        Report(ItemDescriptor.FromDetails(syncer.GetRootName(), syncer.GetCompletedCount(), syncer.GetTotalCount(), table + ": " + rows));
     }
 
     private void Report(ItemDescriptor item)
@@ -235,17 +237,17 @@ internal sealed class BatchRunner : CommandBase2, ConnectionOptions2, IViewItem
 
     protected override string GetSubtitleCore()
     {
-        return NodeHelpers.BuildDescription(document);
+        return NodeHelpers.BuildDescription(source);
     }
 
     public override System.Drawing.Color? GetAccentColor()
     {
-        return document.GetCluster().GetColor();
+        return source.GetColor();
     }
 
     public override DocumentSource GetRowBase()
     {
-        return document;
+        return source;
     }
 
     public IOptionsSet GetRowA()
@@ -270,17 +272,17 @@ internal sealed class BatchRunner : CommandBase2, ConnectionOptions2, IViewItem
 
     public ValueSource GetCellA()
     {
-        return folder;
+        return target;
     }
 
     public BooleanItem GetFlag()
     {
-        return overwrite;
+        return reuseExisting;
     }
 
     public ValueSource GetCellB()
     {
-        return format;
+        return workerCount;
     }
 
     public RequestKind GetSummary()
@@ -290,7 +292,7 @@ internal sealed class BatchRunner : CommandBase2, ConnectionOptions2, IViewItem
 
     public IEnumerable<string> GetKeysA()
     {
-        return tables;
+        return keyspaces;
     }
 
     public IEnumerable<string> GetKeysB()

@@ -134,7 +134,7 @@ internal enum PanelKind : int
     List,
     Parameters,
     Progress,
-    // The export stages (RequestKind) name the panels that show them.
+    // The keyspace copy stages (RequestKind) name the panels that show them.
     Internal = List,
     External = Parameters,
     Earlier = Progress,
