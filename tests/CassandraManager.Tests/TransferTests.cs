@@ -97,4 +97,31 @@ public class TransferTests
 		Assert.Contains("transfer_copy", page.GetRowCollection().GetValues());
 		Assert.Equal("transfer_copy", page.GetCellCollection().GetValue());
 	}
+
+	[Fact]
+	public void TheKeyspaceCopyPageCopiesIntoTheChosenConnectionThroughProfileSyncer()
+	{
+		var container = ProgramContainer.Create();
+		SessionNode keyspace = Open(container, "transfer_kscopy");
+		ProgramContainer.Connection(container, "transfer_kscopy_target");
+		container.Resolve<IProjectExplorer>().AddItemTo(keyspace, new LabelledIconItem("transfer_kscopy"));
+		var page = OpenView<ConnectionOptions2>(container);
+		var log = new System.Collections.Concurrent.ConcurrentQueue<ItemDescriptor>();
+		page.AddBatchChanged(items => { foreach (ItemDescriptor i in items) log.Enqueue(i); });
+		Assert.Equal(new[] { "transfer_kscopy" }, page.GetKeysB());
+		page.GetRowD().Clear();
+		Assert.Equal(new[] { "transfer_kscopy_target" }, page.GetCellA().GetValues());
+		page.GetCellA().SetValue("transfer_kscopy_target");
+		// The worker counts are hidden texts; one is set as it would read.
+		page.GetCellB().SetValue("4");
+		page.GetRowA().Clear();
+		// ProfileSyncer connects the source first; the connect stops at the hidden settings query.
+		// The page's log takes the run's reports on this (its UI) thread.
+		for (int i = 0; i < 1000 && !log.Any(d => d.IsLink()); i++)
+		{
+			System.Windows.Forms.Application.DoEvents();
+			System.Threading.Thread.Sleep(10);
+		}
+		Assert.Contains(log, d => d.IsLink() && d.GetKey().StartsWith("transfer_kscopy: ") && d.GetKey().Contains("s1324712261"));
+	}
 }
