@@ -12,8 +12,11 @@ internal sealed class SessionView : BindingBase<IQueryEditor, IConfigSource>, IB
 
         // The two result panels use BindingExtensions2.BindTo and all other panels use
         // BindingExtensions.Bind. Keep each panel with the same helper if you reorder these lines.
-        BindingExtensions2.BindTo(source.GetPrimaryResult(), target.GetPrimaryView());
-        BindingExtensions2.BindTo(source.GetSecondaryResult(), target.GetSecondaryView());
+        // Each member goes to the control of its kind on its page, whatever the designer's caption:
+        // the connection test to the hosts page's button, the SSH settings and test to the SSH
+        // panel's page, the SSL and certificate settings to the last page.
+        BindingExtensions2.BindTo(source.GetPrimaryResult(), target.GetBrowseKeyAction());
+        BindingExtensions2.BindTo(source.GetSecondaryResult(), target.GetTestAction());
         BindingExtensions.Bind(source.GetParameters(), target.GetProfileBinding());
         BindingExtensions.Bind(source.GetParameterEditor(), target.GetNameBinding());
         BindingExtensions.Bind(source.GetTimings(), target.GetPortBinding());
@@ -27,22 +30,22 @@ internal sealed class SessionView : BindingBase<IQueryEditor, IConfigSource>, IB
         BindingExtensions.Bind(source.GetSyntaxTree(), target.GetTimeoutBinding());
         BindingExtensions.Bind(source.GetResultSource(), target.GetConsistencyBinding());
         BindingExtensions.Bind(source.GetCursor(), target.GetColorBinding());
-        BindingExtensions.Bind(source.GetErrorItems(), target.GetUseCertificateBinding());
-        BindingExtensions.Bind(source.GetErrorEditor(), target.GetCertificatePathBinding());
+        BindingExtensions.Bind(source.GetErrorItems(), target.GetUseSshBinding());
+        BindingExtensions.Bind(source.GetErrorEditor(), target.GetSshHostBinding());
         BindingExtensions.Bind(source.GetStatistics(), target.GetSshPortBinding());
-        BindingExtensions.Bind(source.GetFindEditor(), target.GetCertificatePasswordBinding());
-        BindingExtensions.Bind(source.GetReplaceEditor(), target.GetDataCenterBinding());
-        BindingExtensions.Bind(source.GetMarkerItems(), target.GetReadOnlyBinding());
-        BindingExtensions.Bind(source.GetGutterEditor(), target.GetCommentBinding());
-        BindingExtensions.Bind(source.GetScrollEditor(), target.GetGroupBinding());
+        BindingExtensions.Bind(source.GetFindEditor(), target.GetSshUserBinding());
+        BindingExtensions.Bind(source.GetReplaceEditor(), target.GetSshPasswordBinding());
+        BindingExtensions.Bind(source.GetMarkerItems(), target.GetSshUseKeyBinding());
+        BindingExtensions.Bind(source.GetGutterEditor(), target.GetSshKeyFileBinding());
+        BindingExtensions.Bind(source.GetScrollEditor(), target.GetDataCenterBinding());
         BindingExtensions.Bind(source.GetWatchList(), target.GetProtocolBinding());
-        BindingExtensions.Bind(source.GetLineItems(), target.GetUseSshBinding());
-        BindingExtensions.Bind(source.GetTokenItems(), target.GetSshUseKeyBinding());
-        BindingExtensions.Bind(source.GetTokenEditor(), target.GetSshHostBinding());
-        BindingExtensions.Bind(source.GetIndentEditor(), target.GetSshUserBinding());
-        BindingExtensions.Bind(source.GetFoldItems(), target.GetSshSavePasswordBinding());
-        BindingExtensions.Bind(source.GetFoldEditor(), target.GetSshPasswordBinding());
-        BindingExtensions.Bind(source.GetBreakpointEditor(), target.GetSshKeyFileBinding());
+        BindingExtensions.Bind(source.GetLineItems(), target.GetSshSavePasswordBinding());
+        BindingExtensions.Bind(source.GetTokenItems(), target.GetReadOnlyBinding());
+        BindingExtensions.Bind(source.GetTokenEditor(), target.GetCommentBinding());
+        BindingExtensions.Bind(source.GetIndentEditor(), target.GetGroupBinding());
+        BindingExtensions.Bind(source.GetFoldItems(), target.GetUseCertificateBinding());
+        BindingExtensions.Bind(source.GetFoldEditor(), target.GetCertificatePathBinding());
+        BindingExtensions.Bind(source.GetBreakpointEditor(), target.GetCertificatePasswordBinding());
 
         // When the settings refresh, the stored history is pulled back into the editor. This is
         // the reverse of LoadFromModel, which pushes the editor's history out to the settings.
