@@ -94,9 +94,10 @@ internal sealed class DefaultItemHandler : IItemSink
 	}
 	private readonly AppConfig config;
 
-	// Items under the default name only show a label; picking one does nothing.
+	// The edit entry: opens the connection editor on the clicked node's connection.
 	public void Accept(IDocumentNode node, MenuItem item)
 	{
+		((IProviderPair<IQueryEditor, IConfigSource>)config.Resolve<IBindable>()).GetView().SetWorkbook(NodeHelpers.FindProductAncestor(node));
 	}
 }
 

@@ -362,7 +362,7 @@ internal static class Program
 		container.ConvertA<IItemSink, RecordAdapter>(EmbeddedStringTable.GetString(1324662702));
 		container.ConvertA<IItemSink, ReferenceBinder>(EmbeddedStringTable.GetString(1324735253));
 		container.ConvertA<IItemSink, ServiceBinding2>(EmbeddedStringTable.GetString(1324735481));
-		container.ConvertA<IItemSink, BaseWrapper>(EmbeddedStringTable.GetString(1324662068));
+		container.ConvertA<IItemSink, OpenByNameSink>(EmbeddedStringTable.GetString(1324662068));
 		container.ConvertA<IItemSink, ForwardingSink>(EmbeddedStringTable.GetString(1324662746));
 		container.ConvertA<IItemSink, ActionRelay>(EmbeddedStringTable.GetString(1324662359));
 		container.ConvertA<IItemSink, ItemCommandRunner>(EmbeddedStringTable.GetString(1324659158));
