@@ -647,6 +647,9 @@ internal abstract partial class ConnectionBase : IShellView
     this.explorer.RemoveDropHandler(new DropHandler(this.OnNodeChanged));
     this.blockStore.RemoveObserver(new DataChangedHandler(this.OnPlanChanged));
     this.explorer.GetSearchOptions().GetCollection().RemoveChangedHandler(new CloseHandler2(this.RaiseShutdown));
+    // What changed without a save of its own (folders, moves, the state ShellHost.OnSave wrote
+    // back) is saved as the shell closes.
+    this.explorer.RenameItem(string.Empty);
     // Closed is raised only after everything is detached.
     this.showHandlers(ReportInfo.Closed);
   }
@@ -689,7 +692,8 @@ internal abstract partial class ConnectionBase : IShellView
         break;
       case ChangeKind.Added:
       case ChangeKind.Removed:
-        this.showHandlers(ReportInfo.Modified);
+        // The saved state loads before the host observes the shell.
+        this.showHandlers?.Invoke(ReportInfo.Modified);
         break;
       default:
         throw new System.ArgumentOutOfRangeException(EmbeddedStringTable.GetString(1324667289));

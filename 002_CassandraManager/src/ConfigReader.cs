@@ -586,10 +586,12 @@ internal sealed partial class ConfigReader : IValueParser
         }
 
         DateTime dateTime;
-        // The exact format is tried first. If that fails, the value falls back to a general
-        // invariant-culture parse, which throws FormatException when it cannot parse.
+        // The exact format is tried first, then the one SerializingWriter.SetTimestamp writes. If
+        // both fail, the value falls back to a general invariant-culture parse, which throws
+        // FormatException when it cannot parse.
         if (DateTime.TryParseExact(result, format, CultureInfo.InvariantCulture,
-            DateTimeStyles.None, out dateTime))
+            DateTimeStyles.None, out dateTime) || DateTime.TryParseExact(result, "dd.MM.yyyy",
+            CultureInfo.InvariantCulture, DateTimeStyles.None, out dateTime))
         {
             @default = dateTime;
         }
