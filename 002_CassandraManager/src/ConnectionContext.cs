@@ -11,11 +11,12 @@ internal sealed class ConnectionContext : IWorkspaceOps {
         designSurface = table ?? throw new System.ArgumentNullException(EmbeddedStringTable.GetString(1324736447));
     }
 
-    // Each call opens a new view on the surface and makes it the active one.
+    // Each call opens a new CQL editor through its presenter, which registers its tab, and makes
+    // it the active view.
     public void OpenDocument(IDocumentModel model) {
-        IDatabaseExplorer view = config.Resolve<IDatabaseExplorer>();
+        IDatabaseExplorer view = ((IResultPair<IDatabaseExplorer, IPageHost>)config.Resolve<ISearchHost>()).GetFirst();
         view.AddConnectionSource(model);
-        Show(view);
+        designSurface.SetActiveControl(view);
     }
 
     public void OpenSession(IGridRecord record) {
@@ -25,13 +26,8 @@ internal sealed class ConnectionContext : IWorkspaceOps {
     }
 
     public void RunScript(IDocumentModel model, IScriptHost host) {
-        IFileBatchController view = config.Resolve<IFileBatchController>();
+        IFileBatchController view = ((IResultPair<IFileBatchController, IExportView>)config.Resolve<IWorkspacePresenter>()).GetFirst();
         view.BindWithKey(model, host);
-        Show(view);
-    }
-
-    private void Show(IViewItem view) {
-        designSurface.AddControl(view);
         designSurface.SetActiveControl(view);
     }
 }

@@ -18,7 +18,7 @@ internal sealed class ItemSelectionHandler : IItemSink {
 
         IDocumentModel model = NodeHelpers.FindLicenseAncestor(node);
 
-        // The child is looked up by the icon's key.
-        commandSink.Execute(model, node.GetAttribute(icon.GetKey()));
+        // The icon carries the script form; the node gives its script in that form.
+        commandSink.Execute(model, node.GetAttribute(icon.GetConnectionName()));
     }
 }

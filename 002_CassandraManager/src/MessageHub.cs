@@ -33,26 +33,31 @@ internal sealed partial class MessageHub : FileCommandSink
     }
 
     /// <summary>
-    /// A node with an open editor gets that editor activated; otherwise a new editor is attached to
-    /// the node's workbook and model. A non-empty text is put into the editor.
+    /// A node with an open CQL editor gets that editor activated; otherwise a new editor is opened
+    /// through its presenter on the workbook or the model. A non-empty text opens in a new tab of
+    /// the editor.
     /// </summary>
     private void OpenDocument(IDocumentNode node, string text)
     {
-        ConnectionOptions2 view = (ConnectionOptions2)openViews[node];
+        IDatabaseExplorer view = (IDatabaseExplorer)openViews[node];
         if (view == null)
         {
-            view = ((IResultPair<ConnectionOptions2, IViewModel>)config.Resolve<IPresenterBinding>()).GetFirst();
+            view = ((IResultPair<IDatabaseExplorer, IPageHost>)config.Resolve<ISearchHost>()).GetFirst();
             view.AddViewHandler(OnViewClosed);
             openViews.Add(node, view);
-            view.Attach(NodeHelpers.FindProductAncestor(node), node as IDocumentModel);
+            if (node is IWorkbook workbook)
+            {
+                view.AddConnection(workbook);
+            }
+            else
+            {
+                view.AddConnectionSource((IDocumentModel)node);
+            }
         }
-        else
-        {
-            designSurface.SetActiveControl(view);
-        }
+        designSurface.SetActiveControl(view);
         if (text != string.Empty)
         {
-            view.SetFilter(text);
+            view.SetDescription(text);
         }
     }
 

@@ -478,7 +478,8 @@ internal static class Program
 		container.ConvertA<IObjectExplorer, ObjectExplorer>();
 		container.ConvertA<IActivatable, WorkspacePresenter2>();
 		container.ConvertA<IImportTarget, DatabaseTableHandler>();
-		container.ConvertA<IItemSink, ClipboardCopier>(EmbeddedStringTable.GetString(1324658715));
+		// The same literal is TextValueItem's key (script to clipboard).
+		container.ConvertA<IItemSink, ClipboardCopier>("View");
 		container.ConvertA<IItemSink, ItemSelectionHandler>(EmbeddedStringTable.GetString(1324736266));
 		container.ConvertA<IStatusHost, CopyTextAction>();
 		container.ConvertA<INamedSource2, EditorFactory>();

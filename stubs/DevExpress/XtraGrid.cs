@@ -43,6 +43,16 @@ namespace DevExpress.XtraGrid
 
 		public void BeginInit() { }
 		public void EndInit() => (mainView as GridView)?.Apply();
+
+		// Mono's grid binds its columns again when its handle is made; the view's columns keep
+		// their settings through that (the real grid makes no new columns then).
+		internal bool Rebinding { get; private set; }
+		protected override void OnHandleCreated(EventArgs e)
+		{
+			Rebinding = true;
+			try { base.OnHandleCreated(e); }
+			finally { Rebinding = false; }
+		}
 	}
 }
 
@@ -63,7 +73,13 @@ namespace DevExpress.XtraGrid.Columns
 			Column = column; View = view;
 			OptionsColumn.Changed = () => Column.ReadOnly = OptionsColumn.ReadOnly || !OptionsColumn.AllowEdit;
 		}
-		internal DataGridViewColumn Column { get; }
+		internal DataGridViewColumn Column { get; private set; }
+		// The grid made this column again: the new one takes this one's settings.
+		internal void Rebind(DataGridViewColumn column)
+		{
+			column.Visible = Column.Visible; column.Width = Column.Width; column.HeaderText = Column.HeaderText; column.ReadOnly = Column.ReadOnly;
+			Column = column;
+		}
 		public GridView View { get; }
 		public string FieldName => Column.DataPropertyName;
 		public string Name { get => Column.Name; set => Column.Name = value; }
@@ -255,8 +271,19 @@ namespace DevExpress.XtraGrid.Views.Grid
 		protected override void Attach(GridControl g)
 		{
 			grid = g;
-			g.ColumnAdded += (s, e) => { if (!Columns.list.Any(c => c.Column == e.Column)) Columns.list.Add(new GridColumn(e.Column, this)); };
-			g.ColumnRemoved += (s, e) => Columns.list.RemoveAll(c => c.Column == e.Column);
+			var rebound = new List<GridColumn>();
+			g.ColumnAdded += (s, e) =>
+			{
+				if (Columns.list.Any(c => c.Column == e.Column)) return;
+				GridColumn old = g.Rebinding ? rebound.FirstOrDefault(c => c.FieldName == e.Column.DataPropertyName) : null;
+				if (old == null) { Columns.list.Add(new GridColumn(e.Column, this)); return; }
+				rebound.Remove(old); old.Rebind(e.Column); Columns.list.Add(old);
+			};
+			g.ColumnRemoved += (s, e) =>
+			{
+				if (!g.Rebinding) rebound.Clear();
+				foreach (GridColumn c in Columns.list.Where(c => c.Column == e.Column).ToList()) { Columns.list.Remove(c); if (g.Rebinding) rebound.Add(c); }
+			};
 			g.DataBindingComplete += (s, e) => { Apply(); RecalcHeights(); };
 			g.CurrentCellChanged += (s, e) =>
 			{
