@@ -13,10 +13,12 @@ internal sealed class ActionHandler : IItemSink
   }
 
   /// <summary>
-  /// Opens the keyspace dialog on the model above the node; AttachModel shows it.
+  /// Opens the CQL dump of the keyspace above the node through its presenter, as the active view.
   /// </summary>
   public void Accept(IDocumentNode node, MenuItem item)
   {
-    ((IProviderPair<IFileSink, IEntryEditor>)this.config.Resolve<IBoundView>()).GetView().AttachModel(NodeHelpers.FindLicenseAncestor(node));
+    ITableView view = ((IResultPair<ITableView, IWorkspace>)this.config.Resolve<IModelViewBinder>()).GetFirst();
+    view.AttachSource(NodeHelpers.FindLicenseAncestor(node));
+    this.config.Resolve<IDesignSurface>().SetActiveControl(view);
   }
 }

@@ -208,8 +208,9 @@ internal enum SessionState : int
 {
     Wait,
     Active,
-    Connected,
-    Disconnected,
+    // ModelViewBinder's names for the CQL dump's states: a run shows its progress, idle the options.
+    Connected = Active,
+    Disconnected = Wait,
 }
 
 internal enum RequestKind : int
@@ -437,10 +438,11 @@ internal enum Dialog : int
 
 internal enum PanelView : int
 {
-    Connected,
-    Disconnected,
     Options,
     Progress,
+    // ModelViewBinder's names for the CQL dump's two panels.
+    Connected = Progress,
+    Disconnected = Options,
 }
 
 /// <summary>

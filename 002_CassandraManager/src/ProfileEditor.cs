@@ -649,11 +649,13 @@ internal sealed class RecordAdapter : IItemSink
         config = panel;
     }
 
-    // The header item edits its node, as a double-click does: a type in its designer, a user or a
-    // role in its dialog; other nodes are opened.
+    // The header item edits its node, as a double-click does: a keyspace in the keyspace dialog, a
+    // type in its designer, a user or a role in its dialog; other nodes are opened.
     public void Accept(IDocumentNode node, MenuItem item)
     {
-        if (node is IContextItem type)
+        if (node is IDocumentModel keyspace)
+            ((IProviderPair<IFileSink, IEntryEditor>)config.Resolve<IBoundView>()).GetView().AttachModel(keyspace);
+        else if (node is IContextItem type)
             config.Resolve<AttributeCommandSink>().Execute(type);
         else if (node is IScriptEditor user)
             ((IProviderPair<IPanelHost2, IBasicSource>)config.Resolve<IListBinding>()).GetView().AttachEditor(user);
