@@ -225,7 +225,8 @@ internal enum PromptResult : int
     Yes,
     No,
     Cancel,
-    OK,
+    // FormFieldReader's name for the third answer.
+    OK = Cancel,
 }
 
 internal enum DialogChoice : int
@@ -233,7 +234,8 @@ internal enum DialogChoice : int
     Yes,
     No,
     Cancel,
-    OK,
+    // FormFieldReader's name for the third answer.
+    OK = Cancel,
 }
 
 /// <summary>

@@ -26,7 +26,7 @@ internal sealed class FlagNode : MenuItem
 	/// Accepts a drop of any node; the display name gets its optional suffix only when the flag
 	/// passed at construction is true.
 	/// </summary>
-	public override bool CanDrop(IDocumentNode node) => true;
+	public override bool CanAccept(IDocumentNode node) => true;
 	[System.Runtime.CompilerServices.SpecialName]
 	public override Image GetIcon() => Images.GetImage13();
 	[System.Runtime.CompilerServices.SpecialName]

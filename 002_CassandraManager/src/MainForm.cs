@@ -3,14 +3,15 @@ using System.Drawing;
 using System.Windows.Forms;
 
 /// <summary>
-/// The main window: the shell's main menu, the object tree on the left and the strip of open
-/// views, which also holds one document tab per marked node. Closing asks the shell first; the
-/// window closes once the shell has closed.
+/// The main window: the shell's main menu, the object explorer on the left and the strip of open
+/// views. Closing asks the shell first; the window closes once the shell has closed.
 /// </summary>
 internal sealed class MainForm : ThemedForm, IViewHandler
 {
 	private readonly MenuStrip menu = new MenuStrip();
 	private readonly TabControl tabs;
+	private readonly SearchableTreePanel explorer;
+	private readonly IBlockStore store;
 	private readonly StatusStrip status = new StatusStrip();
 	private readonly ToolStripStatusLabel statusText = new ToolStripStatusLabel();
 	private readonly ToolStripProgressBar progress = new ToolStripProgressBar();
@@ -25,6 +26,7 @@ internal sealed class MainForm : ThemedForm, IViewHandler
 	{
 		base.Size = new Size(1024, 700);
 		base.StartPosition = FormStartPosition.CenterScreen;
+		this.store = store;
 		this.tabs = (TabControl)documents;
 		this.tabs.Dock = DockStyle.Fill;
 		this.statusText.Spring = true;
@@ -33,7 +35,7 @@ internal sealed class MainForm : ThemedForm, IViewHandler
 		base.Controls.Add(this.tabs);
 		// The object explorer follows the block store through its binder; the nodes loaded before
 		// this window was made are added to it first, in the store's order.
-		SearchableTreePanel explorer = new SearchableTreePanel();
+		SearchableTreePanel explorer = this.explorer = new SearchableTreePanel();
 		IEditorCommands commands = explorer;
 		commands.Undo();
 		IDocumentNode previous = null;
@@ -89,12 +91,29 @@ internal sealed class MainForm : ThemedForm, IViewHandler
 	private ToolStripMenuItem CreateMenuItem(MenuItem item)
 	{
 		ToolStripMenuItem menuItem = new ToolStripMenuItem(item.GetDisplayName(), item.GetIcon());
+		menuItem.Tag = item;
 		if (item.HasChildren())
 		{
+			// An entry is enabled when it accepts the node selected in the explorer.
+			menuItem.DropDownOpening += delegate
+			{
+				foreach (ToolStripItem child in menuItem.DropDownItems)
+				{
+					if (child.Tag is MenuItem entry && !entry.HasChildren())
+					{
+						child.Enabled = entry.CanAccept(this.store.GetFirstRecord());
+					}
+				}
+			};
 			foreach (MenuItem child in item.GetChildren())
 			{
 				if (child.IsVisible())
 				{
+					// An expanded entry begins a group, as in the explorer's menus.
+					if (child.IsExpanded() && menuItem.DropDownItems.Count != 0)
+					{
+						menuItem.DropDownItems.Add(new ToolStripSeparator());
+					}
 					menuItem.DropDownItems.Add(this.CreateMenuItem(child));
 				}
 			}
@@ -110,26 +129,14 @@ internal sealed class MainForm : ThemedForm, IViewHandler
 	}
 
 	/// <summary>
-	/// Selects the node's tab, opening one first if the node has none.
+	/// The shell's active node is the one selected in the object explorer.
 	/// </summary>
 	public void SetDocument(IDocumentNode node)
 	{
-		if (node == null)
+		if (node != null)
 		{
-			return;
+			((IEditorCommands)this.explorer).Select(node);
 		}
-		foreach (TabPage page in this.tabs.TabPages)
-		{
-			if (page.Tag == node)
-			{
-				this.tabs.SelectedTab = page;
-				return;
-			}
-		}
-		TabPage newPage = new TabPage(node.GetName());
-		newPage.Tag = node;
-		this.tabs.TabPages.Add(newPage);
-		this.tabs.SelectedTab = newPage;
 	}
 
 	public void SetTitle(string title)

@@ -246,7 +246,7 @@ internal sealed class AlwaysAcceptFilter : MenuItem
 	/// <summary>
 	/// This item accepts every node and never rejects a drop.
 	/// </summary>
-	public override bool CanDrop(IDocumentNode node)
+	public override bool CanAccept(IDocumentNode node)
 	{
 		return true;
 	}
