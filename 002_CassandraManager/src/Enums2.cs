@@ -102,13 +102,13 @@ internal enum TableViewMode : int
 internal enum TabSelection : int
 {
     None,
-    Preferences,
-    TableEditor,
-    CqlEditor,
-    DataView,
     General,
     Design,
     Page,
+    Preferences = General,
+    TableEditor = Design,
+    CqlEditor = Page,
+    DataView = None,
 }
 
 internal enum TabKind : int
