@@ -25,18 +25,17 @@ internal sealed class XPathReader : ITextParser
 	}
 
 	/// <summary>
-	/// Loads the whole document; reading starts at its root.
+	/// Loads the root element; reading starts at it. What follows the root (the checksum trailer
+	/// ChecksummedStore appends) is not read.
 	/// </summary>
 	public void Begin()
 	{
 		XmlDocument document = new XmlDocument { XmlResolver = null };
-		if (stream != null)
+		XmlReaderSettings settings = new XmlReaderSettings { ConformanceLevel = ConformanceLevel.Fragment, XmlResolver = null };
+		using (XmlReader reader = stream != null ? XmlReader.Create(stream, settings) : XmlReader.Create(path, settings))
 		{
-			document.Load(stream);
-		}
-		else
-		{
-			document.Load(path);
+			reader.MoveToContent();
+			document.AppendChild(document.ReadNode(reader));
 		}
 		parents.Clear();
 		current = document;
