@@ -28,8 +28,8 @@ internal sealed partial class AppBootstrap
 
     /// <summary>
     /// Builds the licence state from the stored dates, puts it in the container for the classes
-    /// that take it, opens the shell under the status line's title, shows the activation page and
-    /// runs the main window.
+    /// that take it, opens the shell under the status line's title, shows the activation page,
+    /// runs the main window and saves the settings when it has closed.
     /// </summary>
     private void InitCore()
     {
@@ -63,6 +63,9 @@ internal sealed partial class AppBootstrap
             return;
         }
         Application.Run((Form)host.GetConfig());
+        // Closing the main window wrote its state into the settings; they are saved now (a restored
+        // backup in their place).
+        explorer.RenameItem(string.Empty);
     }
 
     private static void CloseWaitForm()

@@ -20,9 +20,10 @@ internal sealed class ContextWrapper : IItemSink
 		}
 		fConfig = iConfig;
 	}
-	// The entry only shows a label; picking it does nothing.
+	// Backs the settings up to a file the user picks.
 	public void Accept(IDocumentNode node, MenuItem item)
 	{
+		fConfig.Resolve<IReloadable>().Reload();
 	}
 	//---------------------------------------------------------------
 } // ~ class

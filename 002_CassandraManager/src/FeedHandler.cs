@@ -12,9 +12,10 @@ internal sealed class FeedHandler : IItemSink
     this.config = config;
   }
 
-  // Registered under the help group's label: a group only lists its items, so picking it does
-  // nothing.
+  // Restores the settings from a backup file the user picks. No entry carries its key (the
+  // options group's label is the same text, and a group only lists its items).
   public void Accept(IDocumentNode node, MenuItem item)
   {
+    config.Resolve<IDisposable2>().Dispose();
   }
 }
