@@ -29,12 +29,12 @@ internal sealed class AppearanceView : BaseEditView {
     private void initialize() {
         // The background color is parsed from an HTML-style color string and shared by the header
         // panel and both item views.
-        Color color = ColorTranslator.FromHtml(EmbeddedStringTable.GetString(1324693911));
+        Color color = HiddenText.ToColor(EmbeddedStringTable.GetString(1324693911));
         this.headerPanel.Appearance.BackColor = color;
         this.rightItemsView.SetBackColor(color);
         this.leftItemsView.SetBackColor(color);
 
-        Color textColor = ColorTranslator.FromHtml(EmbeddedStringTable.GetString(1324693893));
+        Color textColor = HiddenText.ToColor(EmbeddedStringTable.GetString(1324693893));
 
         // rbTheme10 is assigned twice in this list and the next; rbTheme8 gets no colors here.
         this.rbTheme10.ForeColor = textColor;

@@ -98,9 +98,12 @@ internal abstract class BaseEditView : UserControl, IFormContext
 		panelControl3.Text = text;
 	}
 
+	// The presenter knows only the themes of its latest refresh, so picked ones of an earlier
+	// refresh go too.
 	public void SetThemes(IEnumerable<ThemeOption> themes)
 	{
 		leftItemsView.Items.Clear();
+		rightItemsView.Items.Clear();
 		foreach (ThemeOption theme in themes)
 		{
 			leftItemsView.Items.Add(theme);
@@ -108,10 +111,11 @@ internal abstract class BaseEditView : UserControl, IFormContext
 		RefreshView();
 	}
 
+	// The start page's presenter passes ViewModel.IsFieldRequired (three connections or fewer), so
+	// the page stays usable: only the cursor shows it.
 	public void SetBusy(bool busy)
 	{
 		Cursor = busy ? Cursors.WaitCursor : Cursors.Default;
-		panelContainer.Enabled = !busy;
 	}
 
 	public ConfigSource GetNameSource() => nameSource;
@@ -150,7 +154,12 @@ internal abstract class BaseEditView : UserControl, IFormContext
 
 	public void SetEnabled(bool enabled) => Enabled = enabled;
 
-	public void SetTag(object tag) => Tag = tag;
+	// The tab strip hands over its page: the view fills it, as ShortcutHostControl does.
+	public void SetTag(object tag)
+	{
+		Dock = DockStyle.Fill;
+		Parent = (Control)tag;
+	}
 
 	public string GetName() => Name;
 

@@ -29,14 +29,15 @@ internal sealed partial class CachedSession : IItemSink
 
 	#endregion
 
-	// One list view is shared: it is created on first use and brought forward afterwards.
+	// One start page is shared: it is created on first use, through its presenter, and brought
+	// forward afterwards.
 	public void Accept(IDocumentNode node, MenuItem item)
 	{
 		if (listView == null)
 		{
-			listView = config.Resolve<IListView>();
-			listView.AddViewClosed(new ViewHandler(closed => listView = null));
-			surface.AddControl(listView);
+			listView = ((IResultPair<IListView, IFormContext>)config.Resolve<ISyncController>()).GetFirst();
+			listView.AddViewHandler(new ViewHandler(closed => listView = null));
+			listView.Reset();
 		}
 		surface.SetActiveControl(listView);
 	}

@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Security.Cryptography;
 using System.Text;
 
@@ -33,5 +34,20 @@ internal static class HiddenText
 	internal static string ToFilter(string text)
 	{
 		return text == null || text.IndexOf('|') >= 0 ? text : text + "|*.*";
+	}
+
+	/// <summary>
+	/// An HTML colour; a text that is none gets no colour (Color.Empty), so the control keeps its own.
+	/// </summary>
+	internal static Color ToColor(string text)
+	{
+		try
+		{
+			return ColorTranslator.FromHtml(text);
+		}
+		catch (Exception)
+		{
+			return Color.Empty;
+		}
 	}
 }
