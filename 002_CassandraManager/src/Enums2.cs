@@ -104,13 +104,13 @@ internal enum TableViewMode : int
 internal enum TabSelection : int
 {
     None,
-    Preferences,
-    TableEditor,
-    CqlEditor,
-    DataView,
     General,
     Design,
     Page,
+    Preferences = General,
+    TableEditor = Design,
+    CqlEditor = Page,
+    DataView = None,
 }
 
 // The table editor's tabs under the presenter's names and the form's: its columns are the
