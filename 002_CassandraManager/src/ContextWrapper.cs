@@ -20,10 +20,10 @@ internal sealed class ContextWrapper : IItemSink
 		}
 		fConfig = iConfig;
 	}
-	// Backs the settings up to a file the user picks.
+	// Shows the activation page (the licence and trial state), as the start does.
 	public void Accept(IDocumentNode node, MenuItem item)
 	{
-		fConfig.Resolve<IReloadable>().Reload();
+		((IProviderPair<ITextOptions, IFormEditor>)fConfig.Resolve<IViewModelBinder>()).GetView().Show();
 	}
 	//---------------------------------------------------------------
 } // ~ class

@@ -12,8 +12,7 @@ internal sealed class FeedHandler : IItemSink
     this.config = config;
   }
 
-  // Restores the settings from a backup file the user picks. No entry carries its key (the
-  // options group's label is the same text, and a group only lists its items).
+  // Restores the settings from a backup file the user picks.
   public void Accept(IDocumentNode node, MenuItem item)
   {
     config.Resolve<IDisposable2>().Dispose();

@@ -78,9 +78,10 @@ internal sealed class ActionDispatcher : IItemSink
 	}
 	private readonly AppConfig config;
 
+	// Backs the settings up to a file the user picks.
 	public void Accept(IDocumentNode node, MenuItem item)
 	{
-		config.Resolve<ActionBase>().Bind(NodeHelpers.FindLicenseAncestor(node));
+		config.Resolve<IReloadable>().Reload();
 	}
 }
 

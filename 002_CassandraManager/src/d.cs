@@ -321,7 +321,8 @@ internal static class Program
 		container.ConvertB<IValueFormatter, LocalStorageBase>();
 		container.ConvertA<LicenseStore, NameSequence>();
 		container.ConvertA<IItemSink, ResourceHandler>(EmbeddedStringTable.GetString(1324659392));
-		container.ConvertA<IItemSink, ShareLinkCommand>(EmbeddedStringTable.GetString(1324659316));
+		// The plain literal that PassThroughRule passes.
+		container.ConvertA<IItemSink, ShareLinkCommand>("ELEMENT");
 		container.ConvertA<IIdentityInfo, StatusLine>();
 		container.ConvertA<IErrorReporter2, ErrorReporter>();
 		container.ConvertB<IItemRepository<EditorState>, ChecksummedStore<EditorState>>();
@@ -329,7 +330,8 @@ internal static class Program
 		container.ConvertA<IDisposable2, FileImportCommand>();
 		// The export wizard's sink is keyed by FileCheckItem's literal (the entry beside import and
 		// export on the tables folder, a table and the tools menu); no entry carries 1324658897.
-		container.ConvertA<IItemSink, ActionDispatcher>(EmbeddedStringTable.GetString(1324658897));
+		// The plain literal that AlwaysVisibleItem passes.
+		container.ConvertA<IItemSink, ActionDispatcher>("WriteTime");
 		container.ConvertA<IItemSink, ServiceHandler>(EmbeddedStringTable.GetString(1324658822));
 		container.ConvertA<IFormController, BackgroundRunner>();
 		container.ConvertA<IProgressReporter, ProgressDialog>();
@@ -455,7 +457,8 @@ internal static class Program
 		container.ConvertA<IConnectionSettings, LicenseStatus>();
 		container.ConvertA<IDocumentSource, BannerDialog>();
 		container.ConvertA<IStatusService, StatusService>();
-		container.ConvertA<IItemSink, FeedHandler>(EmbeddedStringTable.GetString(1324659427));
+		// The plain literal that PlaceholderNode2 passes.
+		container.ConvertA<IItemSink, FeedHandler>("Error");
 		container.ConvertA<EditorSettings, PreferencesPage>();
 		container.ConvertA<IReportDesigner, SettingsForm2>();
 		container.ConvertA<IBindingMarker, EditorBinding>();

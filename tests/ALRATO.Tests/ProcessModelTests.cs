@@ -35,9 +35,12 @@ public class ProcessModelTests
 		var abortView = new RecordingView();
 		var abortable = new ProgressPresenter(new ProgressModel { AllowAbort = true }, abortView);
 		var started = new ManualResetEventSlim();
-		var run = abortable.Model.Start(manager => { started.Set(); SpinWait.SpinUntil(() => manager.Stopping); });
+		var closed = new ManualResetEventSlim();
+		// The action ends only once the user's close has been handled.
+		var run = abortable.Model.Start(manager => { started.Set(); closed.Wait(); });
 		started.Wait();
 		abortView.UserCloses();
+		closed.Set();
 		await run;
 		Assert.True(abortable.Model.IsAborted);
 		Assert.Equal(new[] { "show", "close" }, abortView.Calls);

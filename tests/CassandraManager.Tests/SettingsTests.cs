@@ -119,22 +119,21 @@ public class SettingsTests
 			var container = Start();
 			IProjectExplorer explorer = container.Resolve<IProjectExplorer>();
 			Settings(container).Histories().SetMaxRecentCount(7);
-			// Back up: the help menu's entry (ContextWrapper) saves to the file the user picks.
-			WhileModal(() => explorer.AddItem(new DefaultNode()), PickFile("Save As", backup));
+			// Back up: the help menu's entry beside the options saves to the file the user picks.
+			WhileModal(() => explorer.AddItem(new AlwaysVisibleItem()), PickFile("Save As", backup));
 			Assert.True(File.Exists(backup));
 			Settings(container).Histories().SetMaxRecentCount(42);
 			explorer.RenameItem(string.Empty);
 
-			// Restore: FeedHandler, under the options group's key, reads the file the user picks.
-			MenuItem group = container.Resolve<IShellView>().GetDocument().Cast<MenuItem>().First(i => i.GetKey() == EmbeddedStringTable.GetString(1324659427));
+			// Restore: the settings file's entry reads the file the user picks.
 			string told = null;
-			WhileModal(() => explorer.AddItemTo(null, group), PickFile("Open", backup), On<MessageDialog>(message =>
+			WhileModal(() => explorer.AddItem(new PlaceholderNode2("settings")), PickFile("Open", backup), On<MessageDialog>(message =>
 			{
 				told = message.GetMessage();
 				message.LeftButton.PerformClick();
 			}));
 			Assert.Equal(EmbeddedStringTable.GetString(1324692143), told);
-			// What the start does once the main window has closed.
+			// What the shell does as it closes.
 			explorer.RenameItem(string.Empty);
 
 			Assert.Equal(7, Settings(Start()).Histories().MaxRecentCount());
