@@ -78,9 +78,9 @@ internal sealed class ChangeRegistry : IRecordSink
         ISessionContext context = (ISessionContext)registrations[pRecord];
         if (context == null)
         {
-            context = config.Resolve<ISessionContext>();
+            // The presenter pairs the editor with its form; loading the record shows both.
+            context = ((IResultPair<ISessionContext, IDocumentTree>)config.Resolve<IViewPresenter>()).GetFirst();
             context.Load(pRecord);
-            surface.AddControl(context);
             AddTo(pRecord, context);
         }
         surface.SetActiveControl(context);

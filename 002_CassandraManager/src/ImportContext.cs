@@ -1,5 +1,5 @@
 /// <summary>
-/// Holds configuration for import work; config must not be null.
+/// The sink of the CQL editor entry; config must not be null.
 /// </summary>
 internal sealed class ImportContext : IItemSink
 {
@@ -12,12 +12,18 @@ internal sealed class ImportContext : IItemSink
         this.config = config;
     }
 
-    // Starts the import wizard on the node's model, with the node's table preselected.
+    // Opens the CQL editor on the nearest keyspace or connection, as SourceMatcher accepts them;
+    // an editor already open on it comes forward.
     public void Accept(IDocumentNode node, MenuItem item) {
-        IDocumentModel model = NodeHelpers.FindLicenseAncestor(node);
-        if (model == null) {
-            return;
+        for (; node != null; node = node.GetParent()) {
+            if (node is IDocumentModel model) {
+                config.Resolve<FileCommandSink>().Execute(model);
+                return;
+            }
+            if (node is IWorkbook workbook) {
+                config.Resolve<FileCommandSink>().Execute(workbook);
+                return;
+            }
         }
-        ((IResultPair<IWorkspace2, ISheetEditor>)config.Resolve<ISettingsPresenter>()).GetFirst().Begin(model, node as IGridRecord);
     }
 }

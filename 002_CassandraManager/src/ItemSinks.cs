@@ -129,10 +129,12 @@ internal sealed class EventForwarder2 : IItemSink
 	}
 	private readonly AppConfig config;
 
-	// Closes every open view as its own close does; each presenter then takes its tab away.
+	// Starts the import wizard on the node's keyspace, with the node's table preselected.
 	public void Accept(IDocumentNode node, MenuItem item)
 	{
-		config.Resolve<IDesignSurface>().EndEdit();
+		IDocumentModel model = NodeHelpers.FindLicenseAncestor(node);
+		if (model != null)
+			((IResultPair<IWorkspace2, ISheetEditor>)config.Resolve<ISettingsPresenter>()).GetFirst().Begin(model, node as IGridRecord);
 	}
 }
 

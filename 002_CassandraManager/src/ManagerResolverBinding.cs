@@ -22,10 +22,12 @@ internal sealed class ManagerResolverBinding : IItemSink
 		this.designSurface = designSurface;
 	}
 
-	// Opens the node's model in a view of its own.
+	// Opens the type designer on a new user type of the node's keyspace; the presenter pairs the
+	// page with its editor, and binding the blank type shows both.
 	public void Accept(IDocumentNode node, MenuItem item)
 	{
 		designSurface.ClearSelection();
-		config.Resolve<IWorkspaceOps>().OpenDocument(NodeHelpers.FindLicenseAncestor(node));
+		IDocumentModel model = NodeHelpers.FindLicenseAncestor(node);
+		((IResultPair<IRecordView, IPageEditor2>)config.Resolve<IPresenter2>()).GetFirst().BindTo(new MenuDefinition(new ItemNode(string.Empty), model), model);
 	}
 }

@@ -650,10 +650,20 @@ internal sealed class RecordAdapter : IItemSink
     }
 
     // The header item edits its node, as a double-click does: a keyspace in the keyspace dialog, a
-    // type in its designer, a user or a role in its dialog; other nodes are opened.
+    // type in its designer, a user or a role in its dialog, and a table, a user type, a view or a
+    // function in the view that reopening it from the recent list gives (CommandDispatcher); other
+    // nodes are opened.
     public void Accept(IDocumentNode node, MenuItem item)
     {
-        if (node is IDocumentModel keyspace)
+        if (node is IGridRecord table)
+            config.Resolve<IRecordSink>().Add(table);
+        else if (node is FileItem userType)
+            config.Resolve<FolderCommandSink>().Execute(userType);
+        else if (node is IGridRowRecord view)
+            config.Resolve<LinkCommandSink>().Execute(view);
+        else if (node is IQueryProvider function)
+            config.Resolve<IChangeSink>().Execute(function);
+        else if (node is IDocumentModel keyspace)
             ((IProviderPair<IFileSink, IEntryEditor>)config.Resolve<IBoundView>()).GetView().AttachModel(keyspace);
         else if (node is IContextItem type)
             config.Resolve<AttributeCommandSink>().Execute(type);

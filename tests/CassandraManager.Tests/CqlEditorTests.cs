@@ -65,7 +65,7 @@ public class CqlEditorTests
 	private static void RunStatements()
 	{
 		UnityServiceLocator container = Open("cql_editor_run", out SessionNode keyspace);
-		container.Resolve<IProjectExplorer>().AddItemTo(keyspace, new KeyspaceNodeItem());
+		container.Resolve<IProjectExplorer>().AddItemTo(keyspace, new SourceMatcher());
 		var editor = (IDatabaseExplorer)Active(container);
 		var tabs = (TabControl)container.Resolve<IToolbarModel>();
 		Assert.Equal(1, tabs.TabCount);

@@ -35,26 +35,4 @@ public class OpenViewsTests
 		Assert.Same(second, surface.GetActiveControl());
 		tabs.Dispose();
 	}
-
-	[Fact]
-	public void AMenuEntryReachesTheSinkRegisteredUnderItsKey()
-	{
-		var container = ProgramContainer.Create();
-		IShellView shell = container.Resolve<IShellView>();
-		container.Resolve<IProjectExplorer>().Load();
-		IDesignSurface surface = container.Resolve<IDesignSurface>();
-		var tabs = (TabControl)container.Resolve<IToolbarModel>();
-		// Two type designers opened as the type entry opens them, each with its tab.
-		SessionNode keyspace = ProgramContainer.Keyspace(ProgramContainer.Connection(container, "views"), "open_views");
-		foreach (string name in new[] { "address", "phone" })
-			container.Resolve<FolderCommandSink>().Execute(keyspace.AddTableNode(new ItemNode(name)));
-		Assert.Equal(2, tabs.TabCount);
-
-		// The main window hands a chosen entry to the shell, as ShellHost does; "close all tabs"
-		// is dispatched to the sink registered under the entry's key.
-		shell.AddPanel(new AlwaysAcceptFilter());
-		Assert.Empty(surface.GetControls());
-		Assert.Equal(0, tabs.TabCount);
-		tabs.Dispose();
-	}
 }

@@ -96,8 +96,15 @@ public class SettingsTests
 		using (new TempSettings())
 		{
 			var container = Start();
-			// The options entry; its window opens on its general page and OK saves.
-			WhileModal(() => container.Resolve<IProjectExplorer>().AddItem(new DefaultToolInfo()), On<SettingsForm2>(form =>
+			// The options entry of the main window's menu; its window opens on its general page and
+			// OK saves.
+			IHost host = container.Resolve<IHost>();
+			host.GetShell().OpenDocument(container.Resolve<IIdentityInfo>());
+			host.Launch();
+			var menu = ((Form)host.GetConfig()).MainMenuStrip;
+			ToolStripMenuItem options = menu.Items.OfType<ToolStripMenuItem>().SelectMany(group => group.DropDownItems.OfType<ToolStripMenuItem>())
+				.Single(entry => entry.Tag is DefaultToolInfo);
+			WhileModal(() => options.PerformClick(), On<SettingsForm2>(form =>
 			{
 				Named<CheckEdit>(form, EmbeddedStringTable.GetString(1324641093)).Controls.OfType<CheckBox>().Single().Checked = false;
 				Named<SpinEdit>(form, EmbeddedStringTable.GetString(1324708354)).Controls.OfType<NumericUpDown>().Single().Value = 7;

@@ -58,7 +58,7 @@ public class TransferTests
 		SessionNode keyspace = Open(container, "transfer_import");
 		string file = Path.Combine(Path.GetTempPath(), "transfer_import.csv");
 		File.WriteAllText(file, "name,id\r\npen,1\r\ncup,2\r\n");
-		container.Resolve<IProjectExplorer>().AddItemTo(keyspace, new SourceMatcher());
+		container.Resolve<IProjectExplorer>().AddItemTo(keyspace.GetSessionNodes().FindByName("items"), new AlwaysAcceptFilter());
 		var wizard = OpenView<IWorkspace2>(container);
 		wizard.SetFileKind(ExportFormat.Csv);
 		wizard.GetFilePath().SetValue(file);
