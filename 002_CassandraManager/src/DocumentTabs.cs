@@ -59,7 +59,17 @@ internal sealed class DocumentTabs : TabControl, IToolbarModel
 		TabPage page = this.Find(separator);
 		if (page != null)
 		{
-			this.Change(() => base.TabPages.Remove(page));
+			this.Change(() =>
+			{
+				// Mono's strip keeps the index of a selected last tab after removing it and then
+				// fails to paint; the tab before it is selected first.
+				int index = base.TabPages.IndexOf(page);
+				if (index == base.SelectedIndex && index == base.TabCount - 1)
+				{
+					base.SelectedIndex = index - 1;
+				}
+				base.TabPages.Remove(page);
+			});
 		}
 	}
 

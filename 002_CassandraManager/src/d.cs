@@ -397,6 +397,8 @@ internal static class Program
 		container.ConvertA<IDataSource, ChangePasswordForm>();
 		container.ConvertA<IProfileBinding, ProfileBinding>();
 		container.ConvertA<IItemSink, BoundHandler>(EmbeddedStringTable.GetString(1324735345));
+		// The plain literal that SelectionCountItem (a role's drop entry) passes.
+		container.ConvertA<IItemSink, BoundHandler>("grvContextMenu");
 		container.ConvertA<FileCommandSink, MessageHub>();
 		container.ConvertA<IItemSink, ImportContext>(EmbeddedStringTable.GetString(1324729637));
 		container.ConvertA<IDatabaseExplorer, CqlScriptRunner>();
