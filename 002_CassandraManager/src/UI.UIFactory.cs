@@ -60,9 +60,12 @@ internal abstract class DocumentTransformBase : IDisposer {
     this.appConfig = a;
     this.designSurface = p; }
   /// <summary>
-  /// Closes every open view whose document is the transformed node.
+  /// Opens the import-from-a-database page on the transformed node through its presenter, as the
+  /// active view.
   /// </summary>
   public void Release(IDocumentNode p) {
     IDocumentNode target = TransformDocument(p);
-    foreach (IViewItem view in designSurface.GetControls())
-      if (target != null && view.GetRowBase() == (object)target) designSurface.Highlight(view); } }
+    if (target == null) return;
+    IDocumentView view = ((IResultPair<IDocumentView, IObjectExplorer>)appConfig.Resolve<IActivatable>()).GetFirst();
+    view.Bind(target);
+    designSurface.SetActiveControl(view); } }

@@ -77,8 +77,9 @@ public class TransferTests
 	{
 		var container = ProgramContainer.Create();
 		SessionNode keyspace = Open(container, "transfer_mysql");
-		var page = ((IResultPair<IDocumentView, IObjectExplorer>)container.Resolve<IActivatable>()).GetFirst();
-		page.Bind(keyspace);
+		// The keyspace's import-from-a-database entry opens the page on it.
+		container.Resolve<IProjectExplorer>().AddItemTo(keyspace, keyspace.GetFormat().OfType<FlagNode>().Single());
+		var page = OpenView<IDocumentView>(container);
 		page.GetSecondColumn().SetValue(true);
 		page.SetHint("products");
 		page.GetFourthOptions().Clear();
