@@ -13,16 +13,7 @@ public class CqlEditorTests
 	// loader adds its nodes.
 	private static UnityServiceLocator Open(string name, out SessionNode keyspace)
 	{
-		var container = ProgramContainer.Create();
-		container.Resolve<IShellView>();
-		IProjectExplorer explorer = container.Resolve<IProjectExplorer>();
-		explorer.Load();
-		// The licence state as the start computes it (the editor's views read it).
-		IValueFormatter formatter = container.Resolve<IValueFormatter>();
-		var flags = BindingFlags.NonPublic | BindingFlags.Static;
-		var first = (DateTime)typeof(AppBootstrap).GetMethod("LoadCreateCassendraSchemaDate", flags).Invoke(null, new object[] { explorer, formatter });
-		var second = (DateTime)typeof(AppBootstrap).GetMethod("GetConfigLoadDate", flags).Invoke(null, new object[] { formatter });
-		container.Write<LicenseState>(LicenseState.Create(formatter.GetRetentionDays(), first, second));
+		var container = ProgramContainer.Start();
 		keyspace = ProgramContainer.Keyspace(ProgramContainer.Connection(container, name), name);
 		keyspace.GetSessionHandle().Execute("CREATE TABLE items (id int PRIMARY KEY, name text, price int)");
 		var table = new ClientOptions("items");

@@ -17,6 +17,23 @@ internal static class ProgramContainer
 		return container;
 	}
 
+	// The container after the start's steps before the activation page: the shell, the saved
+	// state, the licence state as the start computes it, and the main window's host.
+	internal static UnityServiceLocator Start()
+	{
+		UnityServiceLocator container = Create();
+		container.Resolve<IShellView>();
+		IProjectExplorer explorer = container.Resolve<IProjectExplorer>();
+		explorer.Load();
+		IValueFormatter formatter = container.Resolve<IValueFormatter>();
+		var flags = BindingFlags.NonPublic | BindingFlags.Static;
+		var first = (DateTime)typeof(AppBootstrap).GetMethod("LoadCreateCassendraSchemaDate", flags).Invoke(null, new object[] { explorer, formatter });
+		var second = (DateTime)typeof(AppBootstrap).GetMethod("GetConfigLoadDate", flags).Invoke(null, new object[] { formatter });
+		container.Write<LicenseState>(LicenseState.Create(formatter.GetRetentionDays(), first, second));
+		container.Resolve<IHost>();
+		return container;
+	}
+
 	// A connection to this machine registered with the program's explorer and opened. A real
 	// connect stops at the hidden settings query, so its settings are those that the settings row
 	// would give: the release version.

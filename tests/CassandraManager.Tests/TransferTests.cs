@@ -10,17 +10,6 @@ public class TransferTests
 	// added as the loader adds them from its rows.
 	static SessionNode Open(UnityServiceLocator container, string name)
 	{
-		container.Resolve<IShellView>();
-		IProjectExplorer explorer = container.Resolve<IProjectExplorer>();
-		explorer.Load();
-		// The licence state as the start computes it, then the main window's host, which follows the
-		// shell's changes.
-		IValueFormatter formatter = container.Resolve<IValueFormatter>();
-		var flags = BindingFlags.NonPublic | BindingFlags.Static;
-		var first = (DateTime)typeof(AppBootstrap).GetMethod("LoadCreateCassendraSchemaDate", flags).Invoke(null, new object[] { explorer, formatter });
-		var second = (DateTime)typeof(AppBootstrap).GetMethod("GetConfigLoadDate", flags).Invoke(null, new object[] { formatter });
-		container.Write<LicenseState>(LicenseState.Create(formatter.GetRetentionDays(), first, second));
-		container.Resolve<IHost>();
 		SessionNode keyspace = ProgramContainer.Keyspace(ProgramContainer.Connection(container, name), name);
 		var table = new ClientOptions("items");
 		table.GetHandlers().AddItem(new ItemValue("id"));
@@ -35,7 +24,7 @@ public class TransferTests
 	[Fact]
 	public void TheTableEditorsExportOpensTheWizardThatStartsWithItsDefaultEncoding()
 	{
-		var container = ProgramContainer.Create();
+		var container = ProgramContainer.Start();
 		IGridRecord items = Open(container, "transfer_export").GetSessionNodes().FindByName("items");
 		// The table's editor exports its table through the wizard.
 		container.Resolve<IProjectExplorer>().AddItemTo(items, new FileCheckItem());
@@ -54,7 +43,7 @@ public class TransferTests
 	[Fact]
 	public void TheImportWizardMapsTheFileColumnsByNameAndGoesOnOnceTheKeyIsMapped()
 	{
-		var container = ProgramContainer.Create();
+		var container = ProgramContainer.Start();
 		SessionNode keyspace = Open(container, "transfer_import");
 		string file = Path.Combine(Path.GetTempPath(), "transfer_import.csv");
 		File.WriteAllText(file, "name,id\r\npen,1\r\ncup,2\r\n");
@@ -75,7 +64,7 @@ public class TransferTests
 	[Fact]
 	public void TheMySqlImportRefusesASourceWithoutADatabase()
 	{
-		var container = ProgramContainer.Create();
+		var container = ProgramContainer.Start();
 		SessionNode keyspace = Open(container, "transfer_mysql");
 		// The keyspace's import-from-a-database entry opens the page on it.
 		container.Resolve<IProjectExplorer>().AddItemTo(keyspace, keyspace.GetFormat().OfType<FlagNode>().Single());
@@ -90,7 +79,7 @@ public class TransferTests
 	[Fact]
 	public void TheTableCopyPageOpensOnTheTableWithItsClusterAndKeyspace()
 	{
-		var container = ProgramContainer.Create();
+		var container = ProgramContainer.Start();
 		IGridRecord items = Open(container, "transfer_copy").GetSessionNodes().FindByName("items");
 		container.Resolve<IBagHandler>().Handle(items);
 		var page = OpenView<IRecordView2>(container);
@@ -102,7 +91,7 @@ public class TransferTests
 	[Fact]
 	public void TheKeyspaceCopyPageCopiesIntoTheChosenConnectionThroughProfileSyncer()
 	{
-		var container = ProgramContainer.Create();
+		var container = ProgramContainer.Start();
 		SessionNode keyspace = Open(container, "transfer_kscopy");
 		ProgramContainer.Connection(container, "transfer_kscopy_target");
 		container.Resolve<IProjectExplorer>().AddItemTo(keyspace, new LabelledIconItem("transfer_kscopy"));
