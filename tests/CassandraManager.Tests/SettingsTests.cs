@@ -14,13 +14,20 @@ public class SettingsTests
 	sealed class TempSettings : IDisposable
 	{
 		readonly string old = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+		readonly string oldDesktop = Environment.GetEnvironmentVariable("XDG_DESKTOP_DIR");
 		internal readonly string Folder = Path.Combine(Path.GetTempPath(), "settings-" + Guid.NewGuid().ToString("N"));
 
-		internal TempSettings() => Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Folder);
+		// Mono's file dialogs start on the desktop folder, which must exist.
+		internal TempSettings()
+		{
+			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Folder);
+			Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", Directory.CreateDirectory(Folder).FullName);
+		}
 
 		public void Dispose()
 		{
 			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", old);
+			Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", oldDesktop);
 			foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
 				form.Dispose();
 			if (Directory.Exists(Folder))
