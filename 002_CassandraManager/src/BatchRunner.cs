@@ -42,16 +42,7 @@ internal sealed class BatchRunner : CommandBase2, ConnectionOptions2, IViewItem
         target.Subscribe(new Callback<string>(_ => UpdateCommands()));
         reuseExisting = new BooleanItem(false);
         // The worker counts of the table copy (SchemaSyncJob), parsed as integers at the run.
-        workerCount = new ValueSource(EmbeddedStringTable.GetString(1324723655), new[]
-        {
-            EmbeddedStringTable.GetString(1324677476),
-            EmbeddedStringTable.GetString(1324672478),
-            EmbeddedStringTable.GetString(1324677378),
-            EmbeddedStringTable.GetString(1324723655),
-            EmbeddedStringTable.GetString(1324734141),
-            EmbeddedStringTable.GetString(1324667706),
-            EmbeddedStringTable.GetString(1324734100)
-        });
+        workerCount = new ValueSource(EmbeddedStringTable.GetString(1324723655), SchemaSyncJob.WorkerCounts);
         stage = RequestKind.interna;
         UpdateCommands();
     }

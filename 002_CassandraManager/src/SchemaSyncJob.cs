@@ -61,6 +61,18 @@ internal sealed class SchemaSyncJob : CommandBase2, IRecordView2, IViewItem
 
 	private int lastProgressCount;
 
+	// The worker counts offered; the keyspace copy (BatchRunner) offers the same.
+	internal static readonly string[] WorkerCounts = new string[7]
+	{
+		EmbeddedStringTable.GetString(1324677476),
+		EmbeddedStringTable.GetString(1324672478),
+		EmbeddedStringTable.GetString(1324677378),
+		EmbeddedStringTable.GetString(1324723655),
+		EmbeddedStringTable.GetString(1324734141),
+		EmbeddedStringTable.GetString(1324667706),
+		EmbeddedStringTable.GetString(1324734100)
+	};
+
 	public SchemaSyncJob(IDocumentController documentController)
 	{
 		// The controller is required because every drop notification and target lookup goes
@@ -87,16 +99,7 @@ internal sealed class SchemaSyncJob : CommandBase2, IRecordView2, IViewItem
 		replaceExisting = new BooleanItem(false);
 		// The worker count is picked from a fixed list and later passed to int.Parse, so every
 		// entry must parse as an integer.
-		workerCountChoice = new ValueSource(EmbeddedStringTable.GetString(1324723655), new string[7]
-		{
-			EmbeddedStringTable.GetString(1324677476),
-			EmbeddedStringTable.GetString(1324672478),
-			EmbeddedStringTable.GetString(1324677378),
-			EmbeddedStringTable.GetString(1324723655),
-			EmbeddedStringTable.GetString(1324734141),
-			EmbeddedStringTable.GetString(1324667706),
-			EmbeddedStringTable.GetString(1324734100)
-		});
+		workerCountChoice = new ValueSource(EmbeddedStringTable.GetString(1324723655), WorkerCounts);
 		rowCountText = new ObservableText();
 		rateText = new ObservableText();
 	}

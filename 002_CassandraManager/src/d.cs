@@ -328,8 +328,6 @@ internal static class Program
 		container.ConvertB<IItemRepository<EditorState>, ChecksummedStore<EditorState>>();
 		container.ConvertA<IReloadable, PageOpenCommand>();
 		container.ConvertA<IDisposable2, FileImportCommand>();
-		// The export wizard's sink is keyed by FileCheckItem's literal (the entry beside import and
-		// export on the tables folder, a table and the tools menu); no entry carries 1324658897.
 		// The plain literal that AlwaysVisibleItem passes.
 		container.ConvertA<IItemSink, ActionDispatcher>("WriteTime");
 		container.ConvertA<IItemSink, ServiceHandler>(EmbeddedStringTable.GetString(1324658822));

@@ -10,19 +10,9 @@ using Xunit;
 // the program saves them and read back by a second start. The settings file goes to a temp folder.
 public class ConnectionTests : IDisposable
 {
-	readonly string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-	readonly string config = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+	readonly TempSettings settings = new TempSettings();
 
-	public ConnectionTests() => Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", folder);
-
-	public void Dispose()
-	{
-		Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", config);
-		foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
-			form.Dispose();
-		if (Directory.Exists(folder))
-			Directory.Delete(folder, true);
-	}
+	public void Dispose() => settings.Dispose();
 
 	// A start of the program: its container, the shell, the saved state loaded.
 	static UnityServiceLocator Start()

@@ -16,11 +16,7 @@ public class CqlEditorTests
 		var container = ProgramContainer.Start();
 		keyspace = ProgramContainer.Keyspace(ProgramContainer.Connection(container, name), name);
 		keyspace.GetSessionHandle().Execute("CREATE TABLE items (id int PRIMARY KEY, name text, price int)");
-		var table = new ClientOptions("items");
-		table.GetHandlers().AddItem(new ItemValue("id"));
-		table.GetHandlers().AddItem(new ItemValue("price"));
-		table.GetFilters().GetNames().Add("id");
-		container.Resolve<IDocumentController>().CreateCursor(keyspace, table);
+		ProgramContainer.Table(container, keyspace, "items", "id", "price");
 		return container;
 	}
 
@@ -40,16 +36,9 @@ public class CqlEditorTests
 	public void TheNewQueryEntryOpensAnEditorTabThatRunsEachStatementOnTheSession()
 	{
 		// A run saves the workspace first: into a settings folder of the test's own.
-		string config = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME"), folder = Path.Combine(Path.GetTempPath(), "cql_editor_run");
-		Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", folder);
-		try
+		using (new TempSettings())
 		{
 			RunStatements();
-		}
-		finally
-		{
-			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", config);
-			Directory.Delete(folder, true);
 		}
 	}
 

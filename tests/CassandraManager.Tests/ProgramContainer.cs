@@ -1,6 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
 using System.Reflection;
+using System.Windows.Forms;
 using CassandraManager;
 
 // Windows Forms under Mono is not thread-safe (its file dialogs share static state), so the tests
@@ -52,6 +55,17 @@ internal static class ProgramContainer
 		return tab;
 	}
 
+	// A table node under the keyspace, added as the loader's row would add it; the first column is
+	// its key.
+	internal static void Table(UnityServiceLocator container, SessionNode keyspace, string name, params string[] columns)
+	{
+		var table = new ClientOptions(name);
+		foreach (string column in columns)
+			table.GetHandlers().AddItem(new ItemValue(column));
+		table.GetFilters().GetNames().Add(columns[0]);
+		container.Resolve<IDocumentController>().CreateCursor(keyspace, table);
+	}
+
 	// A keyspace (made on the server if new) and its node under the connection, opened as the
 	// loader's row would add it.
 	internal static SessionNode Keyspace(QueryTab tab, string name)
@@ -62,5 +76,30 @@ internal static class ProgramContainer
 		state.Begin();
 		node.SetState(state);
 		return node;
+	}
+}
+
+// The settings file lives under XDG_CONFIG_HOME (Mono's ApplicationData): each test gets its own.
+internal sealed class TempSettings : IDisposable
+{
+	readonly string old = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+	readonly string oldDesktop = Environment.GetEnvironmentVariable("XDG_DESKTOP_DIR");
+	internal readonly string Folder = Path.Combine(Path.GetTempPath(), "settings-" + Guid.NewGuid().ToString("N"));
+
+	// Mono's file dialogs start on the desktop folder, which must exist.
+	internal TempSettings()
+	{
+		Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Folder);
+		Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", Directory.CreateDirectory(Folder).FullName);
+	}
+
+	public void Dispose()
+	{
+		Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", old);
+		Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", oldDesktop);
+		foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+			form.Dispose();
+		if (Directory.Exists(Folder))
+			Directory.Delete(Folder, true);
 	}
 }

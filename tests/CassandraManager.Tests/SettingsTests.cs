@@ -10,31 +10,6 @@ using Xunit;
 
 public class SettingsTests
 {
-	// The settings file lives under XDG_CONFIG_HOME (Mono's ApplicationData): each test gets its own.
-	sealed class TempSettings : IDisposable
-	{
-		readonly string old = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
-		readonly string oldDesktop = Environment.GetEnvironmentVariable("XDG_DESKTOP_DIR");
-		internal readonly string Folder = Path.Combine(Path.GetTempPath(), "settings-" + Guid.NewGuid().ToString("N"));
-
-		// Mono's file dialogs start on the desktop folder, which must exist.
-		internal TempSettings()
-		{
-			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Folder);
-			Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", Directory.CreateDirectory(Folder).FullName);
-		}
-
-		public void Dispose()
-		{
-			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", old);
-			Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", oldDesktop);
-			foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
-				form.Dispose();
-			if (Directory.Exists(Folder))
-				Directory.Delete(Folder, true);
-		}
-	}
-
 	// The program's container after the start's first steps: the explorer has read the settings,
 	// and the licence state (no licence, no trial days) is in place.
 	static UnityServiceLocator Start()

@@ -11,11 +11,7 @@ public class TransferTests
 	static SessionNode Open(UnityServiceLocator container, string name)
 	{
 		SessionNode keyspace = ProgramContainer.Keyspace(ProgramContainer.Connection(container, name), name);
-		var table = new ClientOptions("items");
-		table.GetHandlers().AddItem(new ItemValue("id"));
-		table.GetHandlers().AddItem(new ItemValue("name"));
-		table.GetFilters().GetNames().Add("id");
-		container.Resolve<IDocumentController>().CreateCursor(keyspace, table);
+		ProgramContainer.Table(container, keyspace, "items", "id", "name");
 		return keyspace;
 	}
 
