@@ -26,4 +26,9 @@ public sealed class DropResult
 	{
 		found = value;
 	}
+
+	public bool IsFound()
+	{
+		return found;
+	}
 }

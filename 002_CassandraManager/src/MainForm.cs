@@ -94,14 +94,16 @@ internal sealed class MainForm : ThemedForm, IViewHandler
 		menuItem.Tag = item;
 		if (item.HasChildren())
 		{
-			// An entry is enabled when it accepts the node selected in the explorer.
+			// An entry is enabled when the node selected in the explorer offers it in its own menu
+			// or the entry accepts that node.
 			menuItem.DropDownOpening += delegate
 			{
+				IDocumentNode node = this.store.GetFirstRecord();
 				foreach (ToolStripItem child in menuItem.DropDownItems)
 				{
 					if (child.Tag is MenuItem entry && !entry.HasChildren())
 					{
-						child.Enabled = entry.CanAccept(this.store.GetFirstRecord());
+						child.Enabled = (node != null && node.GetStyle(entry).IsFound()) || entry.CanAccept(node);
 					}
 				}
 			};
