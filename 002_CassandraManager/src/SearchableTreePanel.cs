@@ -90,9 +90,17 @@ internal sealed partial class SearchableTreePanel : StatusPanel, IEditorCommands
         this.updateDepth++;
         try
         {
-            // Items without a parent go to the root level.
+            // Items without a parent go to the root level. An item whose parent is not shown yet
+            // comes with its ancestors up to the nearest shown one, appended there with its subtree.
+            var append = false;
             var parentNode = (item.GetParent() != null ? this.FindNode(item.GetParent()) : null);
-            this.AddNode(parentNode, item, after, false);
+            while (parentNode == null && item.GetParent() != null)
+            {
+                item = item.GetParent();
+                append = true;
+                parentNode = (item.GetParent() != null ? this.FindNode(item.GetParent()) : null);
+            }
+            this.AddNode(parentNode, item, after, append);
             this.nodesChanged = true;
         }
         finally
