@@ -72,7 +72,9 @@ namespace DevExpress.XtraBars
 		public void AddRange(LinkPersistInfo[] links) { foreach (var l in links) Add(l); }
 		// Each entry is kept as a link, so ItemLinks sees the links that LinksPersistInfo adds.
 		static BarItemLink AsLink(LinkPersistInfo l) => l as BarItemLink ?? new BarItemLink(l.Item, l.BeginGroup);
-		protected override void InsertItem(int index, LinkPersistInfo item) { base.InsertItem(index, AsLink(item)); Changed?.Invoke(); }
+		protected override void InsertItem(int index, LinkPersistInfo item) { base.InsertItem(index, AsLink(item)); item.Item?.linkLists.Add(this); Changed?.Invoke(); }
+		// Drops every link of the item, as its removal from the manager does.
+		internal void RemoveLinks(BarItem item) { for (int i = Count - 1; i >= 0; i--) if (this[i].Item == item) RemoveAt(i); }
 		protected override void RemoveItem(int index) { base.RemoveItem(index); Changed?.Invoke(); }
 		protected override void SetItem(int index, LinkPersistInfo item) { base.SetItem(index, AsLink(item)); Changed?.Invoke(); }
 		protected override void ClearItems() { base.ClearItems(); Changed?.Invoke(); }
@@ -102,6 +104,8 @@ namespace DevExpress.XtraBars
 		internal BarManager Manager;
 		public void AddRange(BarItem[] items) { foreach (var i in items) Add(i); }
 		protected override void InsertItem(int index, BarItem item) { base.InsertItem(index, item); item.Manager = Manager; }
+		// A removed item leaves the bars and menus that link it.
+		protected override void RemoveItem(int index) { var item = this[index]; base.RemoveItem(index); foreach (var l in item.linkLists.ToArray()) l.RemoveLinks(item); item.linkLists.Clear(); }
 	}
 
 	public class BarManager : Component, ISupportInitialize, DevExpress.Utils.Menu.IDXMenuManager
@@ -308,6 +312,7 @@ namespace DevExpress.XtraBars
 		string hint;
 		BarItemVisibility visibility;
 		internal readonly List<ToolStripItem> views = new List<ToolStripItem>();
+		internal readonly List<LinkCollection> linkLists = new List<LinkCollection>();
 
 		public BarItem() { ImageOptions.Changed = Sync; }
 
