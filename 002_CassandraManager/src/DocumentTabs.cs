@@ -127,10 +127,32 @@ internal sealed class DocumentTabs : TabControl, IToolbarModel
 	}
 
 	/// <summary>
-	/// Ctrl+Tab and Ctrl+Shift+Tab run the next and previous commands.
+	/// A middle click on a tab hands its view to the group handlers, which close it.
+	/// </summary>
+	protected override void OnMouseUp(MouseEventArgs e)
+	{
+		base.OnMouseUp(e);
+		for (int i = 0; i < base.TabCount && e.Button == MouseButtons.Middle; i++)
+		{
+			if (base.GetTabRect(i).Contains(e.Location) && base.TabPages[i].Tag is IPanelHost host)
+			{
+				this.groupHandlers?.Invoke(host);
+				return;
+			}
+		}
+	}
+
+	/// <summary>
+	/// Ctrl+Tab and Ctrl+Shift+Tab run the next and previous commands; Ctrl+F4, the shortcut that
+	/// the "CloseAllTabs" entry shows, runs the close-all command.
 	/// </summary>
 	protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
 	{
+		if (keyData == (Keys.Control | Keys.F4))
+		{
+			this.closeAll.Execute();
+			return true;
+		}
 		if (keyData == (Keys.Control | Keys.Tab))
 		{
 			this.next.Execute();

@@ -1,3 +1,5 @@
+using System.Drawing;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -34,5 +36,37 @@ public class OpenViewsTests
 		Assert.Same(secondPanel.Parent, tabs.SelectedTab);
 		Assert.Same(second, surface.GetActiveControl());
 		tabs.Dispose();
+	}
+
+	[Fact]
+	public void AMiddleClickOnATabClosesItsViewAndCtrlF4ClosesThemAll()
+	{
+		using (new TempSettings())
+		{
+			var container = ProgramContainer.Start();
+			var tabs = (TabControl)container.Resolve<IToolbarModel>();
+			var handle = tabs.Handle;
+			var flags = BindingFlags.NonPublic | BindingFlags.Instance;
+			IProjectExplorer explorer = container.Resolve<IProjectExplorer>();
+			IDesignSurface surface = container.Resolve<IDesignSurface>();
+			QueryTab connection = ProgramContainer.Connection(container, "tabs_close");
+			// Two CQL editors, on the connection and on its keyspace.
+			explorer.AddItemTo(connection, new SourceMatcher());
+			explorer.AddItemTo(ProgramContainer.Keyspace(connection, "tabs_close"), new SourceMatcher());
+			IViewItem keyspaceEditor = surface.GetActiveControl();
+			Assert.Equal(2, tabs.TabCount);
+
+			Rectangle connectionTab = tabs.GetTabRect(0);
+			typeof(Control).GetMethod("OnMouseUp", flags).Invoke(tabs, new object[] { new MouseEventArgs(MouseButtons.Middle, 1, connectionTab.X + 2, connectionTab.Y + 2, 0) });
+			Assert.Equal(1, tabs.TabCount);
+			Assert.Same(keyspaceEditor, Assert.Single(surface.GetControls()));
+
+			explorer.AddItemTo(connection, new SourceMatcher());
+			Assert.Equal(2, tabs.TabCount);
+			typeof(Control).GetMethod("ProcessCmdKey", flags).Invoke(tabs, new object[] { new Message(), Keys.Control | Keys.F4 });
+			Assert.Equal(0, tabs.TabCount);
+			Assert.Empty(surface.GetControls());
+			tabs.Dispose();
+		}
 	}
 }
