@@ -255,13 +255,16 @@ internal abstract class BaseEditView : UserControl, IFormContext
 		pbAssigned.Location = new Point(82, 10);
 		pnlButton.Size = new Size(420, 25);
 		pnlButton.Controls.AddRange(new Control[] { browseButton, helpButton, resetButton, closeButton });
-		browseButton.Text = "Browse";
+		// Each button is captioned with what the action bound to it does (RemoteConfigLoader): the
+		// entry it runs, the address it opens, or the activation page's title for the same address.
+		IValueFormatter texts = new TextTemplate();
+		browseButton.Text = new TextKeyedItem().GetDisplayName();
 		browseButton.SetBounds(0, 0, 100, 25);
-		helpButton.Text = "Help";
+		helpButton.Text = new OpenStep().GetDisplayName();
 		helpButton.SetBounds(105, 0, 100, 25);
-		resetButton.Text = "Reset";
+		resetButton.Text = texts.GetBaseUrl();
 		resetButton.SetBounds(210, 0, 100, 25);
-		closeButton.Text = "Close";
+		closeButton.Text = browseButton.Text;
 		closeButton.SetBounds(315, 0, 100, 25);
 		panelViewer.Dock = DockStyle.Fill;
 		panelViewer.Controls.Add(panelControl1);
@@ -276,9 +279,9 @@ internal abstract class BaseEditView : UserControl, IFormContext
 		firstCheck.Dock = DockStyle.Bottom;
 		secondCheck.Dock = DockStyle.Bottom;
 		primaryButton.Dock = DockStyle.Bottom;
-		primaryButton.Text = "Apply";
+		primaryButton.Text = texts.GetCopyright();
 		secondaryButton.Dock = DockStyle.Bottom;
-		secondaryButton.Text = "Cancel";
+		secondaryButton.Text = EmbeddedStringTable.GetString(1324661693);
 		foreach (ItemsView view in new[] { leftItemsView, rightItemsView })
 		{
 			view.Dock = DockStyle.Fill;
