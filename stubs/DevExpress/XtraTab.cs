@@ -113,7 +113,13 @@ namespace DevExpress.XtraTab
 			{
 				var visible = TabPages.Cast<XtraTabPage>().Where(p => p.PageVisible).ToList();
 				for (int i = base.TabPages.Count - 1; i >= 0; i--)
-					if (!visible.Contains(base.TabPages[i])) base.TabPages.RemoveAt(i);
+					if (!visible.Contains(base.TabPages[i]))
+					{
+						// Mono never shows the page that slides into a removed selected page's place: a
+						// neighbour (one that stays, after it) is selected first.
+						if (i == SelectedIndex && base.TabPages.Count > 1) SelectedIndex = i + 1 < base.TabPages.Count ? i + 1 : i - 1;
+						base.TabPages.RemoveAt(i);
+					}
 				for (int i = 0; i < visible.Count; i++)
 				{
 					int at = base.TabPages.IndexOf(visible[i]);
