@@ -14,9 +14,11 @@ sealed class PairedService : IDocumentHandler
         _surface = surface ?? throw new ArgumentNullException(nameof(surface));
     }
 
-    // Opens the type designer unlinked on the keyspace, for a new type.
+    // Opens the type designer unlinked on the keyspace, for a new type, and makes it the active view.
     public void Open(IDocumentModel model)
     {
-        ((IResultPair<ResultModel, IStatsSource>)_config.Resolve<IView>()).GetFirst().BindQueryWith(null, model);
+        ResultModel view = ((IResultPair<ResultModel, IStatsSource>)_config.Resolve<IView>()).GetFirst();
+        view.BindQueryWith(null, model);
+        _surface.SetActiveControl(view);
     }
 }

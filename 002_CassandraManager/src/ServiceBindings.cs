@@ -35,10 +35,12 @@ internal sealed class ServiceWithSink : IBagHandler
         this.designSurface = designSurface ?? throw new ArgumentNullException(EmbeddedStringTable.GetString(1324736173));
     }
 
-    // Opens the table copy job for the record.
+    // Opens the table copy job for the record and makes it the active view.
     public void Handle(IGridRecord record)
     {
-        ((IResultPair<IRecordView2, ILogView>)config.Resolve<IBindingHost>()).GetFirst().AttachRecord(record);
+        IRecordView2 view = ((IResultPair<IRecordView2, ILogView>)config.Resolve<IBindingHost>()).GetFirst();
+        view.AttachRecord(record);
+        designSurface.SetActiveControl(view);
     }
 }
 

@@ -24,10 +24,13 @@ internal sealed class ServiceCommand : ActionBase
         this.designSurface = boatExplorerSettings;
     }
 
-    // Opens the batch page for the model, with the record's table preselected when given.
+    // Opens the batch page for the model, with the record's table preselected when given, and
+    // makes it the active view.
     public void BindWithBag(IDocumentModel invokedBy, IGridRecord record)
     {
-        ((IResultPair<IFileBatchController, IExportView>)this.appConfig.Resolve<IWorkspacePresenter>()).GetFirst().BindWithBag(invokedBy, record);
+        IFileBatchController view = ((IResultPair<IFileBatchController, IExportView>)this.appConfig.Resolve<IWorkspacePresenter>()).GetFirst();
+        view.BindWithBag(invokedBy, record);
+        this.designSurface.SetActiveControl(view);
     }
 
     public void Bind(IDocumentModel invokedBy)

@@ -36,5 +36,6 @@ internal sealed partial class SourceBinding : IItemSink
 		// The presenter pairs the editor with its panel; selecting the record shows both.
 		IBatchProcessor editor = ((IResultPair<IBatchProcessor, IFieldGroup>)config.Resolve<IConnectable>()).GetFirst();
 		editor.SelectSheet(new ProjectNode(new OptionSetRecord(string.Empty), model), model);
+		surface.SetActiveControl(editor);
 	}
 }
