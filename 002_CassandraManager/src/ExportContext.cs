@@ -21,7 +21,7 @@ internal sealed class ExportContext : IItemSink
         this.designSurface = designSurface;
     }
 
-    // Opens an empty function editor for the node's keyspace; its presenter shows it.
+    // Opens an empty materialized view editor for the node's keyspace; its presenter shows it.
     public void Accept(IDocumentNode node, MenuItem item) {
         IDataGridController view = ((IResultPair<IDataGridController, IEditorView2>)config.Resolve<IPresenter3>()).GetFirst();
         view.Attach(null, NodeHelpers.FindLicenseAncestor(node));

@@ -290,10 +290,11 @@ internal sealed class ExportForm2 : ShortcutHostControl, IExportView, IPanelHost
     {
         // Progress batches may arrive from a worker thread; the call is marshalled to the UI
         // thread and re-enters this method, because the tree and log controls must only be touched
-        // there.
+        // there. It does not wait: the worker holds the controller's log lock, which the UI thread
+        // may be waiting for.
         if (InvokeRequired)
         {
-            Invoke(new Action(() => SetRows(source)));
+            BeginInvoke(new Action(() => SetRows(source)));
             return;
         }
 

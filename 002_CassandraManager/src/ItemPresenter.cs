@@ -30,12 +30,12 @@ internal sealed class ItemPresenter : PresenterBase<IRecordView, IPageEditor2>, 
 
 	private void OnViewCodeChanged(string code)
 	{
-		GetSecond().SetTextA(code);
+		GetSecond().SetTextB(code);
 	}
 
 	private void OnItemFocused(TextPair item)
 	{
-		GetSecond().SetTextB(item.GetFirst());
+		GetSecond().SetTextA(item.GetFirst());
 	}
 
 	private void OnItemRenamed(TextPair item, string newName)

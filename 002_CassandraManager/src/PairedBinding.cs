@@ -24,7 +24,7 @@ internal sealed class PairedBinding : IItemSink
         this.config = config;
     }
 
-    // Drops the function nodes that the item lists, or the clicked node when it lists none.
+    // Drops the materialized view nodes that the item lists, or the clicked node when it lists none.
     public void Accept(IDocumentNode node, MenuItem item)
     {
         foreach (IQueryProvider target in ItemTargets.Of<IQueryProvider>(node, item))

@@ -659,10 +659,10 @@ internal sealed class RecordAdapter : IItemSink
             config.Resolve<IRecordSink>().Add(table);
         else if (node is FileItem userType)
             config.Resolve<FolderCommandSink>().Execute(userType);
-        else if (node is IGridRowRecord view)
-            config.Resolve<LinkCommandSink>().Execute(view);
-        else if (node is IQueryProvider function)
-            config.Resolve<IChangeSink>().Execute(function);
+        else if (node is IGridRowRecord function)
+            config.Resolve<LinkCommandSink>().Execute(function);
+        else if (node is IQueryProvider view)
+            config.Resolve<IChangeSink>().Execute(view);
         else if (node is IDocumentModel keyspace)
             ((IProviderPair<IFileSink, IEntryEditor>)config.Resolve<IBoundView>()).GetView().AttachModel(keyspace);
         else if (node is IContextItem type)

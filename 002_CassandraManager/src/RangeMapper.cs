@@ -34,7 +34,7 @@ internal sealed class RangeMapper : IFilterRule
     /// </summary>
     public bool Matches(IDocumentModel model, TextPair pair)
     {
-        IFilterSource view = config.Resolve<IFilterSource>();
+        IFilterSource view = ((IProviderPair<IFilterSource, IFilterPanel>)config.Resolve<IMetadataBinding>()).GetView();
         ShowPair(pair, view);
         if (!view.Insert(model, true))
         {
@@ -49,7 +49,7 @@ internal sealed class RangeMapper : IFilterRule
     /// </summary>
     public TextPair Apply(IDocumentModel model, TextPair pair)
     {
-        IFilterSource view = config.Resolve<IFilterSource>();
+        IFilterSource view = ((IProviderPair<IFilterSource, IFilterPanel>)config.Resolve<IMetadataBinding>()).GetView();
         ShowPair(pair, view);
         if (!view.Remove(model, true))
         {

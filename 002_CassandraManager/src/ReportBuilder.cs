@@ -51,8 +51,8 @@ internal sealed class ReportBuilder : ComponentBase
 	//---------------------------------------------------------------
 	internal string FormatSummary(IGridRowRecord iRow)
 	{
-		// Parent and row names are both quoted as identifiers.
-		return $"{EmbeddedStringTable.GetString(1324716367)}{CqlText.QuoteIdentifier(iRow.GetParent().GetName())}" +
+		// The keyspace and row names are both quoted as identifiers.
+		return $"{EmbeddedStringTable.GetString(1324716367)}{CqlText.QuoteIdentifier(iRow.GetModel().GetName())}" +
 			$"{EmbeddedStringTable.GetString(1324673714)}{CqlText.QuoteIdentifier(iRow.GetName())}" +
 			$"{EmbeddedStringTable.GetString(1324676363)}";
 	}

@@ -29,7 +29,7 @@ internal sealed partial class SourceBinding : IItemSink
 
 	#endregion
 
-	// Opens an editor for a new view in the node's keyspace, starting from a blank view record.
+	// Opens an editor for a new function in the node's keyspace, starting from a blank function record.
 	public void Accept(IDocumentNode node, MenuItem item)
 	{
 		IDocumentModel model = NodeHelpers.FindLicenseAncestor(node);

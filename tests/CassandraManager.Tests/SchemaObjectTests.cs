@@ -55,8 +55,11 @@ public class SchemaObjectTests
 		}
 	}
 
+	// The views folder (PlaceholderPage, of ScriptPage nodes) opens the view editor with its data
+	// grid (SearchPanel); the functions folder (DefaultSourcePage, of ProjectNode nodes) the function
+	// editor.
 	[Fact]
-	public void TheFunctionsAndViewsEntriesOpenTheirEditors()
+	public void TheViewsAndFunctionsEntriesOpenTheirEditors()
 	{
 		using (Start(out UnityServiceLocator container))
 		{
@@ -64,13 +67,74 @@ public class SchemaObjectTests
 			IDesignSurface surface = container.Resolve<IDesignSurface>();
 
 			Click(container, ks.GetChildren().OfType<PlaceholderPage>().Single(), new ImageFilter());
-			var function = (IDataGridController)surface.GetControls().Single();
-			function.GetEditor().SetValue("CREATE FUNCTION schema_functions.plus (a int, b int) RETURNS NULL ON NULL INPUT RETURNS int LANGUAGE java AS 'return a + b;'");
-			Assert.True(function.GetHeaderSource().IsEnabled());
+			var view = (IDataGridController)surface.GetControls().Single();
+			view.GetEditor().SetValue("CREATE MATERIALIZED VIEW schema_functions.by_name AS SELECT id, name FROM schema_functions.items WHERE name IS NOT NULL AND id IS NOT NULL PRIMARY KEY (name, id)");
+			Assert.True(view.GetHeaderSource().IsEnabled());
 
 			Click(container, ks.GetChildren().OfType<DefaultSourcePage>().Single(), new ChildObjectNode());
 			Assert.Equal(2, surface.GetControls().Count());
 			Assert.IsAssignableFrom<IBatchProcessor>(surface.GetControls().Last());
+		}
+	}
+
+	// A view and a function made by plain CQL, their nodes added as the loader adds its rows: each
+	// node's drop entry sends its own kind's DROP. The view's stops at the hidden separator of its
+	// qualified name (the stand-in finds no such view), the function's at its hidden keyword.
+	[Fact]
+	public void AViewsDropEntrySendsTheViewsDropAndAFunctionsTheFunctionsOfItsKeyspace()
+	{
+		using (Start(out UnityServiceLocator container))
+		{
+			QueryTab tab = ProgramContainer.Connection(container, "drops");
+			SessionNode ks = ProgramContainer.Keyspace(tab, "schema_drops");
+			tab.GetCassandraSession().Execute("CREATE TABLE schema_drops.items (id int PRIMARY KEY, name text)");
+			tab.GetCassandraSession().Execute("CREATE MATERIALIZED VIEW schema_drops.by_name AS SELECT id, name FROM schema_drops.items WHERE name IS NOT NULL AND id IS NOT NULL PRIMARY KEY (name, id)");
+			tab.GetCassandraSession().Execute("CREATE FUNCTION schema_drops.plus (a int, b int) RETURNS NULL ON NULL INPUT RETURNS int LANGUAGE java AS 'return a + b;'");
+			var controller = container.Resolve<IDocumentController>();
+			IQueryProvider view = controller.CreateView(ks, new ConfigurableNode("by_name"));
+			IGridRowRecord function = controller.CreateLayer(ks, new OptionSetRecord("plus"));
+
+			Exception viewDrop = Record.Exception(() => Click(container, view, Entry<CountSummary>(view)));
+			Assert.Contains("Materialized view schema_drops" + EmbeddedStringTable.GetString(1324673714) + "by_name", viewDrop.Message);
+			Exception functionDrop = Record.Exception(() => Click(container, function, Entry<CollectionReport>(function)));
+			Assert.Contains(EmbeddedStringTable.GetString(1324716367) + "schema_drops" + EmbeddedStringTable.GetString(1324673714) + "plus", functionDrop.Message);
+			Assert.Contains(view, ks.GetFunctionNodes());
+			Assert.Contains(function, ks.GetViewNodes());
+		}
+	}
+
+	// The user-type designer's add-field button opens the field dialog through its pair. The type
+	// tokenizer's patterns are hidden, so a field's type is a one-letter name (read as a user type).
+	[Fact]
+	public void TheUserTypeDesignerAddsTheFieldsTheDialogGivesAndEnablesSave()
+	{
+		using (Form main = Start(out UnityServiceLocator container))
+		{
+			SessionNode ks = ProgramContainer.Keyspace(ProgramContainer.Connection(container, "udt"), "schema_udt");
+			IDocumentNode folder = ks.GetChildren().OfType<PlaceholderNode3>().Single();
+			Click(container, folder, Entry<KeyspaceNodeItem>(folder));
+			var designer = container.Resolve<IDesignSurface>().GetControls().OfType<IRecordView>().Single();
+			designer.GetCaption().SetValue("point");
+			var fields = new Queue<string[]>(new[] { new[] { "x", "a" }, new[] { "y", "b" } });
+			using (var timer = new Timer { Interval = 50 })
+			{
+				timer.Tick += (s, e) =>
+				{
+					if (Application.OpenForms.OfType<PromptForm>().LastOrDefault(f => f.Visible) is PromptForm dialog)
+					{
+						string[] field = fields.Dequeue();
+						Box(dialog.NameEdit).Text = field[0];
+						All(dialog).OfType<ComboBox>().Single().Text = field[1];
+						All(dialog).OfType<Button>().First(b => b.Text == "OK").PerformClick();
+					}
+				};
+				timer.Start();
+				designer.GetHeaderCell().Clear();
+				designer.GetHeaderCell().Clear();
+			}
+			Assert.Equal(new[] { "x a", "y b" }, designer.GetSegments().Select(f => f.GetFirst() + " " + f.GetSecond()));
+			Assert.Equal(2, All(All(main).OfType<TreeEditorForm>().Single()).OfType<DevExpress.XtraTreeList.TreeList>().Single().Nodes.Count);
+			Assert.True(designer.GetPrimaryCell().IsEnabled());
 		}
 	}
 

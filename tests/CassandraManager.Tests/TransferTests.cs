@@ -36,6 +36,45 @@ public class TransferTests
 		Assert.Equal(BatchStage.Running, wizard.GetSummary());
 	}
 
+	// Each table's runner reports its end from its own thread while holding the wizard's log lock,
+	// which the UI thread may be waiting for (StartExport): the view must take it without waiting
+	// for the UI thread. Here the UI thread waits until both runners have reported.
+	[Fact]
+	public void AnExportOfTwoTablesRunsBothAndItsViewShowsBothRowsStatus()
+	{
+		var container = ProgramContainer.Start();
+		SessionNode keyspace = Open(container, "transfer_export2");
+		ProgramContainer.Table(container, keyspace, "orders", "id", "total");
+		var main = (System.Windows.Forms.Form)container.Resolve<IHost>().GetConfig();
+		main.Show();
+		container.Resolve<IProjectExplorer>().AddItemTo(keyspace.GetSessionNodes().FindByName("items"), new FileCheckItem());
+		OpenView<ISessionContext>(container).OpenInQueryCommand().Clear();
+		var wizard = OpenView<IFileBatchController>(container);
+		ExportForm2 view = Controls(main).OfType<ExportForm2>().Single();
+		// The wizard's page is in front, as when its Start is clicked.
+		for (System.Windows.Forms.Control c = view; c.Parent != null; c = c.Parent)
+			if (c is System.Windows.Forms.TabPage page && c.Parent is System.Windows.Forms.TabControl tabs)
+				tabs.SelectedTab = page;
+		wizard.GetRowC().Clear();
+		wizard.SetFilter("orders");
+		wizard.GetRowD().Clear();
+		wizard.GetCellG().SetValue(Path.GetTempPath());
+		wizard.GetRowD().Clear();
+		var ui = System.Threading.Thread.CurrentThread;
+		int reported = 0;
+		wizard.AddGroupChanged(lines => { if (System.Threading.Thread.CurrentThread != ui) System.Threading.Interlocked.Add(ref reported, lines.Count(l => l.IsLocked())); });
+		wizard.GetRowA().Clear();
+		// Each table's export stops before its SELECT (the type tokenizer is hidden) and reports it.
+		Assert.True(System.Threading.SpinWait.SpinUntil(() => reported >= 2, 10000));
+		System.Windows.Forms.Application.DoEvents();
+		var rows = Controls(view).OfType<DevExpress.XtraTreeList.TreeList>().Single().Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>();
+		Assert.Equal(new[] { "items", "orders" }, rows.Select(r => r.GetValue(0)));
+		Assert.DoesNotContain(rows, r => (string)r.GetValue(1) == EmbeddedStringTable.GetString(1324672785));
+		main.Dispose();
+	}
+
+	static System.Collections.Generic.IEnumerable<System.Windows.Forms.Control> Controls(System.Windows.Forms.Control root) => root.Controls.Cast<System.Windows.Forms.Control>().SelectMany(c => new[] { c }.Concat(Controls(c)));
+
 	[Fact]
 	public void TheImportWizardMapsTheFileColumnsByNameAndGoesOnOnceTheKeyIsMapped()
 	{
