@@ -45,7 +45,6 @@ namespace DevExpress.Utils
 		public Color ForeColor { get => foreColor; set { foreColor = value; Options.UseForeColor = !value.IsEmpty; OnChanged(); } }
 		// Kept only; gradients are not drawn.
 		public Color BackColor2 { get; set; }
-		internal bool HasFont => font != null;
 		protected void OnChanged() => Changed?.Invoke(this, EventArgs.Empty);
 		public void Assign(AppearanceObject source)
 		{

@@ -77,15 +77,15 @@ namespace DevExpress.XtraEditors
 		void Fit()
 		{
 			if (autoSizeMode == LabelAutoSizeMode.None) return;
-			if (autoSizeMode == LabelAutoSizeMode.Vertical) Height = TextRenderer.MeasureText(Text, Font, new Size(Width, int.MaxValue), TextFormatFlags.WordBreak).Height + Padding.Vertical;
-			else Size = TextRenderer.MeasureText(Text ?? "", Font) + Padding.Size;
+			if (autoSizeMode == LabelAutoSizeMode.Vertical) Height = TextRenderer.MeasureText(Text, Font, new Size(Width, int.MaxValue), TextFormatFlags.WordBreak | TextFormatFlags.NoPadding).Height + Padding.Vertical;
+			else Size = TextRenderer.MeasureText(Text ?? "", Font, Size.Empty, TextFormatFlags.NoPadding) + Padding.Size;
 		}
 		protected virtual Color TextColor => Enabled ? ForeColor : AppearanceDisabled.ForeColor.IsEmpty ? SystemColors.GrayText : AppearanceDisabled.ForeColor;
 		protected override void OnPaint(PaintEventArgs e)
 		{
 			base.OnPaint(e);
 			var o = Appearance.TextOptions;
-			var flags = TextFormatFlags.NoPrefix | (o.HAlignment == HorzAlignment.Center ? TextFormatFlags.HorizontalCenter : o.HAlignment == HorzAlignment.Far ? TextFormatFlags.Right : TextFormatFlags.Left)
+			var flags = TextFormatFlags.NoPrefix | TextFormatFlags.NoPadding | (o.HAlignment == HorzAlignment.Center ? TextFormatFlags.HorizontalCenter : o.HAlignment == HorzAlignment.Far ? TextFormatFlags.Right : TextFormatFlags.Left)
 				| (o.VAlignment == VertAlignment.Bottom ? TextFormatFlags.Bottom : o.VAlignment == VertAlignment.Center ? TextFormatFlags.VerticalCenter : TextFormatFlags.Top)
 				| (o.WordWrap == WordWrap.NoWrap ? TextFormatFlags.SingleLine : TextFormatFlags.WordBreak) | (o.Trimming == Trimming.None ? 0 : TextFormatFlags.EndEllipsis);
 			TextRenderer.DrawText(e.Graphics, Text, Font, new Rectangle(Padding.Left, Padding.Top, Width - Padding.Horizontal, Height - Padding.Vertical), TextColor, flags);
@@ -180,8 +180,9 @@ namespace DevExpress.XtraEditors
 			Inner.TextChanged += (s, e) => { if (!settingValue) { fromInner = true; try { OnInnerTextChanged(); } finally { fromInner = false; } } OnTextChanged(e); };
 			Inner.GotFocus += (s, e) => ShowValue();
 			Inner.LostFocus += (s, e) => ShowValue();
-			Height = Inner.PreferredSize.Height;
+			Height = PreferredHeight;
 		}
+		internal virtual int PreferredHeight => Inner.PreferredSize.Height;
 		internal virtual RepositoryItem CreateRepositoryItem() => new RepositoryItem();
 		internal virtual Control CreateInner() => new TextBox();
 		public RepositoryItem Properties => properties;
@@ -233,10 +234,12 @@ namespace DevExpress.XtraEditors
 		public bool IsModified { get; set; }
 		public string ErrorText { get; set; }
 		public bool ReadOnly { get => properties.ReadOnly; set => properties.ReadOnly = value; }
+		// The height follows a new font; a size set after it (the designer's) stands.
 		internal virtual void ApplyProperties()
 		{
+			Font font = Inner.Font;
 			properties.Appearance.ApplyTo(Inner);
-			if (properties.Appearance.HasFont && properties.Appearance.Options.UseFont && properties.AutoHeight) Height = Inner.PreferredSize.Height;
+			if (!Inner.Font.Equals(font) && properties.AutoHeight) Height = PreferredHeight;
 		}
 		public override void EndInit() => ApplyProperties();
 		protected override void OnGotFocus(EventArgs e) { base.OnGotFocus(e); Inner.Focus(); }
@@ -284,13 +287,14 @@ namespace DevExpress.XtraEditors
 		internal override RepositoryItem CreateRepositoryItem() => new RepositoryItemButtonEdit();
 		public new RepositoryItemButtonEdit Properties => (RepositoryItemButtonEdit)base.Properties;
 		internal virtual bool ShowsButton(EditorButton b) => b.Visible;
+		internal virtual bool HidesText => Properties.TextEditStyle == TextEditStyles.HideTextEditor;
 		internal virtual void OnEditorButton(EditorButton b) => RaiseButton(b);
 		internal override void ApplyProperties()
 		{
 			base.ApplyProperties();
 			var p = Properties;
 			if (Box != null) Box.ReadOnly = p.ReadOnly || p.TextEditStyle != TextEditStyles.Standard;
-			if (Inner != null) Inner.Visible = p.TextEditStyle != TextEditStyles.HideTextEditor;
+			if (Inner != null) Inner.Visible = !HidesText;
 			buttonBar.Controls.Clear();
 			foreach (var b in p.Buttons)
 			{
@@ -299,7 +303,7 @@ namespace DevExpress.XtraEditors
 				btn.Click += (s, e) => OnEditorButton((EditorButton)((Control)s).Tag);
 				buttonBar.Controls.Add(btn);
 			}
-			if (p.TextEditStyle == TextEditStyles.HideTextEditor) buttonBar.Dock = DockStyle.Fill;
+			if (HidesText) buttonBar.Dock = DockStyle.Fill;
 		}
 	}
 
@@ -317,7 +321,7 @@ namespace DevExpress.XtraEditors
 		internal override Control CreateInner()
 		{
 			var c = new ComboBox { DropDownStyle = ComboBoxStyle.DropDown };
-			c.SelectedIndexChanged += (s, e) => { if (filling) return; EditValue = c.SelectedItem; SelectedIndexChanged?.Invoke(this, e); Properties.RaiseSelectedIndexChanged(this); };
+			c.SelectedIndexChanged += (s, e) => { if (filling) return; EditValue = c.SelectedItem; IndexChanged(); };
 			c.DropDownClosed += (s, e) => RaiseClosed();
 			c.DropDown += (s, e) => { var a = new CancelEventArgs(); QueryPopUp?.Invoke(this, a); if (a.Cancel || Properties.ShowDropDown == ShowDropDown.Never) BeginInvoke((Action)(() => c.DroppedDown = false)); };
 			return c;
@@ -327,6 +331,18 @@ namespace DevExpress.XtraEditors
 		public event EventHandler SelectedIndexChanged;
 		public event CancelEventHandler QueryPopUp;
 		internal override bool ShowsButton(EditorButton b) => b.Visible && b.Kind != ButtonPredefines.Combo;
+		// The combo's own list stands for its drop-down button, so it stays shown.
+		internal override bool HidesText => false;
+		// A value set in code that moves the chosen item raises SelectedIndexChanged too.
+		int shownIndex = -1;
+		protected override void OnEditValueChanged() { base.OnEditValueChanged(); IndexChanged(); }
+		void IndexChanged()
+		{
+			if (Combo.SelectedIndex == shownIndex) return;
+			shownIndex = Combo.SelectedIndex;
+			SelectedIndexChanged?.Invoke(this, EventArgs.Empty);
+			Properties.RaiseSelectedIndexChanged(this);
+		}
 		public int SelectedIndex { get => Combo.SelectedIndex; set { if (value < 0) EditValue = null; else Combo.SelectedIndex = value; } }
 		public override void ShowPopup() => Combo.DroppedDown = true;
 		internal override void ShowValueCore()
@@ -375,6 +391,8 @@ namespace DevExpress.XtraEditors
 		}
 		bool spinning;
 		internal NumericUpDown Spin => (NumericUpDown)Inner;
+		// Mono's NumericUpDown gives a preferred size 4 px high.
+		internal override int PreferredHeight => Spin.PreferredHeight;
 		public new RepositoryItemSpinEdit Properties => (RepositoryItemSpinEdit)base.Properties;
 		internal override bool ShowsButton(EditorButton b) => false;
 		public decimal Value { get => Convert.ToDecimal(EditValue ?? 0m); set => EditValue = value; }

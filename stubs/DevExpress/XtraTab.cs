@@ -85,6 +85,8 @@ namespace DevExpress.XtraTab
 		public BorderStyles BorderStyle { get; set; }
 		public BorderStyles BorderStylePage { get; set; }
 		public DefaultBoolean ShowTabHeader { get; set; } = DefaultBoolean.Default;
+		// Without headers the pages fill the control.
+		public override Rectangle DisplayRectangle => ShowTabHeader == DefaultBoolean.False ? ClientRectangle : base.DisplayRectangle;
 		public DefaultBoolean ShowHeaderFocus { get; set; }
 		public DefaultBoolean HeaderAutoFill { get; set; }
 		public TabButtonShowMode HeaderButtonsShowMode { get; set; }
