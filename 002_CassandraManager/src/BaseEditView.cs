@@ -276,8 +276,13 @@ internal abstract class BaseEditView : UserControl, IFormContext
 		panelControl2.Controls.Add(panelControl3);
 		panelControl2.Controls.AddRange(new Control[] { primaryButton, secondaryButton, firstCheck, secondCheck });
 		panelControl3.Dock = DockStyle.Top;
-		firstCheck.Dock = DockStyle.Bottom;
-		secondCheck.Dock = DockStyle.Bottom;
+		// One choice: the loader's two toggles start as opposites, so the boxes are one radio pair.
+		foreach (CheckEdit check in new[] { firstCheck, secondCheck })
+		{
+			check.Dock = DockStyle.Bottom;
+			check.Properties.CheckStyle = DevExpress.XtraEditors.Controls.CheckStyles.Radio;
+			check.Properties.RadioGroupIndex = 1;
+		}
 		primaryButton.Dock = DockStyle.Bottom;
 		primaryButton.Text = texts.GetCopyright();
 		secondaryButton.Dock = DockStyle.Bottom;

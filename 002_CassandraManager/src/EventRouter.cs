@@ -34,15 +34,14 @@ internal sealed class EventRouter : LinkCommandSink
     public void Execute(IGridRowRecord record)
     {
         IBatchProcessor open = (IBatchProcessor)registeredViews[record];
-        if (open != null)
+        if (open == null)
         {
-            designSurface.SetActiveControl(open);
-            return;
+            // The presenter pairs the new view with its panel; selecting the record shows both.
+            open = ((IResultPair<IBatchProcessor, IFieldGroup>)appConfig.Resolve<IConnectable>()).GetFirst();
+            ExecuteWith(record, open);
+            open.Select(record);
         }
-        // The presenter pairs the new view with its panel; selecting the record shows both.
-        IBatchProcessor presenter = ((IResultPair<IBatchProcessor, IFieldGroup>)appConfig.Resolve<IConnectable>()).GetFirst();
-        ExecuteWith(record, presenter);
-        presenter.Select(record);
+        designSurface.SetActiveControl(open);
     }
 
     public void ExecuteWith(IGridRowRecord viewId, IBatchProcessor viewPresenter)

@@ -26,8 +26,9 @@ internal sealed class ManagerResolverBinding : IItemSink
 	// page with its editor, and binding the blank type shows both.
 	public void Accept(IDocumentNode node, MenuItem item)
 	{
-		designSurface.ClearSelection();
 		IDocumentModel model = NodeHelpers.FindLicenseAncestor(node);
-		((IResultPair<IRecordView, IPageEditor2>)config.Resolve<IPresenter2>()).GetFirst().BindTo(new MenuDefinition(new ItemNode(string.Empty), model), model);
+		IRecordView view = ((IResultPair<IRecordView, IPageEditor2>)config.Resolve<IPresenter2>()).GetFirst();
+		view.BindTo(new MenuDefinition(new ItemNode(string.Empty), model), model);
+		designSurface.SetActiveControl(view);
 	}
 }

@@ -34,15 +34,14 @@ internal sealed class PageTracker : FolderCommandSink
     public void Execute(FileItem file)
     {
         IRecordView view = (IRecordView)_views[file];
-        if (view != null)
+        if (view == null)
         {
-            _designSurface.SetActiveControl(view);
-            return;
+            // The presenter pairs the new view with its panel; binding the view shows both.
+            view = ((IResultPair<IRecordView, IPageEditor2>)_config.Resolve<IPresenter2>()).GetFirst();
+            ExecuteWith(file, view);
+            view.Bind(file);
         }
-        // The presenter pairs the new view with its panel; binding the view shows both.
-        view = ((IResultPair<IRecordView, IPageEditor2>)_config.Resolve<IPresenter2>()).GetFirst();
-        ExecuteWith(file, view);
-        view.Bind(file);
+        _designSurface.SetActiveControl(view);
     }
 
     public void ExecuteWith(FileItem file, IRecordView view)

@@ -711,15 +711,14 @@ internal sealed class CompletionRegistry : AttributeCommandSink
     public void Execute(IContextItem item)
     {
         ResultModel control = (ResultModel)registrations[item];
-        if (control != null)
+        if (control == null)
         {
-            surface.SetActiveControl(control);
-            return;
+            // The presenter pairs the new editor with its panel; binding the editor shows both.
+            control = ((IResultPair<ResultModel, IStatsSource>)config.Resolve<IView>()).GetFirst();
+            ExecuteWith(item, control);
+            control.BindQuery(item);
         }
-        // The presenter pairs the new editor with its panel; binding the editor shows both.
-        control = ((IResultPair<ResultModel, IStatsSource>)config.Resolve<IView>()).GetFirst();
-        ExecuteWith(item, control);
-        control.BindQuery(item);
+        surface.SetActiveControl(control);
     }
 
     public void ExecuteWith(IContextItem item, ResultModel control)

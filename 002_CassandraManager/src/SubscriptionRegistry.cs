@@ -29,15 +29,14 @@ internal sealed class SubscriptionRegistry : IChangeSink
 	public void Execute(IQueryProvider provider)
 	{
 		IDataGridController controller = (IDataGridController)registrations[provider];
-		if (controller != null)
+		if (controller == null)
 		{
-			this.designSurface.SetActiveControl(controller);
-			return;
+			// The presenter pairs the new grid with its view; adding the provider shows both.
+			controller = ((IResultPair<IDataGridController, IEditorView2>)this.config.Resolve<IPresenter3>()).GetFirst();
+			Attach(provider, controller);
+			controller.AddProvider(provider);
 		}
-		// The presenter pairs the new grid with its view; adding the provider shows both.
-		controller = ((IResultPair<IDataGridController, IEditorView2>)this.config.Resolve<IPresenter3>()).GetFirst();
-		Attach(provider, controller);
-		controller.AddProvider(provider);
+		this.designSurface.SetActiveControl(controller);
 	}
 
 	private void OnViewClosed(IViewItem view)

@@ -103,7 +103,8 @@ namespace DevExpress.XtraBars
 	{
 		internal BarManager Manager;
 		public void AddRange(BarItem[] items) { foreach (var i in items) Add(i); }
-		protected override void InsertItem(int index, BarItem item) { base.InsertItem(index, item); item.Manager = Manager; }
+		// An item joins once: items that add themselves to their manager are often added again.
+		protected override void InsertItem(int index, BarItem item) { if (Contains(item)) return; base.InsertItem(index, item); item.Manager = Manager; }
 		// A removed item leaves the bars and menus that link it.
 		protected override void RemoveItem(int index) { var item = this[index]; base.RemoveItem(index); foreach (var l in item.linkLists.ToArray()) l.RemoveLinks(item); item.linkLists.Clear(); }
 	}

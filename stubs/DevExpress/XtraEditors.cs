@@ -441,7 +441,8 @@ namespace DevExpress.XtraEditors
 		internal override Control CreateInner()
 		{
 			var c = new CheckBox();
-			EventHandler h = (s, e) => { if (!syncing) CheckState = c.CheckState; };
+			// A checked box of a radio group stays checked when clicked; another of its group unchecks it.
+			EventHandler h = (s, e) => { if (syncing) return; if (Checked && Properties.RadioGroupIndex >= 0) ShowValue(); else CheckState = c.CheckState; };
 			c.CheckStateChanged += h;
 			c.CheckedChanged += h;
 			return c;
@@ -513,6 +514,12 @@ namespace DevExpress.XtraEditors
 			RaiseClosed();
 		}
 		internal override void ShowValueCore() { Inner.BackColor = Color.IsEmpty ? SystemColors.Control : Color; Inner.Text = Color.IsEmpty ? "" : Color.Name; }
+		// Delete or Ctrl+Delete clears the colour back to the empty value.
+		protected override void OnKeyDown(KeyEventArgs e)
+		{
+			base.OnKeyDown(e);
+			if (e.KeyData == Keys.Delete || e.KeyData == (Keys.Control | Keys.Delete)) Color = Color.Empty;
+		}
 		internal override void OnInnerTextChanged() { }
 	}
 

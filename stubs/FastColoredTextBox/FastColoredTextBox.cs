@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 
 namespace FastColoredTextBoxNS
@@ -51,7 +52,21 @@ namespace FastColoredTextBoxNS
 
 		public bool ShowCaretWhenInactive { get; set; }
 		public bool CaretBlinking { get; set; }
-		public int LeftPadding { get; set; }
+		private int leftPadding;
+		// Text is laid out after the padding: Mono's text box starts its lines, caret, clicks and
+		// selection at its document's left margin, so the padding is added to that margin.
+		public int LeftPadding
+		{
+			get => leftPadding;
+			set
+			{
+				const BindingFlags flags = BindingFlags.NonPublic | BindingFlags.Instance;
+				object document = typeof(TextBoxBase).GetField("document", flags)?.GetValue(this);
+				FieldInfo margin = document?.GetType().GetField("left_margin", flags);
+				margin?.SetValue(document, (int)margin.GetValue(document) - leftPadding + value);
+				leftPadding = value;
+			}
+		}
 		public char[] AutoCompleteBracketsList { get; set; }
 		public string AutoIndentCharsPatterns { get; set; }
 		public Size AutoScrollMinSize { get; set; }

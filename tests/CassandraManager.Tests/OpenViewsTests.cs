@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
@@ -67,6 +68,31 @@ public class OpenViewsTests
 			Assert.Equal(0, tabs.TabCount);
 			Assert.Empty(surface.GetControls());
 			tabs.Dispose();
+		}
+	}
+
+	// With a CQL editor in front, the types folder's new-type entry and the header entry of a type,
+	// view, function or aggregate bring the editor they open to the front.
+	[Fact]
+	public void ANewEditorComesInFrontOfTheCqlEditor()
+	{
+		using (new TempSettings())
+		{
+			var container = ProgramContainer.Start();
+			QueryTab tab = ProgramContainer.Connection(container, "front");
+			SessionNode ks = ProgramContainer.Keyspace(tab, "schema_front");
+			var controller = container.Resolve<IDocumentController>();
+			IDesignSurface surface = container.Resolve<IDesignSurface>();
+			IDocumentNode types = ks.GetChildren().OfType<PlaceholderNode3>().Single();
+			IProjectExplorer explorer = container.Resolve<IProjectExplorer>();
+			explorer.AddItemTo(tab, new SourceMatcher());
+			IViewItem cql = surface.GetActiveControl();
+			foreach (IDocumentNode node in new IDocumentNode[] { types, controller.CreateSelection(ks, new ItemNode("point")), controller.CreateView(ks, new ConfigurableNode("by_name")), controller.CreateLayer(ks, new OptionSetRecord("plus")), controller.CreateFilter(ks, new ConnectionOptions("total")) })
+			{
+				surface.SetActiveControl(cql);
+				explorer.AddItemTo(node, node.GetFormat().Single(e => e.GetType() == (node == types ? typeof(KeyspaceNodeItem) : typeof(LabelledPairItem))));
+				Assert.Same(surface.GetControls().Last(), surface.GetActiveControl());
+			}
 		}
 	}
 }

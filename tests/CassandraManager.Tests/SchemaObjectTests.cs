@@ -77,6 +77,30 @@ public class SchemaObjectTests
 		}
 	}
 
+	// One table selected in the tree and then another: the Delete key's entry is the second's drop,
+	// which stops at its hidden DROP.
+	[Fact]
+	public void TheDeleteKeyAfterASecondTableIsSelectedDropsThatTable()
+	{
+		using (Form main = Start(out UnityServiceLocator container))
+		{
+			SessionNode ks = ProgramContainer.Keyspace(ProgramContainer.Connection(container, "delete_key"), "schema_delete_key");
+			ProgramContainer.Table(container, ks, "t1", "id");
+			ProgramContainer.Table(container, ks, "t2", "id");
+			SearchableTreePanel panel = All(main).OfType<SearchableTreePanel>().Single();
+			var tree = All(panel).OfType<DevExpress.XtraTreeList.TreeList>().Single();
+			// The user's clicks reach a tree that is on screen.
+			var handle = tree.Handle;
+			IEnumerable<TreeNode> nodes(TreeNodeCollection level) => level.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(nodes(n.Nodes)));
+			foreach (string name in new[] { "t1", "t2" })
+				tree.FocusedNode = (DevExpress.XtraTreeList.Nodes.TreeListNode)nodes(tree.Nodes.Cast<TreeNode>().First().TreeView.Nodes).Single(n => n.Tag == ks.GetSessionNodes().FindByName(name));
+			var manager = (DevExpress.XtraBars.BarManager)typeof(SearchableTreePanel).GetField("barManager", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(panel);
+
+			Exception drop = Record.Exception(() => manager.Items.First(i => i.ItemShortcut?.Key == Keys.Delete).PerformClick());
+			Assert.Contains(EmbeddedStringTable.GetString(1324673714) + "t2", drop.Message);
+		}
+	}
+
 	// A view and a function made by plain CQL, their nodes added as the loader adds its rows: each
 	// node's drop entry sends its own kind's DROP. The view's stops at the hidden separator of its
 	// qualified name (the stand-in finds no such view), the function's at its hidden keyword.

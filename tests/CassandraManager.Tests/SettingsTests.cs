@@ -130,7 +130,7 @@ public class SettingsTests
 	}
 
 	[Fact]
-	public void TheStartPageListsTheRecentItemsPinsOneToTheFrontAndRemovesOneAfterAsking()
+	public void TheStartPageListsTheRecentItemsPinsOneToTheFrontRemovesOneAfterAskingAndTogglesOneChoice()
 	{
 		using (new TempSettings())
 		{
@@ -161,6 +161,17 @@ public class SettingsTests
 			WhileModal(() => DoubleClick(recent, "alpha"), Answer(true));
 			Assert.Equal(new[] { "beta" }, surface.GetLinks().Select(l => l.GetName()));
 			Assert.Equal(new[] { "beta" }, recent.Items.Cast<ThemeOption>().Select(t => t.GetName()));
+
+			// The toggles at the page's foot are one choice: a click on the second unticks the first
+			// and writes the second label to the settings; a click on a ticked one keeps it.
+			CheckEdit Toggle(string name) => (CheckEdit)typeof(BaseEditView).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(page);
+			void UserClick(CheckEdit check) => typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(check.Controls[0], new object[] { EventArgs.Empty });
+			CheckEdit first = Toggle("firstCheck"), second = Toggle("secondCheck");
+			Assert.True(first.Checked);
+			UserClick(second);
+			UserClick(second);
+			Assert.Equal(new[] { false, true }, new[] { first.Checked, second.Checked });
+			Assert.Equal(LabelCatalog.GetSecondLabel(), Settings(container).GetCollection().GetName());
 		}
 	}
 
