@@ -1,5 +1,5 @@
-using System.Linq;
 using System.Drawing;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;

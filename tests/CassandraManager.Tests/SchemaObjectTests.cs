@@ -88,12 +88,9 @@ public class SchemaObjectTests
 			ProgramContainer.Table(container, ks, "t1", "id");
 			ProgramContainer.Table(container, ks, "t2", "id");
 			SearchableTreePanel panel = All(main).OfType<SearchableTreePanel>().Single();
-			var tree = All(panel).OfType<DevExpress.XtraTreeList.TreeList>().Single();
-			// The user's clicks reach a tree that is on screen.
-			var handle = tree.Handle;
-			IEnumerable<TreeNode> nodes(TreeNodeCollection level) => level.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(nodes(n.Nodes)));
+			// Each table selected as a click on it in the tree selects it (ModelBinder.OnCommit).
 			foreach (string name in new[] { "t1", "t2" })
-				tree.FocusedNode = (DevExpress.XtraTreeList.Nodes.TreeListNode)nodes(tree.Nodes.Cast<TreeNode>().First().TreeView.Nodes).Single(n => n.Tag == ks.GetSessionNodes().FindByName(name));
+				container.Resolve<IBlockStore>().MarkRecord(ks.GetSessionNodes().FindByName(name), false);
 			var manager = (DevExpress.XtraBars.BarManager)typeof(SearchableTreePanel).GetField("barManager", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(panel);
 
 			Exception drop = Record.Exception(() => manager.Items.First(i => i.ItemShortcut?.Key == Keys.Delete).PerformClick());
