@@ -30,8 +30,7 @@ internal sealed class AsyncExporter : IAsyncExporter
         }
         cancellationToken = token;
         var parser = new BlockParser();
-        task = new Task(Run, token);
-        task.Start();
+        task = Task.Run(Run, token);
         return task;
 
         void Run()
