@@ -47,12 +47,17 @@ internal class AutocompleteEntry : FastColoredTextBoxNS.AutocompleteItem
       }
     }
     e.Tb.Selection.Start = start;
-    // Scans forward to just past '^', then GoLeft(true) selects it and the empty insert deletes
-    // it. With no '^' the scan stops at the end of the text.
-    while (e.Tb.Selection.CharBeforeStart != '^' && e.Tb.Selection.GoRightThroughFolded())
-      ;
-    e.Tb.Selection.GoLeft(true);
-    e.Tb.InsertText(string.Empty);
+    // Scans forward to just past the entry's '^', then GoLeft(true) selects it and the empty insert
+    // deletes it. An entry without '^' leaves the caret after its text.
+    if (this.Text.IndexOf('^') != -1)
+    {
+      while (e.Tb.Selection.CharBeforeStart != '^' && e.Tb.Selection.GoRightThroughFolded())
+        ;
+      e.Tb.Selection.GoLeft(true);
+      e.Tb.InsertText(string.Empty);
+    }
+    else
+      e.Tb.Selection.Start = end;
     e.Tb.Selection.EndUpdate();
     e.Tb.EndUpdate();
     if (!this.showSnippets)
