@@ -49,6 +49,7 @@ internal sealed class BackgroundSyncTask : TaskBase
 		// Counters, the running flag and the throttle reference are reset on every start, so a
 		// restarted task reports from zero and waits a full second before its first count message.
 		fCount = 0;
+		fForceStop = false;
 		fIniForm = true;
 		fLastRef = System.DateTime.Now;
 		// A new worker is created on each start; handlers are attached to this instance only and
