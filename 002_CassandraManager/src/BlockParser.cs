@@ -35,6 +35,7 @@ internal sealed class BlockParser
 		bool flag4 = false;
 		for (NamedEntity mToken = tokenizer.Next(); mToken != null; mToken = tokenizer.Next())
 		{
+			NamedEntity previousToken = mScriptToken;
 			// Comment-like and error tokens are left out of the statement so that its start and
 			// end offsets cover only real tokens.
 			if (!(mToken is MessageError) && !(mToken is SimpleNamedEntity) && !(mToken is MessageException2) && !(mToken is ParseError) && !(mToken is PatternMatchItem))
@@ -59,7 +60,7 @@ internal sealed class BlockParser
 				{
 					// The body flag is cleared when the keyword comes straight after an "end"
 					// token, and set otherwise.
-					if (mScriptToken as MessageNode != null && mScriptToken.GetName().ToLowerInvariant() == "end")
+					if (previousToken as MessageNode != null && previousToken.GetName().ToLowerInvariant() == "end")
 					{
 						flag3 = false;
 					}
