@@ -2,7 +2,7 @@ using MongoDB.Bson;
 
 /// <summary>
 /// Writes each document as JSON; with the terminator flag set, the output is wrapped in brackets
-/// and each document is followed by a comma.
+/// and documents are separated by commas.
 /// </summary>
 internal sealed class BsonLineWriter : ExporterBase
 {
@@ -10,6 +10,7 @@ internal sealed class BsonLineWriter : ExporterBase
     private bool emitIndex;
     private bool emitTerminator;
     private BsonValueFormatter parser;
+    private bool wroteDocument;
 
     public BsonLineWriter(string filename) : base(filename)
     {
@@ -29,6 +30,7 @@ internal sealed class BsonLineWriter : ExporterBase
         formatter.SetEmitHeader(GetEmitHeader());
         formatter.SetEmitIndex(GetEmitIndex());
         parser = formatter;
+        wroteDocument = false;
         if (GetEmitTerminator())
             GetStreamWriter().Write("[");
     }
@@ -43,9 +45,10 @@ internal sealed class BsonLineWriter : ExporterBase
 
     protected override void OnWrite(BsonDocument doc)
     {
-        // Every document gets a trailing comma, including the last one before the closing bracket.
-        string seperator = GetEmitTerminator() ? "," : "";
-        GetStreamWriter().Write(parser.ToJson(doc) + seperator);
+        // Every document after the first is preceded by a comma.
+        string seperator = GetEmitTerminator() && wroteDocument ? "," : "";
+        GetStreamWriter().Write(seperator + parser.ToJson(doc));
+        wroteDocument = true;
     }
 
     public bool GetEmitHeader()
