@@ -214,7 +214,7 @@ internal abstract class CassandraSessionBase
 			return;
 		}
 
-		var sslOptions = new SSLOptions(SslProtocols.Default, false, null);
+		var sslOptions = new SSLOptions(SslProtocols.Tls12, false, null);
 		if (iSetup.Style().GetIsEnabled())
 		{
 			string certificatePath = iSetup.Style().GetHostName();
@@ -246,7 +246,9 @@ internal abstract class CassandraSessionBase
 	{
 		certiFilePathOrThumbprint = certiFilePathOrThumbprint.Trim();
 		X509Certificate2 cert;
-		if (certiFilePathOrThumbprint.EndsWith(".pfx", StringComparison.OrdinalIgnoreCase))
+		// A PEM file with a private key is converted; a PFX or a certificate alone is loaded as it is.
+		if (certiFilePathOrThumbprint.EndsWith(".pem", StringComparison.OrdinalIgnoreCase)
+			&& System.IO.File.ReadAllText(certiFilePathOrThumbprint).Contains("PRIVATE KEY"))
 		{
 			var myCert = new PemToPfxConverter(certiFilePathOrThumbprint, password);
 			cert = myCert.GetCertificate();
