@@ -40,7 +40,7 @@ internal sealed class ChecksummedStore<T> : IItemRepository<T> where T : IEntity
                 // computed over the file as stored.
                 var content = new MemoryStream();
 
-                using (var file = new FileStream(filePath, FileMode.Open))
+                using (var file = new FileStream(filePath, FileMode.Open, FileAccess.Read))
                 {
                     file.CopyTo(content);
                     // Rewind after the copy so the parser reads from the start of the file.
