@@ -505,7 +505,7 @@ internal sealed partial class ConfigReader : IValueParser
     public TimeSpan GetTimeSpan(string address, TimeSpan @default)
     {
         // The stored value is read as ticks of 100 ns, so 10000000 is one second.
-        return new TimeSpan(this.GetLong(address, 0L));
+        return new TimeSpan(this.GetLong(address, @default.Ticks));
     }
 
     /// <summary>
