@@ -29,10 +29,10 @@ internal sealed class ConnectionSettingsPanel : StatusPanel
     public ConnectionSettingsPanel()
     {
         InitializeComponent();
-        // Masking is done by OnMaskedCustomDisplayText, so both mask characters start cleared.
-        // SetPasswordVisible can later set them to '*'.
-        PasswordEdit.Properties.PasswordChar = '\0';
-        KeyPasswordEdit.Properties.PasswordChar = '\0';
+        // OnMaskedCustomDisplayText masks only the display text, so both mask characters start as
+        // '*' to keep the text masked while editing. SetPasswordVisible can later clear them.
+        PasswordEdit.Properties.PasswordChar = '*';
+        KeyPasswordEdit.Properties.PasswordChar = '*';
         // Sets the enabled state from the initial check box value, because OnUseKeyFileChanged
         // only runs on later edits.
         UpdateAuthenticationControls();
