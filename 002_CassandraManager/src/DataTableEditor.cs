@@ -709,6 +709,11 @@ internal sealed class DataTableEditor : UserControl, IGridView, IInitializable
                     ColumnEditorRow si = editorRows[i - 1];
                     SetLinesCheckEdit(si, isNull);
                     si.GetCheckBox().Enabled = true;
+                    si.GetEditor().Enabled = true;
+                    if (si.GetResetButton() is not null)
+                    {
+                        si.GetResetButton().Enabled = editable;
+                    }
 
                     if (isNull) continue;
 
