@@ -133,8 +133,9 @@ internal sealed class ExportOptionsPresenter : ActionBase2, IFileSink, IViewBase
                 throw new ArgumentOutOfRangeException();
         }
         GetRange().Assign(options.GetLevel());
-        // Tags are appended without clearing, so showing the same presenter again adds the items a
-        // second time.
+        // Tags are cleared and reloaded, so showing the same presenter again starts from the
+        // current options.
+        tags.Clear();
         foreach (SnapshotRecord record in options.GetItems())
         {
             tags.Add(new NamedCount(record.GetName(), record.GetCount()));
