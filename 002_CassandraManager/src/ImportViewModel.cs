@@ -444,11 +444,12 @@ internal sealed partial class ImportViewModel : CommandBase2, IWorkspace2, IView
         ImportStarted?.Invoke();
         LogMessage?.Invoke($"{DateTime.Now}{EmbeddedStringTable.GetString(1324727200)}", true);
 
-        // Built before the try so finally can close it; a failure in CreateReader itself escapes
-        // before the import state is cleared.
-        CommandBase reader = CreateReader();
+        // Declared before the try so finally can close it; a failure in CreateReader is handled
+        // like any other import failure.
+        CommandBase reader = null;
         try
         {
+            reader = CreateReader();
             reader.Open();
             BulkImporter importer = new BulkImporter(model);
             // Prepared statements are used only when the first type option is chosen.
@@ -483,7 +484,7 @@ internal sealed partial class ImportViewModel : CommandBase2, IWorkspace2, IView
             // Cleared so a later cancel request after completion is a no-op.
             cancellation = null;
             UpdateCommandStates();
-            reader.Close();
+            reader?.Close();
         }
     }
 
