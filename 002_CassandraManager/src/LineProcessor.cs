@@ -150,6 +150,11 @@ internal sealed class LineProcessor
                         }
                     }
 
+                    if (work.IsCanceled)
+                    {
+                        throw new OperationCanceledException(m_cancellationToken);
+                    }
+
                     // Set only for an export failure, so the summary can tell a parse/export error
                     // apart from a statement failure.
                     hasErrors = work.Exception != null;
