@@ -47,6 +47,7 @@ internal sealed class MessageDialog4 : ButtonDialog {
     /// </summary>
     internal void SetCancelVisible(bool cancelVisible) {
         this.cancelVisible = cancelVisible;
+        base.CancelButton = cancelVisible ? (IButtonControl)this.cancelButton : this.RightButton;
         this.LayoutButtons();
     }
 
