@@ -349,6 +349,13 @@ internal sealed class PageManager : CommandBase2, IRecordView, IViewItem
             return;
         }
 
+        int existing = FindColumnIndex(newColumn.GetFirst());
+        if (existing != -1 && existing != index)
+        {
+            _errorReporter.ReportError(EmbeddedStringTable.GetString(1324670684) + newColumn.GetFirst() + EmbeddedStringTable.GetString(1324670666));
+            return;
+        }
+
         try
         {
             ClusterKey key = CreateKey(newColumn);
