@@ -201,7 +201,8 @@ internal sealed class RowPipeline
             {
                 // Signals the producer that space has freed up below the 1000-row cap.
                 spaceAvailable.Set();
-                progressHandler(Interlocked.Increment(ref processedCount));
+                int count = Interlocked.Increment(ref processedCount);
+                progressHandler?.Invoke(count);
                 return result;
             }
             if (producerDone)
