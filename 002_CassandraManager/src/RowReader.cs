@@ -140,7 +140,10 @@ internal sealed class RowReader : CommandBase
                     (NodeContext column) => { return string.Equals(column.GetName(), element.Name, StringComparison.OrdinalIgnoreCase); });
                 // A BSON null becomes null; any other value is stored as the raw BsonValue without
                 // conversion.
-                values[index] = element.Value.IsBsonNull ? null : element.Value;
+                if (index != -1)
+                {
+                    values[index] = element.Value.IsBsonNull ? null : element.Value;
+                }
             }
         }
 
