@@ -210,8 +210,9 @@ internal sealed class SearchPanel : CommandBase2, IDataGridController, IViewItem
         {
         string query = EmbeddedStringTable.GetString( 1324670487 ) + CqlText.QuoteIdentifier( m_provider.GetName() )
             + EmbeddedStringTable.GetString( 1324720035 ) + GetSortOrder().GetValue();
-        // A new source is created for every run. The previous source is replaced without being
-        // cancelled or disposed, so an earlier run keeps going until it finishes.
+        // A new source is created for every run. The previous source is cancelled before it is
+        // replaced, so an earlier run stops and its result is dropped.
+        m_cancellation?.Cancel();
         m_cancellation = new CancellationTokenSource();
         m_executor = new QueryExecutor( m_session, m_session.GetSessionHandle(), query, m_cancellation.Token );
         m_resultTable = null;
@@ -459,7 +460,7 @@ internal sealed class SearchPanel : CommandBase2, IDataGridController, IViewItem
     private void OnQueryCompleted( Task<QueryExecutor> task )
         {
         QueryExecutor executor = task.Result;
-        if ( executor.IsCancelled() )
+        if ( executor.IsCancelled() || !ReferenceEquals( executor, m_executor ) )
             return;
 
         string message = string.Empty;
