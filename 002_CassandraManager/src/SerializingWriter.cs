@@ -173,7 +173,7 @@ internal sealed class SerializingWriter : IPropertyBag
     {
         // Dates and timestamps use two different fixed text formats, so a value written with one
         // must be read back with the matching format.
-        SetText(key, value.ToString("yyyy-MM-dd hh:mm:ss", CultureInfo.InvariantCulture));
+        SetText(key, value.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture));
     }
 
     /// <inheritdoc />
