@@ -145,7 +145,7 @@ internal sealed class SettingsForm3 : ShortcutHostControl, IStatsSource, IPanelH
         // bar1
         // 
         this.bar1.BarName = "Tools";
-        this.bar1.CanDockStyle = DevExpress.XtraBars.BarCanDockStyle.Left;
+        this.bar1.CanDockStyle = DevExpress.XtraBars.BarCanDockStyle.Top;
         this.bar1.DockCol = 0;
         this.bar1.DockRow = 0;
         this.bar1.DockStyle = DevExpress.XtraBars.BarDockStyle.Top;
