@@ -65,8 +65,8 @@ internal abstract class SettingsPageBase : ActionBase2, INotifyChanged, IViewBas
 
     public override void Hide()
     {
-        // Throws NullReferenceException when no Saved handler has been added.
-        Saved.Invoke();
+        // Nothing is invoked when no Saved handler has been added.
+        Saved?.Invoke();
         // The location switch runs only when visibility changed since LoadSettings. A failure is
         // reported and saving still continues.
         if (_initialVisible != IsVisible2())
