@@ -30,6 +30,7 @@ internal abstract class SyncHost
     {
         // The count is reset per run; it includes the document after which a stop was requested.
         writtenCount = 0;
+        stopRequested = false;
         OnOpen();
         try
         {
@@ -46,8 +47,8 @@ internal abstract class SyncHost
                         stopRequested = true;
                     }
                 }
-                // stopRequested is volatile and never reset here, so a stop requested from another
-                // thread also ends every later run at its first document.
+                // stopRequested is volatile and reset at the start of each run, so a stop requested
+                // from another thread ends only the current run.
                 if (stopRequested)
                 {
                     return;
