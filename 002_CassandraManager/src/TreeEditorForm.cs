@@ -307,7 +307,7 @@ internal sealed class TreeEditorForm : ShortcutHostControl, IPageEditor2, IPanel
     {
         if (!_InsideSelectedTabPageChanged)
         {
-            _SelectedTabPageChanged();
+            _SelectedTabPageChanged?.Invoke();
         }
     }
 
