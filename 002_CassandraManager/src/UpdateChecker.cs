@@ -173,6 +173,7 @@ sealed class UpdateChecker :
     private void backgroundWorker_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
     {
         _hasUpdate = false;
+        _lastException = null;
 
         // The delay is polled in 50 ms steps so it can be cancelled: 10 steps give 0.5 s for a
         // manual check, and 100 steps give 5 s for a scheduled one.
