@@ -309,8 +309,15 @@ internal static class ValueParser
         {
             offsetMinutes *= -1;
         }
-        var dt = new DateTime(year, month, day, hour, minute, seconds, millis);
-        value = new DateTimeOffset(dt, TimeSpan.FromMinutes(offsetMinutes));
+        try
+        {
+            var dt = new DateTime(year, month, day, hour, minute, seconds, millis);
+            value = new DateTimeOffset(dt, TimeSpan.FromMinutes(offsetMinutes));
+        }
+        catch (ArgumentOutOfRangeException)
+        {
+            return false;
+        }
         return true;
     }
 
@@ -354,7 +361,14 @@ internal static class ValueParser
         int year = GroupValue(match.Groups[1]);
         int month = GroupValue(match.Groups[2]);
         int day = GroupValue(match.Groups[3]);
-        value = new DateTime(year, month, day);
+        try
+        {
+            value = new DateTime(year, month, day);
+        }
+        catch (ArgumentOutOfRangeException)
+        {
+            return false;
+        }
         return true;
     }
 
@@ -378,7 +392,14 @@ internal static class ValueParser
             }
             // A bare number is milliseconds counted from DateTime.MinValue, so only the time of
             // day is meaningful. For example, 3600000 gives 01:00:00.
-            value = DateTime.MinValue.AddMilliseconds(number);
+            try
+            {
+                value = DateTime.MinValue.AddMilliseconds(number);
+            }
+            catch (ArgumentOutOfRangeException)
+            {
+                return false;
+            }
             return true;
         }
         var match = TimePattern.Match(text);
@@ -563,8 +584,8 @@ internal static class ValueParser
     }
 
     /// <summary>
-    /// Custom and the text types accept any input. Counter, Smallint and Tinyint are all checked
-    /// against the 32-bit int range, so out-of-range small values still pass. Collections get only
+    /// Custom and the text types accept any input. Counter, Smallint and Tinyint are checked
+    /// against the 64-, 16- and 8-bit ranges respectively. Collections get only
     /// a bracket-shape check, not element validation. UserType, Tuple and unlisted types throw
     /// instead of returning false.
     /// </summary>
@@ -584,10 +605,13 @@ internal static class ValueParser
             case CqlType.Boolean:
                 return TryParseBoolean(text, out _);
             case CqlType.Counter:
+                return TryParseLong(text, out _);
             case CqlType.Int:
-            case CqlType.Smallint:
-            case CqlType.Tinyint:
                 return TryParseInt(text, out _);
+            case CqlType.Smallint:
+                return short.TryParse(text, NumberStyles.Integer, CultureInfo.InvariantCulture, out _);
+            case CqlType.Tinyint:
+                return sbyte.TryParse(text, NumberStyles.Integer, CultureInfo.InvariantCulture, out _);
             case CqlType.Decimal:
                 return TryParseDecimal(text, out _);
             case CqlType.Double:
