@@ -322,7 +322,7 @@ internal partial class WorkspaceForm : ShortcutHostControl, IDocumentHost, IPane
         }
         else
         {
-            if (GetTabs().Any((TabEntry entry) => (object)entry.GetEditor() == (object)runEditor))
+            if (runEditor != null && GetTabs().Any((TabEntry entry) => (object)entry.GetEditor() == (object)runEditor))
             {
                 runEditor.SetMarker(text, line);
                 runEditor.GoToLine(line);
