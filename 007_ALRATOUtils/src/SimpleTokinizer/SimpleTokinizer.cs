@@ -357,7 +357,7 @@ public SingleLineSqlCommentToken(string value) : base(value) {
 /// </summary>
 public class SingleLineSqlCommentTokenConstructor : RegexTokenConstructor {
 //\s is included as stated in: http://dev.mysql.com/doc/refman/4.1/en/comments.html
-public SingleLineSqlCommentTokenConstructor() : base(@"\-\-(\s.*)?$", true) {
+public SingleLineSqlCommentTokenConstructor() : base(@"\-\-([^\S\n].*)?$", true) {
 }
 
 protected override Token CreateToken(Match match) {
