@@ -116,6 +116,11 @@ namespace ALRATO.Views.AvaloniaUI
         {
             if (textBox == null) throw new System.ArgumentNullException("textBox");
             this.mTextBox = textBox;
+            mTextBox.PropertyChanged += (sender, e) =>
+            {
+                if (e.Property == TextBox.TextProperty)
+                    ValueChanged?.Invoke(this);
+            };
             
         }
         #endregion
