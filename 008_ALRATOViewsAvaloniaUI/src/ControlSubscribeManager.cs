@@ -7,8 +7,8 @@ namespace ALRATO.Views.AvaloniaUI {
     // generic class to enable subscribe/unsubscribe event for control which has not this feature
     public class ControlSubscribeManager<TControl, TValue> where TControl : Avalonia.Controls.Control {
         /// <summary>
-        /// Controls are held as keys and never removed, even after UnsubscribeAll, so a control is
-        /// kept alive once it has subscribed.
+        /// Controls are held as keys until UnsubscribeAll removes them, so a control is
+        /// kept alive while it has subscriptions.
         /// </summary>
         private readonly Dictionary<TControl, List<IDisposable>> mSubscriptions = new Dictionary<TControl, List<IDisposable>>();
 
@@ -27,8 +27,8 @@ namespace ALRATO.Views.AvaloniaUI {
                 foreach (var disposable in disposables) {
                     disposable.Dispose();
                 }
-                // Lists are emptied rather than removed, so the same control can subscribe again.
-                disposables.Clear();
+                // Entries are removed; Subscribe adds a new one if the same control subscribes again.
+                mSubscriptions.Remove(control);
             }
         }
     }
