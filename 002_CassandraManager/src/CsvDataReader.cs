@@ -40,7 +40,7 @@ internal sealed class CsvDataReader : CommandBase
 
         // The stream is opened with default sharing, so another process holding the file open for
         // writing makes this throw.
-        stream = new System.IO.FileStream(path, System.IO.FileMode.Open);
+        stream = new System.IO.FileStream(path, System.IO.FileMode.Open, System.IO.FileAccess.Read);
 
         CsvReader csv;
         csv = new CsvReader(stream, GetEncoding());

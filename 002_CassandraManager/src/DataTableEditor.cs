@@ -587,7 +587,7 @@ internal sealed class DataTableEditor : UserControl, IGridView, IInitializable
 
         try
         {
-            using FileStream f = new(openFileDialog.FileName, FileMode.Open);
+            using FileStream f = new(openFileDialog.FileName, FileMode.Open, FileAccess.Read);
             byte[] data = new byte[f.Length];
             f.Read(data, 0, (int) f.Length);
             ColumnEditorRow si = editorRows.Where(item => item.GetResetButton() == a).First();

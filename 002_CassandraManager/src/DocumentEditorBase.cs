@@ -629,7 +629,7 @@ internal abstract class DocumentEditorBase : CommandBase2, IWorkspaceView, IView
             return;
         }
 
-        using (FileStream stream = new FileStream(path, FileMode.Open))
+        using (FileStream stream = new FileStream(path, FileMode.Open, FileAccess.Read))
         using (StreamReader reader = new StreamReader(stream, true))
         {
             string text = reader.ReadToEnd();
@@ -698,7 +698,7 @@ internal abstract class DocumentEditorBase : CommandBase2, IWorkspaceView, IView
             RaiseProgress(EmbeddedStringTable.GetString(1324656704) + GetLeftDock().Current() + EmbeddedStringTable.GetString(1324656688));
             // The reader detects the encoding from a byte order mark. Once CreateLineProcessor
             // receives it, the reader is closed only on the path where opening the writer fails.
-            reader = new StreamReader(new FileStream(GetLeftDock().Current(), FileMode.Open), true);
+            reader = new StreamReader(new FileStream(GetLeftDock().Current(), FileMode.Open, FileAccess.Read), true);
             RaiseProgress(EmbeddedStringTable.GetString(1324656674));
         }
         catch (Exception ex)
