@@ -247,6 +247,7 @@ internal sealed class ConnectionForm : StatusPanel, IDataProvider
 		this.PasswordEdit.Properties.Appearance.Options.UseFont = true;
 		this.PasswordEdit.Size = new System.Drawing.Size(203, 25);
 		this.PasswordEdit.TabIndex = 7;
+		this.PasswordEdit.Properties.PasswordChar = '*';
 		this.PasswordEdit.CustomDisplayText += new DevExpress.XtraEditors.Controls.CustomDisplayTextEventHandler(OnPasswordCustomDisplayText);
 		this.PortEdit.EditValue = new decimal(new int[4] { 3306, 0, 0, 0 });
 		this.PortEdit.Location = new System.Drawing.Point(85, 33);

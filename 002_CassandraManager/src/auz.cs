@@ -959,6 +959,7 @@ internal sealed class auz : AppForm, IConfigSource, IEntityBase
         this.jumpBoxPrivateKeyPassword.Properties.Appearance.Options.UseFont = true;
         this.jumpBoxPrivateKeyPassword.Size = new System.Drawing.Size(205, 25);
         this.jumpBoxPrivateKeyPassword.TabIndex = 24;
+        this.jumpBoxPrivateKeyPassword.Properties.PasswordChar = '*';
         this.jumpBoxPrivateKeyPassword.CustomDisplayText += new DevExpress.XtraEditors.Controls.CustomDisplayTextEventHandler(this.MaskPasswordDisplayText);
         this.selectJumpBoxPrivateKeyButton.Appearance.Font = new System.Drawing.Font("Tahoma", 10f);
         this.selectJumpBoxPrivateKeyButton.Appearance.Options.UseFont = true;
@@ -1004,6 +1005,7 @@ internal sealed class auz : AppForm, IConfigSource, IEntityBase
         this.jumpBoxPassword.Properties.Appearance.Options.UseFont = true;
         this.jumpBoxPassword.Size = new System.Drawing.Size(205, 25);
         this.jumpBoxPassword.TabIndex = 18;
+        this.jumpBoxPassword.Properties.PasswordChar = '*';
         this.jumpBoxPassword.CustomDisplayText += new DevExpress.XtraEditors.Controls.CustomDisplayTextEventHandler(this.MaskPasswordDisplayText);
         this.selectJumpBoxPrivateKeyFileButton.Appearance.Font = new System.Drawing.Font("Tahoma", 10f);
         this.selectJumpBoxPrivateKeyFileButton.Appearance.Options.UseFont = true;
