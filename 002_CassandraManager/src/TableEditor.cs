@@ -627,7 +627,8 @@ internal sealed partial class TableEditor : CommandBase2, ISessionContext, IView
 	private void LoadData()
 	{
 		// A fresh token source per load, so cancelling an earlier load cannot stop this one. The
-		// previous source is replaced, not disposed.
+		// previous source is cancelled before it is replaced, so an earlier load's result is dropped.
+		_loadCancellation?.Cancel();
 		_loadCancellation = new CancellationTokenSource();
 		// The row limit is appended as the query limit, e.g. a box value of 1000 ends the
 		// statement with a limit of 1000 rows.
@@ -1536,7 +1537,7 @@ internal sealed partial class TableEditor : CommandBase2, ISessionContext, IView
 	private void OnDataLoaded(Task<QueryExecutor> task)
 	{
 		QueryExecutor executor = task.Result;
-		if (executor.IsCancelled())
+		if (executor.IsCancelled() || !ReferenceEquals(executor, _executor))
 		{
 			return;
 		}
