@@ -283,8 +283,15 @@ internal static class ValueParser
             {
                 return false;
             }
-            var utc = Epoch.AddMilliseconds(millisSinceEpoch);
-            value = new DateTimeOffset(utc, TimeSpan.Zero);
+            try
+            {
+                var utc = Epoch.AddMilliseconds(millisSinceEpoch);
+                value = new DateTimeOffset(utc, TimeSpan.Zero);
+            }
+            catch (ArgumentOutOfRangeException)
+            {
+                return false;
+            }
             return true;
         }
         var match = TimestampPattern.Match(text);
@@ -350,7 +357,14 @@ internal static class ValueParser
             {
                 return false;
             }
-            value = Epoch.AddMilliseconds(number);
+            try
+            {
+                value = Epoch.AddMilliseconds(number);
+            }
+            catch (ArgumentOutOfRangeException)
+            {
+                return false;
+            }
             return true;
         }
         var match = DatePattern.Match(text);
