@@ -552,7 +552,7 @@ internal sealed class ServiceBinding2 : IItemSink
         if (models[0] == null || !this.config.Resolve<IKeyedLookup>().Confirm(item.GetDisplayName() + "?"))
             return;
         foreach (IDocumentModel model in models)
-            this.documentController.RenameNode(model.GetCluster(), model.GetName(), false);
+            this.documentController.DropKeyspace(model.GetCluster(), model.GetName(), false);
     }
 }
 

@@ -28,12 +28,12 @@ internal interface IDocumentTree : IPanelHost {
 	void ClearSelection();
 	void ExpandProject(string p0);
 
-	/// <summary>
-	/// AddProjectUnder places the project below the named parent.
-	/// </summary>
 	void AddProject(ConnectionInfo2 p0);
 
-	void AddProjectUnder(ConnectionInfo2 p0, string p1);
+	/// <summary>
+	/// ReplaceProject puts the project in the place of the one with the given old name.
+	/// </summary>
+	void ReplaceProject(ConnectionInfo2 p0, string p1);
 
 	void RemoveProject(string p0);
 

@@ -8,7 +8,7 @@ internal interface IPageEditor2 : IPanelHost
 	void SetExpanded(bool expanded);
 	void SetNodeWidth(string name, int width);
 	void AddNode(NamePair node);
-	void InsertNode(NamePair node, string text);
+	void ReplaceNode(NamePair node, string oldName);
 	void SetTextA(string text);
 	void SetTextB(string text);
 	/// <summary>

@@ -38,9 +38,9 @@ internal sealed class ItemPresenter : PresenterBase<IRecordView, IPageEditor2>, 
 		GetSecond().SetTextA(item.GetFirst());
 	}
 
-	private void OnItemRenamed(TextPair item, string newName)
+	private void OnItemRenamed(TextPair item, string oldName)
 	{
-		GetSecond().InsertNode(ToNamePair(item), newName);
+		GetSecond().ReplaceNode(ToNamePair(item), oldName);
 	}
 
 	private void OnItemAdded(TextPair item)

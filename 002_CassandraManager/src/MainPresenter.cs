@@ -104,7 +104,7 @@ internal sealed class MainPresenter : PresenterBase<ISessionContext, IDocumentTr
 
     private void OnColumnChanged(DisplayOptions column, string oldName)
     {
-        GetSecond().AddProjectUnder(ToConnectionInfo(column), oldName);
+        GetSecond().ReplaceProject(ToConnectionInfo(column), oldName);
     }
 
     private void OnColumnAdded(DisplayOptions column)

@@ -96,7 +96,7 @@ internal interface IDocumentController : IProjectExplorer, IItemProvider
 {
     void Open(IDocumentNode node);
     /// <summary>
-    /// The returned workbook is the handle that UpdateNode, CloseNode, RenameNode and the
+    /// The returned workbook is the handle that UpdateNode, CloseNode, DropKeyspace and the
     /// Create...Range and Create...Binding methods expect.
     /// </summary>
     IWorkbook CreateNode(ExportOptions3 options, string name);
@@ -109,7 +109,7 @@ internal interface IDocumentController : IProjectExplorer, IItemProvider
     IWorkbook FindNode(string name);
     void ApplyFormat(IWorkbook workbook, ExportOptions4 options, bool first, bool second);
     void ApplyStyle(IDocumentModel model, ExportOptions4 options);
-    void RenameNode(IWorkbook workbook, string name, bool flag);
+    void DropKeyspace(IWorkbook workbook, string name, bool flag);
     IScriptEditor CreateRange(IWorkbook workbook, ItemState state, bool flag);
     void MoveRange(IScriptEditor editor, ItemState state);
     void SetRangeVisible(IScriptEditor editor, bool visible);

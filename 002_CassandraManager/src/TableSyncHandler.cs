@@ -286,10 +286,10 @@ internal sealed class TableSyncHandler : ItemManagerBase<EditorState>, IDocument
     }
 
     /// <summary>
-    /// The model is found by the new name after the script runs; if none has that name, GetName
+    /// The model is found by its name after the drop script runs; if none has that name, GetName
     /// throws.
     /// </summary>
-    public void RenameNode(IWorkbook workbook, string name, bool skipScript)
+    public void DropKeyspace(IWorkbook workbook, string name, bool skipScript)
     {
         if (!skipScript)
         {

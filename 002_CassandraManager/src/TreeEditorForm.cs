@@ -159,9 +159,9 @@ internal sealed class TreeEditorForm : ShortcutHostControl, IPageEditor2, IPanel
         addConnectionOutlineNodeToTreeList(connectionOutlineNode, null);
     }
 
-    public void InsertNode(NamePair connectionOutlineNode, string parentConnectionOutlineNodeName)
+    public void ReplaceNode(NamePair connectionOutlineNode, string oldConnectionOutlineNodeName)
     {
-        TreeListNode treeListNodeOfParentConnectionOutlineNode = treeListNodeForConnectionOutlineNode(parentConnectionOutlineNodeName);
+        TreeListNode treeListNodeOfParentConnectionOutlineNode = treeListNodeForConnectionOutlineNode(oldConnectionOutlineNodeName);
 
         addConnectionOutlineNodeToTreeList(connectionOutlineNode, treeListNodeOfParentConnectionOutlineNode);
     }

@@ -230,9 +230,9 @@ internal sealed class WorkspaceForm2 : ShortcutHostControl, IDocumentTree, IPane
     AddProjectNode(project, null);
   }
 
-  public void AddProjectUnder(ConnectionInfo2 project, string host)
+  public void ReplaceProject(ConnectionInfo2 project, string oldName)
   {
-    TreeListNode node = FindProjectNode(host);
+    TreeListNode node = FindProjectNode(oldName);
     AddProjectNode(project, node);
   }
 
