@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Reflection;
 using FastColoredTextBoxNS;
 using Xunit;
@@ -28,6 +29,44 @@ public class CodeEditorTests
 			Assert.Single(statements);
 			Assert.Equal("SELECT * FROM users\n  WHERE id = 1;", statements[0].GetText());
 			Assert.Equal(1, line);
+		}
+	}
+
+	[Fact]
+	public void ChoosingTheStarEntryInsertsItAndKeepsTheRestOfTheScript()
+	{
+		var container = ProgramContainer.Create();
+		using (ErrorNavigationPage page = (ErrorNavigationPage)container.Resolve<IPageHost>())
+		{
+			page.AddRow(1, "SELECT  FROM users;", "script", false);
+			page.SetWidth(1);
+			CodeEditor editor = ((WorkspaceForm.TabEntry)page.tabControl.SelectedTabPage.Tag).GetEditor();
+			FastColoredTextBox box = editor.GetEditor();
+			box.Selection.Start = new Place(7, 0);
+			// The editor's menu opens at the caret as a chosen entry reopens it.
+			var menu = (AutocompleteMenu)typeof(ContentPanelControl).GetField("autocompleteMenu", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(editor);
+			menu.ShowSnippets();
+			// The user chooses the "*" entry, which has no '^' marker (what Enter or a click does).
+			menu.Items.SelectedItem = menu.Items.Items.Cast<AutocompleteItem>().Single(item => item.Text == "*");
+			menu.OnSelecting();
+			Assert.Equal("SELECT * FROM users;", box.Text);
+			Assert.Equal(new Place(8, 0), box.Selection.Start);
+		}
+	}
+
+	[Fact]
+	public void AProgressUpdateWhileTheOptionsPageIsSelectedIsDropped()
+	{
+		var container = ProgramContainer.Create();
+		using (ErrorNavigationPage page = (ErrorNavigationPage)container.Resolve<IPageHost>())
+		{
+			page.AddRow(1, "SELECT * FROM users;", "script", false);
+			// The run starts while the options page (SelectRow's page, with no editor) is selected.
+			page.SelectRow(2);
+			page.SetWidth(2);
+			page.SetCaption("script");
+			// The runner then reports the statement it is at; there is no run editor to mark.
+			Assert.Null(Record.Exception(() => page.SetProgress("SELECT * FROM users;", 0)));
 		}
 	}
 }

@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
@@ -74,6 +75,29 @@ public class DialogTests
 			Box(form.ConfirmPasswordEdit).Text = "one";
 			view.GetPrimaryView().Execute();
 			Assert.Equal(1, accepted);
+		}
+	}
+
+	[Fact]
+	public void EscapeOnTheYesNoCancelQuestionAnswersCancelNotNo()
+	{
+		// The question as d.cs registers it; it shows MessageDialog4 with its cancel button.
+		var container = new UnityServiceLocator();
+		container.ConvertA<IKeyedLookup, FormFieldReader>();
+		// The dialog is modal: the timer ticks inside its loop and hands it an Escape key press.
+		using (var timer = new Timer { Interval = 50 })
+		{
+			timer.Tick += (s, e) =>
+			{
+				var box = Application.OpenForms.OfType<MessageDialog4>().FirstOrDefault();
+				if (box == null || !box.Visible) return;
+				timer.Stop();
+				// 0x100 is WM_KEYDOWN.
+				Message escape = Message.Create(box.Handle, 0x100, (IntPtr)Keys.Escape, IntPtr.Zero);
+				box.PreProcessMessage(ref escape);
+			};
+			timer.Start();
+			Assert.Equal(PromptResult.Cancel, container.Resolve<IKeyedLookup>().Ask("Save the changes?"));
 		}
 	}
 }
