@@ -1,24 +1,32 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using Org.BouncyCastle.Asn1.X509;
+using Org.BouncyCastle.Crypto;
+using Org.BouncyCastle.Crypto.Generators;
+using Org.BouncyCastle.Crypto.Operators;
+using Org.BouncyCastle.Math;
+using Org.BouncyCastle.Pkcs;
+using Org.BouncyCastle.Security;
+using Org.BouncyCastle.X509;
 using Xunit;
 
 public class ConnectTests
 {
 	private static IEnumerable<Control> All(Control root) => root.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
 
-	[Fact]
-	public void TheConnectEntryOpensASessionOnTheServerAndShowsWhereTheLoadStops()
+	// A connection to this machine with the given options, made and connected through the
+	// program; returns the texts of the error form the connect shows, which the user closes.
+	private static string Connect(ExportOptions3 options, out IWorkbook connection)
 	{
 		var container = ProgramContainer.Create();
 		IShellView shell = container.Resolve<IShellView>();
 		IDocumentController explorer = container.Resolve<IDocumentController>();
 		explorer.Load();
-		var options = new ExportOptions3();
-		options.SetDescription("connect test");
 		options.SetTags(new List<string> { "127.0.0.1" });
-		IWorkbook connection = explorer.CreateNode(options, string.Empty);
+		connection = explorer.CreateNode(options, string.Empty);
 
 		// The progress form shows what the worker reports; the user closes it.
 		string shown = null;
@@ -34,11 +42,57 @@ public class ConnectTests
 		};
 		Application.Idle += idle;
 		shell.AddPanel(new TrialPageDefinition());
+		return shown;
+	}
+
+	[Fact]
+	public void TheConnectEntryOpensASessionOnTheServerAndShowsWhereTheLoadStops()
+	{
+		var options = new ExportOptions3();
+		options.SetDescription("connect test");
+		string shown = Connect(options, out IWorkbook connection);
 
 		// The session ran the loader's first statement, the hidden settings query, on the server,
 		// which refused it as a syntax error; the failed load leaves the connection closed.
 		Assert.Contains(EmbeddedStringTable.GetString(1324712261), shown);
 		Assert.False(connection.IsActive());
+	}
+
+	// With TLS on and a client certificate given as a .pfx file, the certificate loads and the
+	// connect goes on to the same settings query.
+	[Fact]
+	public void AClientCertificateGivenAsAPfxFileLoadsAndTheConnectGoesOn()
+	{
+		string pfx = Path.Combine(Path.GetTempPath(), "client-" + Guid.NewGuid().ToString("N") + ".pfx");
+		// A self-signed certificate with its key, saved as a password-protected PKCS#12 file.
+		var keys = new RsaKeyPairGenerator();
+		keys.Init(new KeyGenerationParameters(new SecureRandom(), 2048));
+		AsymmetricCipherKeyPair pair = keys.GenerateKeyPair();
+		var generator = new X509V3CertificateGenerator();
+		generator.SetSerialNumber(BigInteger.One);
+		generator.SetIssuerDN(new X509Name("CN=client"));
+		generator.SetSubjectDN(new X509Name("CN=client"));
+		generator.SetNotBefore(DateTime.UtcNow.AddDays(-1));
+		generator.SetNotAfter(DateTime.UtcNow.AddDays(1));
+		generator.SetPublicKey(pair.Public);
+		var store = new Pkcs12StoreBuilder().Build();
+		store.SetKeyEntry("client", new AsymmetricKeyEntry(pair.Private), new[] { new X509CertificateEntry(generator.Generate(new Asn1SignatureFactory("SHA256WITHRSA", pair.Private))) });
+		using (FileStream file = File.Create(pfx))
+			store.Save(file, "pw".ToCharArray(), new SecureRandom());
+		var options = new ExportOptions3();
+		options.SetDescription("client certificate");
+		options.SetBordered(true);
+		options.Style().SetIsSecure(true);
+		options.Style().SetCertificatePath(pfx);
+		options.Style().SetKeyPassword("pw");
+		try
+		{
+			Assert.Contains(EmbeddedStringTable.GetString(1324712261), Connect(options, out _));
+		}
+		finally
+		{
+			File.Delete(pfx);
+		}
 	}
 
 	[Fact]

@@ -126,6 +126,7 @@ public class SchemaObjectTests
 
 	// The user-type designer's add-field button opens the field dialog through its pair. The type
 	// tokenizer's patterns are hidden, so a field's type is a one-letter name (read as a user type).
+	// Editing the selected field to another field's name is refused as a duplicate add is.
 	[Fact]
 	public void TheUserTypeDesignerAddsTheFieldsTheDialogGivesAndEnablesSave()
 	{
@@ -136,12 +137,18 @@ public class SchemaObjectTests
 			Click(container, folder, Entry<KeyspaceNodeItem>(folder));
 			var designer = container.Resolve<IDesignSurface>().GetControls().OfType<IRecordView>().Single();
 			designer.GetCaption().SetValue("point");
-			var fields = new Queue<string[]>(new[] { new[] { "x", "a" }, new[] { "y", "b" } });
+			var fields = new Queue<string[]>(new[] { new[] { "x", "a" }, new[] { "y", "b" }, new[] { "x", "b" } });
+			string error = null;
 			using (var timer = new Timer { Interval = 50 })
 			{
 				timer.Tick += (s, e) =>
 				{
-					if (Application.OpenForms.OfType<PromptForm>().LastOrDefault(f => f.Visible) is PromptForm dialog)
+					if (Application.OpenForms.OfType<MessageDialog>().FirstOrDefault(f => f.Visible) is MessageDialog message)
+					{
+						error = message.GetMessage();
+						message.Close();
+					}
+					else if (Application.OpenForms.OfType<PromptForm>().LastOrDefault(f => f.Visible) is PromptForm dialog)
 					{
 						string[] field = fields.Dequeue();
 						Box(dialog.NameEdit).Text = field[0];
@@ -152,7 +159,11 @@ public class SchemaObjectTests
 				timer.Start();
 				designer.GetHeaderCell().Clear();
 				designer.GetHeaderCell().Clear();
+				Assert.Null(error);
+				// The edit button's dialog, for the selected field y, gives it x's name.
+				designer.GetFooterCell().Clear();
 			}
+			Assert.Equal(EmbeddedStringTable.GetString(1324670684) + "x" + EmbeddedStringTable.GetString(1324670666), error);
 			Assert.Equal(new[] { "x a", "y b" }, designer.GetSegments().Select(f => f.GetFirst() + " " + f.GetSecond()));
 			Assert.Equal(2, All(All(main).OfType<TreeEditorForm>().Single()).OfType<DevExpress.XtraTreeList.TreeList>().Single().Nodes.Count);
 			Assert.True(designer.GetPrimaryCell().IsEnabled());
