@@ -96,6 +96,63 @@ public class TransferTests
 		File.Delete(file);
 	}
 
+	// The table's import entry opens the wizard on it; the file is given and read in.
+	static IWorkspace2 ImportWizard(UnityServiceLocator container, string name, ExportFormat kind, string file)
+	{
+		container.Resolve<IProjectExplorer>().AddItemTo(Open(container, name).GetSessionNodes().FindByName("items"), new AlwaysAcceptFilter());
+		var wizard = OpenView<IWorkspace2>(container);
+		wizard.SetFileKind(kind);
+		wizard.GetFilePath().SetValue(file);
+		wizard.GetContinueState().Clear();
+		wizard.GetSheetName().SetValue("items");
+		return wizard;
+	}
+
+	// The file is gone by the time the import starts: the start reports it and the user can go back.
+	[Fact]
+	public void AnImportWhoseFileIsGoneReportsItAndLetsTheUserGoBack()
+	{
+		string file = Path.Combine(Path.GetTempPath(), "transfer_import_gone.csv");
+		File.WriteAllText(file, "name,id\r\npen,1\r\n");
+		IWorkspace2 wizard = ImportWizard(ProgramContainer.Start(), "transfer_import_gone", ExportFormat.Csv, file);
+		wizard.GetHasHeaderRow().SetValue(true);
+		wizard.GetContinueState().Clear();
+		wizard.GetContinueState().Clear();
+		string shown = null;
+		wizard.AddDetail(text => shown = text);
+		File.Delete(file);
+		wizard.GetCloseState().Clear();
+		Assert.Contains(file, shown);
+		Assert.True(wizard.GetStepBackState().IsEnabled());
+		Assert.False(wizard.GetCancelState().IsEnabled());
+	}
+
+	// The columns are the keys of the first 100 documents; a later document's other key is left out.
+	[Fact]
+	public void TheJsonImportMapsItsColumnsThoughALaterDocumentHasAnotherKey()
+	{
+		string file = Path.Combine(Path.GetTempPath(), "transfer_import.json");
+		File.WriteAllLines(file, Enumerable.Range(1, 100).Select(i => "{\"id\": " + i + ", \"name\": \"pen\"}").Concat(new[] { "{\"id\": 101, \"name\": \"cup\", \"colour\": \"red\"}" }));
+		IWorkspace2 wizard = ImportWizard(ProgramContainer.Start(), "transfer_import_json", ExportFormat.Json, file);
+		string shown = null;
+		// An error box is modal: the timer ticks inside its loop, reads it and closes it.
+		using (var timer = new System.Windows.Forms.Timer { Interval = 50 })
+		{
+			timer.Tick += (s, e) =>
+			{
+				var box = System.Windows.Forms.Application.OpenForms.OfType<MessageDialog>().FirstOrDefault(f => f.Visible);
+				if (box != null) { shown = box.GetMessage(); box.Close(); }
+			};
+			timer.Start();
+			wizard.GetContinueState().Clear();
+		}
+		Assert.Null(shown);
+		Assert.Equal(new[] { "id", "name" }, wizard.GetColumns().Select(c => c.GetDescription()));
+		wizard.GetContinueState().Clear();
+		Assert.Equal(ExportSection.ImportOptions4, wizard.GetCurrentStep());
+		File.Delete(file);
+	}
+
 	[Fact]
 	public void TheMySqlImportRefusesASourceWithoutADatabase()
 	{
