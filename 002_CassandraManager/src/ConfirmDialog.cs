@@ -8,7 +8,7 @@ sealed partial class ConfirmDialog : StatusPanel
         InitializeComponent();
     }
 
-    public bool IsOkSelected()
+    public bool IsBlocking()
     {
         return OkButton.DialogResult == DialogResult.None;
     }
