@@ -651,13 +651,13 @@ internal abstract partial class ConnectionBase : IShellView
     // back) is saved as the shell closes.
     this.explorer.RenameItem(string.Empty);
     // Closed is raised only after everything is detached.
-    this.showHandlers(ReportInfo.Closed);
+    this.showHandlers?.Invoke(ReportInfo.Closed);
   }
 
   public void Activate()
   {
     this.explorer.RefreshTree();
-    this.showHandlers(ReportInfo.Activated);
+    this.showHandlers?.Invoke(ReportInfo.Activated);
   }
 
   private void OnPlanChanged(ImportPlan  plan)

@@ -391,9 +391,8 @@ internal sealed class CqlScriptRunner : DocumentEditorBase, IDatabaseExplorer, I
 				RaiseError(System.Environment.NewLine + EmbeddedStringTable.GetString(1324733909) + filepath + System.Environment.NewLine);
 			}
 		}
-		// This fires for every line, including those written to the overflow file. It has no null
-		// check, so a run that reaches output without any error handler subscribed throws here.
-		_objOnSelectLimitExceedHandler(_intQueryResHasExceededLimitCount);
+		// This fires for every line, including those written to the overflow file.
+		_objOnSelectLimitExceedHandler?.Invoke(_intQueryResHasExceededLimitCount);
 	}
 
 	protected override void OnCancelled()

@@ -207,7 +207,7 @@ internal abstract class DocumentEditorBase : CommandBase2, IWorkspaceView, IView
         ItemRecord item = FindItem(index);
         if (item != null)
         {
-            if (GetTitle2() != item.GetName())
+            if (document.GetDisplayName() != item.GetName())
             {
                 string message = EmbeddedStringTable.GetString(1324668476) + item.GetPath() + EmbeddedStringTable.GetString(1324668436);
                 switch (keyedLookup.Ask(message))
@@ -215,7 +215,7 @@ internal abstract class DocumentEditorBase : CommandBase2, IWorkspaceView, IView
                     case PromptResult.No:
                         break;
                     case PromptResult.Yes:
-                        item.SetName(GetTitle2());
+                        item.SetName(document.GetDisplayName());
                         break;
                     case PromptResult.Cancel:
                         return;
@@ -224,7 +224,7 @@ internal abstract class DocumentEditorBase : CommandBase2, IWorkspaceView, IView
                 }
             }
         }
-        else if (GetCurrentDocument().IsModified() && GetCurrentDocument().HasFilePath() && !ConfirmSave(GetCurrentDocument()))
+        else if (document.IsModified() && document.HasFilePath() && !ConfirmSave(document))
         {
             return;
         }
@@ -558,7 +558,8 @@ internal abstract class DocumentEditorBase : CommandBase2, IWorkspaceView, IView
     }
 
     /// <summary>
-    /// If any token reports IsComplete, an error is shown and nothing is passed to ShowMatches.
+    /// If any token reports IsComplete, an error is shown, the task ends and nothing is passed to
+    /// ShowMatches.
     /// </summary>
     protected void Search(IList<Token> tokens)
     {
@@ -567,6 +568,7 @@ internal abstract class DocumentEditorBase : CommandBase2, IWorkspaceView, IView
             if (token.IsComplete())
             {
                 errorReporter.ReportError(EmbeddedStringTable.GetString(1324668678) + token.GetText());
+                CompleteTask(string.Empty, false);
                 return;
             }
         }
@@ -777,7 +779,7 @@ internal abstract class DocumentEditorBase : CommandBase2, IWorkspaceView, IView
     {
         if (isCancelRequested)
         {
-            cancellation.Cancel();
+            cancellation?.Cancel();
             return;
         }
         StartRun();

@@ -68,12 +68,12 @@ internal sealed partial class EntryEditor : UserControl
         {
             var entry = TextUtil.Unquote(item.Trim(), '"');
             // Stops at the first duplicate, so entries earlier in the same input stay added while
-            // the duplicate and any after it are skipped; the final refresh and notifications then
-            // do not run.
+            // the duplicate and any after it are skipped; the refresh and notifications below still
+            // report the entries added.
             if (entryList.Nodes.Cast<TreeListNode>().Any(c => (string) c.GetValue(entryColumn)== entry))
             {
                 new MessageDialog(ParentForm!).ShowError(EmbeddedStringTable.GetString(1324711235) + entry + EmbeddedStringTable.GetString(1324711246));
-                return;
+                break;
             }
 
             var node = entryList.AppendNode(null, null);

@@ -442,12 +442,12 @@ internal sealed class FormulaNode
         case NodeKind.AnyCollection:
         case NodeKind.AnyNumber:
         case NodeKind.Custom:
-            // For simple kinds, a quoted wrapper still needs its closing token consumed here.
-            if (quotedNode)
-            {
-                this.NextToken(EmbeddedStringTable.GetString(1324731062), true);
-            }
             break;
+        }
+        // Whatever the kind, a quoted wrapper still needs its closing token consumed here.
+        if (quotedNode)
+        {
+            this.NextToken(EmbeddedStringTable.GetString(1324731062), true);
         }
     }
     /// <summary>

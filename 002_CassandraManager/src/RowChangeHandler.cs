@@ -110,7 +110,9 @@ internal sealed class RowChangeHandler
                     break;
             }
         }
-        if (this.workbook.GetSchema().GetPolicy().SupportsV2020Features() && this.workbook.GetSchema().GetPolicy().SupportsV3Storage())
+        // Only a worksheet notice goes on to the ranges, so the two handlers never call each other
+        // back.
+        if (info.GetQueryBuilder() == BlockKind.Worksheet && this.workbook.GetSchema().GetPolicy().SupportsV2020Features() && this.workbook.GetSchema().GetPolicy().SupportsV3Storage())
         {
             this.HandleRange(info);
         }
@@ -149,7 +151,7 @@ internal sealed class RowChangeHandler
                 }
                 break;
         }
-        if (this.workbook.IsSaved() && this.workbook.GetSchema().GetPolicy().SupportsV2020Features())
+        if (info.GetQueryBuilder() == BlockKind.Range && this.workbook.IsSaved() && this.workbook.GetSchema().GetPolicy().SupportsV2020Features())
         {
             this.HandleWorksheet(info);
         }

@@ -67,11 +67,18 @@ public class ConnectionTests : IDisposable
 	[Fact]
 	public void ConnectionsMadeInTheDialogAreThereAfterARestart()
 	{
-		NewConnection(Start(), f => { Fill(f, "one", "10.0.0.1", "10.0.0.2"); ((SpinEdit)Named(f, 1324711537)).Value = 9043; });
+		UnityServiceLocator container = Start();
+		NewConnection(container, f => { Fill(f, "one", "10.0.0.1", "10.0.0.2"); ((SpinEdit)Named(f, 1324711537)).Value = 9043; });
+		// A host given again is refused; the hosts before it in the same input are kept.
+		Modal(() => container.Resolve<IShellView>().AddPanel(new TextKeyedItem()),
+			(typeof(auz), f => { Fill(f, "two", "10.0.0.1", "10.0.0.3, 10.0.0.1"); Click(f, "btnOK"); }),
+			(typeof(MessageDialog), f => f.Close()));
 
-		IWorkbook book = Start().Resolve<IDocumentController>().FindNode("one");
+		container = Start();
+		IWorkbook book = container.Resolve<IDocumentController>().FindNode("one");
 		Assert.Equal(new[] { "10.0.0.1", "10.0.0.2" }, book.GetBook().GetTags());
 		Assert.Equal(9043, book.GetBook().GetCount());
+		Assert.Equal(new[] { "10.0.0.1", "10.0.0.3" }, container.Resolve<IDocumentController>().FindNode("two").GetBook().GetTags());
 	}
 
 	[Fact]

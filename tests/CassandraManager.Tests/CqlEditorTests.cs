@@ -58,6 +58,13 @@ public class CqlEditorTests
 		}
 		DataTable result = editor.GetNodeMenu().GetTable();
 		Assert.Equal(new[] { "ink", "pen" }, result.Rows.Cast<DataRow>().Select(row => (string)row["name"]).OrderBy(name => name));
+		// A file run whose input file is missing stops at once, and the editor still closes.
+		editor.GetStatusStrip().Clear();
+		editor.GetLeftDock().SetValue(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".cql"));
+		editor.GetHeaderBar().Clear();
+		Assert.False(editor.IsReadOnly2());
+		container.Resolve<IDesignSurface>().Highlight(editor);
+		Assert.Empty(container.Resolve<IDesignSurface>().GetControls());
 		tabs.Dispose();
 	}
 
