@@ -110,7 +110,7 @@ internal sealed class Md5Hasher2 : System.Security.Cryptography.HashAlgorithm
 }
 /// <summary>
 /// Reads one logical CSV record per call. A record can cover several physical lines when a quoted
-/// field has line breaks inside it.
+/// field has line breaks inside it. Fields keep their quotes; CsvDataReader unquotes each once.
 /// </summary>
 internal sealed class CsvReader
 {
@@ -170,7 +170,7 @@ internal sealed class CsvReader
       // fieldStart up to, but not including, the delimiter.
       if (!inQuotes && (int) ch == (int) this.GetDelimiter())
       {
-        string field = TextUtil.Unquote(record.ToString(fieldStart, index - fieldStart), this.GetQuoteChar());
+        string field = record.ToString(fieldStart, index - fieldStart);
         fields.Add(field);
         atFieldStart = true;
         fieldStart = index + 1;
@@ -198,7 +198,7 @@ internal sealed class CsvReader
         if (recordComplete)
         {
           string lastField = record.ToString(fieldStart, record.Length - fieldStart);
-          fields.Add(TextUtil.Unquote(lastField, this.GetQuoteChar()));
+          fields.Add(lastField);
         }
       }
     }

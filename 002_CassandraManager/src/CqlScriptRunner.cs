@@ -476,6 +476,9 @@ internal sealed class CqlScriptRunner : DocumentEditorBase, IDatabaseExplorer, I
 		// This needs either a database or a keyspace. Both AddConnection methods set one of them
 		// before calling Reset.
 		SetTag(((_objDatabase != null) ? _objDatabase.GetName() : _objKeyspace.GetName()) + EmbeddedStringTable.GetString(1324733850));
+		// The results grid's table action runs on the bound keyspace, so a tab bound only to a
+		// connection hides it.
+		GetNodeMenu().GetCellOptions().SetVisible(_objKeyspace != null);
 		_objExecutingQueryMainThreadStart?.Invoke();
 		_objExecutingQueryMainThreadFinish?.Invoke();
 		GetRightPanel().SetValue(GetDirtySetting());

@@ -269,17 +269,16 @@ internal static class CqlValueConverter
                     return (long)bigintSbyte;
                 }
                 throw new InvalidValueException(value, type);
-            // The casts from double and long are unchecked by default, so out-of-range values wrap
-            // or become undefined rather than throwing; for example a long of 4294967297 becomes
-            // 1.
+            // The casts from double and long are checked, so an out-of-range value throws rather
+            // than wrapping; for example a long of 4294967297 is refused.
             case CqlType.Int:
                 if (value is double intDouble)
                 {
-                    return (int)intDouble;
+                    return checked((int)intDouble);
                 }
                 if (value is long intLong)
                 {
-                    return (int)intLong;
+                    return checked((int)intLong);
                 }
                 if (value is int)
                 {
@@ -294,12 +293,11 @@ internal static class CqlValueConverter
                     return (int)intSbyte;
                 }
                 throw new InvalidValueException(value, type);
-            // An int outside the short range wraps under the unchecked cast; for example 40000
-            // becomes -25536.
+            // An int outside the short range throws under the checked cast; for example 40000.
             case CqlType.Smallint:
                 if (value is int smallInt)
                 {
-                    return (short)smallInt;
+                    return checked((short)smallInt);
                 }
                 if (value is short)
                 {
@@ -310,16 +308,15 @@ internal static class CqlValueConverter
                     return (short)smallSbyte;
                 }
                 throw new InvalidValueException(value, type);
-            // An int or short outside the sbyte range wraps the same way; for example 200 becomes
-            // -56.
+            // An int or short outside the sbyte range throws the same way; for example 200.
             case CqlType.Tinyint:
                 if (value is int tinyInt)
                 {
-                    return (sbyte)tinyInt;
+                    return checked((sbyte)tinyInt);
                 }
                 if (value is short tinyShort)
                 {
-                    return (sbyte)tinyShort;
+                    return checked((sbyte)tinyShort);
                 }
                 if (value is sbyte)
                 {
@@ -364,6 +361,10 @@ internal static class CqlValueConverter
                 {
                     return new decimal(decimalFloat);
                 }
+                if (value is long || value is int || value is short || value is sbyte)
+                {
+                    return Convert.ToDecimal(value);
+                }
                 throw new InvalidValueException(value, type);
             case CqlType.Double:
                 if (value is double)
@@ -373,6 +374,10 @@ internal static class CqlValueConverter
                 if (value is float doubleFloat)
                 {
                     return (double)doubleFloat;
+                }
+                if (value is long || value is int || value is short || value is sbyte)
+                {
+                    return Convert.ToDouble(value);
                 }
                 throw new InvalidValueException(value, type);
             case CqlType.Float:
@@ -384,6 +389,10 @@ internal static class CqlValueConverter
                 if (value is double floatDouble)
                 {
                     return (float)floatDouble;
+                }
+                if (value is long || value is int || value is short || value is sbyte)
+                {
+                    return Convert.ToSingle(value);
                 }
                 throw new InvalidValueException(value, type);
             // Geometry values must be strings in the format the driver's Parse accepts; any other

@@ -65,6 +65,9 @@ public class CqlEditorTests
 		Assert.False(editor.IsReadOnly2());
 		container.Resolve<IDesignSurface>().Highlight(editor);
 		Assert.Empty(container.Resolve<IDesignSurface>().GetControls());
+		// An editor opened on the connection has no keyspace for the results grid's table action.
+		container.Resolve<IProjectExplorer>().AddItemTo(keyspace.GetCluster(), new SourceMatcher());
+		Assert.False(((IDatabaseExplorer)Active(container)).GetNodeMenu().GetCellOptions().IsVisible());
 		tabs.Dispose();
 	}
 

@@ -81,7 +81,7 @@ public class TransferTests
 		var container = ProgramContainer.Start();
 		SessionNode keyspace = Open(container, "transfer_import");
 		string file = Path.Combine(Path.GetTempPath(), "transfer_import.csv");
-		File.WriteAllText(file, "name,id\r\npen,1\r\ncup,2\r\n");
+		File.WriteAllText(file, "name,id\r\npen,1\r\n\"\"\"cup\"\"\",2\r\n");
 		container.Resolve<IProjectExplorer>().AddItemTo(keyspace.GetSessionNodes().FindByName("items"), new AlwaysAcceptFilter());
 		var wizard = OpenView<IWorkspace2>(container);
 		wizard.SetFileKind(ExportFormat.Csv);
@@ -91,6 +91,8 @@ public class TransferTests
 		wizard.GetSheetName().SetValue("items");
 		wizard.GetContinueState().Clear();
 		Assert.Equal(new[] { "name", "id" }, wizard.GetColumns().Select(c => c.GetDescription()));
+		// A value written in quotes, its own quotes doubled, is read with them.
+		Assert.Equal(new[] { "pen", "\"cup\"" }, wizard.GetColumns().First().GetTags());
 		wizard.GetContinueState().Clear();
 		Assert.Equal(ExportSection.ImportOptions4, wizard.GetCurrentStep());
 		File.Delete(file);
